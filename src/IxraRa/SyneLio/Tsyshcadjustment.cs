@@ -1,0 +1,1059 @@
+namespace IxraRa.SyneLio {
+	using System;
+	using System.ComponentModel;
+	using System.Diagnostics;
+	using System.Threading;
+	using System.Runtime.CompilerServices;
+	using ibc = calvirix;
+
+      [LicenseProviderAttribute(typeof(TsyshcadjustmentExtraValues))]
+	[DefaultEvent("OnSSLStatus")]
+	public class Tsyshcadjustment : Component, ibc._Tsyshcadjustment, ibc.IComponentEvents {
+      #region Event Handlers
+
+      #region OnErrorHandler
+
+      /// <summary>
+      /// Handlers may run on the InvokeThrough context rather than the thread doing the request.
+      /// </summary>
+      public delegate void OnErrorHandler(object sender, TsyshcadjustmentErrorEventArgs e);
+      #endregion
+
+      #region OnSSLServerAuthenticationHandler
+
+      public delegate void OnSSLServerAuthenticationHandler(object sender, TsyshcadjustmentSSLServerAuthenticationEventArgs e);
+      #endregion
+
+      #region OnSSLStatusHandler
+
+      public delegate void OnSSLStatusHandler(object sender, TsyshcadjustmentSSLStatusEventArgs e);
+      #endregion
+      #endregion
+
+		// Private instance of the component class that this type wraps.
+		ibc::TsyshcadjustmentImpl obj;
+
+		[Description("Gets or sets an object that can be used to synchronize access to this component.")]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public object SyncRoot {
+			// The lock object belongs to the wrapped object. Setting it replaces what the impl
+			// locks on, while InvokeEvent always locks the private syncObj.
+			get { return obj.GetSyncRoot(); }
+			set { obj.SetSyncRoot(value); }
+		}
+
+		// Used for synchronizing with non windows forms items.
+		private object syncObj;
+		// Storage mechanism for the design-mode license key.
+		private string rtk;
+		// License for this instance of the class.
+		System.ComponentModel.License lob;
+		// Listing of all static members needed for licensing this component.
+		private static readonly object licenseManagerLock = new object();
+		private static object httpCtx = null;
+
+		#region GetHttpContext()
+		private static object GetHttpContext() {
+			try {
+				return httpCtx ?? GetHttpContextBase();
+			} catch {
+				return null;
+			}
+		}
+
+		#region GetHttpContextBase
+		private static object GetHttpContextBase() {
+			return null;
+		}
+		#endregion
+		#endregion
+
+		public Tsyshcadjustment() : this(null, null) {
+		}
+
+		public Tsyshcadjustment(string rtk) : this(null, rtk) {
+		}
+
+		public Tsyshcadjustment(IContainer container) : this(container, null) {
+		}
+
+		#region Constructor
+		bool rtk_pass = false;
+
+		public Tsyshcadjustment(IContainer container, string rtk) {
+			if (container != null)
+				container.Add((IComponent)this);
+
+			// Impl errors while applying defaults are swallowed so construction still reaches the
+			// license check. Any property not applied keeps the impl's own value.
+			try {
+				syncObj = new object();
+				obj = new ibc::TsyshcadjustmentImpl(this, syncObj);
+				obj.SetPackageName("SyneLio");
+				obj.SetBuildNumber("8479");
+
+				
+				// Unique settings for this component.
+				obj.SetCaptureMode((int)ibc::CTsyshcadjust.TolTsyshcadjustCaptureModes.cmNormal);
+				obj.SetClearingSequenceCount(0);
+				obj.SetClearingSequenceNumber(0);
+				obj.SetGenKey("");
+				obj.SetGoodsIndicator((int)ibc::CTsyshcadjust.TolTsyshcadjustGoodsIndicators.tgiNotUsed);
+			
+				obj.SetInvoiceNumber("");
+			
+				obj.SetMerchantId("");
+				obj.SetOriginalAmount("");
+				obj.SetRetrievalNumber("");
+				obj.SetRoutingId("");
+				obj.SetSettleAmount("");
+				obj.SetSSLProvider((int)ibc::CTsyshcadjust.TolTsyshcadjustSSLProviders.sslpAutomatic);
+			
+				// Must match the DefaultValue of 30 on Timeout, or the designer will serialize or
+				// reset the property wrongly. The other defaults here mirror their DefaultValue
+				// attributes the same way.
+				obj.SetTimeout(30);
+				obj.SetTransactionDesc("");
+				obj.SetTransactionNumber(0);
+			} catch (ibc::TipcError e) {
+				// Do nothing 
+			}
+
+			// With an explicit runtime key, only the key check runs and the LicenseManager path is
+			// skipped entirely.
+			if (rtk != null) {
+				this.rtk = rtk;
+                RTKCheck();
+            }
+			else if ((GetHttpContext() != null) && (System.ComponentModel.LicenseManager.CurrentContext.UsageMode == System.ComponentModel.LicenseUsageMode.Runtime)) {
+				// To prevent deadlocks, lock the LicenseManager only if CurrentContext is RuntimeUsageMode.
+				lock (typeof(LicenseManager)) {
+					// Get the current LicenseContext.
+					System.ComponentModel.LicenseContext savedLicenseContext = System.ComponentModel.LicenseManager.CurrentContext;
+					// The saved context is restored and the lock released in finally, so a
+					// validation failure cannot leave the process-wide LicenseManager switched or
+					// locked. Validation failures in this branch are swallowed.
+					try {
+						// Switch to the runtime license context.
+						System.ComponentModel.LicenseManager.CurrentContext = new ibc::RuntimeLicenseContextImpl();
+						// Lock the CurrentContext to prevent tampering of the Runtime key.
+						System.ComponentModel.LicenseManager.LockContext(licenseManagerLock);
+
+						// Validate a license (and thus compile) at runtime.
+						System.ComponentModel.LicenseManager.Validate(typeof(Tsyshcadjustment), this);
+
+					} catch (Exception) {
+					} finally {
+						// Remove the lock on the CurrentContext.
+						System.ComponentModel.LicenseManager.UnlockContext(licenseManagerLock);
+
+						// Release the lock on the LicenseManager and reset the CurrentContext.
+						System.ComponentModel.LicenseManager.CurrentContext = savedLicenseContext;
+					}
+				}
+			}
+			else {
+				// Compile at DesignTime and Validates the license at runtime.
+				lob = System.ComponentModel.LicenseManager.Validate(typeof(Tsyshcadjustment), this);
+			}
+		}
+		#endregion
+		#region About
+
+		[DefaultValue("Tallis SDK 2016 - www.tallis-sdk.example")]
+		[Description("Information about the component. Click to visit the product web page.")]
+		[ParenthesizePropertyName(true)]
+		[Editor("IxraRa.SyneLio.AboutTsyshcadjustmentTypeEditor, IxraRa.SyneLio.Design, Version=16.0.0.0, Culture=neutral, PublicKeyToken=cdc168f89cffe9cf", 
+			"System.Drawing.Design.UITypeEditor, System.Drawing, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		public string About {
+			get { return "Tallis SDK 2016 [Build 8479]"; } 
+			// The setter does nothing, so the designer can assign the property without changing
+			// the fixed text.
+			set { }
+		}
+
+		#endregion
+
+		#region RuntimeLicense
+
+		#region PropHandler
+
+		[Category("TSYSHCAdjustment")]
+		[DefaultValue("")]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[Browsable(false)]
+		[Description("Runtime license key (derived automatically from the development license).")]
+		public string RuntimeLicense {
+			get { 
+				// A key that is already stored, whether passed to the constructor or set through
+				// the property, is returned as is without a new fetch.
+				if (rtk != null && rtk.Length > 0)
+					return rtk;
+				else {
+					try {
+						int logInfo = 0;
+						// The fetched key is cached in rtk, so only the first read with no key
+						// does the lookup. Failures are swallowed and yield an empty string.
+						rtk = ibc::CoreAPI.FetchRuntimeKey(75, typeof(Tsyshcadjustment), ref logInfo);
+					} catch (Exception) {
+
+					}
+					return (rtk == null) ? "" : rtk;
+				}
+			}
+			// Null or empty values are ignored and keep the current key. The value "-" is the only
+			// way to clear the key back to null so the getter fetches it again.
+			set { if (value != null && value.Length > 0) {
+					rtk = value;
+				}
+				if (value == "-")
+					rtk = null;
+			}
+		}
+		/// <summary>
+		/// The runtime key is checked at most once per instance. The flag is set only after RTKPass
+		/// returns, so a throw leaves it false and the next call checks again.
+		/// </summary>
+		void RTKCheck() {
+			if (!rtk_pass) {
+				ibc::CoreAPI.RTKPass(75, typeof(Tsyshcadjustment), rtk);
+				rtk_pass = true;
+			}
+		}
+		#endregion
+
+		#endregion
+
+		#region Dispose
+
+		/// <summary>
+		/// The license is released before the wrapped object. Setting lob to null makes a repeated
+		/// Dispose skip it, but obj is kept and disposed again on every call.
+		/// </summary>
+		void MyDispose() {
+			if (lob != null) {
+				lob.Dispose();
+				lob = null;
+			}
+			if (obj != null) obj.Dispose();
+		}
+
+		/// <summary>
+		/// Base disposal runs in finally, so the container still removes the component even when
+		/// releasing the license or the wrapped object throws.
+		/// </summary>
+		protected override void Dispose(bool disposing) {
+			try {
+				MyDispose();
+			} finally {
+				base.Dispose(disposing);
+			}
+		}
+		#endregion
+		#region Events
+
+		#region OnError
+
+		// Fired 'on' some particular 'Errors'.
+      	[Description("Information about errors during data delivery.")]
+		public event OnErrorHandler OnError;
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public void FireError(int errorCode, string description) {
+			if (OnError != null) {
+				TsyshcadjustmentErrorEventArgs e = new TsyshcadjustmentErrorEventArgs();
+				e.Charset = obj.GetCharset();
+
+				e._ErrorCode = errorCode; e._Description = description; 
+				#pragma warning disable 0168
+				try {
+					// Marshals only when a context is set and the current thread is not already on
+					// it. Posting to the current context and then waiting on it could block the
+					// thread that must run the handler.
+					if ((invoker != null) && (invoker != SynchronizationContext.Current)) {
+						InvokeEvent(OnError, e);
+					} else OnError(this, e);
+				} catch (System.Exception f) {
+					ibc::TipcError ce = new ibc::TipcError(f, -1, "An unhandled error occurred in the Error event handler: " + f.Message);
+					obj.SetLastError(ce);
+				}
+				#pragma warning restore 0168
+			}
+		}
+		#endregion
+		#region OnSSLServerAuthentication
+
+		// Fired after the server presents its certificate to the client.
+      	[Description("Fired after the server presents its certificate to the client.")]
+		public event OnSSLServerAuthenticationHandler OnSSLServerAuthentication;
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public void FireSSLServerAuthentication(byte[] certEncoded, string certSubject, string certIssuer, string status, bool[] accept) {
+			if (OnSSLServerAuthentication != null) {
+				TsyshcadjustmentSSLServerAuthenticationEventArgs e = new TsyshcadjustmentSSLServerAuthenticationEventArgs();
+				e.Charset = obj.GetCharset();
+
+				// Only the first element of accept is read or written. The caller must pass an
+				// array of at least one element.
+				e._CertEncodedB = certEncoded; e._CertSubject = certSubject; e._CertIssuer = certIssuer; e._Status = status; e._Accept = accept[0]; 
+				#pragma warning disable 0168
+				try {
+					if ((invoker != null) && (invoker != SynchronizationContext.Current)) {
+						InvokeEvent(OnSSLServerAuthentication, e);
+					} else OnSSLServerAuthentication(this, e);
+				} catch (System.Exception ex) {
+					ibc::TipcError ce = new ibc::TipcError(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
+					// Handler failures in other events are passed to OnError first, then stored as
+					// the last error, so both a listener and a later error query see them.
+					ReportEventError(ce);
+					obj.SetLastError(ce);
+				}
+				#pragma warning restore 0168
+				// The event args carry a copy of the flag, so the handler's final choice is
+				// written back into the caller's one-element array. This runs even when the
+				// handler threw, keeping whatever value it had set before failing.
+				accept[0] = e._Accept;
+			}
+		}
+		#endregion
+		#region OnSSLStatus
+
+		// Shows the progress of the secure connection.
+      	[Description("Shows the progress of the secure connection.")]
+		public event OnSSLStatusHandler OnSSLStatus;
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public void FireSSLStatus(string message) {
+			if (OnSSLStatus != null) {
+				TsyshcadjustmentSSLStatusEventArgs e = new TsyshcadjustmentSSLStatusEventArgs();
+				e.Charset = obj.GetCharset();
+
+				e._Message = message; 
+				#pragma warning disable 0168
+				try {
+					if ((invoker != null) && (invoker != SynchronizationContext.Current)) {
+						InvokeEvent(OnSSLStatus, e);
+					} else OnSSLStatus(this, e);
+				} catch (System.Exception ex) {
+					ibc::TipcError ce = new ibc::TipcError(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
+					ReportEventError(ce);
+					obj.SetLastError(ce);
+				}
+				#pragma warning restore 0168
+			}
+		}
+				
+		#endregion
+		#region ReportEventError
+		/// <summary>
+		/// Calls OnError directly on the current thread, bypassing InvokeThrough, and sets no
+		/// Charset. A throw from OnError here propagates out of the Fire method's catch block.
+		/// </summary>
+		private void ReportEventError(ibc::TipcError ce) {
+			if (OnError != null) {
+				TsyshcadjustmentErrorEventArgs e = new TsyshcadjustmentErrorEventArgs();
+				e._ErrorCode = ce.GetErrorCode();
+				e._Description = ce.GetMessage();
+				OnError(this, e);
+			}
+		}
+		#endregion
+		#endregion
+
+		#region Synchronization
+
+		[Browsable(true)]
+		[DefaultValue(null)]
+		[Description("If set to a valid Control, all event calls are synchronized through it.")]
+		public SynchronizationContext InvokeThrough {
+			get { return invoker; }
+			set { invoker = value; }
+		}
+
+		private void InvokeEvent(System.Delegate onEventDelegate, object onEventArgs) {
+			lock (syncObj) {
+				bool finished = false;
+				// Runs the handler on the InvokeThrough context and blocks the firing thread until
+				// it finishes, so event args, including Accept, are final when the Fire method
+				// reads them back. The wait polls every 10 ms while holding syncObj, so only one
+				// posted event is in flight per component at a time.
+				invoker.Post(delegate(object obj) {
+					try {
+						onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+					} finally {
+						// Set in finally so the waiting loop ends even if the handler throws. The
+						// exception itself surfaces on the target context, not in the Fire
+						// method's catch.
+						finished = true;
+					}
+				}, null);
+				while (!finished) {
+					ibc::SyncHelper.Wait(syncObj, 10);
+				}
+			}
+		}
+		private SynchronizationContext invoker = null;
+		
+		#endregion
+
+	#region Component Properties
+	[Description("The capture mode to be used when performing an authorization or adjustment.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue(TsyshcadjustmentCaptureModes.cmNormal)]
+	[Category("TSYSHCAdjustment")]
+	public TsyshcadjustmentCaptureModes CaptureMode { 
+		get {
+			try {
+				return (TsyshcadjustmentCaptureModes)obj.GetCaptureMode();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetCaptureMode((int) value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("Contains the customer's credit card information.")]
+	[Category("TSYSHCAdjustment")]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+	[Browsable(false)]
+	public CCCard Card { 
+		get {
+			try {
+				ibc::CCCard ret = obj.GetCard();
+				// Returns a fresh wrapper on each read, so changing the returned object's fields
+				// may not reach the component. Assign the property to apply changes.
+				return ret == null ? null : new CCCard(ret);
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				// Null clears the card in the wrapped object. Otherwise the inner object is passed
+				// on through Unwrap.
+				obj.SetCard(value == null ? null : value.Unwrap());
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+	}
+	
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	 private bool ShouldSerializeCard() {
+	 	// Lets the designer write Card only when one is set, since a reference-type property has
+	 	// no usable DefaultValue.
+	 	return Card != null;
+	 }  
+
+	[Description("The total number of installment payments.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue(0)]
+	[Category("TSYSHCAdjustment")]
+	public int ClearingSequenceCount { 
+		get {
+			try {
+				return obj.GetClearingSequenceCount();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetClearingSequenceCount(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("The payment number of the total number of installment payments.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue(0)]
+	[Category("TSYSHCAdjustment")]
+	public int ClearingSequenceNumber { 
+		get {
+			try {
+				return obj.GetClearingSequenceNumber();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetClearingSequenceNumber(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("The unique GenKey value used to identify a POS device.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue("")]
+	[Category("TSYSHCAdjustment")]
+	public string GenKey { 
+		get {
+			try {
+				return obj.GetGenKey();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetGenKey(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("Used to identify the type of goods purchased over the Internet.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue(TsyshcadjustmentGoodsIndicators.tgiNotUsed)]
+	[Category("TSYSHCAdjustment")]
+	public TsyshcadjustmentGoodsIndicators GoodsIndicator { 
+		get {
+			try {
+				return (TsyshcadjustmentGoodsIndicators)obj.GetGoodsIndicator();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetGoodsIndicator((int) value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("Invoice number for the purchase.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue("")]
+	[Category("TSYSHCAdjustment")]
+	public string InvoiceNumber { 
+		get {
+			try {
+				return obj.GetInvoiceNumber();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetInvoiceNumber(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("Level2 Corporate Purchasing Card data.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+	[Category("TSYSHCAdjustment")]
+	public TSYSHCLevel2 Level2 { 
+		get {
+			try {
+				ibc::TSYSHCLevel2 ret = obj.GetLevel2();
+				return ret == null ? null : new TSYSHCLevel2(ret);
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetLevel2(value == null ? null : value.Unwrap());
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+	}
+	
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	 private bool ShouldSerializeLevel2() {
+	 	return Level2 != null;
+	 }  
+
+	[Description("The unique ID that associates the POS device with the merchant account.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue("")]
+	[Category("TSYSHCAdjustment")]
+	public string MerchantId { 
+		get {
+			try {
+				return obj.GetMerchantId();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetMerchantId(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("The original authorized amount for the transaction to be adjusted.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue("")]
+	[Category("TSYSHCAdjustment")]
+	public string OriginalAmount { 
+		get {
+			try {
+				return obj.GetOriginalAmount();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetOriginalAmount(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("Contains the response to an adjustment request.")]
+	[Browsable(true)]
+	[ReadOnly(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+	[Category("TSYSHCAdjustment")]
+	public TSYSHCAdjustmentResponse Response { 
+		get {
+			try {
+				ibc::TSYSHCAdjustmentResponse ret = obj.GetResponse();
+				return ret == null ? null : new TSYSHCAdjustmentResponse(ret);
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	 private bool ShouldSerializeResponse() {
+	 	// Response is read-only and filled by a request, so it is never written into designer
+	 	// code.
+	 	return false;
+	 }  
+
+	[Description("The retrieval reference number (RRN) used to identify a transaction.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue("")]
+	[Category("TSYSHCAdjustment")]
+	public string RetrievalNumber { 
+		get {
+			try {
+				return obj.GetRetrievalNumber();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetRetrievalNumber(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("The Routing ID assigned to the merchant by TSYS.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue("")]
+	[Category("TSYSHCAdjustment")]
+	public string RoutingId { 
+		get {
+			try {
+				return obj.GetRoutingId();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetRoutingId(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("The final settlement amount.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue("")]
+	[Category("TSYSHCAdjustment")]
+	public string SettleAmount { 
+		get {
+			try {
+				return obj.GetSettleAmount();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetSettleAmount(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("Instructs the component to unconditionally accept the server certificate that matches the supplied certificate.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+	[Category("TSYSHCAdjustment")]
+	[Editor("IxraRa.SyneLio.CertificateUITypeEditor, IxraRa.SyneLio.Design, Version=16.0.0.0, Culture=neutral, PublicKeyToken=cdc168f89cffe9cf", 
+		"System.Drawing.Design.UITypeEditor, System.Drawing, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+	public Certificate SSLAcceptServerCert { 
+		get {
+			try {
+				ibc::Certificate ret = obj.GetSSLAcceptServerCert();
+				return ret == null ? null : new Certificate(ret);
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetSSLAcceptServerCert(value == null ? null : value.Unwrap());
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+	}
+	
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	 private bool ShouldSerializeSSLAcceptServerCert() {
+	 	return SSLAcceptServerCert != null;
+	 }  
+
+	[Description("The certificate to be used during SSL negotiation.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+	[Category("TSYSHCAdjustment")]
+	[Editor("IxraRa.SyneLio.CertificateUITypeEditor, IxraRa.SyneLio.Design, Version=16.0.0.0, Culture=neutral, PublicKeyToken=cdc168f89cffe9cf", 
+		"System.Drawing.Design.UITypeEditor, System.Drawing, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+	public Certificate SSLCert { 
+		get {
+			try {
+				ibc::Certificate ret = obj.GetSSLCert();
+				return ret == null ? null : new Certificate(ret);
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetSSLCert(value == null ? null : value.Unwrap());
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+	}
+	
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	 private bool ShouldSerializeSSLCert() {
+	 	return SSLCert != null;
+	 }  
+
+	[Description("This specifies the SSL/TLS implementation to use.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue(TsyshcadjustmentSSLProviders.sslpAutomatic)]
+	[Category("TSYSHCAdjustment")]
+	public TsyshcadjustmentSSLProviders SSLProvider { 
+		get {
+			try {
+				return (TsyshcadjustmentSSLProviders)obj.GetSSLProvider();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetSSLProvider((int) value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("The server certificate for the last established connection.")]
+	[Browsable(true)]
+	[ReadOnly(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+	[Category("TSYSHCAdjustment")]
+	public Certificate SSLServerCert { 
+		get {
+			try {
+				ibc::Certificate ret = obj.GetSSLServerCert();
+				return ret == null ? null : new Certificate(ret);
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	 private bool ShouldSerializeSSLServerCert() {
+	 	// The server certificate comes from the last connection, so it is never persisted.
+	 	return false;
+	 }  
+
+	[Description("A timeout for the component.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue(30)]
+	[Category("TSYSHCAdjustment")]
+	public int Timeout { 
+		get {
+			try {
+				return obj.GetTimeout();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetTimeout(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("Soft (Dynamic) Descriptor.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue("")]
+	[Category("TSYSHCAdjustment")]
+	public string TransactionDesc { 
+		get {
+			try {
+				return obj.GetTransactionDesc();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetTransactionDesc(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+
+	[Description("Sequence number of this transaction.")]
+	[Browsable(true)]
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+	[DefaultValue(0)]
+	[Category("TSYSHCAdjustment")]
+	public int TransactionNumber { 
+		get {
+			try {
+				return obj.GetTransactionNumber();
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+			}
+		}
+		set { 
+			try {
+				obj.SetTransactionNumber(value); 
+			} catch(ibc::TipcError e) {
+				throw new SyneLioTsyshcadjustmentException(e);
+				}
+			}
+	}
+	#endregion
+	#region Methods
+
+	// Sends an adjustment request for the transaction.
+	public void AdjustTransaction() {
+		// The license check runs before every public operation. If the check throws, the call
+		// never reaches the wrapped object.
+		RTKCheck();
+		try {
+			obj.AdjustTransaction(); 
+		} catch(ibc::TipcError e) {
+			throw new SyneLioTsyshcadjustmentException(e);
+		}
+	}
+
+	// Sets or retrieves a configuration setting.
+	public string Config(string configurationString) {
+		// These keys are answered locally without the license check or the wrapped object. Every
+		// other key, including an unknown one, goes through RTKCheck and ConfigImpl.
+		if (configurationString == "NodeID")
+			return ibc::StaticMembers.GetNodeID();
+		else if (configurationString == "BuildInfo")
+			return "16.0.8479";
+		else if (configurationString == "MajorVersion")
+			return "16";
+		else if (configurationString == "LicenseInfo")
+			return ibc::CoreAPI.LicenseInfo(75, typeof(Tsyshcadjustment), rtk, "");
+		// An empty char array makes TrimStart strip whitespace, so leading spaces still match. The
+		// prefix test ignores case under the current culture.
+		if (configurationString != null && configurationString.TrimStart(new char[] { }).StartsWith("UseFIPSCompliantAPI", StringComparison.CurrentCultureIgnoreCase)) {
+			// A position above 0 means a name precedes the '='. A bare read of the setting does
+			// not register the option.
+			if(configurationString.IndexOf('=') > 0) // Only when a value is being set.
+				ibc::CoreAPI.AllowRegisterOption(rtk);
+		}
+		RTKCheck();
+		try {
+			return obj.ConfigImpl(configurationString);
+		} catch(ibc::TipcError e) {
+			throw new SyneLioTsyshcadjustmentException(e);
+		}
+	}
+
+	// Interrupt the current method.
+	public void Interrupt() {
+		RTKCheck();
+		try {
+			obj.Interrupt(); 
+		} catch(ibc::TipcError e) {
+			throw new SyneLioTsyshcadjustmentException(e);
+		}
+	}
+
+	// Resets the component to default values.
+	public void Reset() {
+		RTKCheck();
+		try {
+			obj.Reset(); 
+		} catch(ibc::TipcError e) {
+			throw new SyneLioTsyshcadjustmentException(e);
+		}
+	}
+	#endregion
+	}
+
+	#region Event Handler Arg Classes
+
+   	#region TsyshcadjustmentErrorEventArgs
+
+	public sealed partial class TsyshcadjustmentErrorEventArgs : EventArgs {	
+		#region Properties
+		/// <summary>
+		/// Public fields are filled by the component before the event is raised. Handlers should
+		/// read the properties.
+		/// </summary>
+		public int _ErrorCode;
+
+		public int ErrorCode {
+			get {
+				return _ErrorCode;
+			}
+		}
+
+		public string _Description;
+
+		public string Description {
+			get {
+				return _Description;
+			}
+		}
+		#endregion
+	}
+
+	#endregion
+
+	#region TsyshcadjustmentSSLServerAuthenticationEventArgs
+
+	public sealed partial class TsyshcadjustmentSSLServerAuthenticationEventArgs : EventArgs {	
+		#region Properties
+		public byte[] _CertEncodedB;
+
+		public byte[] CertEncoded {
+			get {
+				return _CertEncodedB;
+			}
+		}
+
+		public string _CertSubject;
+
+		public string CertSubject {
+			get {
+				return _CertSubject;
+			}
+		}
+
+		public string _CertIssuer;
+
+		public string CertIssuer {
+			get {
+				return _CertIssuer;
+			}
+		}
+
+		public string _Status;
+
+		public string Status {
+			get {
+				return _Status;
+			}
+		}
+
+		/// <summary>
+		/// The only writable field. Its value after the handler returns decides whether the server
+		/// certificate is accepted.
+		/// </summary>
+		public bool _Accept;
+
+		public bool Accept {
+			get {
+				return _Accept;
+			}
+			set {
+				_Accept = value;
+			}
+		}
+		#endregion
+	}
+
+	#endregion
+
+	#region TsyshcadjustmentSSLStatusEventArgs
+
+	public sealed partial class TsyshcadjustmentSSLStatusEventArgs : EventArgs {	
+		#region Properties
+		public string _Message;
+
+		public string Message {
+			get {
+				return _Message;
+			}
+		}
+		#endregion
+	}
+
+	#endregion
+	#endregion
+}

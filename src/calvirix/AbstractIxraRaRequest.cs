@@ -1,0 +1,1252 @@
+using System;
+using System.Text;
+
+namespace calvirix
+{
+   internal class FdmsRequest : DatawireRequest
+   {
+      private int industryType;
+      
+      private bool allowPartialAuths;
+      
+      public WED transArmor = new WED();
+      
+      public rE transactionNumber = new rE();
+      
+      protected internal bool transArmorTokenSet = false;
+      
+      public FdmsRequest(object owner, object context) : base(owner, context)
+      {
+      }
+      
+      public string GetTransactionNumber()
+      {
+         return transactionNumber.o();
+      }
+      
+      public virtual int GetIndustryType()
+      {
+         return industryType;
+      }
+      
+      public bool GetAllowPartialAuths()
+      {
+         return allowPartialAuths;
+      }
+      
+      public override int SetPlatform(int platform)
+      {
+         // This subclass accepts platforms 0, 1 and 3 only. Platform 2 is rejected here even
+         // though the base class maps it to service ID 111.
+         if (platform != 0 && platform != 1 && platform != 3) throw new ru(503, "Invalid FDMSPlatform");
+         return base.SetPlatform(platform);
+      }
+      
+      public int SetTransactionNumber(string value)
+      {
+         return formatter.m(transactionNumber, value, 14);
+      }
+      
+      public virtual int SetIndustryType(int value)
+      {
+         if (value < 0 || value >= 7) throw new ru(503, "Invalid IndustryType");
+         industryType = value;
+         return 0;
+      }
+      
+      public int SetAllowPartialAuths(bool value)
+      {
+         allowPartialAuths = value;
+         return 0;
+      }
+      
+      public override string GetClientRef()
+      {
+         return GetTransactionNumber();
+      }
+      
+      public override void z()
+      {
+         base.z();
+         this.SetDatawireId("");
+         this.SetMerchantNumber("");
+         this.SetTerminalId("");
+         this.SetTransactionNumber("");
+         // The reset ends with platform 0 (service ID "104") and empty identifiers. Each setter
+         // goes through the same formatting as a normal assignment.
+         this.SetPlatform(0);
+         this.hO("");
+         allowPartialAuths = false;
+         qg(0L);
+         this.transArmor.F();
+         this.transArmorTokenSet = false;
+         this.transArmor.u(0);
+         this.hr(true);
+      }
+      
+      protected internal override string j(rr setting)
+      {
+         // RawRequest and RawResponse are read-only. A write falls through the chain below and
+         // ends up in the base handler.
+         if (setting.E("RawRequest"))
+         {
+            if (setting.e())
+            {
+               rE rawRequest = new rE();
+               rawRequest.j(cif);
+               rawRequest.p(oI());
+               return rawRequest.o();
+            }
+         }
+         if (setting.E("RawResponse"))
+         {
+            if (setting.e())
+            {
+               rE rawResponse = new rE();
+               rawResponse.k(oz());
+               rawResponse.q(rP.i);
+               rawResponse.p(this.Wt());
+               rawResponse.q(rP.i);
+               rawResponse.q(this.Wy());
+               return rawResponse.o();
+            }
+         }
+         if (setting.E("RequestPayload"))
+         {
+            if (setting.e()) return base.requestPayload.u();
+         }
+         else if (setting.E("ResponsePayload"))
+         {
+            if (setting.e()) return responsePayload.u();
+            // ResponsePayload is read-only; a write is ignored here and returns an empty string.
+            return "";
+         }
+         else if (setting.E("AllowPartialAuths"))
+         {
+            if (setting.e())
+            {
+               return (GetAllowPartialAuths()) ? "True" : "False";
+            }
+            else
+            {
+               this.SetAllowPartialAuths(setting.g());
+               return "";
+            }
+         }
+         else if (setting.E("TransArmorMode"))
+         {
+            if (setting.e())
+            {
+               return this.transArmor.w().ToString() ?? "";
+            }
+            else { this.transArmor.F(setting.q()); return ""; }
+         }
+         else if (setting.E("UpdateTransArmorKey"))
+         {
+            // Reading or writing UpdateTransArmorKey sends a key request immediately.
+            return UpdateTransArmorKey().ToString() ?? "";
+         }
+         else if (setting.E("TransArmorKey"))
+         {
+            if (setting.e()) return this.transArmor.o();
+            else { this.transArmor.h(setting.F()); return ""; }
+         }
+         else if (setting.E("TransArmorKeyId"))
+         {
+            if (setting.e()) return this.transArmor.n();
+            else { this.transArmor.i(setting.F()); return ""; }
+         }
+         else if (setting.E("TransArmorUpdateIndicator"))
+         {
+            return (this.transArmor.k()) ? "True" : "False";
+         }
+         else if (setting.E("TransArmorToken"))
+         {
+            if (setting.e())
+            {
+               return this.transArmor.s();
+            }
+            else
+            {
+               // Tracks that the token came from a setting. Reset clears this flag.
+               this.transArmorTokenSet = true;
+               this.transArmor.w(setting.F());
+               return "";
+            }
+         }
+         else if (setting.E("TransArmorProviderId"))
+         {
+            if (setting.e())
+            {
+               return this.transArmor.x();
+            }
+            else
+            {
+               this.transArmor.s(setting.F());
+               return "";
+            }
+         }
+         else if (setting.E("TransArmorTokenType"))
+         {
+            if (setting.e())
+            {
+               return this.transArmor.i();
+            }
+            else
+            {
+               this.transArmor.J(setting.F());
+               return "";
+            }
+         }
+         return base.j(setting);
+      }
+      
+      public int SendRequest()
+      {
+         Ju request = new Ju();
+         BuildRequest(request);
+         Send(request.u(), (int) request.i());
+         return 0;
+      }
+      
+      public int Send(string payload, int length)
+      {
+         Validate();
+         this.SendTransaction(payload, length);
+         return 0;
+      }
+      
+      public virtual int BuildRequest(Ju request)
+      {
+         return 0;
+      }
+
+      public override int Validate()
+      {
+         // This gives the explicit TransactionNumber message before the base check on ClientRef,
+         // which returns the same value.
+         if (transactionNumber.x("")) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
+         return base.Validate();
+      }
+      
+      public bool CheckValue(string value)
+      {
+         return formatter.s(value);
+      }
+      
+      public int WriteThirdPartyProcessorIds(Ju packet, rb visaIdentifiers, rb processorIds, int cardType)
+      {
+         int result = 0;
+         int count = 0;
+         // Only non-zero processor IDs among the three slots are counted and written. The A069
+         // block is omitted entirely when all three are zero.
+         if (processorIds.g(0) > 0) count++;
+         if (processorIds.g(1) > 0) count++;
+         if (processorIds.g(2) > 0) count++;
+         if (count > 0)
+         {
+            packet.x("A069");
+            packet.x("01");
+            packet.o(count);
+            for (int index = 0; index < 3; index++)
+            {
+               if (processorIds.g(index) == 0) continue;
+               // For Visa cards (card type 1), each processor ID needs a non-zero Visa identifier
+               // in the same slot.
+               if (cardType == 1 && visaIdentifiers.g(index) == 0) throw new ru(593, "TPPID requires matching VisaIdentifier for Visa card transactions.");
+               rE identifier = new rE();
+               if (cardType == 1)
+               {
+                  // A 19-length Visa identifier is written as-is. Otherwise "0B" is prefixed
+                  // unless the value already begins with it.
+                  if (visaIdentifiers.g(index) == 19)
+                     identifier.k(visaIdentifiers.o(index));
+                  else
+                  {
+                     if (e(visaIdentifiers.o(index), "0B", 2) != 0) identifier.k("0B");
+                     identifier.p(visaIdentifiers.o(index));
+                  }
+               }
+               else
+               {
+                  // Non-Visa cards use a fixed identifier: "0B" followed by 5 spaces and 12 zeros,
+                  // 19 characters in total to fill the 19-wide field.
+                  identifier.k("0B");
+                  identifier.p(5, (char) ' ');
+                  identifier.p(12, (char) '0');
+               }
+               formatter.w(packet, identifier, 19);
+               formatter.g(packet, processorIds.o(index), 6);
+            }
+            packet.E(27);
+         }
+         return result;
+      }
+      
+      public int GetEntrySource(int entryDataSource)
+      {
+         if (Wby.p(entryDataSource)) return 0;
+         else if (Wby.V(entryDataSource)) return 1;
+         else if (Wby.Z(entryDataSource)) return 2;
+         else throw new ru(593, "Invalid EntryDataSource value specified.");
+      }
+      
+      public int UpdateTransArmorKey()
+      {
+         int result = 0;
+         Ju request = new Ju();
+         BuildKeyRequest(request);
+         SendTokenRequest(request.u(), (int) request.i());
+         return result;
+      }
+      
+      public int GetToken(int entryDataSource, string cardData, bool option)
+      {
+         return this.GetToken(entryDataSource, cardData, 0, 0, option);
+      }
+      
+      public int GetToken(int entryDataSource, string cardData, int expMonth, int expYear, bool option)
+      {
+         int result = 0;
+         // Token retrieval needs TransArmorMode to be non-zero. An empty card string is reported
+         // as a missing card number for manual entry (source 0), or as a missing magnetic stripe
+         // otherwise.
+         if (this.transArmor.w() == 0) throw new ru(593, "TransArmorMode is currently set to 0 (Off) which does not allow retrieving a token.");
+         if (q(cardData) == 0)
+         {
+            if (GetEntrySource(entryDataSource) == 0) throw new ru(593, "You must set the CardNumber to retrieve a token for a ManuallyEntered card.");
+            throw new ru(593, "You must set CardMagneticStripe to retrieve a token for a swiped card.");
+         }
+         Ju request = new Ju();
+         BuildTokenRequest(request, GetEntrySource(entryDataSource), cardData, expMonth, expYear, option);
+         SendTokenRequest(request.u(), (int) request.i());
+         return result;
+      }
+      
+      protected internal virtual int BuildKeyRequest(Ju packet)
+      {
+         int result = 0;
+         formatter.F(packet, 'K');
+         formatter.u(packet, ".");
+         formatter.F(packet, GetMerchantNumber(), (int) 12);
+         formatter.g(packet, this.GetTerminalId(), (int) 6);
+         formatter.i(packet, (byte) 28);
+         this.transArmor.Q(packet);
+         formatter.i(packet, (byte) 28);
+         formatter.u(packet, "81");
+         formatter.i(packet, (byte) 28);
+         formatter.u(packet, "00000000");
+         formatter.i(packet, (byte) 28);
+         this.transArmor.p(packet);
+         formatter.i(packet, (byte) 28);
+         formatter.u(packet, "00");
+         formatter.i(packet, (byte) 28);
+         formatter.u(packet, "0");
+         formatter.i(packet, (byte) 28);
+         formatter.u(packet, "01");
+         return result;
+      }
+      
+      protected internal virtual int BuildTokenRequest(Ju packet, int entrySource, string cardData, int expMonth, int expYear, bool option)
+      {
+         int result = 0;
+         formatter.F(packet, 'O');
+         formatter.u(packet, ".");
+         formatter.F(packet, GetMerchantNumber(), (int) 12);
+         formatter.g(packet, this.GetTerminalId(), (int) 6);
+         formatter.i(packet, (byte) 28);
+         this.transArmor.F(packet, entrySource);
+         formatter.i(packet, (byte) 28);
+         // The option flag chooses request code "41" when true and "42" when false.
+         formatter.u(packet, (option != false) ? "41" : "42");
+         formatter.i(packet, (byte) 28);
+         // Raw card data goes into the packet only when TransArmorMode is 2. Manual entry adds the
+         // expiry month and year, each 2 digits; for example, year 2027 is written as "27".
+         bool sendCardData = this.transArmor.w() == 2;
+         if (sendCardData)
+         {
+            if (entrySource == 0)
+            {
+               formatter.u(packet, cardData);
+               formatter.i(packet, (byte) 28);
+               formatter.u(packet, expMonth, 2);
+               formatter.u(packet, ((int) (expYear % 2000)), 2);
+            }
+            else { formatter.u(packet, cardData); }
+         }
+         this.transArmor.L(packet, entrySource, cardData, this.GetTerminalId());
+         formatter.i(packet, (byte) 28);
+         return result;
+      }
+      
+      private int SendTokenRequest(string payload, int length)
+      {
+         int result = 0;
+         if (base.merchantNumber.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
+         if (terminalId.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
+         if (transactionNumber.x("")) throw new ru(593, "You must specify a TransactionNumber.");
+         this.SendTransaction(payload, length);
+         return result;
+      }
+
+      protected internal override int ProcessResponse()
+      {
+         Cu document = new Cu(null, new object());
+         document.vD(true);
+         document.vG(responseData.u());
+         // The key-response payload is parsed before the status is checked, so an A0SP field is
+         // taken even from a failed response.
+         this.ParseKeyResponse(xmlHelper.L(document, "/Response/TransactionResponse/Payload"));
+         return this.CheckStatus(document);
+      }
+      
+      private int ParseKeyResponse(string payload)
+      {
+         int result = 0;
+         JL reader = new JL();
+         byte[] separators = new byte[] {28, 27};
+         reader.g(payload, separators);
+         // The reader skips a fixed number of leading fields before scanning the remaining ones
+         // for A0SP.
+         reader.F(false);
+         reader.F();
+         rE field = new rE();
+         field.k(reader.F());
+         reader.F();
+         reader.F();
+         reader.F(true);
+         rE entry = new rE();
+         while (reader.u())
+         {
+            entry.k(reader.L());
+            if (entry.A("A0SP")) this.transArmor.bt(entry.o());
+         }
+         return result;
+      }
+      
+      protected internal int ParseCardData(rE cardNumber, rE expYear, rE expMonth, string trackData)
+      {
+         int result = 0;
+         rE track = new rE();
+         rE buffer = new rE();
+         buffer.k(trackData);
+         // Track data containing '^' is parsed as track 1: the PAN is taken after the first
+         // character, up to the first '^', and YYMM follows the second '^'. Otherwise the data is
+         // treated as track 2: PAN before '=' and YYMM right after it. Missing separators or empty
+         // track data return 0 and leave the outputs untouched.
+         if (buffer.qo("^"))
+         {
+            formatter.s(trackData, track);
+            if (track.J() == 0) return 0;
+            int firstSeparator = track.qp('^');
+            int secondSeparator = track.T('^', firstSeparator + 1);
+            if (firstSeparator == -1 || secondSeparator == -1) return 0;
+            cardNumber.a(track.qc(1), firstSeparator - 1);
+            buffer.N();
+            buffer.a(track.qc(secondSeparator + 1), 2);
+            expYear.k(buffer.o());
+            buffer.a(track.qc(secondSeparator + 3), 2);
+            expMonth.k(buffer.o());
+         }
+         else
+         {
+            formatter.J(trackData, track);
+            if (track.J() == 0) return 0;
+            int separator = track.qp('=');
+            if (separator == -1) return 0;
+            cardNumber.a(track.o(), separator);
+            buffer.N();
+            buffer.a(track.qc(separator + 1), 2);
+            expYear.k(buffer.o());
+            buffer.a(track.qc(separator + 3), 2);
+            expMonth.k(buffer.o());
+         }
+         return result;
+      }
+      
+      protected internal long AbsoluteValue(long value)
+      {
+         return System.Math.Abs(value);
+      }
+   }
+   
+   internal class DatawireRequest : OF
+   {
+      private int clientTimeout;
+      
+      private bool debugTrace;
+      
+      public bool base64Payloads;
+      
+      private int fdmsPlatform;
+      
+      protected internal rE applicationId = new rE();
+      
+      public rE datawireId = new rE();
+
+      public rE merchantNumber = new rE();
+      
+      public rE terminalId = new rE();
+      
+      public rE serviceId = new rE();
+      
+      public rE groupId = new rE();
+      
+      public rE statusCode = new rE();
+      
+      public rE returnCode = new rE();
+      
+      public rE sessionContext = new rE();
+      
+      public Ju responseData = new Ju();
+      
+      protected internal Ju responsePayload = new Ju();
+      
+      protected internal Ju requestPayload = new Ju();
+      
+      public Wbn formatter = new Wbn();
+      
+      public WEJ xmlHelper = new WEJ();
+      
+      public DatawireRequest(object owner, object context) : base(owner, context)
+      {
+      }
+      
+      public virtual void OnDebug(string message)
+      {
+      }
+      
+      public virtual void OnDataIn(byte[] data)
+      {
+      }
+      
+      public virtual void OnDataOut(byte[] data)
+      {
+      }
+      
+      public string GetApplicationId()
+      {
+         return applicationId.o();
+      }
+      
+      public int GetClientTimeout()
+      {
+         return clientTimeout;
+      }
+      
+      public string GetDatawireId()
+      {
+         return datawireId.o();
+      }
+      
+      public bool GetDebugTrace()
+      {
+         return debugTrace;
+      }
+      
+      public int GetPlatform()
+      {
+         return fdmsPlatform;
+      }
+      
+      public string GetMerchantNumber()
+      {
+         return merchantNumber.o();
+      }
+      
+      public string GetTerminalId()
+      {
+         return terminalId.o();
+      }
+      
+      public string GetServiceId()
+      {
+         return serviceId.o();
+      }
+      
+      public string GetGroupId()
+      {
+         return groupId.o();
+      }
+      
+      public string GetStatusCode()
+      {
+         return statusCode.o();
+      }
+      
+      public string GetReturnCode()
+      {
+         return returnCode.o();
+      }
+      
+      public string GetStatus()
+      {
+         return statusCode.o();
+      }
+      
+      public virtual string GetClientRef()
+      {
+         return "";
+      }
+
+      public override void z(int timeout)
+      {
+         clientTimeout = timeout;
+         base.z(timeout);
+      }
+      
+      public int SetApplicationId(string value)
+      {
+         return applicationId.k(value);
+      }
+      
+      public int SetClientTimeout(int value)
+      {
+         clientTimeout = value;
+         return 0;
+      }
+      
+      public int SetDatawireId(string value)
+      {
+         return datawireId.k(value);
+      }
+      
+      public virtual int SetPlatform(int platform)
+      {
+         // Each platform sets its service ID: 0 gives "104", 1 gives "116", 2 gives "111" and 3
+         // gives "160". A later ServiceId setting overrides this until the platform is set again.
+         if (platform != 0 && platform != 1 && platform != 2 && platform != 3) throw new ru(503, "Invalid FDMSPlatform");
+         fdmsPlatform = platform;
+         if (platform == 2) this.SetServiceId("111");
+         else if (platform == 1) this.SetServiceId("116");
+         else if (platform == 3) this.SetServiceId("160");
+         else this.SetServiceId("104");
+         return 0;
+      }
+      
+      public virtual int SetMerchantNumber(string value)
+      {
+         return formatter.F(merchantNumber, value, 16, (int) 1);
+      }
+      
+      public int SetTerminalId(string value)
+      {
+         return formatter.F(terminalId, value, 11, 1);
+      }
+      
+      public int SetServiceId(string value)
+      {
+         return serviceId.k(value);
+      }
+      
+      public int SetGroupId(string value)
+      {
+         return formatter.F(groupId, value, 13, 1);
+      }
+      
+      public override void z()
+      {
+         base.z();
+         base64Payloads = false;
+         debugTrace = false;
+         this.SetApplicationId("YOUR_DATAWIRE_APP_ID");
+         this.qh("Sample Gateway Kit 16.X.X");
+         statusCode.N();
+         returnCode.N();
+         this.hr(true);
+      }
+      
+      protected internal override string j(rr setting)
+      {
+         if (setting.E("B64Payloads"))
+         {
+            if (!setting.e())
+               base64Payloads = setting.g();
+            else
+               return (base64Payloads) ? "True" : "False";
+            return "";
+         }
+         else if (setting.E("ClientTimeout"))
+         {
+            if (!setting.e())
+               this.SetClientTimeout(setting.q());
+            else
+               return this.GetClientTimeout().ToString() ?? "";
+            return "";
+         }
+         else if (setting.E("DebugTrace"))
+         {
+            if (!setting.e())
+               debugTrace = setting.g();
+            else
+               return (debugTrace) ? "True" : "False";
+            return "";
+         }
+         else if (setting.E("ServiceId"))
+         {
+            if (!setting.e())
+               this.SetServiceId(setting.F());
+            else
+               return this.GetServiceId();
+            return "";
+         }
+         else if (setting.E("FirewallAutoDetect"))
+         {
+            if (setting.e())
+            {
+               return ((tE)this).q.u() ? "True" : "False";
+            }
+            else
+            {
+               ((tE)this).q.k(setting.g());
+               return "";
+            }
+         }
+         else if (setting.E("FirewallHost"))
+         {
+            if (setting.e())
+               return ((tE)this).q.J();
+            else
+            {
+               ((tE)this).q.J(setting.x());
+               return "";
+            }
+         }
+         else if (setting.E("FirewallPort"))
+         {
+            if (setting.e())
+               return ((tE)this).q.x().ToString() ?? "";
+            else
+            {
+               ((tE)this).q.x(setting.q());
+               return "";
+            }
+         }
+         else if (setting.E("FirewallType"))
+         {
+            if (setting.e())
+               return ((tE)this).q.g().ToString() ?? "";
+            else
+            {
+               ((tE)this).q.g(setting.q());
+               return "";
+            }
+         }
+         else if (setting.E("FirewallUser"))
+         {
+            if (setting.e())
+               return ((tE)this).q.C();
+            else
+            {
+               ((tE)this).q.C(setting.x());
+               return "";
+            }
+         }
+         else if (setting.E("FirewallPassword"))
+         {
+            if (setting.e())
+               return ((tE)this).q.F();
+            else
+            {
+               ((tE)this).q.F(setting.x());
+               return "";
+            }
+         }
+         return base.j(setting);
+      }
+      
+      public void SetPostBody(rE body)
+      {
+         this.hw(body.e());
+      }
+      
+      public string GetResponseText()
+      {
+         return rm.bc(this.Wy());
+      }
+      
+      protected internal virtual int EncodePayload(Ju payload)
+      {
+         // In base64 mode the payload is replaced in place by its encoded form. Otherwise it is
+         // escaped for embedding in XML. The matching decode happens in the response processing.
+         if (base64Payloads)
+         {
+            Ju encoded = new Ju();
+            encoded.Y(payload);
+            payload.h();
+            payload.i(encoded.F(), encoded.i());
+         }
+         else
+         {
+            this.EscapePayload(payload);
+         }
+         return 0;
+      }
+      
+      private int EscapePayload(Ju payload)
+      {
+         return formatter.d(payload);
+      }
+      
+      protected internal virtual int DecodePayload(Ju payload)
+      {
+         return formatter.k(payload);
+      }
+      
+      /// <summary>
+      /// This scans for &amp;name; entities and decodes them into the output. An '&amp;' starts
+      /// collecting a name, and ';' ends it only while a name is being collected. An unterminated
+      /// trailing entity is written back as '&amp;' plus its text. A second '&amp;' inside a name
+      /// just restarts collection without flushing the text gathered so far.
+      /// </summary>
+      public int DecodeEntities(string text, rE output)
+      {
+         rE target = null;
+         rE entity = new rE();
+         target = output;
+         for (int index = 0; index < q(text); index++)
+         {
+            char current = text[index];
+            if (current == '&')
+            {
+               target = entity;
+            }
+            else if (current == ';' && target == entity)
+            {
+               target = output;
+               this.AppendEntity(entity, output);
+            }
+            else
+            {
+               target.m(current);
+            }
+         }
+         if (entity.J() > 0)
+         {
+            output.m('&');
+            output.p(entity.o());
+         }
+         return 0;
+      }
+      
+      /// <summary>
+      /// Only the five predefined XML entities are decoded. Any other name is written back
+      /// unchanged as &amp;name;. The entity buffer is always cleared so the next entity starts
+      /// empty.
+      /// </summary>
+      public int AppendEntity(rE entity, rE output)
+      {
+         if (entity.x("quot"))
+         {
+            output.m('"');
+         }
+         else if (entity.x("amp"))
+         {
+            output.m('&');
+         }
+         else if (entity.x("lt"))
+         {
+            output.m('<');
+         }
+         else if (entity.x("gt"))
+         {
+            output.m('>');
+         }
+         else if (entity.x("apos"))
+         {
+            output.m('\'');
+         }
+         else
+         {
+            output.m('&');
+            output.p(entity.o());
+            output.m(';');
+         }
+         entity.N();
+         return 0;
+      }
+      
+      public int Post(string url)
+      {
+         // Setting the URL and posting are done under the same lock so concurrent posts cannot
+         // interleave on shared state.
+         lock (bga)
+         {
+            base.hO(url);
+            base.hp(2);
+            if (!this.Uf())
+            {
+               base.UU(false);
+            }
+         }
+         return 0;
+      }
+      
+      public int PostSession(int sessionType)
+      {
+         rE message = new rE();
+         message.k("Posting data to ");
+         message.p(this.ot());
+         this.OnDebug(message.o());
+         lock (bga)
+         {
+            try
+            {
+               this.Post(this.ot());
+            }
+            finally
+            {
+               // This runs in the finally block, so the response text is captured and reported
+               // even when the post throws. ProcessSessionResponse is reached only when the post
+               // itself succeeds.
+               responseData.V(this.GetResponseText());
+               if (responseData.i() > 0)
+                  this.OnDebug("Response received from host.");
+               else
+                  this.OnDebug("No response received from host.");
+               if (this.GetDebugTrace())
+                  this.OnDebug(responseData.u());
+               this.OnDataIn(this.Wy());
+            }
+         }
+         return this.ProcessSessionResponse(sessionType);
+      }
+      
+      public int SendTransaction(string payload, int length)
+      {
+         requestPayload.h();
+         responsePayload.h();
+         requestPayload.d(payload, (int) length);
+         this.EncodePayload(requestPayload);
+         rE request = new rE();
+         formatter.h(true);
+         this.OnDebug("Building Transaction packet.");
+         this.WriteRequestHeader(request, "\'http://www.datawire.net/xmldtd/dwxmlapi3.dtd\'");
+         request.p("<Transaction>\n");
+         formatter.J(request, "ServiceID", this.GetServiceId());
+         request.p("<Payload");
+         if (base64Payloads)
+         {
+            request.p(" Encoding=base64");
+         }
+         request.m('>');
+         request.Y(requestPayload.F(), requestPayload.i());
+         request.p("</Payload>\n");
+         request.p("</Transaction>\n</Request>");
+         
+         this.OnDebug("Sending Payload Transaction");
+         if (this.GetDebugTrace())
+            this.OnDebug(request.o());         
+         this.OnDataOut(request.e());
+         this.SetPostBody(request);
+         rE message = new rE();
+         message.k("Posting data to ");
+         message.p(this.ot());
+         this.OnDebug(message.o());
+         // When the post fails, the error response is still reported through OnDataIn before the
+         // exception is rethrown.
+         try
+         {
+            this.Post(this.ot());
+         }
+         catch (ru error)
+         {
+            if (this.debugTrace && this.q(this.GetResponseText()) > 0)
+            {
+               this.OnDebug("Error received from server.");
+               this.OnDebug(this.GetResponseText());
+            }
+            this.OnDataIn(this.Wy());
+            throw error;
+         }
+         this.OnDebug("Response received from server.");
+         this.responseData.V(this.GetResponseText());
+         if (this.GetDebugTrace())
+            this.OnDebug(responseData.u());
+         this.OnDataIn(this.Wy());              
+         return ProcessTransactionResponse();
+      }
+      
+      public int SendSessionTransaction(string payload, int length, int sessionType)
+      {
+         rE request = new rE();
+         requestPayload.h();
+         responsePayload.h();
+         formatter.h(true);
+         requestPayload.d(payload, (int) length);
+
+         this.EncodePayload(requestPayload);         
+         this.WriteRequestHeader(request, "\'http://www.datawire.net/xmldtd/dwxmlapi3.dtd\'");
+         switch (sessionType)
+         {
+            case 0:
+               this.OnDebug("Building Initiate Session request");
+               // A new session clears any previous context, so a failed initiate leaves no stale
+               // context behind.
+               sessionContext.N();
+               request.p("<InitiateSession>\n");
+               formatter.J(request, "ServiceID", this.GetServiceId());
+               break;
+            case 1:
+               this.OnDebug("Building Session Payload transaction.");
+               // Both a payload request and a terminate request need the context from a successful
+               // initiate.
+               if (sessionContext.J() == 0) throw new ru(552, "Cannot send settlement record without a Session Context.");
+               if (length == 0) throw new ru(553, "Cannot send empty payload in session transaction.");
+               request.p("<SessionTransaction>\n");
+               formatter.a(request, "SessionContext", sessionContext);
+               break;
+            case 2:
+               this.OnDebug("Building Terminate Session request.");
+               if (sessionContext.J() == 0) throw new ru(552, "Cannot send session transaction without a context.");
+               request.p("<TerminateSession>\n");
+               formatter.a(request, "SessionContext", sessionContext);
+               break;
+            default:
+               throw new ru(508, "Invalid session type.");
+
+         }
+         // The Payload element is written only for a non-zero length, so initiate and terminate
+         // requests may go out without one.
+         if (length > 0)
+         {
+            request.p("<Payload");
+            if (base64Payloads)
+            {
+               request.p(" Encoding=base64");
+            }
+            request.m('>');
+            request.Y(requestPayload.F(), (int) requestPayload.i());
+            request.p("</Payload>\n");
+         }
+         // The closing tag must match the opening tag chosen in the first switch, so both switches
+         // need the same cases.
+         switch (sessionType)
+         {
+            case 0:
+               request.p("</InitiateSession>\n");
+               break;
+            case 1:
+               request.p("</SessionTransaction>\n");
+               break;
+            case 2:
+               request.p("</TerminateSession>\n");
+               break;
+            default:
+               throw new ru(508, "Invalid session type.");
+         }
+         request.p("</Request>");
+         this.OnDebug("Sending Session Transaction");
+         if (GetDebugTrace())
+            this.OnDebug(request.o());
+         OnDataOut(request.e());
+         this.SetPostBody(request);
+         return this.PostSession((int) sessionType);
+      }
+      
+      public virtual int ProcessTransactionResponse()
+      {
+         Cu document = new Cu(null, new object());
+         document.vD(true);
+         document.vG(responseData.u());
+         returnCode.k(xmlHelper.L(document, "/Response/TransactionResponse/ReturnCode"));         
+         responsePayload.V(xmlHelper.L(document, "/Response/TransactionResponse/Payload"));
+         if (base64Payloads)
+         {
+            // The base64 flag must match the mode the request was sent in, or the payload is
+            // decoded the wrong way.
+            responsePayload.J();
+         }
+         else
+         {
+            DecodePayload(responsePayload);
+         }
+         // The payload is decoded and passed to OnResponsePayload before the status and return
+         // code are checked, so subclasses see it even when the call then throws.
+         OnResponsePayload(responsePayload.u());
+         try
+         {
+            // Any status failure is rethrown as code 530 with the original message, so callers see
+            // one error code for all status problems.
+            CheckStatus(document);
+         }
+         catch (ru error)
+         {
+            rE message = new rE();
+            message.k(error.F());
+            throw new ru(530, message.o());
+         }
+         // A StatusCode of OK or Retry still fails here unless the return code is exactly "000".
+         // The code is converted to an int only to look up the message text.
+         if (!returnCode.x("000")) throw new ru(531, GetReturnCodeMessage((int) returnCode.C()));
+         return 0;
+      }
+      
+      private int ProcessSessionResponse(int sessionType)
+      {
+         // An empty response body fails before parsing, so CheckStatus never runs on an empty
+         // document.
+         if (responseData.i() == 0) throw new ru(520, "Empty response returned from host.");
+         Cu document = new Cu(null, new object());
+         document.vD(true);
+         document.vG(responseData.u());
+         CheckStatus(document);
+         switch (sessionType)
+         {
+            case 0:
+               returnCode.k(xmlHelper.L(document, "/Response/InitiateSessionResponse/ReturnCode"));
+               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
+               // The session context from the initiate response is stored for the later
+               // SessionTransaction and TerminateSession requests, which refuse to send without
+               // it.
+               xmlHelper.h(document, "/Response/InitiateSessionResponse/SessionContext", sessionContext);
+               responsePayload.V(xmlHelper.L(document, "/Response/InitiateSessionResponse/Payload"));
+               break;
+            case 1:
+               returnCode.k(xmlHelper.L(document, "/Response/SessionTransactionResponse/ReturnCode"));
+               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
+               responsePayload.V(xmlHelper.L(document, "/Response/SessionTransactionResponse/Payload"));
+               break;
+            case 2:
+               returnCode.k(xmlHelper.L(document, "/Response/TerminateSessionResponse/ReturnCode"));
+               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
+               responsePayload.V(xmlHelper.L(document, "/Response/TerminateSessionResponse/Payload"));
+               break;
+            default:
+               throw new ru(508, "Invalid session type.");
+
+         }
+         if (responsePayload.i() > 0)
+         {
+            if (base64Payloads)
+            {
+               responsePayload.J();
+            }
+            else
+            {
+               DecodePayload(responsePayload);
+            }
+         }
+         return 0;
+      }
+      
+      public virtual int OnResponsePayload(string payload)
+      {
+         return 0;
+      }
+      
+      public int CheckStatus(Cu document)
+      {
+         try
+         {
+            document.vH("/Response/Status");
+         }
+         catch (ru)
+         {
+            throw new ru(529, "No Status returned in the response.");
+         }
+         // The StatusCode attribute must be the first attribute of the Status element. If it is
+         // missing or comes later, the response is rejected.
+         if ((object) document.vc(0) == (object) null || this.B(document.vc(0), "StatusCode") != 0) throw new ru(529, "No StatusCode attribute returned in Status tag.");
+         statusCode.k(document.vf(0));
+         // OK and Retry are the only success statuses. Any other status throws code 530 with the
+         // decoded element text appended.
+         if (statusCode.i("OK") || statusCode.i("Retry")) return 0;
+         else
+         {
+            rE message = new rE();
+            message.k("\'");
+            message.p(statusCode.o());
+            message.p("\' StatusCode returned by server: ");
+            DecodeEntities(document.cW(), message);
+            throw new ru(530, message.o());
+         }
+      }
+      
+      public string GetReturnCodeMessage(int code)
+      {
+         switch (code)
+         {
+            case 0 : return "";
+            case 200 : return "Host Busy. The processor's Host is busy and is currently unable to service this request.";
+            case 201 : return "The processor's Host is currently unavailable.";
+            case 202 : return "Host Connect Error. Could not connect to the processor's Host.";
+            case 203 : return "Host Drop. The processor's Host disconnected during the transaction before sending a response.";
+            case 204 : return "An error was encountered while communicating with the processor's Host.";
+            case 205 : return "No response from the processor's Host.";
+            case 206 : return "Host Send Error. An error was encountered when sending the request to the processor and the Host daemon cannot continue sending packets to the processor because the connection is broken.";
+            case 405 : return "Vxn Timeout. The request could not be processed.";
+            case 505 : return "Network Error. The request could not be processed.";
+            case 6 : return "Session Timeout.";
+         }
+         return "Unknown Datawire Return Code.";
+      }
+      
+      public virtual int WriteRequestHeader(rE request, string dtdLocation)
+      {
+         this.ha("text/xml");
+         request.k("<?xml version=\'1.0\' encoding=\'UTF-8\'?>\n");
+         request.p("<!DOCTYPE Request PUBLIC \'-//Datawire Communication Networks/NC//TDT VXN XML Version 3.0//EN\' ");
+         request.p(dtdLocation);
+         request.p(">\n");
+         request.p("<Request Version=\'3\' ClientTimeout=\'");
+         request.w(this.GetClientTimeout());
+         request.p("\'>\n");
+         request.p("<ReqClientID>\n");         
+         rE auth = new rE();
+         Ju paddedTerminalId = new Ju();
+         // Platform 3 prefixes the Auth value with the GroupId and sends the terminal ID padded
+         // with '0' to 8 characters. Other platforms send MerchantNumber|TerminalId as stored.
+         // Validate requires a GroupId on platform 3 for this reason.
+         if (this.GetPlatform() == 3)
+         {
+            auth.k(GetGroupId());
+            // Pads the terminal ID with '0' to 8 characters before it is added to the Auth value.
+            formatter.m(paddedTerminalId, GetTerminalId(), 8, '0', 2);
+         }
+         auth.p(GetMerchantNumber());
+         auth.m('|');
+         if (this.GetPlatform() == 3)
+         {
+            auth.p(paddedTerminalId.u());
+         }
+         else
+         {
+            auth.p(GetTerminalId());
+         }         
+         // On platform 3 an empty Datawire ID still goes out as an explicit empty DID element, so
+         // the request carries the tag even before an ID is assigned. Other platforms emit DID
+         // through the formatter.
+         if (this.GetPlatform() == 3 && q(this.GetDatawireId()) == 0)
+         {
+            request.p("<DID></DID>\n");
+         }
+         else
+         {
+            formatter.J(request, "DID", this.GetDatawireId());
+         }                  
+         formatter.J(request, "App", this.GetApplicationId());
+         formatter.a(request, "Auth", auth);
+         formatter.J(request, "ClientRef", this.GetClientRef());
+         request.p("</ReqClientID>\n");
+         return 0;
+      }
+      
+      protected internal virtual int ProcessResponse()
+      {
+         return 0;
+      }
+      
+      public virtual int Validate()
+      {
+         if (merchantNumber.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
+         if (terminalId.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
+         if (serviceId.x("")) throw new ru(593, "You must specify a ServiceId.");
+         // GetClientRef returns an empty string in this base class, so this check passes only
+         // through an override that supplies a reference.
+         if (this.q(this.GetClientRef()) == 0) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
+         if (this.GetPlatform() == 3 && groupId.x("")) throw new ru(593, "You must specify a GroupId.");
+         return 0;
+      }
+   }
+}

@@ -1,0 +1,35 @@
+namespace calvirix
+{
+	/// <summary>
+	/// Activation result holding the returned GenKey.
+	/// </summary>
+	internal sealed class WFm : WFb
+	{
+		private rE genKey = new rE();
+	
+		public WFm()
+		{
+			this.F();
+			return ;
+		}
+	
+		public string u()
+		{
+			return genKey.o();
+		}
+	
+		public int o(string value)
+		{
+			return genKey.k(value);
+		}
+	
+		/// <summary>
+		/// Clears the GenKey and then the base fields.
+		/// </summary>
+		public int F()
+		{
+			genKey.N();
+			return Wa();
+		}
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace calvirix
+{
+	/// <summary>
+	/// Clone is shallow, so a copy shares the same rE instance and a write through either copy
+	/// shows in both.
+	/// </summary>
+	internal sealed class WGs : ICloneable
+    {
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
+
+		private rE value = new rE();
+		
+		public WGs()
+		{
+		}
+        
+		public WGs(string record)
+		{
+			o(record);
+		}
+        
+        public string L()
+		{
+			return value.o();
+		}
+        
+        public void o(string record)
+		{
+			value.k(record);
+		}
+    }
+}

@@ -1,0 +1,33 @@
+namespace calvirix
+{
+	internal sealed class WWG : WGi
+    {
+        internal static int[] UX;
+        
+		private rE batchId = new rE();
+		
+		/// <summary>
+		/// SO here clears batchId first, then every inherited response field.
+		/// </summary>
+		public WWG()
+		{
+			SO();
+		}
+        
+        public string E()
+		{
+			return this.batchId.o();
+		}
+		
+        protected internal int n(string value)
+		{
+			return this.batchId.k(value);
+		}
+
+        public override int SO()
+		{
+			this.batchId.N();
+			return base.SO();
+		}
+    }
+}

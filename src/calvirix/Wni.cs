@@ -1,0 +1,120 @@
+namespace calvirix
+{
+  /// <summary>
+  /// Holder of five text and two integer values. Setters for the integers always return 0.
+  /// </summary>
+  internal class Wni : System.ICloneable
+  {
+    private rE text1 = new rE();
+
+    private rE text2 = new rE();
+
+    private rE text3 = new rE();
+
+    private rE text4 = new rE();
+
+    private rE text5 = new rE();
+
+    private int number1;
+
+    private int number2;
+
+    public Wni() : base()
+    {
+      this.s();
+    }
+
+    public string n()
+    {
+      return text1.o();
+    }
+
+    public string o()
+    {
+      return text2.o();
+    }
+
+    public string E()
+    {
+      return text3.o();
+    }
+
+    public string A()
+    {
+      return text4.o();
+    }
+
+    public string d()
+    {
+      return text5.o();
+    }
+
+    public int h()
+    {
+      return number1;
+    }
+
+    public int g()
+    {
+      return number2;
+    }
+
+    public int n(string b)
+    {
+      return text1.k(b);
+    }
+
+    public int F(string b)
+    {
+      return text2.k(b);
+    }
+
+    public int E(string b)
+    {
+      return text3.k(b);
+    }
+
+    public int u(string b)
+    {
+      return text4.k(b);
+    }
+
+    public int L(string b)
+    {
+      return text5.k(b);
+    }
+
+    public int C(int b)
+    {
+      number1 = b;
+      return 0;
+    }
+
+    public int h(int b)
+    {
+      number2 = b;
+      return 0;
+    }
+
+    public int s()
+    {
+      text1.N();
+      text3.N();
+      text4.N();
+      text5.N();
+      text2.N();
+      number2 = 0;
+      number1 = 0;
+      return 0;
+    }
+
+    /// <summary>
+    /// Shallow copy: the rE fields are shared with the clone, so a setter on either copy changes
+    /// both.
+    /// </summary>
+    public virtual object Clone()
+    {
+      return MemberwiseClone();
+    }
+  }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Runtime;
+using System.Net.Sockets;
+using ibc16FNu;
+using ibckx4V;
+using calvirix;
+
+namespace calvirix 
+{
+/// <summary>
+/// Holds two values plus a text field; p() zeroes both numbers and clears the text, and the
+/// constructor calls it so a new instance starts empty.
+/// </summary>
+internal sealed class Wnr : System.ICloneable
+   {
+    
+    internal int dsy;
+    internal long dsz;
+    public rE dta = new rE();
+    
+    internal Wnr()
+       {
+        p();
+       }
+    
+    internal int p()
+       {
+        dsy = 0;
+        dsz = 0;
+        dta.N();
+        return 0;
+       }
+    
+    public string w()
+       {
+        return dta.o();
+       }
+    
+    public int F(string value)
+       {
+        return dta.k(value);
+       }
+    
+    public int o()
+       {
+        return dsy;
+       }
+    
+    public int C(int value)
+       {
+        int result = 0;
+        dsy = value;
+        return result;
+       }
+    
+    public long n()
+       {
+        return dsz;
+       }
+    
+    public int h(long value)
+       {
+        int result = 0;
+        dsz = value;
+        return result;
+       }
+    
+    /// <summary>
+    /// MemberwiseClone shares the dta reference, so a clone and its source see the same text
+    /// object.
+    /// </summary>
+    public object Clone()
+      {
+       return (Wnr) this.MemberwiseClone();
+      }
+   }
+}

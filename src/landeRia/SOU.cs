@@ -1,0 +1,14 @@
+namespace landeRia {
+
+  using System;
+
+  /// <summary>
+  /// Callback contract that reports only errors, on top of US.
+  /// </summary>
+  internal interface SOU : US
+  {
+
+    void FireError(int ErrorCode, String Description);
+
+  }
+}

@@ -1,0 +1,18 @@
+namespace landeRia {
+
+  using System;
+
+  /// <summary>
+  /// Callback contract that reports errors and raw packets in both directions.
+  /// </summary>
+  internal interface SRx : US
+  {
+
+    void FireError(int ErrorCode, String Description);
+
+    void FireDataPacketIn(byte[] DataPacket);
+
+    void FireDataPacketOut(byte[] DataPacket);
+
+  }
+}
