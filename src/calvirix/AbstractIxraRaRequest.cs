@@ -3,19 +3,19 @@ using System.Text;
 
 namespace calvirix
 {
-   internal class FdmsRequest : DatawireRequest
+   internal class ZK : Za
    {
       private int industryType;
       
       private bool allowPartialAuths;
       
-      public WED transArmor = new WED();
+      public WED n = new WED();
       
       public rE transactionNumber = new rE();
       
       protected internal bool transArmorTokenSet = false;
       
-      public FdmsRequest(object owner, object context) : base(owner, context)
+      public ZK(object owner, object context) : base(owner, context)
       {
       }
       
@@ -24,7 +24,7 @@ namespace calvirix
          return transactionNumber.o();
       }
       
-      public virtual int GetIndustryType()
+      public virtual int SS()
       {
          return industryType;
       }
@@ -34,20 +34,20 @@ namespace calvirix
          return allowPartialAuths;
       }
       
-      public override int SetPlatform(int platform)
+      public override int SU(int platform)
       {
          // This subclass accepts platforms 0, 1 and 3 only. Platform 2 is rejected here even
          // though the base class maps it to service ID 111.
          if (platform != 0 && platform != 1 && platform != 3) throw new ru(503, "Invalid FDMSPlatform");
-         return base.SetPlatform(platform);
+         return base.SU(platform);
       }
       
       public int SetTransactionNumber(string value)
       {
-         return formatter.m(transactionNumber, value, 14);
+         return cwf.m(transactionNumber, value, 14);
       }
       
-      public virtual int SetIndustryType(int value)
+      public virtual int SX(int value)
       {
          if (value < 0 || value >= 7) throw new ru(503, "Invalid IndustryType");
          industryType = value;
@@ -60,7 +60,7 @@ namespace calvirix
          return 0;
       }
       
-      public override string GetClientRef()
+      public override string Sc()
       {
          return GetTransactionNumber();
       }
@@ -69,18 +69,18 @@ namespace calvirix
       {
          base.z();
          this.SetDatawireId("");
-         this.SetMerchantNumber("");
+         this.SK("");
          this.SetTerminalId("");
          this.SetTransactionNumber("");
          // The reset ends with platform 0 (service ID "104") and empty identifiers. Each setter
          // goes through the same formatting as a normal assignment.
-         this.SetPlatform(0);
+         this.SU(0);
          this.hO("");
          allowPartialAuths = false;
          qg(0L);
-         this.transArmor.F();
+         this.n.F();
          this.transArmorTokenSet = false;
-         this.transArmor.u(0);
+         this.n.u(0);
          this.hr(true);
       }
       
@@ -113,11 +113,11 @@ namespace calvirix
          }
          if (setting.E("RequestPayload"))
          {
-            if (setting.e()) return base.requestPayload.u();
+            if (setting.e()) return base.o.u();
          }
          else if (setting.E("ResponsePayload"))
          {
-            if (setting.e()) return responsePayload.u();
+            if (setting.e()) return b.u();
             // ResponsePayload is read-only; a write is ignored here and returns an empty string.
             return "";
          }
@@ -137,9 +137,9 @@ namespace calvirix
          {
             if (setting.e())
             {
-               return this.transArmor.w().ToString() ?? "";
+               return this.n.w().ToString() ?? "";
             }
-            else { this.transArmor.F(setting.q()); return ""; }
+            else { this.n.F(setting.q()); return ""; }
          }
          else if (setting.E("UpdateTransArmorKey"))
          {
@@ -148,29 +148,29 @@ namespace calvirix
          }
          else if (setting.E("TransArmorKey"))
          {
-            if (setting.e()) return this.transArmor.o();
-            else { this.transArmor.h(setting.F()); return ""; }
+            if (setting.e()) return this.n.o();
+            else { this.n.h(setting.F()); return ""; }
          }
          else if (setting.E("TransArmorKeyId"))
          {
-            if (setting.e()) return this.transArmor.n();
-            else { this.transArmor.i(setting.F()); return ""; }
+            if (setting.e()) return this.n.n();
+            else { this.n.i(setting.F()); return ""; }
          }
          else if (setting.E("TransArmorUpdateIndicator"))
          {
-            return (this.transArmor.k()) ? "True" : "False";
+            return (this.n.k()) ? "True" : "False";
          }
          else if (setting.E("TransArmorToken"))
          {
             if (setting.e())
             {
-               return this.transArmor.s();
+               return this.n.s();
             }
             else
             {
                // Tracks that the token came from a setting. Reset clears this flag.
                this.transArmorTokenSet = true;
-               this.transArmor.w(setting.F());
+               this.n.w(setting.F());
                return "";
             }
          }
@@ -178,11 +178,11 @@ namespace calvirix
          {
             if (setting.e())
             {
-               return this.transArmor.x();
+               return this.n.x();
             }
             else
             {
-               this.transArmor.s(setting.F());
+               this.n.s(setting.F());
                return "";
             }
          }
@@ -190,48 +190,48 @@ namespace calvirix
          {
             if (setting.e())
             {
-               return this.transArmor.i();
+               return this.n.i();
             }
             else
             {
-               this.transArmor.J(setting.F());
+               this.n.J(setting.F());
                return "";
             }
          }
          return base.j(setting);
       }
       
-      public int SendRequest()
+      public virtual int SK()
       {
          Ju request = new Ju();
-         BuildRequest(request);
+         Dr(request);
          Send(request.u(), (int) request.i());
          return 0;
       }
       
       public int Send(string payload, int length)
       {
-         Validate();
+         Sf();
          this.SendTransaction(payload, length);
          return 0;
       }
       
-      public virtual int BuildRequest(Ju request)
+      public virtual int Dr(Ju request)
       {
          return 0;
       }
 
-      public override int Validate()
+      public override int Sf()
       {
          // This gives the explicit TransactionNumber message before the base check on ClientRef,
          // which returns the same value.
          if (transactionNumber.x("")) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
-         return base.Validate();
+         return base.Sf();
       }
       
       public bool CheckValue(string value)
       {
-         return formatter.s(value);
+         return cwf.s(value);
       }
       
       public int WriteThirdPartyProcessorIds(Ju packet, rb visaIdentifiers, rb processorIds, int cardType)
@@ -275,8 +275,8 @@ namespace calvirix
                   identifier.p(5, (char) ' ');
                   identifier.p(12, (char) '0');
                }
-               formatter.w(packet, identifier, 19);
-               formatter.g(packet, processorIds.o(index), 6);
+               cwf.w(packet, identifier, 19);
+               cwf.g(packet, processorIds.o(index), 6);
             }
             packet.E(27);
          }
@@ -295,7 +295,7 @@ namespace calvirix
       {
          int result = 0;
          Ju request = new Ju();
-         BuildKeyRequest(request);
+         Sf(request);
          SendTokenRequest(request.u(), (int) request.i());
          return result;
       }
@@ -311,71 +311,71 @@ namespace calvirix
          // Token retrieval needs TransArmorMode to be non-zero. An empty card string is reported
          // as a missing card number for manual entry (source 0), or as a missing magnetic stripe
          // otherwise.
-         if (this.transArmor.w() == 0) throw new ru(593, "TransArmorMode is currently set to 0 (Off) which does not allow retrieving a token.");
+         if (this.n.w() == 0) throw new ru(593, "TransArmorMode is currently set to 0 (Off) which does not allow retrieving a token.");
          if (q(cardData) == 0)
          {
             if (GetEntrySource(entryDataSource) == 0) throw new ru(593, "You must set the CardNumber to retrieve a token for a ManuallyEntered card.");
             throw new ru(593, "You must set CardMagneticStripe to retrieve a token for a swiped card.");
          }
          Ju request = new Ju();
-         BuildTokenRequest(request, GetEntrySource(entryDataSource), cardData, expMonth, expYear, option);
+         f(request, GetEntrySource(entryDataSource), cardData, expMonth, expYear, option);
          SendTokenRequest(request.u(), (int) request.i());
          return result;
       }
       
-      protected internal virtual int BuildKeyRequest(Ju packet)
+      protected internal virtual int Sf(Ju packet)
       {
          int result = 0;
-         formatter.F(packet, 'K');
-         formatter.u(packet, ".");
-         formatter.F(packet, GetMerchantNumber(), (int) 12);
-         formatter.g(packet, this.GetTerminalId(), (int) 6);
-         formatter.i(packet, (byte) 28);
-         this.transArmor.Q(packet);
-         formatter.i(packet, (byte) 28);
-         formatter.u(packet, "81");
-         formatter.i(packet, (byte) 28);
-         formatter.u(packet, "00000000");
-         formatter.i(packet, (byte) 28);
-         this.transArmor.p(packet);
-         formatter.i(packet, (byte) 28);
-         formatter.u(packet, "00");
-         formatter.i(packet, (byte) 28);
-         formatter.u(packet, "0");
-         formatter.i(packet, (byte) 28);
-         formatter.u(packet, "01");
+         cwf.F(packet, 'K');
+         cwf.u(packet, ".");
+         cwf.F(packet, GetMerchantNumber(), (int) 12);
+         cwf.g(packet, this.GetTerminalId(), (int) 6);
+         cwf.i(packet, (byte) 28);
+         this.n.Q(packet);
+         cwf.i(packet, (byte) 28);
+         cwf.u(packet, "81");
+         cwf.i(packet, (byte) 28);
+         cwf.u(packet, "00000000");
+         cwf.i(packet, (byte) 28);
+         this.n.p(packet);
+         cwf.i(packet, (byte) 28);
+         cwf.u(packet, "00");
+         cwf.i(packet, (byte) 28);
+         cwf.u(packet, "0");
+         cwf.i(packet, (byte) 28);
+         cwf.u(packet, "01");
          return result;
       }
       
-      protected internal virtual int BuildTokenRequest(Ju packet, int entrySource, string cardData, int expMonth, int expYear, bool option)
+      protected internal virtual int f(Ju packet, int entrySource, string cardData, int expMonth, int expYear, bool option)
       {
          int result = 0;
-         formatter.F(packet, 'O');
-         formatter.u(packet, ".");
-         formatter.F(packet, GetMerchantNumber(), (int) 12);
-         formatter.g(packet, this.GetTerminalId(), (int) 6);
-         formatter.i(packet, (byte) 28);
-         this.transArmor.F(packet, entrySource);
-         formatter.i(packet, (byte) 28);
+         cwf.F(packet, 'O');
+         cwf.u(packet, ".");
+         cwf.F(packet, GetMerchantNumber(), (int) 12);
+         cwf.g(packet, this.GetTerminalId(), (int) 6);
+         cwf.i(packet, (byte) 28);
+         this.n.F(packet, entrySource);
+         cwf.i(packet, (byte) 28);
          // The option flag chooses request code "41" when true and "42" when false.
-         formatter.u(packet, (option != false) ? "41" : "42");
-         formatter.i(packet, (byte) 28);
+         cwf.u(packet, (option != false) ? "41" : "42");
+         cwf.i(packet, (byte) 28);
          // Raw card data goes into the packet only when TransArmorMode is 2. Manual entry adds the
          // expiry month and year, each 2 digits; for example, year 2027 is written as "27".
-         bool sendCardData = this.transArmor.w() == 2;
+         bool sendCardData = this.n.w() == 2;
          if (sendCardData)
          {
             if (entrySource == 0)
             {
-               formatter.u(packet, cardData);
-               formatter.i(packet, (byte) 28);
-               formatter.u(packet, expMonth, 2);
-               formatter.u(packet, ((int) (expYear % 2000)), 2);
+               cwf.u(packet, cardData);
+               cwf.i(packet, (byte) 28);
+               cwf.u(packet, expMonth, 2);
+               cwf.u(packet, ((int) (expYear % 2000)), 2);
             }
-            else { formatter.u(packet, cardData); }
+            else { cwf.u(packet, cardData); }
          }
-         this.transArmor.L(packet, entrySource, cardData, this.GetTerminalId());
-         formatter.i(packet, (byte) 28);
+         this.n.L(packet, entrySource, cardData, this.GetTerminalId());
+         cwf.i(packet, (byte) 28);
          return result;
       }
       
@@ -389,14 +389,14 @@ namespace calvirix
          return result;
       }
 
-      protected internal override int ProcessResponse()
+      protected internal override int St()
       {
          Cu document = new Cu(null, new object());
          document.vD(true);
          document.vG(responseData.u());
          // The key-response payload is parsed before the status is checked, so an A0SP field is
          // taken even from a failed response.
-         this.ParseKeyResponse(xmlHelper.L(document, "/Response/TransactionResponse/Payload"));
+         this.ParseKeyResponse(cwg.L(document, "/Response/TransactionResponse/Payload"));
          return this.CheckStatus(document);
       }
       
@@ -419,7 +419,7 @@ namespace calvirix
          while (reader.u())
          {
             entry.k(reader.L());
-            if (entry.A("A0SP")) this.transArmor.bt(entry.o());
+            if (entry.A("A0SP")) this.n.bt(entry.o());
          }
          return result;
       }
@@ -436,7 +436,7 @@ namespace calvirix
          // track data return 0 and leave the outputs untouched.
          if (buffer.qo("^"))
          {
-            formatter.s(trackData, track);
+            cwf.s(trackData, track);
             if (track.J() == 0) return 0;
             int firstSeparator = track.qp('^');
             int secondSeparator = track.T('^', firstSeparator + 1);
@@ -450,7 +450,7 @@ namespace calvirix
          }
          else
          {
-            formatter.J(trackData, track);
+            cwf.J(trackData, track);
             if (track.J() == 0) return 0;
             int separator = track.qp('=');
             if (separator == -1) return 0;
@@ -470,7 +470,7 @@ namespace calvirix
       }
    }
    
-   internal class DatawireRequest : OF
+   internal class Za : OF
    {
       private int clientTimeout;
       
@@ -500,27 +500,27 @@ namespace calvirix
       
       public Ju responseData = new Ju();
       
-      protected internal Ju responsePayload = new Ju();
+      protected internal Ju b = new Ju();
       
-      protected internal Ju requestPayload = new Ju();
+      protected internal Ju o = new Ju();
       
-      public Wbn formatter = new Wbn();
+      public Wbn cwf = new Wbn();
       
-      public WEJ xmlHelper = new WEJ();
+      public WEJ cwg = new WEJ();
       
-      public DatawireRequest(object owner, object context) : base(owner, context)
+      public Za(object owner, object context) : base(owner, context)
       {
       }
       
-      public virtual void OnDebug(string message)
+      public virtual void Dq(string message)
       {
       }
       
-      public virtual void OnDataIn(byte[] data)
+      public virtual void Da(byte[] data)
       {
       }
       
-      public virtual void OnDataOut(byte[] data)
+      public virtual void Dz(byte[] data)
       {
       }
       
@@ -584,7 +584,7 @@ namespace calvirix
          return statusCode.o();
       }
       
-      public virtual string GetClientRef()
+      public virtual string Sc()
       {
          return "";
       }
@@ -611,7 +611,7 @@ namespace calvirix
          return datawireId.k(value);
       }
       
-      public virtual int SetPlatform(int platform)
+      public virtual int SU(int platform)
       {
          // Each platform sets its service ID: 0 gives "104", 1 gives "116", 2 gives "111" and 3
          // gives "160". A later ServiceId setting overrides this until the platform is set again.
@@ -624,14 +624,14 @@ namespace calvirix
          return 0;
       }
       
-      public virtual int SetMerchantNumber(string value)
+      public virtual int SK(string value)
       {
-         return formatter.F(merchantNumber, value, 16, (int) 1);
+         return cwf.F(merchantNumber, value, 16, (int) 1);
       }
       
       public int SetTerminalId(string value)
       {
-         return formatter.F(terminalId, value, 11, 1);
+         return cwf.F(terminalId, value, 11, 1);
       }
       
       public int SetServiceId(string value)
@@ -641,7 +641,7 @@ namespace calvirix
       
       public int SetGroupId(string value)
       {
-         return formatter.F(groupId, value, 13, 1);
+         return cwf.F(groupId, value, 13, 1);
       }
       
       public override void z()
@@ -765,7 +765,7 @@ namespace calvirix
          return rm.bc(this.Wy());
       }
       
-      protected internal virtual int EncodePayload(Ju payload)
+      protected internal virtual int SD(Ju payload)
       {
          // In base64 mode the payload is replaced in place by its encoded form. Otherwise it is
          // escaped for embedding in XML. The matching decode happens in the response processing.
@@ -785,12 +785,12 @@ namespace calvirix
       
       private int EscapePayload(Ju payload)
       {
-         return formatter.d(payload);
+         return cwf.d(payload);
       }
       
-      protected internal virtual int DecodePayload(Ju payload)
+      protected internal virtual int SS(Ju payload)
       {
-         return formatter.k(payload);
+         return cwf.k(payload);
       }
       
       /// <summary>
@@ -887,7 +887,7 @@ namespace calvirix
          rE message = new rE();
          message.k("Posting data to ");
          message.p(this.ot());
-         this.OnDebug(message.o());
+         this.Dq(message.o());
          lock (bga)
          {
             try
@@ -901,12 +901,12 @@ namespace calvirix
                // itself succeeds.
                responseData.V(this.GetResponseText());
                if (responseData.i() > 0)
-                  this.OnDebug("Response received from host.");
+                  this.Dq("Response received from host.");
                else
-                  this.OnDebug("No response received from host.");
+                  this.Dq("No response received from host.");
                if (this.GetDebugTrace())
-                  this.OnDebug(responseData.u());
-               this.OnDataIn(this.Wy());
+                  this.Dq(responseData.u());
+               this.Da(this.Wy());
             }
          }
          return this.ProcessSessionResponse(sessionType);
@@ -914,35 +914,35 @@ namespace calvirix
       
       public int SendTransaction(string payload, int length)
       {
-         requestPayload.h();
-         responsePayload.h();
-         requestPayload.d(payload, (int) length);
-         this.EncodePayload(requestPayload);
+         o.h();
+         b.h();
+         o.d(payload, (int) length);
+         this.SD(o);
          rE request = new rE();
-         formatter.h(true);
-         this.OnDebug("Building Transaction packet.");
-         this.WriteRequestHeader(request, "\'http://www.datawire.net/xmldtd/dwxmlapi3.dtd\'");
+         cwf.h(true);
+         this.Dq("Building Transaction packet.");
+         this.UU(request, "\'http://www.datawire.net/xmldtd/dwxmlapi3.dtd\'");
          request.p("<Transaction>\n");
-         formatter.J(request, "ServiceID", this.GetServiceId());
+         cwf.J(request, "ServiceID", this.GetServiceId());
          request.p("<Payload");
          if (base64Payloads)
          {
             request.p(" Encoding=base64");
          }
          request.m('>');
-         request.Y(requestPayload.F(), requestPayload.i());
+         request.Y(o.F(), o.i());
          request.p("</Payload>\n");
          request.p("</Transaction>\n</Request>");
          
-         this.OnDebug("Sending Payload Transaction");
+         this.Dq("Sending Payload Transaction");
          if (this.GetDebugTrace())
-            this.OnDebug(request.o());         
-         this.OnDataOut(request.e());
+            this.Dq(request.o());         
+         this.Dz(request.e());
          this.SetPostBody(request);
          rE message = new rE();
          message.k("Posting data to ");
          message.p(this.ot());
-         this.OnDebug(message.o());
+         this.Dq(message.o());
          // When the post fails, the error response is still reported through OnDataIn before the
          // exception is rethrown.
          try
@@ -953,54 +953,54 @@ namespace calvirix
          {
             if (this.debugTrace && this.q(this.GetResponseText()) > 0)
             {
-               this.OnDebug("Error received from server.");
-               this.OnDebug(this.GetResponseText());
+               this.Dq("Error received from server.");
+               this.Dq(this.GetResponseText());
             }
-            this.OnDataIn(this.Wy());
+            this.Da(this.Wy());
             throw error;
          }
-         this.OnDebug("Response received from server.");
+         this.Dq("Response received from server.");
          this.responseData.V(this.GetResponseText());
          if (this.GetDebugTrace())
-            this.OnDebug(responseData.u());
-         this.OnDataIn(this.Wy());              
+            this.Dq(responseData.u());
+         this.Da(this.Wy());              
          return ProcessTransactionResponse();
       }
       
-      public int SendSessionTransaction(string payload, int length, int sessionType)
+      public int B(string payload, int length, int sessionType)
       {
          rE request = new rE();
-         requestPayload.h();
-         responsePayload.h();
-         formatter.h(true);
-         requestPayload.d(payload, (int) length);
+         o.h();
+         b.h();
+         cwf.h(true);
+         o.d(payload, (int) length);
 
-         this.EncodePayload(requestPayload);         
-         this.WriteRequestHeader(request, "\'http://www.datawire.net/xmldtd/dwxmlapi3.dtd\'");
+         this.SD(o);         
+         this.UU(request, "\'http://www.datawire.net/xmldtd/dwxmlapi3.dtd\'");
          switch (sessionType)
          {
             case 0:
-               this.OnDebug("Building Initiate Session request");
+               this.Dq("Building Initiate Session request");
                // A new session clears any previous context, so a failed initiate leaves no stale
                // context behind.
                sessionContext.N();
                request.p("<InitiateSession>\n");
-               formatter.J(request, "ServiceID", this.GetServiceId());
+               cwf.J(request, "ServiceID", this.GetServiceId());
                break;
             case 1:
-               this.OnDebug("Building Session Payload transaction.");
+               this.Dq("Building Session Payload transaction.");
                // Both a payload request and a terminate request need the context from a successful
                // initiate.
                if (sessionContext.J() == 0) throw new ru(552, "Cannot send settlement record without a Session Context.");
                if (length == 0) throw new ru(553, "Cannot send empty payload in session transaction.");
                request.p("<SessionTransaction>\n");
-               formatter.a(request, "SessionContext", sessionContext);
+               cwf.a(request, "SessionContext", sessionContext);
                break;
             case 2:
-               this.OnDebug("Building Terminate Session request.");
+               this.Dq("Building Terminate Session request.");
                if (sessionContext.J() == 0) throw new ru(552, "Cannot send session transaction without a context.");
                request.p("<TerminateSession>\n");
-               formatter.a(request, "SessionContext", sessionContext);
+               cwf.a(request, "SessionContext", sessionContext);
                break;
             default:
                throw new ru(508, "Invalid session type.");
@@ -1016,7 +1016,7 @@ namespace calvirix
                request.p(" Encoding=base64");
             }
             request.m('>');
-            request.Y(requestPayload.F(), (int) requestPayload.i());
+            request.Y(o.F(), (int) o.i());
             request.p("</Payload>\n");
          }
          // The closing tag must match the opening tag chosen in the first switch, so both switches
@@ -1036,10 +1036,10 @@ namespace calvirix
                throw new ru(508, "Invalid session type.");
          }
          request.p("</Request>");
-         this.OnDebug("Sending Session Transaction");
+         this.Dq("Sending Session Transaction");
          if (GetDebugTrace())
-            this.OnDebug(request.o());
-         OnDataOut(request.e());
+            this.Dq(request.o());
+         Dz(request.e());
          this.SetPostBody(request);
          return this.PostSession((int) sessionType);
       }
@@ -1049,21 +1049,21 @@ namespace calvirix
          Cu document = new Cu(null, new object());
          document.vD(true);
          document.vG(responseData.u());
-         returnCode.k(xmlHelper.L(document, "/Response/TransactionResponse/ReturnCode"));         
-         responsePayload.V(xmlHelper.L(document, "/Response/TransactionResponse/Payload"));
+         returnCode.k(cwg.L(document, "/Response/TransactionResponse/ReturnCode"));         
+         b.V(cwg.L(document, "/Response/TransactionResponse/Payload"));
          if (base64Payloads)
          {
             // The base64 flag must match the mode the request was sent in, or the payload is
             // decoded the wrong way.
-            responsePayload.J();
+            b.J();
          }
          else
          {
-            DecodePayload(responsePayload);
+            SS(b);
          }
          // The payload is decoded and passed to OnResponsePayload before the status and return
          // code are checked, so subclasses see it even when the call then throws.
-         OnResponsePayload(responsePayload.u());
+         Dm(b.u());
          try
          {
             // Any status failure is rethrown as code 530 with the original message, so callers see
@@ -1094,43 +1094,43 @@ namespace calvirix
          switch (sessionType)
          {
             case 0:
-               returnCode.k(xmlHelper.L(document, "/Response/InitiateSessionResponse/ReturnCode"));
+               returnCode.k(cwg.L(document, "/Response/InitiateSessionResponse/ReturnCode"));
                if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
                // The session context from the initiate response is stored for the later
                // SessionTransaction and TerminateSession requests, which refuse to send without
                // it.
-               xmlHelper.h(document, "/Response/InitiateSessionResponse/SessionContext", sessionContext);
-               responsePayload.V(xmlHelper.L(document, "/Response/InitiateSessionResponse/Payload"));
+               cwg.h(document, "/Response/InitiateSessionResponse/SessionContext", sessionContext);
+               b.V(cwg.L(document, "/Response/InitiateSessionResponse/Payload"));
                break;
             case 1:
-               returnCode.k(xmlHelper.L(document, "/Response/SessionTransactionResponse/ReturnCode"));
+               returnCode.k(cwg.L(document, "/Response/SessionTransactionResponse/ReturnCode"));
                if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
-               responsePayload.V(xmlHelper.L(document, "/Response/SessionTransactionResponse/Payload"));
+               b.V(cwg.L(document, "/Response/SessionTransactionResponse/Payload"));
                break;
             case 2:
-               returnCode.k(xmlHelper.L(document, "/Response/TerminateSessionResponse/ReturnCode"));
+               returnCode.k(cwg.L(document, "/Response/TerminateSessionResponse/ReturnCode"));
                if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
-               responsePayload.V(xmlHelper.L(document, "/Response/TerminateSessionResponse/Payload"));
+               b.V(cwg.L(document, "/Response/TerminateSessionResponse/Payload"));
                break;
             default:
                throw new ru(508, "Invalid session type.");
 
          }
-         if (responsePayload.i() > 0)
+         if (b.i() > 0)
          {
             if (base64Payloads)
             {
-               responsePayload.J();
+               b.J();
             }
             else
             {
-               DecodePayload(responsePayload);
+               SS(b);
             }
          }
          return 0;
       }
       
-      public virtual int OnResponsePayload(string payload)
+      public virtual int Dm(string payload)
       {
          return 0;
       }
@@ -1182,7 +1182,7 @@ namespace calvirix
          return "Unknown Datawire Return Code.";
       }
       
-      public virtual int WriteRequestHeader(rE request, string dtdLocation)
+      public virtual int UU(rE request, string dtdLocation)
       {
          this.ha("text/xml");
          request.k("<?xml version=\'1.0\' encoding=\'UTF-8\'?>\n");
@@ -1202,7 +1202,7 @@ namespace calvirix
          {
             auth.k(GetGroupId());
             // Pads the terminal ID with '0' to 8 characters before it is added to the Auth value.
-            formatter.m(paddedTerminalId, GetTerminalId(), 8, '0', 2);
+            cwf.m(paddedTerminalId, GetTerminalId(), 8, '0', 2);
          }
          auth.p(GetMerchantNumber());
          auth.m('|');
@@ -1216,35 +1216,35 @@ namespace calvirix
          }         
          // On platform 3 an empty Datawire ID still goes out as an explicit empty DID element, so
          // the request carries the tag even before an ID is assigned. Other platforms emit DID
-         // through the formatter.
+         // through the cwf.
          if (this.GetPlatform() == 3 && q(this.GetDatawireId()) == 0)
          {
             request.p("<DID></DID>\n");
          }
          else
          {
-            formatter.J(request, "DID", this.GetDatawireId());
+            cwf.J(request, "DID", this.GetDatawireId());
          }                  
-         formatter.J(request, "App", this.GetApplicationId());
-         formatter.a(request, "Auth", auth);
-         formatter.J(request, "ClientRef", this.GetClientRef());
+         cwf.J(request, "App", this.GetApplicationId());
+         cwf.a(request, "Auth", auth);
+         cwf.J(request, "ClientRef", this.Sc());
          request.p("</ReqClientID>\n");
          return 0;
       }
       
-      protected internal virtual int ProcessResponse()
+      protected internal virtual int St()
       {
          return 0;
       }
       
-      public virtual int Validate()
+      public virtual int Sf()
       {
          if (merchantNumber.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
          if (terminalId.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
          if (serviceId.x("")) throw new ru(593, "You must specify a ServiceId.");
          // GetClientRef returns an empty string in this base class, so this check passes only
          // through an override that supplies a reference.
-         if (this.q(this.GetClientRef()) == 0) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
+         if (this.q(this.Sc()) == 0) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
          if (this.GetPlatform() == 3 && groupId.x("")) throw new ru(593, "You must specify a GroupId.");
          return 0;
       }

@@ -6,7 +6,7 @@ using calvirix;
 namespace calvirix
 {
   /// <doc-ignore />
-  internal sealed class AgencyAccount : ICloneable
+  internal sealed class WKn : ICloneable
   {
     /// <summary>
     /// When built from a settlement reply, these fields hold the reply values rather than account
@@ -28,12 +28,12 @@ namespace calvirix
     }
 
     /// <doc-ignore />
-    public AgencyAccount()
+    public WKn()
     {
     }
 
     /// <doc-ignore />
-    public AgencyAccount(string account, string expiry, int binNo, string caid, string origDate, int txns)
+    public WKn(string account, string expiry, int binNo, string caid, string origDate, int txns)
     {
       _account = account;
       _expiry = expiry;

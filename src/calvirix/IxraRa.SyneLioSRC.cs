@@ -4,7 +4,7 @@ namespace calvirix
 {
     internal class Wnm : tE
     {
-        public Wbn t = new Wbn();
+        public Wbn duA = new Wbn();
         /// <summary>
         /// Internal variable. Do not modify.
         /// </summary>
@@ -609,7 +609,7 @@ namespace calvirix
         /// </summary>
         public int O(rE ac, string ad, int ae, int af)
         {
-            return t.F(ac, ad, ae, af);
+            return duA.F(ac, ad, ae, af);
         }
         public bool w(int ac, int ad)
         {
@@ -620,18 +620,18 @@ namespace calvirix
         }
         public bool cE(char ac)
         {
-            return t.p(ac);
+            return duA.p(ac);
         }
         public bool cl(char ac)
         {
-            return t.V(ac);
+            return duA.V(ac);
         }
         /// <summary>
         /// Internal method. Do not modify.
         /// </summary>
         public bool cW(string ac)
         {
-            return t.s(ac);
+            return duA.s(ac);
         }
         /// <summary>
         /// Internal method. Do not modify.

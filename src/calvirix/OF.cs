@@ -661,7 +661,7 @@ namespace calvirix
 				headers.cb("\r\n");
 			}
 			B(headers);
-			bool hasBody = (postData != null && postData.Length != 0) || base.t != null || (ckj != null && ckj.Length > 0) || action == 2 || action == 5;
+			bool hasBody = (postData != null && postData.Length != 0) || base.cuS != null || (ckj != null && ckj.Length > 0) || action == 2 || action == 5;
 			if (hasBody && action != 1 && action != 3 && action != 6) {
 				if (!this.ShouldSendBody()) {
 					headers.cb("Content-Length: 0\r\n");
@@ -951,7 +951,7 @@ namespace calvirix
 						closeUpload = true;
 						uploadName = "DeflateStream";
 					} else {
-						uploadStream = (Stream)base.t;
+						uploadStream = (Stream)base.cuS;
 						closeUpload = biv;
 						uploadName = "UploadStream";
 						if (uploadStream == null && ckj != null && ckj.Length > 0) {
@@ -1219,10 +1219,10 @@ namespace calvirix
 									d("Preparing PostData", "Info");
 									this.SendBody(new WPW(postData), "PostData", true);
 								}
-								if (base.t != null) {
-									this.SendBody(base.t, "UploadStream", biv);
+								if (base.cuS != null) {
+									this.SendBody(base.cuS, "UploadStream", biv);
 									if (biv) {
-										base.t = null;
+										base.cuS = null;
 									}
 								} else if (ckj != null && ckj.Length > 0) {
 									try {
@@ -1313,7 +1313,7 @@ namespace calvirix
 					}
 					Wbm headers = this.BuildHttp2Headers(method);
 					http2Client.g(headers, uploadSize == 0L);
-					hasUpload = uploadSize > 0L || useChunkedEncoding && base.t != null;
+					hasUpload = uploadSize > 0L || useChunkedEncoding && base.cuS != null;
 					if (hasUpload) {
 						d("Upload Size: " + uploadSize.ToString(), "Info");
 						ckn[0].n = uploadSize;
@@ -1325,10 +1325,10 @@ namespace calvirix
 							d("Preparing PostData", "Info");
 							SendHttp2Body(new WPW(postData), "PostData", true);
 						}
-						if (base.t != null) {
-							SendHttp2Body(base.t, "UploadStream", biv);
+						if (base.cuS != null) {
+							SendHttp2Body(base.cuS, "UploadStream", biv);
 							if (biv) {
-								base.t = null;
+								base.cuS = null;
 							}
 						} else if (ckj != null && ckj.Length > 0) {
 							try {
@@ -1380,12 +1380,12 @@ namespace calvirix
 
 		public void hq(string message)
 		{
-			if (owner != null) owner.FireSSLStatus(message);
+			FireSSLStatus(message);
 		}
 
 		public void O(byte[] certificate, string subject, string issuer, string status, bool[] accept)
 		{
-			if (owner != null) owner.FireSSLServerAuthentication(certificate, subject, issuer, status, accept);
+			FireSSLServerAuthentication(certificate, subject, issuer, status, accept);
 		}
 
 		protected internal void I(string method, bool sendBody)
@@ -1425,7 +1425,7 @@ namespace calvirix
 					sent = this.ht(sent);
 					this.J(sent, "RequestHeaders");
 				}
-				hasUpload = uploadSize > 0L || useChunkedEncoding && base.t != null;
+				hasUpload = uploadSize > 0L || useChunkedEncoding && base.cuS != null;
 				http3Client.F(streamId, headers, !hasUpload);
 				if (hasUpload) {
 					d("Upload Size: " + uploadSize.ToString(), "Info");
@@ -1438,10 +1438,10 @@ namespace calvirix
 						d("Preparing PostData", "Info");
 						http3Client.a(streamId, new WPW(postData), true);
 					}
-					if (base.t != null) {
-						http3Client.a(streamId, base.t, biv);
+					if (base.cuS != null) {
+						http3Client.a(streamId, base.cuS, biv);
 						if (biv) {
-							base.t = null;
+							base.cuS = null;
 						}
 					} else if (ckj != null && ckj.Length > 0) {
 						try {
@@ -1668,13 +1668,13 @@ namespace calvirix
 				if (code.Equals("303") || code.Equals("302") && getOn302Redirect) {
 					action = 1;
 					postData = rP.W;
-					if (biv && base.t != null) {
+					if (biv && base.cuS != null) {
 						try {
-							base.t.US();
+							base.cuS.US();
 						} catch (IOException) {
 						}
 					}
-					base.t = null;
+					base.cuS = null;
 				}
 				error = "HTTP protocol error. " + rm.p(che, che.IndexOf(' ') + 1) + ".";
 				if (code.Equals("407")) throw new ru(157, "Proxy error: " + error);
@@ -2189,7 +2189,7 @@ namespace calvirix
 		{
 			if (compressor.u() == null) {
 				try {
-					WbZ source = base.t;
+					WbZ source = base.cuS;
 					bool closeSource = biv;
 					if (source == null && !rm.bp(ckj)) {
 						source = (WbZ)(Stream)new WbC(new WPy(ckj));

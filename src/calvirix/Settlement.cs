@@ -6,7 +6,7 @@ namespace calvirix
   /// Builds one settlement batch from the header, parameter, detail, extension and trailer records,
   /// sends it, and turns the reply into properties or exceptions.
   /// </summary>
-  internal sealed class Settlement : Wnm
+  internal sealed class WKy : Wnm
   {
     private WEO ctl;
     // The object that dispatches events.
@@ -52,7 +52,7 @@ namespace calvirix
     /// Only a WEO owner gets events; any other owner leaves ctl null and every Fire call below is
     /// skipped.
     /// </summary>
-    public Settlement(object owner, object context) : base(owner, context)
+    public WKy(object owner, object context) : base(owner, context)
     {
       // Save the object that dispatches events.
       if (owner is WEO)
@@ -80,9 +80,9 @@ namespace calvirix
       return new WnE(this.settlementSupplementalAmount(), settlementAmount(), settlementPayableToMerchant(), this.batchRecordCount());
     }
 
-    public AgencyAccount getSettlementResponse()
+    public WKn getSettlementResponse()
     {
-      return new AgencyAccount(responseCode(), responseNetDeposit(), this.responseBatchNumber(), this.responseText(), this.originalDate(), responseRecordCount());
+      return new WKn(responseCode(), responseNetDeposit(), this.responseBatchNumber(), this.responseText(), this.originalDate(), responseRecordCount());
     }
 
     public Wbm getSettlementRecords()
@@ -241,7 +241,7 @@ namespace calvirix
       try
       {
         // The total is written as 16 characters padded with '0', using 2 as the last argument.
-        base.t.C(this._hashingTotalText, this._hashingTotal, 16, '0', 2);
+        base.duA.C(this._hashingTotalText, this._hashingTotal, 16, '0', 2);
       }
       catch (ru)
       {
@@ -256,7 +256,7 @@ namespace calvirix
 
       try
       {
-        base.t.C(this._netDepositText, this._netDeposit, 16, '0', 2);
+        base.duA.C(this._netDepositText, this._netDeposit, 16, '0', 2);
       }
       catch (ru)
       {
@@ -273,7 +273,7 @@ namespace calvirix
       {
         // The cash back total goes through a different formatter from the other two totals, with
         // width 16 and no pad character.
-        base.t.i(this._cashBackTotalText, this._cashBackTotal, 16);
+        base.duA.i(this._cashBackTotalText, this._cashBackTotal, 16);
       }
       catch (ru)
       {
@@ -614,65 +614,65 @@ namespace calvirix
       intmp[4] = 0;
       this._batchDate.j(intmp);
 
-      base.t.i(inbuff, (byte)2);
-      base.t.u(inbuff, "K");
-      base.t.u(inbuff, "1");
-      base.t.u(inbuff, ".");
-      base.t.u(inbuff, "Z");
-      base.t.u(inbuff, "H@@@");
+      base.duA.i(inbuff, (byte)2);
+      base.duA.u(inbuff, "K");
+      base.duA.u(inbuff, "1");
+      base.duA.u(inbuff, ".");
+      base.duA.u(inbuff, "Z");
+      base.duA.u(inbuff, "H@@@");
       // The format character from hold_rt tells the host which optional header blocks follow.
       inbuff.w(hold_rt());
-      base.t.F(inbuff, base.F(), 6);
-      base.t.F(inbuff, this.agentBankNumber(), 6);
-      base.t.F(inbuff, this.agentChainNumber(), 6);
-      base.t.F(inbuff, Q(), 12);
-      base.t.F(inbuff, this.Z(), 4);
-      base.t.F(inbuff, this.bt(), 4);
-      base.t.g(inbuff, this.bF(), 1);
-      base.t.g(inbuff, this.bD(), 1);
-      base.t.F(inbuff, base.w(), 3);
-      base.t.F(inbuff, base.s(), 2);
-      base.t.F(inbuff, this.bb(), 3);
-      base.t.w(inbuff, this._batchDate, 4);
-      base.t.u(inbuff, this.batchNumber(), 3);
+      base.duA.F(inbuff, base.F(), 6);
+      base.duA.F(inbuff, this.agentBankNumber(), 6);
+      base.duA.F(inbuff, this.agentChainNumber(), 6);
+      base.duA.F(inbuff, Q(), 12);
+      base.duA.F(inbuff, this.Z(), 4);
+      base.duA.F(inbuff, this.bt(), 4);
+      base.duA.g(inbuff, this.bF(), 1);
+      base.duA.g(inbuff, this.bD(), 1);
+      base.duA.F(inbuff, base.w(), 3);
+      base.duA.F(inbuff, base.s(), 2);
+      base.duA.F(inbuff, this.bb(), 3);
+      base.duA.w(inbuff, this._batchDate, 4);
+      base.duA.u(inbuff, this.batchNumber(), 3);
       // "2" tells the host that records are blocked together, "0" that they are not. This must
       // match what addRecord actually does.
-      base.t.u(inbuff, this._combineRecords ? "2" : "0");
+      base.duA.u(inbuff, this._combineRecords ? "2" : "0");
       // These optional blocks must appear in the same order and under the same conditions that
       // hold_rt uses to set its bits.
       if (this.br() == 1 && bw() > 0)
       {
-        base.t.g(inbuff, "v", 1);
-        base.t.F(inbuff, bw(), 2, '0', 2);
-        base.t.u(inbuff, bc());
-        base.t.i(inbuff, (byte)28);
+        base.duA.g(inbuff, "v", 1);
+        base.duA.F(inbuff, bw(), 2, '0', 2);
+        base.duA.u(inbuff, bc());
+        base.duA.i(inbuff, (byte)28);
       }
 
       if (bg() == 7)
       {
-        base.t.g(inbuff, this.travelAgencyCode(), 8);
-        base.t.g(inbuff, this.travelAgencyName(), 25);
+        base.duA.g(inbuff, this.travelAgencyCode(), 8);
+        base.duA.g(inbuff, this.travelAgencyName(), 25);
       }
 
       if (bg() == 5 || bg() == 6 || (bg() == 4 && this.br() == 0))
       {
-        base.t.g(inbuff, this.merchantLocalPhone(), 11);
-        base.t.g(inbuff, base.p(), 11);
+        base.duA.g(inbuff, this.merchantLocalPhone(), 11);
+        base.duA.g(inbuff, base.p(), 11);
       }
 
       if (q(this.amexAggregatorName()) > 0)
       {
-        base.t.g(inbuff, this.amexAggregatorName(), 12);
+        base.duA.g(inbuff, this.amexAggregatorName(), 12);
       }
       if (q(this.bs()) > 0)
       {
-        base.t.u(inbuff, this.bs());
+        base.duA.u(inbuff, this.bs());
       }
 
-      base.t.g(inbuff, this.ba(), 6);
-      base.t.g(inbuff, this.by(), 4);
-      base.t.i(inbuff, (byte)23);
-      base.t.J(inbuff);
+      base.duA.g(inbuff, this.ba(), 6);
+      base.duA.g(inbuff, this.by(), 4);
+      base.duA.i(inbuff, (byte)23);
+      base.duA.J(inbuff);
 
       // The header starts the packet, so it is written with d; parameter and trailer records are
       // added with h.
@@ -688,31 +688,31 @@ namespace calvirix
 
       this._recordSequence++;
 
-      base.t.i(inbuff, (byte)2);
-      base.t.u(inbuff, "K");
-      base.t.u(inbuff, "1");
-      base.t.u(inbuff, ".");
-      base.t.u(inbuff, "Z");
-      base.t.u(inbuff, "P@@@@");
-      base.t.F(inbuff, g(), 3);
-      base.t.g(inbuff, this.bu(), 9);
-      base.t.F(inbuff, this.h(), 4);
-      base.t.g(inbuff, this.J(), 25);
+      base.duA.i(inbuff, (byte)2);
+      base.duA.u(inbuff, "K");
+      base.duA.u(inbuff, "1");
+      base.duA.u(inbuff, ".");
+      base.duA.u(inbuff, "Z");
+      base.duA.u(inbuff, "P@@@@");
+      base.duA.F(inbuff, g(), 3);
+      base.duA.g(inbuff, this.bu(), 9);
+      base.duA.F(inbuff, this.h(), 4);
+      base.duA.g(inbuff, this.J(), 25);
       // Industry type 4 sends the service phone in this 13-character field; all other types send
       // i().
       if (bg() == 4)
       {
-        base.t.g(inbuff, base.p(), 13);
+        base.duA.g(inbuff, base.p(), 13);
       }
       else
       {
-        base.t.g(inbuff, base.i(), 13);
+        base.duA.g(inbuff, base.i(), 13);
       }
-      base.t.g(inbuff, V(), 2);
-      base.t.F(inbuff, this.merchantLocationNumber(), 5);
-      base.t.F(inbuff, this.terminalId(), 8);
-      base.t.i(inbuff, (byte)23);
-      base.t.J(inbuff);
+      base.duA.g(inbuff, V(), 2);
+      base.duA.F(inbuff, this.merchantLocationNumber(), 5);
+      base.duA.F(inbuff, this.terminalId(), 8);
+      base.duA.i(inbuff, (byte)23);
+      base.duA.J(inbuff);
 
       return buffer.h(inbuff.u(), inbuff.i());
     }
@@ -769,8 +769,8 @@ namespace calvirix
           {
             // The block is closed with byte 23 and J, sent, and a new block is started from this
             // record.
-            base.t.i(this._combinedRecords, (byte)23);
-            base.t.J(this._combinedRecords);
+            base.duA.i(this._combinedRecords, (byte)23);
+            base.duA.J(this._combinedRecords);
             buffer.F(this._combinedRecords.u(), this._combinedRecords.i());
             this._combinedRecords.h();
             // The trailer keeps its full length because it carries its own closing bytes; other
@@ -797,18 +797,18 @@ namespace calvirix
 
       this._recordSequence++;
 
-      base.t.i(inbuff, (byte)2);
-      base.t.u(inbuff, "K");
-      base.t.u(inbuff, "1");
-      base.t.u(inbuff, ".");
-      base.t.u(inbuff, "Z");
-      base.t.u(inbuff, "E@@@@");
-      base.t.u(inbuff, "V");
+      base.duA.i(inbuff, (byte)2);
+      base.duA.u(inbuff, "K");
+      base.duA.u(inbuff, "1");
+      base.duA.u(inbuff, ".");
+      base.duA.u(inbuff, "Z");
+      base.duA.u(inbuff, "E@@@@");
+      base.duA.u(inbuff, "V");
       // The extension data is preceded by its length as a 5-digit number.
-      base.t.u(inbuff, q(data), 5);
-      base.t.u(inbuff, data);
-      base.t.i(inbuff, (byte)23);
-      base.t.J(inbuff);
+      base.duA.u(inbuff, q(data), 5);
+      base.duA.u(inbuff, data);
+      base.duA.i(inbuff, (byte)23);
+      base.duA.J(inbuff);
 
       return this.addRecord(inbuff.u(), buffer);
     }
@@ -923,22 +923,22 @@ namespace calvirix
       // as 1500.
       if (this._netDeposit < 0) this._netDeposit = this._netDeposit * -1;
 
-      base.t.i(inbuff, (byte)2);
-      base.t.u(inbuff, "K");
-      base.t.u(inbuff, "1");
-      base.t.u(inbuff, ".");
-      base.t.u(inbuff, "Z");
-      base.t.u(inbuff, "T@@@@");
-      base.t.w(inbuff, this._batchDate, 4);
-      base.t.u(inbuff, this.batchNumber(), 3);
+      base.duA.i(inbuff, (byte)2);
+      base.duA.u(inbuff, "K");
+      base.duA.u(inbuff, "1");
+      base.duA.u(inbuff, ".");
+      base.duA.u(inbuff, "Z");
+      base.duA.u(inbuff, "T@@@@");
+      base.duA.w(inbuff, this._batchDate, 4);
+      base.duA.u(inbuff, this.batchNumber(), 3);
       // By this point the sequence includes the trailer, so the count covers every record in the
       // batch.
-      base.t.u(inbuff, this.batchRecordCount(), 9);
-      base.t.F(inbuff, this.settlementAmount(), 16);
-      base.t.F(inbuff, this.settlementSupplementalAmount(), 16);
-      base.t.F(inbuff, this.settlementPayableToMerchant(), 16);
-      base.t.i(inbuff, (byte)3);
-      base.t.J(inbuff);
+      base.duA.u(inbuff, this.batchRecordCount(), 9);
+      base.duA.F(inbuff, this.settlementAmount(), 16);
+      base.duA.F(inbuff, this.settlementSupplementalAmount(), 16);
+      base.duA.F(inbuff, this.settlementPayableToMerchant(), 16);
+      base.duA.i(inbuff, (byte)3);
+      base.duA.J(inbuff);
 
       return buffer.h(inbuff.u(), inbuff.i());
     }

@@ -29,11 +29,11 @@ namespace calvirix
 
     public void Close()
     {
-        og();
+        oL();
     }
     public void Open()
     {
-        oL();
+        og();
     }
     public override void cU(byte[] data)
     {

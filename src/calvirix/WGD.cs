@@ -5,7 +5,7 @@ namespace calvirix
     /// <summary>
     /// Seven rE slots with no shown meaning. Clone is shallow, so copies share the slots.
     /// </summary>
-    internal sealed class WGD : ICloneable
+    internal class WGD : ICloneable
     {
         public object Clone()
         {

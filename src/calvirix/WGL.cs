@@ -1,6 +1,6 @@
 using System;
 namespace calvirix {
-internal sealed class WGL : System.ICloneable {
+internal class WGL : System.ICloneable {
 	public Object Clone() {
 		return this.MemberwiseClone();
 	}

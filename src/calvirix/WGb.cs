@@ -35,7 +35,7 @@ namespace calvirix {
     public             rE                      I                   = new rE();
     public             bool                    dbd                 = false;
     protected internal rE                      Q                   = new rE();
-    protected internal rE                      D                   = new rE();
+    protected internal rE                      dgD                   = new rE();
     protected internal rE                      dbe                 = new rE();
 
     /// <summary>
@@ -140,7 +140,7 @@ namespace calvirix {
     public string
     eF()
     {
-      return D.o();
+      return dgD.o();
     }
 
     public string
@@ -456,7 +456,7 @@ namespace calvirix {
     F(
       string value)
     {
-      return M(D, value, 16);
+      return M(dgD, value, 16);
     }
 
     public int
@@ -665,7 +665,7 @@ namespace calvirix {
       I.k("0");
       dbd = false;
       Q.N();
-      D.N();
+      dgD.N();
       dbe.N();
     }
 
@@ -1030,7 +1030,7 @@ namespace calvirix {
         }
         else if(!(this.F(G.Eb(), "F")==0&&ebtVoucherCode.J()>0)||!(ebtVoucherNumber.J()>0))
         {
-          cwf.u(buffer, D.o());
+          cwf.u(buffer, dgD.o());
         }
       }
 
@@ -1143,7 +1143,7 @@ namespace calvirix {
         }
         else if(!(this.F(G.Eb(), "F")==0&&ebtVoucherCode.J()>0)||!(ebtVoucherNumber.J()>0))
         {
-          cwf.u(buffer, D.o());
+          cwf.u(buffer, dgD.o());
         }
       }
 
@@ -1237,15 +1237,15 @@ namespace calvirix {
       throw new ru( 0x251, "AuthOnly and AuthOnly Void transactions must specify a RevisionNumber of 0.");
       if(this.F(ez(), "4")!=0&&this.F(ez(), "8")!=0&&this.J()==0)
       throw new ru( 0x251, "TransactionNumber must be greater than 0.");
-      if(ev()==2&&(D.J()==0||dbe.J()==0))
+      if(ev()==2&&(dgD.J()==0||dbe.J()==0))
       throw new ru( 0x251, "Cash Benefit transactions require that both DebitPIN and DebitKSN be specified.");
       if(ev()==1)
       {
         // Food stamp needs either PIN with KSN or voucher code with voucher number. A balance
         // inquiry ("B") additionally rejects the case where both PIN and KSN are missing.
-        if((D.J()==0||dbe.J()==0)&&(ebtVoucherCode.J()==0||ebtVoucherNumber.J()==0))
+        if((dgD.J()==0||dbe.J()==0)&&(ebtVoucherCode.J()==0||ebtVoucherNumber.J()==0))
         throw new ru( 0x251, "Food Stamp transaction require that either a DebitPIN and DebitKSN or EBTVoucherCode and EBTVoucherNumber be specified.");
-        if(this.F(ez(), "B")==0&&(D.J()==0&&dbe.J()==0))
+        if(this.F(ez(), "B")==0&&(dgD.J()==0&&dbe.J()==0))
         throw new ru( 0x251, "Food Stamp BalanceInquiry transactions require a DebitPIN and DebitKSN be specified.");
         if(ebtVoucherCode.J()>0&&ebtVoucherNumber.J()>0&&!G.czy.n())
         throw new ru( 0x251, "Food Stamp Voucher transactions require manually entered (keyed) card data.");
@@ -1598,7 +1598,7 @@ namespace calvirix {
     protected internal bool
     Nq()
     {
-      if(ebtPaymentType==0&&dbe.J()>0&&D.J()>0)
+      if(ebtPaymentType==0&&dbe.J()>0&&dgD.J()>0)
       return true;
       else
       return false;
@@ -1611,9 +1611,9 @@ namespace calvirix {
     protected internal bool
     NC()
     {
-      if(ebtPaymentType==1&&(dbe.J()>0&&D.J()>0||ebtVoucherNumber.J()>0&&ebtVoucherCode.J()>0))
+      if(ebtPaymentType==1&&(dbe.J()>0&&dgD.J()>0||ebtVoucherNumber.J()>0&&ebtVoucherCode.J()>0))
       return true;
-      else if(ebtPaymentType==2&&(dbe.J()>0&&D.J()>0))
+      else if(ebtPaymentType==2&&(dbe.J()>0&&dgD.J()>0))
       return true;
       else
       return false;

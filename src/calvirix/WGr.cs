@@ -5,7 +5,7 @@ namespace calvirix
 	/// <summary>
 	/// Balance and benefit expiry values from the response; all held as text as received.
 	/// </summary>
-	internal sealed class WGr : WGi
+	internal class WGr : WGi
 	{
 		public WGr()
 		{

@@ -9,12 +9,12 @@ namespace calvirix
     {
         private Int32 m_revType;
 
-        private WKs   m_MainWin = null;
+        private WKX   m_MainWin = null;
 
         public WGy(Object o, Object oo) : base(o, oo)
         {
-            if (o is WKs) {
-                m_MainWin = (WKs)o;
+            if (o is WKX) {
+                m_MainWin = (WKX)o;
             }
 
             try {

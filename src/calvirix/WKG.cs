@@ -76,7 +76,7 @@ namespace calvirix
     /// </summary>
     int ValidateAuthorization(){
       be();
-      int cardType = base.t.w(dtb);
+      int cardType = base.duA.w(dtb);
       // The first character of this field must be N, P, R, Y or I; I (incremental) also needs the
       // data of the authorization being incremented.
       switch (dtm.qt(0)){
@@ -179,7 +179,7 @@ namespace calvirix
       if (q(vZ()) > 0 && q(BK()) > 0 && q(Bv()) > 0){
         bh("K");
       }
-      if (br() == 0 && W && q(Fp()) == 0 && (base.t.w(dtb) == 2 || base.t.w(dtb) == 8)){
+      if (br() == 0 && W && q(Fp()) == 0 && (base.duA.w(dtb) == 2 || base.duA.w(dtb) == 8)){
         jo("F");
       }
       dut = false;

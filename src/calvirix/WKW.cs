@@ -303,37 +303,37 @@ namespace calvirix
       int cardType = WbF.E(dtb.C());
       if (br() == 1 && isReversalAdvice) bh("Z");
       dtc.h();
-      base.t.i(dtc, (byte) 2);
-      base.t.F(dtc, isReversalAdvice ? 'T' : 'D');
-      base.t.F(dtc, isReversalAdvice ? '4' : '0');
-      base.t.F(dtc, '.');
-      base.t.F(dtc, ((Wnm) this).F(), 6);
-      base.t.F(dtc, base.Q(), 12);
-      base.t.F(dtc, ((Wnm) this).Z(), 4);
-      base.t.F(dtc, bt(), 4);
-      base.t.g(dtc, bF(), 1);
-      base.t.g(dtc, bD(), 1);
-      base.t.F(dtc, w(), 3);
-      base.t.F(dtc, ((Wnm) this).g(), 3);
-      base.t.g(dtc, bu(), 9);
-      base.t.F(dtc, ((Wnm) this).s(), 2);
-      base.t.F(dtc, bb(), 3);
-      base.t.F(dtc, this.h(), 4);
+      base.duA.i(dtc, (byte) 2);
+      base.duA.F(dtc, isReversalAdvice ? 'T' : 'D');
+      base.duA.F(dtc, isReversalAdvice ? '4' : '0');
+      base.duA.F(dtc, '.');
+      base.duA.F(dtc, ((Wnm) this).F(), 6);
+      base.duA.F(dtc, base.Q(), 12);
+      base.duA.F(dtc, ((Wnm) this).Z(), 4);
+      base.duA.F(dtc, bt(), 4);
+      base.duA.g(dtc, bF(), 1);
+      base.duA.g(dtc, bD(), 1);
+      base.duA.F(dtc, w(), 3);
+      base.duA.F(dtc, ((Wnm) this).g(), 3);
+      base.duA.g(dtc, bu(), 9);
+      base.duA.F(dtc, ((Wnm) this).s(), 2);
+      base.duA.F(dtc, bb(), 3);
+      base.duA.F(dtc, this.h(), 4);
       // An advice always sends "N" here; a timeout reversal sends the auth source instead of the
       // base value.
-      if (isReversalAdvice) base.t.g(dtc, "N", 1);
-      else base.t.g(dtc, isTimeoutReversal ? L() : base.vK(), 1);
-      base.t.u(dtc, bi(), 4);
-      base.t.g(dtc, ReversalMessageCode(), 2);
-      base.t.g(dtc, base.vv(), 1);
+      if (isReversalAdvice) base.duA.g(dtc, "N", 1);
+      else base.duA.g(dtc, isTimeoutReversal ? L() : base.vK(), 1);
+      base.duA.u(dtc, bi(), 4);
+      base.duA.g(dtc, ReversalMessageCode(), 2);
+      base.duA.g(dtc, base.vv(), 1);
       // Encrypted path: the card data block is replaced by the key block marker and retrieval
       // number.
       if (br() == 1 && bw() > 0){
-        base.t.g(dtc, "z", 1);
-        base.t.g(dtc, "v", 1);
-        base.t.F(dtc, bw(), 2, '0', 2);
-        base.t.i(dtc, (byte) 28);
-        base.t.g(dtc, s(), 12);
+        base.duA.g(dtc, "z", 1);
+        base.duA.g(dtc, "v", 1);
+        base.duA.F(dtc, bw(), 2, '0', 2);
+        base.duA.i(dtc, (byte) 28);
+        base.duA.g(dtc, s(), 12);
       }
       else{
         // For advices or processor 1, entry source 0 becomes 2, 1 becomes 3, and any other value
@@ -344,20 +344,20 @@ namespace calvirix
           else if (dtb.g() != 2 && dtb.g() != 3) dtb.i(4);
         }
         if (br() == 0){
-          if (q(base.vH()) > 0) base.t.g(dtc, base.vH(), 1);
-          else if (dtb.u() || dtb.g() == 2) base.t.g(dtc, "X", 1);
-          else if (dtb.s() || dtb.g() == 3) base.t.g(dtc, "T", 1);
-          else base.t.g(dtc, "@", 1);
+          if (q(base.vH()) > 0) base.duA.g(dtc, base.vH(), 1);
+          else if (dtb.u() || dtb.g() == 2) base.duA.g(dtc, "X", 1);
+          else if (dtb.s() || dtb.g() == 3) base.duA.g(dtc, "T", 1);
+          else base.duA.g(dtc, "@", 1);
         }
-        else base.t.g(dtc, Wbn.ld(dtb.g()), 1);
+        else base.duA.g(dtc, Wbn.ld(dtb.g()), 1);
         // Card number is extracted from track data when no card number is present.
         if (!dtb.n() && q(dtb.p()) != 0) dtb.h();
-        base.t.m(dtc, dtb.C(), 22, '\0', 0);
-        base.t.i(dtc, (byte) 28);
-        base.t.u(dtc, dtb.L(), 2);
-        base.t.u(dtc, dtb.Y(), 2);
+        base.duA.m(dtc, dtb.C(), 22, '\0', 0);
+        base.duA.i(dtc, (byte) 28);
+        base.duA.u(dtc, dtb.L(), 2);
+        base.duA.u(dtc, dtb.Y(), 2);
       }
-      base.t.i(dtc, (byte) 28);
+      base.duA.i(dtc, (byte) 28);
       dtc.E(28);
       dtc.E(28);
       dtc.E(28);
@@ -389,23 +389,23 @@ namespace calvirix
             dtc.w(' ');
             break;}
         dtc.w('H');
-        base.t.u(dtc, o(), 2);
+        base.duA.u(dtc, o(), 2);
       }
       if (br() == 0 && BR() && (cardType == 1 || cardType == 7)) dtc.x(" B00"); 
       dtc.E(28);
       // Industry type 4 takes the city from a different source than the other types.
       if (bg() == 4){
         if (q(((Wnm) this).J()) > 0 || q(((Wnm) this).p()) > 0 || q(V()) > 0){
-          base.t.g(dtc, ((Wnm) this).J(), 25);
-          base.t.g(dtc, ((Wnm) this).p(), 13);
-          base.t.g(dtc, V(), 2);
+          base.duA.g(dtc, ((Wnm) this).J(), 25);
+          base.duA.g(dtc, ((Wnm) this).p(), 13);
+          base.duA.g(dtc, V(), 2);
         }
       }
       else{
         if (q(((Wnm) this).J()) > 0 || q(i()) > 0 || q(V()) > 0){
-          base.t.g(dtc, ((Wnm) this).J(), 25);
-          base.t.g(dtc, i(), 13);
-          base.t.g(dtc, V(), 2);
+          base.duA.g(dtc, ((Wnm) this).J(), 25);
+          base.duA.g(dtc, i(), 13);
+          base.duA.g(dtc, V(), 2);
         }
       }
       // Timeout reversals leave the original transaction id and approval fields empty.
@@ -415,12 +415,12 @@ namespace calvirix
       }
       else{
         dtc.E(28);
-        base.t.g(dtc, vG(), 15);
+        base.duA.g(dtc, vG(), 15);
         dtc.E(28);
-        base.t.g(dtc, Y(), 6);
-        base.t.g(dtc, vc(), 6);
-        base.t.g(dtc, vf(), 6);
-        base.t.g(dtc, s(), 12);
+        base.duA.g(dtc, Y(), 6);
+        base.duA.g(dtc, vc(), 6);
+        base.duA.g(dtc, vf(), 6);
+        base.duA.g(dtc, s(), 12);
       }
       dtc.E(28);
       if (isReversalAdvice){
@@ -429,54 +429,54 @@ namespace calvirix
           if (br() == 1) xS("GV");
           else xS("K");}
         if (!isTimeoutReversal){
-          base.t.g(dtc, vU(), 6);
-          base.t.g(dtc, vX(), 1);
+          base.duA.g(dtc, vU(), 6);
+          base.duA.g(dtc, vX(), 1);
         }
         dtc.E(28);
-        base.t.u(dtc, vD());
+        base.duA.u(dtc, vD());
         dtc.E(28);
-        base.t.u(dtc, vW());
-        base.t.u(dtc, vB());
+        base.duA.u(dtc, vW());
+        base.duA.u(dtc, vB());
         dtc.E(28);
-        base.t.F(dtc, vY(), 6);
-        base.t.F(dtc, vI(), 6);
-        base.t.u(dtc, vH(), 3);
+        base.duA.F(dtc, vY(), 6);
+        base.duA.F(dtc, vI(), 6);
+        base.duA.u(dtc, vH(), 3);
         dtc.x(ReimbursementAttributeCode());
         dtc.E(28);
       }
       Eo(dtc);
       if (base.Q.J() > 0){
-        base.t.i(dtc, (byte) 29);
+        base.duA.i(dtc, (byte) 29);
         dtc.x("014");
         dtc.x(vo());
       }
       if ((cardType == 1 || cardType == 7) && q(BW()) > 0){
-        base.t.i(dtc, (byte) 29);
+        base.duA.i(dtc, (byte) 29);
         dtc.x("018");
         dtc.x(BW());
       }
       if (q(Bc()) > 0){
-        base.t.i(dtc, (byte) 29);
+        base.duA.i(dtc, (byte) 29);
         dtc.x("025");
         dtc.x(Bc());
-        base.t.i(dtc, (byte) 28);
+        base.duA.i(dtc, (byte) 28);
       }
       if (base.vs()){
-        base.t.i(dtc, (byte) 29);
-        base.t.u(dtc, "022");
+        base.duA.i(dtc, (byte) 29);
+        base.duA.u(dtc, "022");
       }
       if (q(EE(cardType)) > 0){
-        base.t.i(dtc, (byte) 29);
-        base.t.u(dtc, "026");
-        base.t.u(dtc, EE(cardType));
-        base.t.i(dtc, (byte) 28);
+        base.duA.i(dtc, (byte) 29);
+        base.duA.u(dtc, "026");
+        base.duA.u(dtc, EE(cardType));
+        base.duA.i(dtc, (byte) 28);
       }
       if (q(BF()) > 0 || q(BB()) > 0){
-        base.t.i(dtc, (byte) 29);
+        base.duA.i(dtc, (byte) 29);
         // od() runs before the group is written, so anything it sets is available to BB().
         if (q(BF()) > 0) od();
         dtc.x("027");
-        base.t.g(dtc, BB(), 12);
+        base.duA.g(dtc, BB(), 12);
       }
       if (br() != 1 && vN() > 0 && WbF.E(dtb.C()) == 2){
         // A MasterCard debit advice treated as Visa sends no group 033; otherwise code 3 maps to
@@ -491,32 +491,32 @@ namespace calvirix
         }
       }
       if (WbF.E(dtb.C()) == 1 || WbF.E(dtb.C()) == 7){
-        base.t.i(dtc, (byte) 29);
+        base.duA.i(dtc, (byte) 29);
         dtc.x("034");
       }
       if (q(bs()) > 0){
         dtc.E(29);
         dtc.x("049");
-        base.t.u(dtc, bs());
-        base.t.i(dtc, (byte) 28);
+        base.duA.u(dtc, bs());
+        base.duA.i(dtc, (byte) 28);
       }
       if (q(vd()) > 0){
         dtc.E(29);
         dtc.x("056");
-        base.t.m(dtc, vd(), 4, '0', 2);
+        base.duA.m(dtc, vd(), 4, '0', 2);
       }
       if (br() == 1 && q(BL()) > 0){
         // Throws after most of the message is built, so it is left incomplete in dtc.
         if (q(BL()) > 4) throw new ru(593, "HeartlandDeviceId must be 4 characters or less.");
         dtc.x("062");
         dtc.x("002");
-        base.t.g(dtc, BL(), 4);
+        base.duA.g(dtc, BL(), 4);
       }
       else if (BA()){
         dtc.E(29);
         dtc.x("062");
-        base.t.u(dtc, FN());
-        base.t.i(dtc, (byte) 28);
+        base.duA.u(dtc, FN());
+        base.duA.i(dtc, (byte) 28);
         // This group is sent once; the flag is cleared after it is written.
         oh(false);
       }
@@ -524,23 +524,23 @@ namespace calvirix
         if ((cardType == 1 || cardType == 7) && BR() && q(FW()) > 0){
           dtc.E(29);
           dtc.x("073");
-          base.t.u(dtc, FW());
+          base.duA.u(dtc, FW());
         }
       }
       if (br() == 0 && q(FZ()) > 0){
         dtc.E(29);
         dtc.x("075");
-        base.t.u(dtc, FZ());
-        base.t.i(dtc, (byte) 28);
+        base.duA.u(dtc, FZ());
+        base.duA.i(dtc, (byte) 28);
       }
       if (br() == 0 && (cardType == 2 || cardType == 8) && q(MB()) > 0){
         dtc.E(29);
         dtc.x("083");
-        base.t.u(dtc, MB());
-        base.t.i(dtc, (byte) 28);
+        base.duA.u(dtc, MB());
+        base.duA.i(dtc, (byte) 28);
       }
-      base.t.i(dtc, (byte) 3);
-      return base.t.J(dtc);}
+      base.duA.i(dtc, (byte) 3);
+      return base.duA.J(dtc);}
     /// <summary>
     /// dut is a one-shot flag: reading the code clears it, so a second call returns the plain code.
     /// </summary>

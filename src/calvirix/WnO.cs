@@ -11,6 +11,12 @@ namespace calvirix
     private rE a68Value = new rE();
     private rE retrievalNumber = new rE();
 
+    // The start values Tsyshcadjustment gives the engine's capture mode, goods indicator and SSL
+    // provider.
+    internal enum TolTsyshcadjustCaptureModes { cmNormal = 0 }
+    internal enum TolTsyshcadjustGoodsIndicators { tgiNotUsed = 0 }
+    internal enum TolTsyshcadjustSSLProviders { sslpAutomatic = 0 }
+
     public WnO(object ac, object ad) : base(ac, ad)
     {
       if (ac is WEK)
@@ -135,7 +141,7 @@ namespace calvirix
       originalAmount.N();
       a68Value.N();
       retrievalNumber.N();
-      V.Wa();
+      response.Wa();
     }
   }
 }

@@ -144,12 +144,12 @@ namespace calvirix
 
     /// <summary>
     /// Validates the request before sending and throws ru 593 on the first failure. ac is the value
-    /// from base.t.w(dtb).
+    /// from base.duA.w(dtb).
     /// </summary>
     private int u()
     {
       be();
-      int ac = base.t.w(dtb);
+      int ac = base.duA.w(dtb);
       // Only the first ACI character is checked; "I" (incremental) also needs the original
       // authorisation's IDs, code, number, date and time.
       switch (dtm.qt(0))
@@ -277,7 +277,7 @@ namespace calvirix
       {
         bg(dut ? 2 : 0);
       }
-      if (br() == 0 && W && q(Fp()) == 0 && (base.t.w(dtb) == 2 || base.t.w(dtb) == 8))
+      if (br() == 0 && W && q(Fp()) == 0 && (base.duA.w(dtb) == 2 || base.duA.w(dtb) == 8))
       {
         jo("F");
       }

@@ -258,7 +258,7 @@ internal sealed class Wnn : WyZ
     public override int SO(WbE msg) 
        {
         // Send the approval code
-        if (Sl() || (q && q(dqz.o()) > 0) ) return 0;
+        if (Sl() || (dpz && q(dqz.o()) > 0) ) return 0;
             
         msg.E(28);
         msg.u(this.og(), 6);

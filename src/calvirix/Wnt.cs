@@ -42,11 +42,11 @@ namespace calvirix
 		public rE dtk = new rE();
 		public rE dtl = new rE();
 		public rE dtm = new rE();
-		public rE D = new rE();
+		public rE dtD = new rE();
 		public rE dtn = new rE();
 		public rE Q = new rE();
 		public rE U = new rE();
-		public rE b = new rE();
+		public rE dtB = new rE();
 		public rE dto = new rE();
 		public rE dtp = new rE();
 		private rE K = new rE();
@@ -406,7 +406,7 @@ namespace calvirix
 		
 		public int bc(string ac)
 		{
-			return B(b, ac, 4);
+			return B(dtB, ac, 4);
 		}
 		
 		public int bd(string ac)
@@ -426,7 +426,7 @@ namespace calvirix
 		
 		public int bh(string ac)
 		{
-			return B(D, ac, 1);
+			return B(dtD, ac, 1);
 		}
 		
 		public int bv(string ac)
@@ -1016,7 +1016,7 @@ namespace calvirix
 		
 		public string vv()
 		{
-			return D.o();
+			return dtD.o();
 		}
 		
 		public int vB()
@@ -1076,7 +1076,7 @@ namespace calvirix
 		
 		public string vd()
 		{
-			return b.o();
+			return dtB.o();
 		}
 		
 		public string vU()
@@ -1195,15 +1195,15 @@ namespace calvirix
 			{
 				if (ad == 6)
 				{
-					t.m(duk, duh.o(ad), 15, '0', 2);
+					duA.m(duk, duh.o(ad), 15, '0', 2);
 				}
 				else if (ad == 7)
 				{
-					t.m(duk, duh.o(ad), 10, '0', 2);
+					duA.m(duk, duh.o(ad), 10, '0', 2);
 				}
 				else if (ad == 8)
 				{
-					t.m(duk, duh.o(ad), 2, '0', 2);
+					duA.m(duk, duh.o(ad), 2, '0', 2);
 				}
 				else
 				{
@@ -1231,7 +1231,7 @@ namespace calvirix
 					{
 						duk.x("MPS");
 					}
-					t.u(duk, q(duh.o(ad)), 2);
+					duA.u(duk, q(duh.o(ad)), 2);
 					duk.x(duh.o(ad));
 				}
 			}
@@ -1262,8 +1262,8 @@ namespace calvirix
 				if (af == 5)
 				{
 					duk.x("RTG");
-					t.u(duk, 2 + ac, 2);
-					t.F(duk, dui.o(af), 2);
+					duA.u(duk, 2 + ac, 2);
+					duA.F(duk, dui.o(af), 2);
 				}
 				else if (af == 6)
 				{
@@ -1272,8 +1272,8 @@ namespace calvirix
 				else if (af == 7)
 				{
 					duk.x("ALC");
-					t.u(duk, 2 + ad, 2);
-					t.F(duk, dui.o(af), 2);
+					duA.u(duk, 2 + ad, 2);
+					duA.F(duk, dui.o(af), 2);
 				}
 				else if (af == 8)
 				{
@@ -1281,19 +1281,19 @@ namespace calvirix
 				}
 				else if (af == 0)
 				{
-					t.u(duk, dui.o(af));
+					duA.u(duk, dui.o(af));
 				}
 				else if (af == 3)
 				{
-					t.m(duk, dui.o(af), 5, ' ', 1);
+					duA.m(duk, dui.o(af), 5, ' ', 1);
 				}
 				else if (af == 4)
 				{
-					t.m(duk, dui.o(af), 5, ' ', 1);
+					duA.m(duk, dui.o(af), 5, ' ', 1);
 				}
 				else if (af == 9)
 				{
-					t.g(duk, dui.o(af), 24);
+					duA.g(duk, dui.o(af), 24);
 				}
 				else if (af == 10)
 				{
@@ -1301,11 +1301,11 @@ namespace calvirix
 					// writes what was read.
 					if (q(dui.o(af)) == 0)
 						o(10, "001");
-					t.F(duk, dui.o(af), 3);
+					duA.F(duk, dui.o(af), 3);
 				}
 				else if (af == 11)
 				{
-					t.g(duk, dui.o(af), 1);
+					duA.g(duk, dui.o(af), 1);
 				}
 				else
 				{
@@ -1321,7 +1321,7 @@ namespace calvirix
 					{
 						duk.x("RES");
 					}
-					t.u(duk, q(dui.o(af)), 2);
+					duA.u(duk, q(dui.o(af)), 2);
 					duk.x(dui.o(af));
 				}
 			}
@@ -1348,7 +1348,7 @@ namespace calvirix
 				if (ad == 0)
 				{
 					duk.x("GS ");
-					t.u(duk, q(duj.o(ad)), 2);
+					duA.u(duk, q(duj.o(ad)), 2);
 					duk.x(duj.o(ad));
 				}
 			}
@@ -1696,7 +1696,7 @@ namespace calvirix
 			{
 				ae.p("PFI=");
 				duk.h();
-				t.m(duk, BZ(), 11, '0', 2);
+				duA.m(duk, BZ(), 11, '0', 2);
 				ae.p(duk.u());
 				ae.p(";");
 				if (q(this.FF()) == 0)
@@ -1706,7 +1706,7 @@ namespace calvirix
 			{
 				ae.p("SMI=");
 				duk.h();
-				t.m(duk, this.FF(), 15, '0', 2);
+				duA.m(duk, this.FF(), 15, '0', 2);
 				ae.p(duk.u());
 				ae.p(";");
 				if (q(BZ()) == 0)
@@ -1977,7 +1977,7 @@ namespace calvirix
 					
 					
 					case 0:
-						t.g(es, dtb.p());
+						duA.g(es, dtb.p());
 						int fa = et.qp('^');
 						if (fa == - 1)
 							break;
@@ -1995,7 +1995,7 @@ namespace calvirix
 						
 					case 1:
 					case 6:
-						t.w(es, dtb.p());
+						duA.w(es, dtb.p());
 						int ff = et.qp('=');
 						if (ff == - 1)
 							break;
@@ -2405,7 +2405,7 @@ namespace calvirix
 		/// In interleaved mode this reads incoming replies and expires stale entries. Any time left
 		/// before the next deadline is passed to UX(). Otherwise the base handler runs.
 		/// </summary>
-		public override void  q()
+		public override void  DoEvents()
 		{
 			if (dud)
 			{
@@ -2420,12 +2420,12 @@ namespace calvirix
 				}
 				else
 				{
-					base.q();
+					base.DoEvents();
 				}
 			}
 			else
 			{
-				base.q();
+				base.DoEvents();
 			}
 		}
 		
@@ -2472,16 +2472,16 @@ namespace calvirix
 			try
 			{
 				En("TA");
-				t.u(dtc, BI());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, bu());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, base.p());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, BI());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, bu());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, base.p());
+				duA.i(dtc, (byte) (28));
 				dtc.x("049");
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (3));
-				t.J(dtc);
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (3));
+				duA.J(dtc);
 				x(dtc);
 				cK(duq);
 			}
@@ -2502,14 +2502,14 @@ namespace calvirix
 			try
 			{
 				En("TD");
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
 				dtc.x("049");
 				dtc.x(bs());
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (3));
-				t.J(dtc);
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (3));
+				duA.J(dtc);
 				x(dtc);
 				cK(duq);
 			}
@@ -3203,53 +3203,53 @@ namespace calvirix
                 throw new ru(593, "Invalid EntryDataSource value specified. Please see help file for valid values for TSYS.");
             }
 			dtc.h();
-			t.i(dtc, (byte) (2));
+			duA.i(dtc, (byte) (2));
 			if (br() == 0 && BN().Length > 0)
 			{
-				t.F(dtc, 'Y');
+				duA.F(dtc, 'Y');
 			}
 			else if (br() == 0 && ad && BH().Length > 0)
 			{
-				t.F(dtc, 'X');
+				duA.F(dtc, 'X');
 			}
 			else if (br() == 0 && BH().Length > 0)
 			{
-				t.F(dtc, 'W');
+				duA.F(dtc, 'W');
 			}
 			else if (ad)
 			{
-				t.F(dtc, 'T');
+				duA.F(dtc, 'T');
 			}
 			else
 			{
-				t.F(dtc, 'D');
+				duA.F(dtc, 'D');
 			}
 			// Interleaved mode always sends '4', and so does a flagged request without By(). This
 			// flag has to agree with the pending-response tracking in oJ.
 			dtc.w(dud?'4':(ad && !By())?'4':'0');
-			t.F(dtc, '.');
-			t.F(dtc, base.F(), 6);
-			t.F(dtc, base.Q(), 12);
-			t.F(dtc, base.Z(), 4);
-			t.F(dtc, bt(), 4);
+			duA.F(dtc, '.');
+			duA.F(dtc, base.F(), 6);
+			duA.F(dtc, base.Q(), 12);
+			duA.F(dtc, base.Z(), 4);
+			duA.F(dtc, bt(), 4);
 			// When vZ holds EMV data, X is sent in place of the device code.
-			t.g(dtc, vZ().Length > 0?"X":bF(), 1);
-			t.g(dtc, bD(), 1);
-			t.F(dtc, w(), 3);
-			t.F(dtc, base.g(), 3);
-			t.g(dtc, bu(), 9);
-			t.F(dtc, base.s(), 2);
-			t.F(dtc, bb(), 3);
-			t.F(dtc, h(), 4);
-			t.g(dtc, vK(), 1);
-			t.u(dtc, bi(), 4);
-			t.g(dtc, ac, 2);
-			t.g(dtc, vv(), 1);
+			duA.g(dtc, vZ().Length > 0?"X":bF(), 1);
+			duA.g(dtc, bD(), 1);
+			duA.F(dtc, w(), 3);
+			duA.F(dtc, base.g(), 3);
+			duA.g(dtc, bu(), 9);
+			duA.F(dtc, base.s(), 2);
+			duA.F(dtc, bb(), 3);
+			duA.F(dtc, h(), 4);
+			duA.g(dtc, vK(), 1);
+			duA.u(dtc, bi(), 4);
+			duA.g(dtc, ac, 2);
+			duA.g(dtc, vv(), 1);
 			// Terminal activate and deactivate ("TA" and "TD") send only the X placeholder and
 			// carry no card data.
 			if (F(ac, "TA") == 0 || F(ac, "TD") == 0)
 			{
-				t.g(dtc, "X", 1);
+				duA.g(dtc, "X", 1);
 			}
 			else
 			{
@@ -3272,22 +3272,22 @@ namespace calvirix
 				}
 				if (br() == 0 && BN().Length > 0)
 				{
-					t.g(dtc, "@", 1);
+					duA.g(dtc, "@", 1);
 				}
 				else if (br() == 0 && dtw.J() > 0)
 				{
-					t.g(dtc, vH().Length == 0?"G":vH(), 1);
+					duA.g(dtc, vH().Length == 0?"G":vH(), 1);
 				}
 				else
 				{
-					t.g(dtc, vH(), 1);
+					duA.g(dtc, vH(), 1);
 				}
 				if (br() == 1 && bw() > 0)
 				{
-					t.g(dtc, "v", 1);
-					t.F(dtc, bw(), 2, '0', 2);
-					t.u(dtc, bc());
-					t.i(dtc, (byte) (28));
+					duA.g(dtc, "v", 1);
+					duA.F(dtc, bw(), 2, '0', 2);
+					duA.u(dtc, bc());
+					duA.i(dtc, (byte) (28));
 				}
 				// A token sent in place of a swiped card forces the entry source to 4 (manual), so
 				// that the card-number branch below runs.
@@ -3306,7 +3306,7 @@ namespace calvirix
 						throw new ru(544, "Track1 or Track2 MagneticStripe data can only be sent for card present (retail) transactions.");
 					if (dtb.p().Length == 0)
 						throw new ru(544, "EntryDataSource indicates track data present, but MagneticStripe is empty.");
-					t.u(dtc, dtb.p());
+					duA.u(dtc, dtb.p());
 				}
 				else
 				{
@@ -3314,20 +3314,20 @@ namespace calvirix
 						throw new ru(544, "EntryDataSource indicates a manually entry, but the card Number is empty.");
 					if (br() == 0 && BN().Length > 0)
 					{
-						t.u(dtc, BN());
+						duA.u(dtc, BN());
 					}
 					else
 					{
 						// The card number is padded with '\0' to 22 characters, which acts as no
 						// padding when the value is appended.
-						t.m(dtc, dtb.C(), 22, '\0', 0);
+						duA.m(dtc, dtb.C(), 22, '\0', 0);
 					}
-					t.i(dtc, (byte) (28));
-					t.u(dtc, dtb.L(), 2);
-					t.u(dtc, dtb.Y(), 2);
-					t.i(dtc, (byte) (28));
+					duA.i(dtc, (byte) (28));
+					duA.u(dtc, dtb.L(), 2);
+					duA.u(dtc, dtb.Y(), 2);
+					duA.i(dtc, (byte) (28));
 					if (br() == 0 && BH().Length > 0 && BN().Length == 0)
-						t.u(dtc, dtb.i());
+						duA.u(dtc, dtb.i());
 				}
 			}
 			return 0;
@@ -3444,34 +3444,34 @@ namespace calvirix
 			En(ac);
 			if (BK().Length > 0 || Bv().Length > 0)
 			{
-				t.i(dtc, (byte) (28));
-				t.g(dtc, BK(), 16);
-				t.g(dtc, Bv(), 16);
+				duA.i(dtc, (byte) (28));
+				duA.g(dtc, BK(), 16);
+				duA.g(dtc, Bv(), 16);
 			}
 			else
 			{
 				if (!dtb.n() && BJ())
 				{
-					t.i(dtc, (byte) (28));
+					duA.i(dtc, (byte) (28));
 				}
 				else
 				{
-					t.i(dtc, (byte) (28));
-					t.m(dtc, J(), 19, '\0', 0);
+					duA.i(dtc, (byte) (28));
+					duA.m(dtc, J(), 19, '\0', 0);
 					if (J().Length != 0 && Z().Length != 0)
 					{
-						t.F(dtc, ' ');
+						duA.F(dtc, ' ');
 					}
 					// The address (19) and zip (9) are joined with one space only when both are
 					// present.
-					t.m(dtc, Z(), 9, '\0', 0);
+					duA.m(dtc, Z(), 9, '\0', 0);
 				}
 			}
-			t.i(dtc, (byte) (28));
-			t.i(dtc, (byte) (28));
-			t.u(dtc, vF());
-			t.i(dtc, (byte) (28));
-			t.i(dtc, (byte) (28));
+			duA.i(dtc, (byte) (28));
+			duA.i(dtc, (byte) (28));
+			duA.u(dtc, vF());
+			duA.i(dtc, (byte) (28));
+			duA.i(dtc, (byte) (28));
 			if (!ae && (ad == 1 || ad == 7))
 			{
 				// Only card types 1 and 7 use this field. Type 6 sends " A" plus a 2-digit rental
@@ -3480,7 +3480,7 @@ namespace calvirix
 				if (bg() == 6)
 				{
 					dtc.x(" A");
-					t.u(dtc, o(), 2);
+					duA.u(dtc, o(), 2);
 				}
 				else if (bg() == 5)
 				{
@@ -3511,7 +3511,7 @@ namespace calvirix
 						
 					}
 					dtc.w('H');
-					t.u(dtc, o(), 2);
+					duA.u(dtc, o(), 2);
 				}
 				else if (BR())
 				{
@@ -3519,60 +3519,60 @@ namespace calvirix
 				}
 				else if (bg() == 1 && vN().Length > 0)
 				{
-					t.u(dtc, " ");
-					t.u(dtc, vN());
-					t.u(dtc, "00");
+					duA.u(dtc, " ");
+					duA.u(dtc, vN());
+					duA.u(dtc, "00");
 				}
 			}
-			t.i(dtc, (byte) (28));
+			duA.i(dtc, (byte) (28));
 			if (bg() == 4)
 			{
 				if (q(base.J()) > 0 || q(base.p()) > 0 || q(base.V()) > 0)
 				{
-					t.g(dtc, base.J(), 25);
-					t.g(dtc, base.p(), 13);
-					t.g(dtc, base.V(), 2);
+					duA.g(dtc, base.J(), 25);
+					duA.g(dtc, base.p(), 13);
+					duA.g(dtc, base.V(), 2);
 				}
 			}
 			else
 			{
 				if (q(base.J()) > 0 || q(i()) > 0 || q(base.V()) > 0)
 				{
-					t.g(dtc, base.J(), 25);
-					t.g(dtc, i(), 13);
-					t.g(dtc, base.V(), 2);
+					duA.g(dtc, base.J(), 25);
+					duA.g(dtc, i(), 13);
+					duA.g(dtc, base.V(), 2);
 				}
 			}
-			t.i(dtc, (byte) (28));
+			duA.i(dtc, (byte) (28));
 			if (ae)
 			{
-				t.h(dtc, C, 15, ' ', 1);
-				t.i(dtc, (byte) (28));
-				t.w(dtc, r, 6);
-				t.w(dtc, m, 6);
-				t.w(dtc, dtg, 6);
-				t.w(dtc, dth, 12);
+				duA.h(dtc, C, 15, ' ', 1);
+				duA.i(dtc, (byte) (28));
+				duA.w(dtc, r, 6);
+				duA.w(dtc, m, 6);
+				duA.w(dtc, dtg, 6);
+				duA.w(dtc, dth, 12);
 			}
 			else
 			{
 				if (vI() && x().Length > 0 && (ad == 1 || ad == 7 || ad == 4 || ad == 5 || ad == 6 || ad == 9))
 				{
-					t.h(dtc, dtf, 15, ' ', 1);
-					t.i(dtc, (byte) (28));
+					duA.h(dtc, dtf, 15, ' ', 1);
+					duA.i(dtc, (byte) (28));
 				}
 				else
 				{
-					t.i(dtc, (byte) (28));
+					duA.i(dtc, (byte) (28));
 				}
 			}
-			t.i(dtc, (byte) (28));
+			duA.i(dtc, (byte) (28));
 			bool af = true;
 			// The commercial card request, group 001, is always written first when enabled, and it
 			// also clears af.
 			if (dtq && (ad == 1 || ad == 7 || ad == 2))
 			{
-				t.u(dtc, "001");
-				t.u(dtc, "!010");
+				duA.u(dtc, "001");
+				duA.u(dtc, "!010");
 				af = false;
 			}
 			int ag;
@@ -3598,12 +3598,12 @@ namespace calvirix
 						cz.qj(3);
 					if (!af)
 					{
-						t.i(dtc, (byte) (29));
+						duA.i(dtc, (byte) (29));
 					}
-					t.u(dtc, "007");
+					duA.u(dtc, "007");
 					if (vW().Length > 0)
 					{
-						t.g(dtc, vW(), 2);
+						duA.g(dtc, vW(), 2);
 						if (cz.J() == 3)
 						{
 							dtc.w(' ');
@@ -3613,21 +3613,21 @@ namespace calvirix
 					{
 						duk.h();
 						duk.V(Wbn.lf(dtb.d()));
-						t.u(dtc, duk.u());
+						duA.u(dtc, duk.u());
 						if (duk.u() == "1")
 						{
-							t.F(dtc, '1');
+							duA.F(dtc, '1');
 						}
 						else
 						{
-							t.F(dtc, '0');
+							duA.F(dtc, '0');
 						}
 						if (cz.J() == 3)
 						{
-							t.F(dtc, ' ');
+							duA.F(dtc, ' ');
 						}
 					}
-					t.h(dtc, cz);
+					duA.h(dtc, cz);
 					af = false;
 				}
 			}
@@ -3635,20 +3635,20 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
-				t.u(dtc, "011");
-				t.g(dtc, vc(), 1);
+				duA.u(dtc, "011");
+				duA.g(dtc, vc(), 1);
 				af = false;
 			}
 			if (Q.J() > 0 && ((H != 4 && H != 5) || br() != 0))
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
-				t.u(dtc, "014");
-				t.g(dtc, vo(), 1);
+				duA.u(dtc, "014");
+				duA.g(dtc, vo(), 1);
 				af = false;
 			}
 			if (dtn.J() > 0 || U.J() > 0)
@@ -3662,20 +3662,20 @@ namespace calvirix
 				dx.Q();
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
-				t.u(dtc, "017");
+				duA.u(dtc, "017");
 				// The XID slot is 40 characters wide but is left out completely when empty. The
 				// CAVV is always 40 characters wide.
-				t.g(dtc, dx.u(), q(dx.u()) == 0?0:40);
-				t.g(dtc, dw.u(), 40);
+				duA.g(dtc, dx.u(), q(dx.u()) == 0?0:40);
+				duA.g(dtc, dw.u(), 40);
 				af = false;
 			}
 			if ((ad == 1 || ad == 7) && BW().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("018");
 				dtc.x(BW());
@@ -3685,7 +3685,7 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				Eo(dtc);
 				af = false;
@@ -3694,9 +3694,9 @@ namespace calvirix
 			// written before.
 			if (!af)
 			{
-				t.i(dtc, (byte) (29));
+				duA.i(dtc, (byte) (29));
 			}
-			t.u(dtc, "022");
+			duA.u(dtc, "022");
 			ag = 0;
 			if (dts && ad == 4 && ve().Length > 0)
 			{
@@ -3741,71 +3741,71 @@ namespace calvirix
 			// Group 024 is written bare, as a request, for card type 2 or 8 unless dul is set.
 			if ((ad == 2 || ad == 8) && !dul)
 			{
-				t.i(dtc, (byte) (29));
-				t.u(dtc, "024");
+				duA.i(dtc, (byte) (29));
+				duA.u(dtc, "024");
 			}
 			if (EE(ad).Length > 0)
 			{
-				t.i(dtc, (byte) (29));
-				t.u(dtc, "026");
-				t.u(dtc, EE(ad));
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (29));
+				duA.u(dtc, "026");
+				duA.u(dtc, EE(ad));
+				duA.i(dtc, (byte) (28));
 			}
 			if (Bc().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("025");
 				dtc.x(Bc());
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
 				af = false;
 			}
 			if (BF().Length > 0 || vZ().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				// Default POS data codes are re-filled first, because BB throws unless all 12
 				// slots are present.
 				od();
 				dtc.x("027");
-				t.g(dtc, BB(), 12);
+				duA.g(dtc, BB(), 12);
 			}
 			if (Bo().Length > 0 && ad == 3)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				oU();
 				dtc.x("028");
 				dtc.x(BM());
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
 			}
 			if (Bx().Length > 0 && ad == 3 && bg() == 7)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				oT();
 				dtc.x("028");
 				dtc.x(Bq());
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
 			}
 			else if (Bg().Length > 0 && ad == 3)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				oA();
 				dtc.x("028");
 				dtc.x(Bp());
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
 			}
 			// Extended AVS sends the zip and address followed by fifteen empty separators, then
 			// asks for group 048.
@@ -3813,28 +3813,28 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("029");
-				t.g(dtc, Z(), 9);
-				t.i(dtc, (byte) (28));
-				t.g(dtc, J(), 19);
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (28));
-				t.i(dtc, (byte) (29));
+				duA.g(dtc, Z(), 9);
+				duA.i(dtc, (byte) (28));
+				duA.g(dtc, J(), 19);
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (29));
 				dtc.x("048");
 			}
 			if (br() == 1 && BL().Length > 0)
@@ -3843,17 +3843,17 @@ namespace calvirix
 					throw new ru(593, "HeartlandDeviceId must be 4 characters or less.");
 				dtc.x("062");
 				dtc.x("002");
-				t.g(dtc, BL(), 4);
+				duA.g(dtc, BL(), 4);
 			}
 			else if (BA())
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("062");
-				t.u(dtc, FN());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, FN());
+				duA.i(dtc, (byte) (28));
 				// The token requestor id is sent once and then the flag is cleared. Setting it
 				// again through jd turns the flag back on.
 				oh(false);
@@ -3862,28 +3862,28 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("049");
-				t.u(dtc, bs());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, bs());
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && BH().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("052");
-				t.u(dtc, "V");
-				t.u(dtc, BH());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, "V");
+				duA.u(dtc, BH());
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && Be() && BN().Length <= 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("053");
 			}
@@ -3891,26 +3891,26 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("055");
-				t.u(dtc, vZ());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, vZ());
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && (ad == 1 || ad == 7) && vd().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("056");
-				t.u(dtc, vd());
+				duA.u(dtc, vd());
 			}
 			if (ad == 1 || ad == 7)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("034");
 			}
@@ -3918,25 +3918,25 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("060");
 				if (Fv().Length > 0)
 				{
-					t.F(dtc, Fv(), 1);
+					duA.F(dtc, Fv(), 1);
 				}
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
 				if (FK().Length > 0)
 				{
-					t.u(dtc, FK());
+					duA.u(dtc, FK());
 				}
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && ad == 1)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("061");
 			}
@@ -3944,7 +3944,7 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				if (FU().Length == 0)
 					throw new ru(593, "Required LocationDetailName is missing.");
@@ -3976,35 +3976,35 @@ namespace calvirix
 					throw new ru(593, "LocationDetailCountry must be 3 bytes long.");
 				rE ie = new rE();
 				dtc.x("063");
-				t.u(dtc, FR());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, FU());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, FT());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, FA());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, Fs());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, Fe());
-				t.i(dtc, (byte) (28));
-				t.g(dtc, FJ(), 13);
-				t.i(dtc, (byte) (28));
-				t.g(dtc, FI(), 3);
-				t.i(dtc, (byte) (28));
-				t.g(dtc, FH(), 3);
-				t.i(dtc, (byte) (28));
-				t.u(dtc, Fd());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, FR());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, FU());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, FT());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, FA());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, Fs());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, Fe());
+				duA.i(dtc, (byte) (28));
+				duA.g(dtc, FJ(), 13);
+				duA.i(dtc, (byte) (28));
+				duA.g(dtc, FI(), 3);
+				duA.i(dtc, (byte) (28));
+				duA.g(dtc, FH(), 3);
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, Fd());
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && (ad == 2 || ad == 8) && Fc().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("064");
-				t.u(dtc, Fc());
+				duA.u(dtc, Fc());
 			}
 			switch (ad)
 			{
@@ -4022,7 +4022,7 @@ namespace calvirix
 					{
 						if (!af)
 						{
-							t.i(dtc, (byte) (29));
+							duA.i(dtc, (byte) (29));
 						}
 						// Card types 4, 5, 6 and 9 send group 066 with the PF identifier and
 						// sub-merchant id cleared. Note that this clears what was stored in this
@@ -4042,20 +4042,20 @@ namespace calvirix
 							
 						}
 						dtc.x("066");
-						t.m(dtc, BZ(), 11, '0', 2);
-						t.i(dtc, (byte) (28));
-						t.u(dtc, FB());
-						t.i(dtc, (byte) (28));
-						t.m(dtc, FF(), 15, ' ', 1);
-						t.i(dtc, (byte) (28));
-						t.u(dtc, FM());
-						t.i(dtc, (byte) (28));
-						t.u(dtc, Fo());
-						t.i(dtc, (byte) (28));
-						t.u(dtc, Fq());
-						t.i(dtc, (byte) (28));
-						t.u(dtc, Fx());
-						t.i(dtc, (byte) (28));
+						duA.m(dtc, BZ(), 11, '0', 2);
+						duA.i(dtc, (byte) (28));
+						duA.u(dtc, FB());
+						duA.i(dtc, (byte) (28));
+						duA.m(dtc, FF(), 15, ' ', 1);
+						duA.i(dtc, (byte) (28));
+						duA.u(dtc, FM());
+						duA.i(dtc, (byte) (28));
+						duA.u(dtc, Fo());
+						duA.i(dtc, (byte) (28));
+						duA.u(dtc, Fq());
+						duA.i(dtc, (byte) (28));
+						duA.u(dtc, Fx());
+						duA.i(dtc, (byte) (28));
 				}
 					break;
 
@@ -4068,10 +4068,10 @@ namespace calvirix
 					{
 						if (!af)
 						{
-							t.i(dtc, (byte) (29));
+							duA.i(dtc, (byte) (29));
 						}
 						dtc.x("067");
-						t.u(dtc, Fp());
+						duA.u(dtc, Fp());
 					}
 				}
 			}
@@ -4081,70 +4081,70 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("068");
-				t.u(dtc, (Fg() == "00000000"?"N":"Y"));
-				t.i(dtc, (byte) (28));
-				t.u(dtc, Fg());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, (Fg() == "00000000"?"N":"Y"));
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, Fg());
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && FL().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("069");
-				t.u(dtc, FL());
+				duA.u(dtc, FL());
 			}
 			if (br() == 0 && (ad == 1 || ad == 7) && vU().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("071");
-				t.u(dtc, vU());
+				duA.u(dtc, vU());
 			}
 			if (ad == 2 && bg() == 4 && oR() && Bs())
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("072");
 				// When no value is supplied, the defaults are security level 21 and UCAF indicator
 				// 0.
-				t.u(dtc, vg().Length > 0?vg():"21");
-				t.u(dtc, vx().Length > 0?vx():"0");
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, vg().Length > 0?vg():"21");
+				duA.u(dtc, vx().Length > 0?vx():"0");
+				duA.i(dtc, (byte) (28));
 				if (vp().Length > 0)
 				{
-					t.g(dtc, vp(), 32);
+					duA.g(dtc, vp(), 32);
 				}
-				t.i(dtc, (byte) (28));
-				t.u(dtc, vL());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, vy());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, vR());
-				t.i(dtc, (byte) (28));
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, vL());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, vy());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, vR());
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && (ad == 1 || ad == 7) && BR() && FW().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("073");
-				t.u(dtc, FW());
+				duA.u(dtc, FW());
 			}
 			if (br() == 0 && ad == 2 && dtl.C() != 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("074");
 			}
@@ -4152,37 +4152,37 @@ namespace calvirix
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("075");
-				t.u(dtc, FZ());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, FZ());
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && (MK().Length > 0 || Mv().Length > 0))
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("077");
-				t.u(dtc, MK());
-				t.i(dtc, (byte) (28));
-				t.u(dtc, Mv());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, MK());
+				duA.i(dtc, (byte) (28));
+				duA.u(dtc, Mv());
+				duA.i(dtc, (byte) (28));
 			}
 			if (br() == 0 && (ad == 2 || ad == 8) && MB().Length > 0)
 			{
 				if (!af)
 				{
-					t.i(dtc, (byte) (29));
+					duA.i(dtc, (byte) (29));
 				}
 				dtc.x("083");
-				t.u(dtc, MB());
-				t.i(dtc, (byte) (28));
+				duA.u(dtc, MB());
+				duA.i(dtc, (byte) (28));
 			}
 			// Byte 3 closes the message. t.J then finishes it, and its result is returned.
-			t.i(dtc, (byte) (3));
-			return t.J(dtc);
+			duA.i(dtc, (byte) (3));
+			return duA.J(dtc);
 		}
 		
 		protected internal int Eo(Ju ac)
@@ -4191,11 +4191,11 @@ namespace calvirix
 			// error instead of a partial group.
 			if (duy.J() <= 0 || base.X.J() <= 0)
 				throw new ru(544, "Both a DeveloperId and a VersionId must be specified to build Group 020.");
-			t.u(ac, "020");
-			t.g(ac, ba(), 6);
-			t.g(ac, by(), 4);
-			t.i(ac, (byte) (28));
-			t.i(ac, (byte) (28));
+			duA.u(ac, "020");
+			duA.g(ac, ba(), 6);
+			duA.g(ac, by(), 4);
+			duA.i(ac, (byte) (28));
+			duA.i(ac, (byte) (28));
 			return 0;
 		}
 		
@@ -4217,7 +4217,7 @@ namespace calvirix
 			ac.E(28);
 			ac.x("C");
 			ac.E(28);
-			t.F(ac, af, 12);
+			duA.F(ac, af, 12);
 			ac.E(28);
 			return ag;
 		}
@@ -4665,7 +4665,7 @@ namespace calvirix
 					{
 						ac.p("0");
 					}
-					if (!t.s(ad))
+					if (!duA.s(ad))
 						throw new ru(502, "Invalid SurchargeAmount format. See help for format information.");
 					ac.p(ad);
 				}
@@ -5798,7 +5798,7 @@ namespace calvirix
 			{
 				if (ac.e())
 				{
-					q();
+					DoEvents();
 					return "";
 				}
 			}

@@ -18,9 +18,9 @@ namespace calvirix
 
         public bool dvi = false;
 
-        public rE t = new rE();
+        public rE dvT = new rE();
 
-        public rE b = new rE();
+        public rE dvB = new rE();
 
         public rE duz = new rE();
 
@@ -34,7 +34,7 @@ namespace calvirix
 
         public rE dvd = new rE();
 
-        public rE D = new rE();
+        public rE dvD = new rE();
 
         public rE r = new rE();
 
@@ -130,12 +130,12 @@ namespace calvirix
 
         public string F()
         {
-            return t.o();
+            return dvT.o();
         }
 
         public string E()
         {
-            return b.o();
+            return dvB.o();
         }
 
         public string A()
@@ -170,7 +170,7 @@ namespace calvirix
 
         public string o()
         {
-            return D.o();
+            return dvD.o();
         }
 
         public string p()
@@ -247,27 +247,27 @@ namespace calvirix
 
         public int F(string value)
         {
-            return base.t.m(t, value, 6);
+            return base.duA.m(dvT, value, 6);
         }
 
         public int x(string value)
         {
-            return base.t.m(b, value, 6);
+            return base.duA.m(dvB, value, 6);
         }
 
         public int g(string value)
         {
-            return base.t.m(duz, value, 16);
+            return base.duA.m(duz, value, 16);
         }
 
         public int C(string value)
         {
-            return base.t.m(dva, value, 16);
+            return base.duA.m(dva, value, 16);
         }
 
         public int k(string value)
         {
-            return base.t.m(dvb, value, 12);
+            return base.duA.m(dvb, value, 12);
         }
 
         public int u(string value)
@@ -286,27 +286,27 @@ namespace calvirix
 
         public int w(string value)
         {
-            return base.t.F(dvd, value, 8, 2);
+            return base.duA.F(dvd, value, 8, 2);
         }
 
         public int eo(string value)
         {
-            return base.t.m(D, value, 9);
+            return base.duA.m(dvD, value, 9);
         }
 
         public int ee(string value)
         {
-            return base.t.m(r, value, 7);
+            return base.duA.m(r, value, 7);
         }
 
         public int eN(string value)
         {
-            return base.t.m(dve, value, 4);
+            return base.duA.m(dve, value, 4);
         }
 
         public int eJ(string value)
         {
-            return base.t.m(c, value, 8);
+            return base.duA.m(c, value, 8);
         }
 
         public int eF(int value)
@@ -320,7 +320,7 @@ namespace calvirix
 
         public int ex(string value)
         {
-            return base.t.m(dvg, value, 30);
+            return base.duA.m(dvg, value, 30);
         }
 
         public int ev(int value)
@@ -349,17 +349,17 @@ namespace calvirix
 
         public int eC(string value)
         {
-            return base.t.m(localTransactionDate, value, 6);
+            return base.duA.m(localTransactionDate, value, 6);
         }
 
         public int eP(string value)
         {
-            return base.t.m(localTransactionTime, value, 6);
+            return base.duA.m(localTransactionTime, value, 6);
         }
 
         public int ek(string value)
         {
-            return base.t.m(localRetrievalNumber, value, 12);
+            return base.duA.m(localRetrievalNumber, value, 12);
         }
 
         public virtual string Sz()
@@ -468,13 +468,13 @@ namespace calvirix
             // writes later in the other BJ case, so the two places never both carry them.
             if (category == 3 && cF() == 24 && !BJ() && cardType == 3)
             {
-                base.t.m(dtc, J(), 19, '\0', 0);
+                base.duA.m(dtc, J(), 19, '\0', 0);
                 if (q(J()) != 0 && q(Z()) != 0)
                 {
-                    base.t.F(dtc, ' ');
+                    base.duA.F(dtc, ' ');
                 }
 
-                base.t.m(dtc, Z(), 9, '\0', 0);
+                base.duA.m(dtc, Z(), 9, '\0', 0);
             }
 
             int transactionType = this.cF();
@@ -483,8 +483,8 @@ namespace calvirix
             {
                 if (this.q(this.s()) > 0 || this.q(this.A()) > 0)
                 {
-                    base.t.g(this.dtc, this.s(), 16);
-                    base.t.g(this.dtc, this.A(), 16);
+                    base.duA.g(this.dtc, this.s(), 16);
+                    base.duA.g(this.dtc, this.A(), 16);
                 }
             }
 
@@ -502,9 +502,9 @@ namespace calvirix
             }
 
             dtc.E(28);
-            base.t.u(this.dtc, vF());
+            base.duA.u(this.dtc, vF());
             dtc.E(28);
-            base.t.u(this.dtc, M());
+            base.duA.u(this.dtc, M());
             dtc.E(28);
             if (br() == 1 && bg() == 5)
             {
@@ -525,13 +525,13 @@ namespace calvirix
                 }
 
                 dtc.w('H');
-                base.t.u(this.dtc, base.o(), 2);
+                base.duA.u(this.dtc, base.o(), 2);
             }
 
             dtc.E(28);
-            base.t.g(this.dtc, ((Wnm)this).J(), 25);
-            base.t.g(this.dtc, base.i(), 13);
-            base.t.g(this.dtc, base.V(), 2);
+            base.duA.g(this.dtc, ((Wnm)this).J(), 25);
+            base.duA.g(this.dtc, base.i(), 13);
+            base.duA.g(this.dtc, base.V(), 2);
             dtc.E(28);
             dtc.E(28);
             // Only categories 0 and 1 outside br mode send local date, time and retrieval number;
@@ -539,16 +539,16 @@ namespace calvirix
             // cut, padded with a space.
             if (br() == 0 && (category == 0 || category == 1) && !By())
             {
-                base.t.g(this.dtc, "", 6);
-                base.t.u(this.dtc, cA());
-                base.t.u(this.dtc, cs());
+                base.duA.g(this.dtc, "", 6);
+                base.duA.u(this.dtc, cA());
+                base.duA.u(this.dtc, cs());
                 rE retrievalNumber = new rE();
                 retrievalNumber.k(cM());
-                base.t.u(this.dtc, retrievalNumber.o());
+                base.duA.u(this.dtc, retrievalNumber.o());
                 dtc.E(28);
                 retrievalNumber.l(6);
                 retrievalNumber.p(" ");
-                base.t.u(this.dtc, retrievalNumber.o());
+                base.duA.u(this.dtc, retrievalNumber.o());
             }
             else
             {
@@ -566,17 +566,17 @@ namespace calvirix
             else
             {
                 dtc.E(28);
-                base.t.u(this.dtc, cV());
+                base.duA.u(this.dtc, cV());
                 dtc.E(28);
-                base.t.u(this.dtc, o());
-                base.t.u(this.dtc, i());
+                base.duA.u(this.dtc, o());
+                base.duA.u(this.dtc, i());
                 dtc.E(28);
-                base.t.F(this.dtc, F(), 6);
-                base.t.F(this.dtc, E(), 6);
-                base.t.u(this.dtc, cB(), 3);
+                base.duA.F(this.dtc, F(), 6);
+                base.duA.F(this.dtc, E(), 6);
+                base.duA.u(this.dtc, cB(), 3);
                 // Writes ev's setting (0 to 5) as the code that Wnq.tx gives for it.
                 dtc.x(reimbursementAttributeCode());
-                base.t.u(this.dtc, x());
+                base.duA.u(this.dtc, x());
                 dtc.E(28);
                 if (cardType == 1 && !(category == 1))
                 {
@@ -620,7 +620,7 @@ namespace calvirix
             {
                 dtc.x("025");
                 dtc.x(Bc());
-                base.t.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
                 dtc.E(29);
             }
 
@@ -634,23 +634,23 @@ namespace calvirix
             if (q(this.bs()) > 0)
             {
                 dtc.x("049");
-                base.t.u(this.dtc, this.bs());
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 29);
+                base.duA.u(this.dtc, this.bs());
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 29);
             }
 
             if (q(vc()) > 0 && br() == 0)
             {
-                base.t.u(this.dtc, "011");
-                base.t.g(this.dtc, vc(), 1);
-                base.t.i(this.dtc, 29);
+                base.duA.u(this.dtc, "011");
+                base.duA.g(this.dtc, vc(), 1);
+                base.duA.i(this.dtc, 29);
             }
 
             if (oW())
             {
-                base.t.u(this.dtc, "018");
-                base.t.u(this.dtc, BW());
-                base.t.i(this.dtc, 29);
+                base.duA.u(this.dtc, "018");
+                base.duA.u(this.dtc, BW());
+                base.duA.i(this.dtc, 29);
             }
 
             if (q(BF()) > 0 || q(this.vZ()) > 0)
@@ -658,8 +658,8 @@ namespace calvirix
                 // od runs before BB is read, so the 027 value reflects any update od makes.
                 od();
                 dtc.x("027");
-                base.t.g(this.dtc, BB(), 12);
-                base.t.i(this.dtc, 29);
+                base.duA.g(this.dtc, BB(), 12);
+                base.duA.i(this.dtc, 29);
             }
 
             // Group 029 writes Z then J, each followed by a run of empty subfields; the count of
@@ -667,42 +667,42 @@ namespace calvirix
             if (category == 3 && cF() == 24 && BJ() && cardType == 3)
             {
                 dtc.x("029");
-                base.t.g(this.dtc, Z(), 9);
-                base.t.i(this.dtc, 28);
-                base.t.g(this.dtc, J(), 19);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 29);
+                base.duA.g(this.dtc, Z(), 9);
+                base.duA.i(this.dtc, 28);
+                base.duA.g(this.dtc, J(), 19);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 29);
                 dtc.x("048");
-                base.t.i(this.dtc, 29);
+                base.duA.i(this.dtc, 29);
             }
 
             if (q(this.vZ()) > 0)
             {
                 dtc.x("055");
-                base.t.u(this.dtc, this.vZ());
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 29);
+                base.duA.u(this.dtc, this.vZ());
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 29);
             }
 
             if (br() == 0 && category == 0 && (cardType == 1 || cardType == 7) && q(vd()) > 0)
             {
                 dtc.x("056");
-                base.t.u(this.dtc, vd());
-                base.t.i(this.dtc, 29);
+                base.duA.u(this.dtc, vd());
+                base.duA.i(this.dtc, 29);
             }
 
             // Group 060 is sent only for category 0 with card type 2 or 8 and at least one of its
@@ -714,24 +714,24 @@ namespace calvirix
                 dtc.x("060");
                 if (q(Fv()) > 0)
                 {
-                    base.t.F(this.dtc, Fv(), 1);
+                    base.duA.F(this.dtc, Fv(), 1);
                 }
 
-                base.t.i(this.dtc, 28);
+                base.duA.i(this.dtc, 28);
                 if (q(FK()) > 0)
                 {
-                    base.t.u(this.dtc, FK());
+                    base.duA.u(this.dtc, FK());
                 }
 
-                base.t.i(this.dtc, 28);
-                base.t.i(this.dtc, 29);
+                base.duA.i(this.dtc, 28);
+                base.duA.i(this.dtc, 29);
             }
 
             if ((category == 0 || category == 3 && cF() == 24) && (cardType == 2 || cardType == 8) && q(Fp()) > 0)
             {
                 dtc.x("067");
-                base.t.u(this.dtc, Fp());
-                base.t.i(this.dtc, 29);
+                base.duA.u(this.dtc, Fp());
+                base.duA.i(this.dtc, 29);
             }
 
             if (category == 2)
@@ -739,7 +739,7 @@ namespace calvirix
                 this.dtc.x("200");
                 if (this.dvd.J() > 0)
                 {
-                    base.t.w(this.dtc, this.dvd, 8);
+                    base.duA.w(this.dtc, this.dvd, 8);
                 }
 
                 this.dtc.E(28);
@@ -747,11 +747,11 @@ namespace calvirix
                 this.dtc.E(29);
             }
 
-            // Eo is applied before the closing byte 3 and the final base.t.J pass, so it covers
+            // Eo is applied before the closing byte 3 and the final base.duA.J pass, so it covers
             // the full body.
             Eo(dtc);
-            base.t.i(this.dtc, 3);
-            base.t.J(this.dtc);
+            base.duA.i(this.dtc, 3);
+            base.duA.J(this.dtc);
             return bh("K");
         }
 
@@ -1014,15 +1014,15 @@ namespace calvirix
         private int sendConfirmation()
         {
             Ju packet = new Ju();
-            base.t.i(packet, 2);
-            base.t.F(packet, 'V');
-            base.t.F(packet, '0');
-            base.t.F(packet, '.');
-            base.t.F(packet, Sz(), 6);
-            base.t.g(packet, cX(), 8);
-            base.t.g(packet, cU(), 6);
+            base.duA.i(packet, 2);
+            base.duA.F(packet, 'V');
+            base.duA.F(packet, '0');
+            base.duA.F(packet, '.');
+            base.duA.F(packet, Sz(), 6);
+            base.duA.g(packet, cX(), 8);
+            base.duA.g(packet, cU(), 6);
             packet.E(3);
-            base.t.J(packet);
+            base.duA.J(packet);
             return sendAndWait(packet);
         }
 

@@ -138,11 +138,11 @@ internal sealed class Wny : WyZ
            }
         else
            {
-            // Industry types 3 and 4 need Wo() to be 1 unless Sl() holds or the q path has data in
+            // Industry types 3 and 4 need Wo() to be 1 unless Sl() holds or the dpz path has data in
             // dqz.
             if ((this.u() == 3 || this.u() == 4) && !this.Sl())
                {
-                if (!q || q(dqz.o()) <= 0)
+                if (!dpz || q(dqz.o()) <= 0)
                     throw new ru(593, "The Hotel and Restaurant IndustryTypes require SettlementMode be set to Terminal Capture for credit card transactions.");
                }
            }

@@ -197,7 +197,7 @@ namespace calvirix
 				throw new ru(593, "When SettlementMode is set to Terminal Capture, the SequenceNumber property is required. (It cannot be zero).");
 				if (C() != 0) throw new ru(593, "Duplicate Checking must be disabled (do not send indicator) when using the Terminal Capture SettlementMode.");
 
-				if (Sl() || q && q(dqz.o()) > 0)
+				if (Sl() || dpz && q(dqz.o()) > 0)
 				{
 					throw new ru(593, "Debit, EBT, and Stored Value transactions must be sent with the smHostCapture SettlementMode.");
 				}
@@ -206,7 +206,7 @@ namespace calvirix
 			{
 				// Outside terminal capture, industry types 3 and 4 reject credit transactions.
 				// DebugOverrideSettleModeCheck turns off only this one check.
-				if ((u() == 3 || u() == 4) && !Sl() && !(q && q(dqz.o()) > 0))
+				if ((u() == 3 || u() == 4) && !Sl() && !(dpz && q(dqz.o()) > 0))
 				{
 					if (!dmo)
 					{

@@ -26,7 +26,7 @@ namespace calvirix
         private readonly rE avsAddress = new rE();
         private readonly rE avsZip = new rE();
         protected internal rE c = new rE();
-        public rE f = new rE();
+        public rE dzf = new rE();
         private readonly rb additionalIds = new rb();
         public rE G = new rE();
         private readonly rb tppIds = new rb();
@@ -35,7 +35,7 @@ namespace calvirix
         protected internal rE a = new rE();
         protected internal rE U = new rE();
         protected internal rE X = new rE();
-        protected internal rE D = new rE();
+        protected internal rE dzD = new rE();
         protected internal rE cve = new rE();
         protected internal rE cvh = new rE();
         protected internal rE cvi = new rE();
@@ -139,7 +139,7 @@ namespace calvirix
         }
         public string w()
         {
-            return this.f.o();
+            return this.dzf.o();
         }
         public string n()
         {
@@ -263,7 +263,7 @@ namespace calvirix
         }
         public int C(string value)
         {
-            return this.f.k(value);
+            return this.dzf.k(value);
         }
         public int p(string value)
         {
@@ -551,7 +551,7 @@ namespace calvirix
             this.U.N();
             this.cvk = false;
             this.X.N();
-            this.D.k("0");
+            this.dzD.k("0");
             this.cve.N();
             this.cvf = false;
             this.additionalIndicator = 0;
@@ -791,7 +791,7 @@ namespace calvirix
             detail.Cz(this.a.o());
             detail.mF(this.U.o());
             detail.mC(this.X.o());
-            detail.mm(this.D.o());
+            detail.mm(this.dzD.o());
             detail.mh(this.cve.o());
             detail.mr(this.cvf);
             detail.mL(this.additionalIndicator);
@@ -1185,7 +1185,7 @@ namespace calvirix
                         break;
                 }
                 if (vv() == 1 || vv() == 7) {
-                    cwf.h(buffer, D, 6, ' ', 1);
+                    cwf.h(buffer, dzD, 6, ' ', 1);
                     cwf.u(buffer, (cvf) ? 1 : 0, 1);
                 } else {
                     cwf.m(buffer, "", 6, '0', 1);

@@ -261,7 +261,7 @@ public class FDMSRcSettleResponse : System.ICloneable, IDisposable, calvirix.rh
 /// A strongly typed collection of FDMSRcSettleResponse
 /// </summary>
 public sealed class FDMSRcSettleResponseList
-	: System.ICloneable, System.Collections.Generic.IList<FDMSRcSettleResponse>, System.IList, System.Collections.IEnumerable
+	: System.ICloneable, System.Collections.Generic.IList<FDMSRcSettleResponse>, System.Collections.IList, System.Collections.IEnumerable
 {
 	/// <summary>
 	/// Holds raw calvirix.WWG objects, not wrappers; every read wraps and every write unwraps.

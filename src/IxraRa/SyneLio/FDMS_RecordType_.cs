@@ -165,7 +165,7 @@ public class FDMSRecordType : System.ICloneable, IDisposable, calvirix.rh
 /// A strongly typed collection of FDMSRecordType
 /// </summary>
 public sealed class FDMSRecordTypeList
-	: System.ICloneable, System.Collections.Generic.IList<FDMSRecordType>, System.IList, System.Collections.IEnumerable
+	: System.ICloneable, System.Collections.Generic.IList<FDMSRecordType>, System.Collections.IList, System.Collections.IEnumerable
 {
 	/// <summary>
 	/// Holds raw calvirix.WWW objects; every read wraps and every write unwraps.

@@ -158,7 +158,7 @@ public class FDMSSettleResponse : System.ICloneable, IDisposable, calvirix.rh
 /// A strongly typed collection of FDMSSettleResponse
 /// </summary>
 public sealed class FDMSSettleResponseList
-	: System.ICloneable, System.Collections.Generic.IList<FDMSSettleResponse>, System.IList, System.Collections.IEnumerable
+	: System.ICloneable, System.Collections.Generic.IList<FDMSSettleResponse>, System.Collections.IList, System.Collections.IEnumerable
 {
 	/// <summary>
 	/// Holds raw calvirix.WWE objects; every read wraps and every write unwraps.

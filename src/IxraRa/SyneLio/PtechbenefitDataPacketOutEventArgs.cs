@@ -1,4 +1,3 @@
-using IxraRa.SyneLio.calvirix;
 using System;
 
 namespace IxraRa.SyneLio
@@ -25,7 +24,7 @@ namespace IxraRa.SyneLio
         {
             // Decoded anew on every read from the raw bytes using Charset; WbD.x is not shown, so
             // its behaviour when the bytes or Charset are null is not known here.
-            get { return WbD.x(DataPacketB,Charset); }
+            get { return calvirix.WbD.x(DataPacketB,Charset); }
         }
         
         internal string Charset = null;

@@ -1,4 +1,3 @@
-using IxraRa.SyneLio.calvirix;
 using System;
 
 namespace IxraRa.SyneLio
@@ -22,7 +21,7 @@ namespace IxraRa.SyneLio
         public string CertEncoded
         {
             // Decodes CertEncodedB with Charset on each read, so text and bytes always match.
-            get { return WbD.x(CertEncodedB,Charset); }
+            get { return calvirix.WbD.x(CertEncodedB,Charset); }
         }
         /// <summary>
         /// The certificate's subject

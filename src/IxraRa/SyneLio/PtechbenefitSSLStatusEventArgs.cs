@@ -1,5 +1,4 @@
 using System;
-using IxraRa.SyneLio.calvirix;
 
 namespace IxraRa.SyneLio
 {

@@ -1,4 +1,4 @@
-using SDKCore;
+using calvirix;
 
 using System;
 
@@ -16,8 +16,8 @@ namespace IxraRa.SyneLio {
 
 [LicenseProvider(typeof(PtechhealthcareExtraValues))]
 [DefaultEvent("OnSSLStatus")]
-public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHealthCareEvents, SDKCore.IComponentEvents  {
-	private SDKCore.PTechHealthCareCore obj;
+public class Ptechhealthcare : System.ComponentModel.Component, calvirix.WaO, calvirix.vi  {
+	private calvirix.WyC obj;
 	private object syncObj;
 	private string rtk;
 	private static readonly object licenseManagerLock = new object();
@@ -76,35 +76,35 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 		// DefaultValue, so if the two differ, a saved form restores the wrong value.
 		try {
 			syncObj = new object();
-			obj = new SDKCore.PTechHealthCareCore(this, syncObj);
-			obj.setproduct("SyneLio");
-			obj.setbuild("8479");
-			obj.set_PTech_AllowPartialAuth(false);
-			obj.set_URLInfo_ClientNumber("");
-			obj.set_PTech_ClinicAmount("");
-			obj.set_PTech_CustomerAddress("");
-			obj.set_PTech_CustomerZipCode("");
-			obj.set_PTech_DentalAmount("");
-			obj.set_PTech_DuplicateChecking(0);
-			obj.set_PTech_ECI("7");
-			obj.set_PTech_GoodsIndicator(0);
-			obj.set_PTech_IndustryType(0);
-			obj.set_PTech_InvoiceNumber("");
-			obj.set_PTech_MerchantNumber("");
-			obj.set_Password("");
-			obj.set_URLInfo_PINCapability(0);
-			obj.set_PTech_POSRetrival("");
-			obj.set_PTech_PrescriptionAmount("");
-			obj.set_PTech_Expected(0);
-			obj.set_Server("https://netconnect1.chasepaymentech.com/NetConnect/controller");
-			obj.set__sslprovider(0);
-			obj.set_PTech_TerminalNumber("");
-			obj.set_Timeout(60);
-			obj.set_PTech_Total("");
-			obj.set_PTech_TransAmt("");
-			obj.set_UserID("");
-			obj.set_PTech_VisionAmount("");
-		} catch (SDKCore.CoreException) {}
+			obj = new calvirix.WyC(this, syncObj);
+			((calvirix.rP)obj).V("SyneLio");
+			((calvirix.rP)obj).E("8479");
+			obj.T(false);
+			obj.i("");
+			obj.C("");
+			obj.g("");
+			obj.w("");
+			obj.A("");
+			obj.p(0);
+			((calvirix.WyZ)obj).V("7");
+			obj.Z(0);
+			obj.Sj(0);
+			obj.bb("");
+			obj.bu("");
+			obj.bF("");
+			obj.bh(0);
+			obj.Sm("");
+			obj.E("");
+			obj.bX(0);
+			obj.bi("https://netconnect1.chasepaymentech.com/NetConnect/controller");
+			obj.vF(0);
+			obj.br("");
+			obj.z(60);
+			obj.J("");
+			obj.bw("");
+			obj.bc("");
+			obj.V("");
+		} catch (calvirix.ru) {}
 		
 		// An explicit runtime key is checked at once. RTKCheck throws if the key is rejected, so
 		// construction fails.
@@ -119,7 +119,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 			lock (typeof(System.ComponentModel.LicenseManager)) {
 				System.ComponentModel.LicenseContext ctx = System.ComponentModel.LicenseManager.CurrentContext;
 				try {
-					System.ComponentModel.LicenseManager.CurrentContext = new SDKCore.RuntimeLicenseContext();
+					System.ComponentModel.LicenseManager.CurrentContext = new calvirix.nb();
 					System.ComponentModel.LicenseManager.LockContext(licenseManagerLock);
 					System.ComponentModel.LicenseManager.Validate(typeof(Ptechhealthcare), this);
 				} catch (System.Exception) {
@@ -158,7 +158,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 			if (rtk != null && rtk.Length > 0) return rtk;
 			try {
 				int c = 0;
-				rtk = SDKCore.Licensing.GetRuntimeKey(54, typeof(IxraRa.SyneLio.Ptechhealthcare), ref c);
+				rtk = calvirix.nt.h(54, typeof(IxraRa.SyneLio.Ptechhealthcare), ref c);
 			} catch (Exception) {}
 			return rtk != null ? rtk : "";
 		}
@@ -176,7 +176,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 	/// </summary>
 	private void RTKCheck() {
 		if (!rtk_pass) {
-			SDKCore.Licensing.Check(54, typeof(IxraRa.SyneLio.Ptechhealthcare), rtk);
+			calvirix.nt.l(54, typeof(IxraRa.SyneLio.Ptechhealthcare), rtk);
 			rtk_pass = true;
 		}
 	}
@@ -223,7 +223,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     		if (OnDataPacketIn != null) {
 		    	PtechhealthcareDataPacketInEventArgs e = new PtechhealthcareDataPacketInEventArgs();
 			// Charset comes from the core so the args can decode the raw bytes.
-			e.Charset = obj.getcharset();
+			e.Charset = ((calvirix.rP)obj).Z();
 			e._DataPacketB = dataPacket;
 			
 			try {
@@ -238,10 +238,10 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 			catch (Exception ex) {
 				// An exception from the handler is reported twice: first to OnError subscribers,
 				// then to the core. The core uses code -1 for this case.
-				SDKCore.CoreException err = new SDKCore.CoreException(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
+				calvirix.ru err = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
 				
 				ReportEventError(err);
-				obj.reporterror(err);
+				((calvirix.rP)obj).Q(err);
 			}
 			return;
    
@@ -259,7 +259,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public void FireDataPacketOut(byte[] dataPacket) {
     		if (OnDataPacketOut != null) {
 		    	PtechhealthcareDataPacketOutEventArgs e = new PtechhealthcareDataPacketOutEventArgs();
-			e.Charset = obj.getcharset();
+			e.Charset = ((calvirix.rP)obj).Z();
 			e._DataPacketB = dataPacket;
 			
 			try {
@@ -268,10 +268,10 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 					OnDataPacketOut(this, e);
 			}
 			catch (Exception ex) {
-				SDKCore.CoreException err = new SDKCore.CoreException(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
+				calvirix.ru err = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
 				
 				ReportEventError(err);
-				obj.reporterror(err);
+				((calvirix.rP)obj).Q(err);
 			}
 			return;
    
@@ -289,7 +289,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public void FireError(int errorCode, string description) {
     		if (OnError != null) {
 		    	PtechhealthcareErrorEventArgs e = new PtechhealthcareErrorEventArgs();
-			e.Charset = obj.getcharset();
+			e.Charset = ((calvirix.rP)obj).Z();
 			e._ErrorCode = errorCode;
 			e._Description = description;
 			
@@ -302,9 +302,9 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 				// Unlike the other events, this one does not call ReportEventError, which would
 				// raise OnError again from inside a failing OnError handler. The failure only goes
 				// to the core.
-				SDKCore.CoreException err = new SDKCore.CoreException(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
+				calvirix.ru err = new calvirix.ru(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
 				
-				obj.reporterror(err);
+				((calvirix.rP)obj).Q(err);
 			}
 			return;
    
@@ -322,7 +322,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public void FireSSLServerAuthentication(byte[] certEncoded, string certSubject, string certIssuer, string status, bool[] accept) {
     		if (OnSSLServerAuthentication != null) {
 		    	PtechhealthcareSSLServerAuthenticationEventArgs e = new PtechhealthcareSSLServerAuthenticationEventArgs();
-			e.Charset = obj.getcharset();
+			e.Charset = ((calvirix.rP)obj).Z();
 			e._CertEncodedB = certEncoded;
 			e._CertSubject = certSubject;
 			e._CertIssuer = certIssuer;
@@ -337,10 +337,10 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 					OnSSLServerAuthentication(this, e);
 			}
 			catch (Exception ex) {
-				SDKCore.CoreException err = new SDKCore.CoreException(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
+				calvirix.ru err = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
 				
 				ReportEventError(err);
-				obj.reporterror(err);
+				((calvirix.rP)obj).Q(err);
 			}
 			// Written back even when the handler threw, so any change it made to Accept before
 			// failing still reaches the core.
@@ -359,7 +359,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public void FireSSLStatus(string message) {
     		if (OnSSLStatus != null) {
 		    	PtechhealthcareSSLStatusEventArgs e = new PtechhealthcareSSLStatusEventArgs();
-			e.Charset = obj.getcharset();
+			e.Charset = ((calvirix.rP)obj).Z();
 			e._Message = message;
 			
 			try {
@@ -368,10 +368,10 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 					OnSSLStatus(this, e);
 			}
 			catch (Exception ex) {
-				SDKCore.CoreException err = new SDKCore.CoreException(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
+				calvirix.ru err = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
 				
 				ReportEventError(err);
-				obj.reporterror(err);
+				((calvirix.rP)obj).Q(err);
 			}
 			return;
    
@@ -384,12 +384,12 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 	/// directly on the current thread, ignoring InvokeThrough, and it leaves Charset unset on the
 	/// args.
 	/// </summary>
-	private void ReportEventError(SDKCore.CoreException ce) {
+	private void ReportEventError(calvirix.ru ce) {
 		if (OnError != null) {
 			PtechhealthcareErrorEventArgs err = new PtechhealthcareErrorEventArgs();
 			
-			err._ErrorCode = ce.getcode();
-			err._Description = ce.getmessage();
+			err._ErrorCode = ce.u();
+			err._Description = ce.F();
 			
 			OnError(this, err);
 		}
@@ -427,7 +427,7 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 					finished = true;
 				}
 			}, null);
-			while (!finished) SDKCore.ThreadHelper.Wait(syncObj, 10);
+			while (!finished) calvirix.rL.L(syncObj, 10);
 		}
 	}
 
@@ -440,8 +440,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public object SyncRoot {
 		// Both reading and setting go straight to the core's sync object; syncObj, used for event
 		// posting, is a separate object.
-		get { return obj.getsyncobject(); }
-		set { obj.setsyncobject(value); }
+		get { return ((calvirix.rP)obj).R(); }
+		set { obj.I(value); }
     }
 
   
@@ -459,16 +459,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
                 // Every property wraps a CoreException from the core in
                 // SyneLioPtechhealthcareException, so callers catch only one exception type.
                 try {
-                    return obj.get_PTech_AllowPartialAuth();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.E();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_AllowPartialAuth(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.T(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -486,9 +486,9 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
                 try {
                     // Each read builds a new wrapper around what the core returns, so two reads
                     // never give the same object. A null from the core comes back as null.
-                    SDKCore.CCCardData retval = obj.get_Card();
+                    calvirix.Wby retval = obj.ob();
                     return (retval == null) ? null : new CCCard(retval);
-                } catch (SDKCore.CoreException ex_) { 
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -497,8 +497,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
                 try {
                     // null clears the card in the core. Any other value is unwrapped to its core
                     // data.
-                    obj.set_Card(value == null ? null : value.Unwrap());
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.SH(value == null ? null : value.Unwrap());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -523,16 +523,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string ClientNumber {
             get {
                 try {
-                    return obj.get_URLInfo_ClientNumber();
-                } catch (SDKCore.CoreException ex_) { 
+                    return ((calvirix.WyZ)obj).k();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_URLInfo_ClientNumber(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.i(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -549,16 +549,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string ClinicAmount {
             get {
                 try {
-                    return obj.get_PTech_ClinicAmount();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.k();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_ClinicAmount(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.C(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -575,16 +575,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string CustomerAddress {
             get {
                 try {
-                    return obj.get_PTech_CustomerAddress();
-                } catch (SDKCore.CoreException ex_) { 
+                    return ((calvirix.WyZ)obj).o();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_CustomerAddress(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.g(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -601,16 +601,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string CustomerZip {
             get {
                 try {
-                    return obj.get_PTech_CustomerZipCode();
-                } catch (SDKCore.CoreException ex_) { 
+                    return ((calvirix.WyZ)obj).R();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_CustomerZipCode(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.w(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -627,16 +627,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string DentalAmount {
             get {
                 try {
-                    return obj.get_PTech_DentalAmount();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.R();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_DentalAmount(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.A(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -655,8 +655,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
                 try {
                     // The int is cast to the enum without a range check, so a value the enum does
                     // not define comes back as it is and does not fail.
-                    return (PtechhealthcareDuplicateCheckings)(obj.get_PTech_DuplicateChecking());
-                } catch (SDKCore.CoreException ex_) { 
+                    return (PtechhealthcareDuplicateCheckings)(((calvirix.WyZ)obj).C());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -665,8 +665,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
                 try {
                     // The enum is sent as its int value, unchecked. A value cast from an undefined
                     // int reaches the core unvalidated.
-                    obj.set_PTech_DuplicateChecking((int)value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.p((int)value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -683,16 +683,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string ECI {
             get {
                 try {
-                    return obj.get_PTech_ECI();
-                } catch (SDKCore.CoreException ex_) { 
+                    return ((calvirix.WyZ)obj).E();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_ECI(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    ((calvirix.WyZ)obj).V(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -709,16 +709,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public PtechhealthcareGoodsIndicators GoodsIndicator {
             get {
                 try {
-                    return (PtechhealthcareGoodsIndicators)(obj.get_PTech_GoodsIndicator());
-                } catch (SDKCore.CoreException ex_) { 
+                    return (PtechhealthcareGoodsIndicators)(((calvirix.WyZ)obj).p());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_GoodsIndicator((int)value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.Z((int)value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -735,16 +735,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public PtechhealthcareIndustryTypes IndustryType {
             get {
                 try {
-                    return (PtechhealthcareIndustryTypes)(obj.get_PTech_IndustryType());
-                } catch (SDKCore.CoreException ex_) { 
+                    return (PtechhealthcareIndustryTypes)(obj.u());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_IndustryType((int)value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.Sj((int)value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -761,16 +761,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string InvoiceNumber {
             get {
                 try {
-                    return obj.get_PTech_InvoiceNumber();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.M();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_InvoiceNumber(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.bb(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -787,16 +787,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string MerchantNumber {
             get {
                 try {
-                    return obj.get_PTech_MerchantNumber();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.V();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_MerchantNumber(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.bu(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -813,16 +813,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string Password {
             get {
                 try {
-                    return obj.get_Password();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.g();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_Password(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.bF(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -839,16 +839,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public PtechhealthcarePINCapabilities PINCapability {
             get {
                 try {
-                    return (PtechhealthcarePINCapabilities)(obj.get_URLInfo_PINCapability());
-                } catch (SDKCore.CoreException ex_) { 
+                    return (PtechhealthcarePINCapabilities)(obj.h());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_URLInfo_PINCapability((int)value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.bh((int)value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -865,16 +865,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string POSRetrievalNumber {
             get {
                 try {
-                    return obj.get_PTech_POSRetrival();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.Sq();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_POSRetrival(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.Sm(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -891,16 +891,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string PrescriptionAmount {
             get {
                 try {
-                    return obj.get_PTech_PrescriptionAmount();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.w();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_PrescriptionAmount(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.E(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -916,17 +916,17 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public Proxy Proxy {
             get {
                 try {
-                    SDKCore.ProxyData retval = obj.get_Proxy();
+                    calvirix.tC retval = obj.oJ();
                     return (retval == null) ? null : new Proxy(retval);
-                } catch (SDKCore.CoreException ex_) { 
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_Proxy(value == null ? null : value.Unwrap());
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.hm(value == null ? null : value.Unwrap());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -948,9 +948,9 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public PTechHealthCareResponse Response {
             get {
                 try {
-                    SDKCore.PTechHealthCareResponseData retval = obj.get_Response();
+                    calvirix.WyX retval = obj.o();
                     return (retval == null) ? null : new PTechHealthCareResponse(retval);
-                } catch (SDKCore.CoreException ex_) { 
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -977,16 +977,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
             get {
                 try {
                     // SequenceNumber is stored in the core's PTech_Expected field.
-                    return obj.get_PTech_Expected();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.Z();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_Expected(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.bX(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1003,16 +1003,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string Server {
             get {
                 try {
-                    return obj.get_Server();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.Wk();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_Server(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.bi(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1029,17 +1029,17 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public Certificate SSLAcceptServerCert {
             get {
                 try {
-                    SDKCore.CertificateData retval = obj.get_SSLAcceptServerCert();
+                    calvirix.mX retval = obj.Ce();
                     return (retval == null) ? null : new Certificate(retval);
-                } catch (SDKCore.CoreException ex_) { 
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_SSLAcceptServerCert(value == null ? null : value.Unwrap());
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.vB(value == null ? null : value.Unwrap());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1064,17 +1064,17 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public Certificate SSLCert {
             get {
                 try {
-                    SDKCore.CertificateData retval = obj.get_SSLCert();
+                    calvirix.mX retval = obj.CI();
                     return (retval == null) ? null : new Certificate(retval);
-                } catch (SDKCore.CoreException ex_) { 
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_SSLCert(value == null ? null : value.Unwrap());
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.vM(value == null ? null : value.Unwrap());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1098,16 +1098,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
                 try {
                     // Same unchecked cast as the other enum properties. 0 is the constructor's
                     // default.
-                    return (PtechhealthcareSSLProviders)(obj.get__sslprovider());
-                } catch (SDKCore.CoreException ex_) { 
+                    return (PtechhealthcareSSLProviders)(obj.CJ());
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set__sslprovider((int)value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.vF((int)value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1124,9 +1124,9 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public Certificate SSLServerCert {
             get {
                 try {
-                    SDKCore.CertificateData retval = obj.get_SSLServerCert();
+                    calvirix.mX retval = obj.CU();
                     return (retval == null) ? null : new Certificate(retval);
-                } catch (SDKCore.CoreException ex_) { 
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1152,16 +1152,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string TerminalNumber {
             get {
                 try {
-                    return obj.get_PTech_TerminalNumber();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.WR();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_TerminalNumber(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.br(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1178,8 +1178,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public int Timeout {
             get {
                 try {
-                    return obj.get_Timeout();
-                } catch (SDKCore.CoreException ex_) { 
+                    return ((calvirix.WyZ)obj).B();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1188,8 +1188,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
                 try {
                     // The value is passed to the core without a range check here. The default is
                     // 60.
-                    obj.set_Timeout(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.z(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1206,16 +1206,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string TotalMedicalAmount {
             get {
                 try {
-                    return obj.get_PTech_Total();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.n();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_Total(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.J(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1232,16 +1232,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string TransactionAmount {
             get {
                 try {
-                    return obj.get_PTech_TransAmt();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.WQ();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_TransAmt(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.bw(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1258,16 +1258,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string UserId {
             get {
                 try {
-                    return obj.get_UserID();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.WX();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_UserID(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.bc(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1284,16 +1284,16 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
         public string VisionAmount {
             get {
                 try {
-                    return obj.get_PTech_VisionAmount();
-                } catch (SDKCore.CoreException ex_) { 
+                    return obj.p();
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
 
             set {
                 try {
-                    obj.set_PTech_VisionAmount(value);
-                } catch (SDKCore.CoreException ex_) { 
+                    obj.V(value);
+                } catch (calvirix.ru ex_) { 
                 	throw new SyneLioPtechhealthcareException(ex_);
                 }
             }
@@ -1308,8 +1308,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 		// licensing exception itself, not SyneLioPtechhealthcareException.
 		RTKCheck();
 		try {
-			obj.authonly();
-		} catch (SDKCore.CoreException ex_) { 
+			obj.Rh();
+		} catch (calvirix.ru ex_) { 
 			throw new SyneLioPtechhealthcareException(ex_);
 		}
    }
@@ -1321,8 +1321,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 		RTKCheck();
 		try {
 			// approvalCode is passed to the core unchanged, with no null or format check here.
-			obj.capture(approvalCode);
-		} catch (SDKCore.CoreException ex_) { 
+			obj.um(approvalCode);
+		} catch (calvirix.ru ex_) { 
 			throw new SyneLioPtechhealthcareException(ex_);
 		}
    }
@@ -1333,10 +1333,10 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public string Config(string configurationString) {
 		// These four keys return without a license check, so they work before a valid key is
 		// present.
-		if (configurationString == "NodeID") return SDKCore.NodeId.Get();
+		if (configurationString == "NodeID") return calvirix.tW.n();
 		else if (configurationString == "BuildInfo") return "16.0.8479";
 		else if (configurationString == "MajorVersion") return "16";
-		else if (configurationString == "LicenseInfo") return SDKCore.Licensing.GetInfo(54, typeof(IxraRa.SyneLio.Ptechhealthcare), rtk, "");
+		else if (configurationString == "LicenseInfo") return calvirix.nt.F(54, typeof(IxraRa.SyneLio.Ptechhealthcare), rtk, "");
 		else {
 			// Only a write that names UseFIPSCompliantAPI needs the FIPS license check. Example: "
 			// usefipscompliantapi=true" matches, because TrimStart with an empty array removes
@@ -1344,12 +1344,12 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 			// read has no '=' and skips the check. A null string passes this test and is sent to
 			// the core as it is.
 			if (configurationString != null && configurationString.TrimStart(new char[]{}).StartsWith("UseFIPSCompliantAPI", StringComparison.CurrentCultureIgnoreCase) && configurationString.IndexOf('=') > 0) 
-				SDKCore.Licensing.CheckFIPS(rtk);
+				calvirix.nt.U(rtk);
 			// Every other key needs a passing license check before it reaches the core.
 			RTKCheck();
 			try {
-				return obj._config(configurationString);
-			} catch (SDKCore.CoreException ex_) { 
+				return obj.j(configurationString);
+			} catch (calvirix.ru ex_) { 
 				throw new SyneLioPtechhealthcareException(ex_);
 			}
 		}
@@ -1361,8 +1361,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public void Credit() {
 		RTKCheck();
 		try {
-			obj.credit();
-		} catch (SDKCore.CoreException ex_) { 
+			obj.RZ();
+		} catch (calvirix.ru ex_) { 
 			throw new SyneLioPtechhealthcareException(ex_);
 		}
    }
@@ -1373,8 +1373,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public string GetDetailAggregate() {
 		RTKCheck();
 		try {
-			return obj.getdetailaggregate();
-		} catch (SDKCore.CoreException ex_) { 
+			return obj.QW();
+		} catch (calvirix.ru ex_) { 
 			throw new SyneLioPtechhealthcareException(ex_);
 		}
    }
@@ -1386,8 +1386,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 		// Interrupt also needs a license check first, so it throws as well without a valid key.
 		RTKCheck();
 		try {
-			obj.interrupt();
-		} catch (SDKCore.CoreException ex_) { 
+			obj.j();
+		} catch (calvirix.ru ex_) { 
 			throw new SyneLioPtechhealthcareException(ex_);
 		}
    }
@@ -1400,8 +1400,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
 		// not applied again here.
 		RTKCheck();
 		try {
-			obj.reset();
-		} catch (SDKCore.CoreException ex_) { 
+			obj.z();
+		} catch (calvirix.ru ex_) { 
 			throw new SyneLioPtechhealthcareException(ex_);
 		}
    }
@@ -1412,8 +1412,8 @@ public class Ptechhealthcare : System.ComponentModel.Component, SDKCore.IPTechHe
     public void Sale() {
 		RTKCheck();
 		try {
-			obj.sale();
-		} catch (SDKCore.CoreException ex_) { 
+			obj.Rb();
+		} catch (calvirix.ru ex_) { 
 			throw new SyneLioPtechhealthcareException(ex_);
 		}
    }

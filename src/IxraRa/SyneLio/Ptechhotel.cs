@@ -936,7 +936,7 @@ namespace IxraRa.SyneLio {
       get {
         try {
           // The getter and setter reach the core object through different members.
-          return ((ty)obj).B();
+          return ((tE)obj).B();
         }
         catch(ru _ex) {
           throw new SyneLioPtechhotelException(_ex);

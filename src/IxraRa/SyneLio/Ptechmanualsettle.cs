@@ -813,7 +813,7 @@ namespace IxraRa.SyneLio {
         public int Timeout {
             get {
                 try {
-                    return ((calvirix.ty)obj).B();
+                    return ((calvirix.tE)obj).B();
                 } catch (calvirix.ru e) {
                     throw new SyneLioPtechmanualsettleException(e);
                 }

@@ -8,7 +8,7 @@ namespace IxraRa.SyneLio {
 
       [LicenseProviderAttribute(typeof(TsyshcadjustmentExtraValues))]
 	[DefaultEvent("OnSSLStatus")]
-	public class Tsyshcadjustment : Component, ibc._Tsyshcadjustment, ibc.IComponentEvents {
+	public class Tsyshcadjustment : Component, ibc.WEK, ibc.vi {
       #region Event Handlers
 
       #region OnErrorHandler
@@ -31,7 +31,7 @@ namespace IxraRa.SyneLio {
       #endregion
 
 		// Private instance of the component class that this type wraps.
-		ibc::TsyshcadjustmentImpl obj;
+		ibc::WnO obj;
 
 		[Description("Gets or sets an object that can be used to synchronize access to this component.")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -39,8 +39,8 @@ namespace IxraRa.SyneLio {
 		public object SyncRoot {
 			// The lock object belongs to the wrapped object. Setting it replaces what the impl
 			// locks on, while InvokeEvent always locks the private syncObj.
-			get { return obj.GetSyncRoot(); }
-			set { obj.SetSyncRoot(value); }
+			get { return ((ibc::rP)obj).R(); }
+			set { obj.I(value); }
 		}
 
 		// Used for synchronizing with non windows forms items.
@@ -89,34 +89,34 @@ namespace IxraRa.SyneLio {
 			// license check. Any property not applied keeps the impl's own value.
 			try {
 				syncObj = new object();
-				obj = new ibc::TsyshcadjustmentImpl(this, syncObj);
-				obj.SetPackageName("SyneLio");
-				obj.SetBuildNumber("8479");
+				obj = new ibc::WnO(this, syncObj);
+				((ibc::rP)obj).V("SyneLio");
+				((ibc::rP)obj).E("8479");
 
 				
 				// Unique settings for this component.
-				obj.SetCaptureMode((int)ibc::CTsyshcadjust.TolTsyshcadjustCaptureModes.cmNormal);
-				obj.SetClearingSequenceCount(0);
-				obj.SetClearingSequenceNumber(0);
-				obj.SetGenKey("");
-				obj.SetGoodsIndicator((int)ibc::CTsyshcadjust.TolTsyshcadjustGoodsIndicators.tgiNotUsed);
+				obj.L((int)ibc::WnO.TolTsyshcadjustCaptureModes.cmNormal);
+				obj.n(0);
+				obj.u(0);
+				obj.o("");
+				obj.s((int)ibc::WnO.TolTsyshcadjustGoodsIndicators.tgiNotUsed);
 			
-				obj.SetInvoiceNumber("");
+				obj.h("");
 			
-				obj.SetMerchantId("");
-				obj.SetOriginalAmount("");
-				obj.SetRetrievalNumber("");
-				obj.SetRoutingId("");
-				obj.SetSettleAmount("");
-				obj.SetSSLProvider((int)ibc::CTsyshcadjust.TolTsyshcadjustSSLProviders.sslpAutomatic);
+				((ibc::WFy)obj).h("");
+				obj.Y("");
+				obj.u("");
+				obj.C("");
+				obj.i("");
+				obj.vF((int)ibc::WnO.TolTsyshcadjustSSLProviders.sslpAutomatic);
 			
 				// Must match the DefaultValue of 30 on Timeout, or the designer will serialize or
 				// reset the property wrongly. The other defaults here mirror their DefaultValue
 				// attributes the same way.
-				obj.SetTimeout(30);
-				obj.SetTransactionDesc("");
-				obj.SetTransactionNumber(0);
-			} catch (ibc::TipcError e) {
+				obj.z(30);
+				((ibc::WFW)obj).k("");
+				obj.g(0);
+			} catch (ibc::ru e) {
 				// Do nothing 
 			}
 
@@ -136,7 +136,7 @@ namespace IxraRa.SyneLio {
 					// locked. Validation failures in this branch are swallowed.
 					try {
 						// Switch to the runtime license context.
-						System.ComponentModel.LicenseManager.CurrentContext = new ibc::RuntimeLicenseContextImpl();
+						System.ComponentModel.LicenseManager.CurrentContext = new ibc::nb();
 						// Lock the CurrentContext to prevent tampering of the Runtime key.
 						System.ComponentModel.LicenseManager.LockContext(licenseManagerLock);
 
@@ -195,7 +195,7 @@ namespace IxraRa.SyneLio {
 						int logInfo = 0;
 						// The fetched key is cached in rtk, so only the first read with no key
 						// does the lookup. Failures are swallowed and yield an empty string.
-						rtk = ibc::CoreAPI.FetchRuntimeKey(75, typeof(Tsyshcadjustment), ref logInfo);
+						rtk = ibc::nt.h(75, typeof(Tsyshcadjustment), ref logInfo);
 					} catch (Exception) {
 
 					}
@@ -217,7 +217,7 @@ namespace IxraRa.SyneLio {
 		/// </summary>
 		void RTKCheck() {
 			if (!rtk_pass) {
-				ibc::CoreAPI.RTKPass(75, typeof(Tsyshcadjustment), rtk);
+				ibc::nt.l(75, typeof(Tsyshcadjustment), rtk);
 				rtk_pass = true;
 			}
 		}
@@ -263,7 +263,7 @@ namespace IxraRa.SyneLio {
 		public void FireError(int errorCode, string description) {
 			if (OnError != null) {
 				TsyshcadjustmentErrorEventArgs e = new TsyshcadjustmentErrorEventArgs();
-				e.Charset = obj.GetCharset();
+				e.Charset = ((ibc::rP)obj).Z();
 
 				e._ErrorCode = errorCode; e._Description = description; 
 				#pragma warning disable 0168
@@ -275,8 +275,8 @@ namespace IxraRa.SyneLio {
 						InvokeEvent(OnError, e);
 					} else OnError(this, e);
 				} catch (System.Exception f) {
-					ibc::TipcError ce = new ibc::TipcError(f, -1, "An unhandled error occurred in the Error event handler: " + f.Message);
-					obj.SetLastError(ce);
+					ibc::ru ce = new ibc::ru(f, -1, "An unhandled error occurred in the Error event handler: " + f.Message);
+					((ibc::rP)obj).Q(ce);
 				}
 				#pragma warning restore 0168
 			}
@@ -292,7 +292,7 @@ namespace IxraRa.SyneLio {
 		public void FireSSLServerAuthentication(byte[] certEncoded, string certSubject, string certIssuer, string status, bool[] accept) {
 			if (OnSSLServerAuthentication != null) {
 				TsyshcadjustmentSSLServerAuthenticationEventArgs e = new TsyshcadjustmentSSLServerAuthenticationEventArgs();
-				e.Charset = obj.GetCharset();
+				e.Charset = ((ibc::rP)obj).Z();
 
 				// Only the first element of accept is read or written. The caller must pass an
 				// array of at least one element.
@@ -303,11 +303,11 @@ namespace IxraRa.SyneLio {
 						InvokeEvent(OnSSLServerAuthentication, e);
 					} else OnSSLServerAuthentication(this, e);
 				} catch (System.Exception ex) {
-					ibc::TipcError ce = new ibc::TipcError(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
+					ibc::ru ce = new ibc::ru(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
 					// Handler failures in other events are passed to OnError first, then stored as
 					// the last error, so both a listener and a later error query see them.
 					ReportEventError(ce);
-					obj.SetLastError(ce);
+					((ibc::rP)obj).Q(ce);
 				}
 				#pragma warning restore 0168
 				// The event args carry a copy of the flag, so the handler's final choice is
@@ -327,7 +327,7 @@ namespace IxraRa.SyneLio {
 		public void FireSSLStatus(string message) {
 			if (OnSSLStatus != null) {
 				TsyshcadjustmentSSLStatusEventArgs e = new TsyshcadjustmentSSLStatusEventArgs();
-				e.Charset = obj.GetCharset();
+				e.Charset = ((ibc::rP)obj).Z();
 
 				e._Message = message; 
 				#pragma warning disable 0168
@@ -336,9 +336,9 @@ namespace IxraRa.SyneLio {
 						InvokeEvent(OnSSLStatus, e);
 					} else OnSSLStatus(this, e);
 				} catch (System.Exception ex) {
-					ibc::TipcError ce = new ibc::TipcError(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
+					ibc::ru ce = new ibc::ru(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
 					ReportEventError(ce);
-					obj.SetLastError(ce);
+					((ibc::rP)obj).Q(ce);
 				}
 				#pragma warning restore 0168
 			}
@@ -350,11 +350,11 @@ namespace IxraRa.SyneLio {
 		/// Calls OnError directly on the current thread, bypassing InvokeThrough, and sets no
 		/// Charset. A throw from OnError here propagates out of the Fire method's catch block.
 		/// </summary>
-		private void ReportEventError(ibc::TipcError ce) {
+		private void ReportEventError(ibc::ru ce) {
 			if (OnError != null) {
 				TsyshcadjustmentErrorEventArgs e = new TsyshcadjustmentErrorEventArgs();
-				e._ErrorCode = ce.GetErrorCode();
-				e._Description = ce.GetMessage();
+				e._ErrorCode = ce.u();
+				e._Description = ce.F();
 				OnError(this, e);
 			}
 		}
@@ -389,7 +389,7 @@ namespace IxraRa.SyneLio {
 					}
 				}, null);
 				while (!finished) {
-					ibc::SyncHelper.Wait(syncObj, 10);
+					ibc::rL.L(syncObj, 10);
 				}
 			}
 		}
@@ -406,15 +406,15 @@ namespace IxraRa.SyneLio {
 	public TsyshcadjustmentCaptureModes CaptureMode { 
 		get {
 			try {
-				return (TsyshcadjustmentCaptureModes)obj.GetCaptureMode();
-			} catch(ibc::TipcError e) {
+				return (TsyshcadjustmentCaptureModes)obj.w();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetCaptureMode((int) value); 
-			} catch(ibc::TipcError e) {
+				obj.L((int) value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -427,11 +427,11 @@ namespace IxraRa.SyneLio {
 	public CCCard Card { 
 		get {
 			try {
-				ibc::CCCard ret = obj.GetCard();
+				ibc::Wby ret = obj.im();
 				// Returns a fresh wrapper on each read, so changing the returned object's fields
 				// may not reach the component. Assign the property to apply changes.
 				return ret == null ? null : new CCCard(ret);
-			} catch(ibc::TipcError e) {
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
@@ -439,8 +439,8 @@ namespace IxraRa.SyneLio {
 			try {
 				// Null clears the card in the wrapped object. Otherwise the inner object is passed
 				// on through Unwrap.
-				obj.SetCard(value == null ? null : value.Unwrap());
-			} catch(ibc::TipcError e) {
+				obj.iR(value == null ? null : value.Unwrap());
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
@@ -461,15 +461,15 @@ namespace IxraRa.SyneLio {
 	public int ClearingSequenceCount { 
 		get {
 			try {
-				return obj.GetClearingSequenceCount();
-			} catch(ibc::TipcError e) {
+				return obj.p();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetClearingSequenceCount(value); 
-			} catch(ibc::TipcError e) {
+				obj.n(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -483,15 +483,15 @@ namespace IxraRa.SyneLio {
 	public int ClearingSequenceNumber { 
 		get {
 			try {
-				return obj.GetClearingSequenceNumber();
-			} catch(ibc::TipcError e) {
+				return obj.g();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetClearingSequenceNumber(value); 
-			} catch(ibc::TipcError e) {
+				obj.u(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -505,15 +505,15 @@ namespace IxraRa.SyneLio {
 	public string GenKey { 
 		get {
 			try {
-				return obj.GetGenKey();
-			} catch(ibc::TipcError e) {
+				return ((ibc::WFy)obj).x();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetGenKey(value); 
-			} catch(ibc::TipcError e) {
+				obj.o(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -527,15 +527,15 @@ namespace IxraRa.SyneLio {
 	public TsyshcadjustmentGoodsIndicators GoodsIndicator { 
 		get {
 			try {
-				return (TsyshcadjustmentGoodsIndicators)obj.GetGoodsIndicator();
-			} catch(ibc::TipcError e) {
+				return (TsyshcadjustmentGoodsIndicators)obj.Y();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetGoodsIndicator((int) value); 
-			} catch(ibc::TipcError e) {
+				obj.s((int) value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -549,15 +549,15 @@ namespace IxraRa.SyneLio {
 	public string InvoiceNumber { 
 		get {
 			try {
-				return obj.GetInvoiceNumber();
-			} catch(ibc::TipcError e) {
+				return obj.n();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetInvoiceNumber(value); 
-			} catch(ibc::TipcError e) {
+				obj.h(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -570,16 +570,16 @@ namespace IxraRa.SyneLio {
 	public TSYSHCLevel2 Level2 { 
 		get {
 			try {
-				ibc::TSYSHCLevel2 ret = obj.GetLevel2();
+				ibc::WFa ret = obj.iX();
 				return ret == null ? null : new TSYSHCLevel2(ret);
-			} catch(ibc::TipcError e) {
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetLevel2(value == null ? null : value.Unwrap());
-			} catch(ibc::TipcError e) {
+				obj.iZ(value == null ? null : value.Unwrap());
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
@@ -598,15 +598,15 @@ namespace IxraRa.SyneLio {
 	public string MerchantId { 
 		get {
 			try {
-				return obj.GetMerchantId();
-			} catch(ibc::TipcError e) {
+				return ((ibc::WFy)obj).g();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetMerchantId(value); 
-			} catch(ibc::TipcError e) {
+				((ibc::WFy)obj).h(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -620,15 +620,15 @@ namespace IxraRa.SyneLio {
 	public string OriginalAmount { 
 		get {
 			try {
-				return obj.GetOriginalAmount();
-			} catch(ibc::TipcError e) {
+				return obj.B();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetOriginalAmount(value); 
-			} catch(ibc::TipcError e) {
+				obj.Y(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -642,9 +642,9 @@ namespace IxraRa.SyneLio {
 	public TSYSHCAdjustmentResponse Response { 
 		get {
 			try {
-				ibc::TSYSHCAdjustmentResponse ret = obj.GetResponse();
+				ibc::Wns ret = obj.o();
 				return ret == null ? null : new TSYSHCAdjustmentResponse(ret);
-			} catch(ibc::TipcError e) {
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
@@ -665,15 +665,15 @@ namespace IxraRa.SyneLio {
 	public string RetrievalNumber { 
 		get {
 			try {
-				return obj.GetRetrievalNumber();
-			} catch(ibc::TipcError e) {
+				return obj.M();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetRetrievalNumber(value); 
-			} catch(ibc::TipcError e) {
+				obj.u(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -687,15 +687,15 @@ namespace IxraRa.SyneLio {
 	public string RoutingId { 
 		get {
 			try {
-				return obj.GetRoutingId();
-			} catch(ibc::TipcError e) {
+				return ((ibc::WFy)obj).i();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetRoutingId(value); 
-			} catch(ibc::TipcError e) {
+				obj.C(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -709,15 +709,15 @@ namespace IxraRa.SyneLio {
 	public string SettleAmount { 
 		get {
 			try {
-				return obj.GetSettleAmount();
-			} catch(ibc::TipcError e) {
+				return obj.F();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetSettleAmount(value); 
-			} catch(ibc::TipcError e) {
+				obj.i(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -732,16 +732,16 @@ namespace IxraRa.SyneLio {
 	public Certificate SSLAcceptServerCert { 
 		get {
 			try {
-				ibc::Certificate ret = obj.GetSSLAcceptServerCert();
+				ibc::mX ret = obj.Ce();
 				return ret == null ? null : new Certificate(ret);
-			} catch(ibc::TipcError e) {
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetSSLAcceptServerCert(value == null ? null : value.Unwrap());
-			} catch(ibc::TipcError e) {
+				obj.vB(value == null ? null : value.Unwrap());
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
@@ -761,16 +761,16 @@ namespace IxraRa.SyneLio {
 	public Certificate SSLCert { 
 		get {
 			try {
-				ibc::Certificate ret = obj.GetSSLCert();
+				ibc::mX ret = obj.CI();
 				return ret == null ? null : new Certificate(ret);
-			} catch(ibc::TipcError e) {
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetSSLCert(value == null ? null : value.Unwrap());
-			} catch(ibc::TipcError e) {
+				obj.vM(value == null ? null : value.Unwrap());
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
@@ -789,15 +789,15 @@ namespace IxraRa.SyneLio {
 	public TsyshcadjustmentSSLProviders SSLProvider { 
 		get {
 			try {
-				return (TsyshcadjustmentSSLProviders)obj.GetSSLProvider();
-			} catch(ibc::TipcError e) {
+				return (TsyshcadjustmentSSLProviders)obj.CJ();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetSSLProvider((int) value); 
-			} catch(ibc::TipcError e) {
+				obj.vF((int) value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -811,9 +811,9 @@ namespace IxraRa.SyneLio {
 	public Certificate SSLServerCert { 
 		get {
 			try {
-				ibc::Certificate ret = obj.GetSSLServerCert();
+				ibc::mX ret = obj.CU();
 				return ret == null ? null : new Certificate(ret);
-			} catch(ibc::TipcError e) {
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
@@ -833,15 +833,15 @@ namespace IxraRa.SyneLio {
 	public int Timeout { 
 		get {
 			try {
-				return obj.GetTimeout();
-			} catch(ibc::TipcError e) {
+				return ((ibc::ty)obj).B();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetTimeout(value); 
-			} catch(ibc::TipcError e) {
+				obj.z(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -855,15 +855,15 @@ namespace IxraRa.SyneLio {
 	public string TransactionDesc { 
 		get {
 			try {
-				return obj.GetTransactionDesc();
-			} catch(ibc::TipcError e) {
+				return obj.u();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetTransactionDesc(value); 
-			} catch(ibc::TipcError e) {
+				((ibc::WFW)obj).k(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -877,15 +877,15 @@ namespace IxraRa.SyneLio {
 	public int TransactionNumber { 
 		get {
 			try {
-				return obj.GetTransactionNumber();
-			} catch(ibc::TipcError e) {
+				return obj.R();
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 			}
 		}
 		set { 
 			try {
-				obj.SetTransactionNumber(value); 
-			} catch(ibc::TipcError e) {
+				obj.g(value); 
+			} catch(ibc::ru e) {
 				throw new SyneLioTsyshcadjustmentException(e);
 				}
 			}
@@ -899,8 +899,8 @@ namespace IxraRa.SyneLio {
 		// never reaches the wrapped object.
 		RTKCheck();
 		try {
-			obj.AdjustTransaction(); 
-		} catch(ibc::TipcError e) {
+			obj.x(); 
+		} catch(ibc::ru e) {
 			throw new SyneLioTsyshcadjustmentException(e);
 		}
 	}
@@ -910,25 +910,25 @@ namespace IxraRa.SyneLio {
 		// These keys are answered locally without the license check or the wrapped object. Every
 		// other key, including an unknown one, goes through RTKCheck and ConfigImpl.
 		if (configurationString == "NodeID")
-			return ibc::StaticMembers.GetNodeID();
+			return ibc::tW.n();
 		else if (configurationString == "BuildInfo")
 			return "16.0.8479";
 		else if (configurationString == "MajorVersion")
 			return "16";
 		else if (configurationString == "LicenseInfo")
-			return ibc::CoreAPI.LicenseInfo(75, typeof(Tsyshcadjustment), rtk, "");
+			return ibc::nt.F(75, typeof(Tsyshcadjustment), rtk, "");
 		// An empty char array makes TrimStart strip whitespace, so leading spaces still match. The
 		// prefix test ignores case under the current culture.
 		if (configurationString != null && configurationString.TrimStart(new char[] { }).StartsWith("UseFIPSCompliantAPI", StringComparison.CurrentCultureIgnoreCase)) {
 			// A position above 0 means a name precedes the '='. A bare read of the setting does
 			// not register the option.
 			if(configurationString.IndexOf('=') > 0) // Only when a value is being set.
-				ibc::CoreAPI.AllowRegisterOption(rtk);
+				ibc::nt.U(rtk);
 		}
 		RTKCheck();
 		try {
-			return obj.ConfigImpl(configurationString);
-		} catch(ibc::TipcError e) {
+			return obj.j(configurationString);
+		} catch(ibc::ru e) {
 			throw new SyneLioTsyshcadjustmentException(e);
 		}
 	}
@@ -937,8 +937,8 @@ namespace IxraRa.SyneLio {
 	public void Interrupt() {
 		RTKCheck();
 		try {
-			obj.Interrupt(); 
-		} catch(ibc::TipcError e) {
+			obj.j(); 
+		} catch(ibc::ru e) {
 			throw new SyneLioTsyshcadjustmentException(e);
 		}
 	}
@@ -947,8 +947,8 @@ namespace IxraRa.SyneLio {
 	public void Reset() {
 		RTKCheck();
 		try {
-			obj.Reset(); 
-		} catch(ibc::TipcError e) {
+			obj.z(); 
+		} catch(ibc::ru e) {
 			throw new SyneLioTsyshcadjustmentException(e);
 		}
 	}

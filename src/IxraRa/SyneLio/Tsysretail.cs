@@ -11,14 +11,14 @@ namespace IxraRa.SyneLio {
 /// </summary>
 [LicenseProvider(typeof(TsysretailExtraValues))]
 [DefaultEvent("OnSSLStatus")]
-public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBComponentHost {
+public class Tsysretail : System.ComponentModel.Component, calvirix.WEX, calvirix.vi {
 
   /// <summary>
-  /// Shared with IBCModule and used as the lock and wait object in InvokeEvent, so events posted to
+  /// Shared with calvirix.WKG and used as the lock and wait object in InvokeEvent, so events posted to
   /// another context are waited for on the same monitor the module holds.
   /// </summary>
   private object syncObj; 
-  private IBCModule obj;
+  private calvirix.WKG obj;
 
   private string rtk;
 
@@ -73,20 +73,20 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 		// or the designer will treat them as changed and serialize them.
 		try {
 			syncObj = new object();
-			obj = new IBCModule(this, syncObj);
-			obj.InitializeClass("SyneLio");
-			obj.SetBuildInfo("8479");
-			obj.SetCardPresent(true);
-			obj.SetCustomerAddress("");
-			obj.SetCustomerZip("");
-			obj.SetIndustryType(1);
-			obj.SetPrestigiousIndicator(0);
-			obj.SetRentalDuration(1);
-			obj.SetSSLProvider(0);
-			obj.SetTimeout(30);
-			obj.SetTransactionAmount("");
-			obj.SetTransactionNumber(0);
-		} catch (IBException e) {
+			obj = new calvirix.WKG(this, syncObj);
+			obj.V("SyneLio");
+			obj.E("8479");
+			obj.n(true);
+			obj.w("");
+			obj.R("");
+			obj.F(1);
+			obj.E(0);
+			obj.o(1);
+			obj.vF(0);
+			obj.z(30);
+			obj.Y("");
+			((calvirix.Wnm)obj).E(0);
+		} catch (calvirix.ru e) {
 			
 		}
 
@@ -105,7 +105,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 			lock (typeof(System.ComponentModel.LicenseManager)) {
 				LicenseContext savedContext = System.ComponentModel.LicenseManager.CurrentContext;
 				try {
-					System.ComponentModel.LicenseManager.CurrentContext = new IBLicenseContext();
+					System.ComponentModel.LicenseManager.CurrentContext = new calvirix.nb();
 					// While locked with licenseManagerLock, other code cannot replace
 					// CurrentContext until UnlockContext is called with the same object.
 					System.ComponentModel.LicenseManager.LockContext(licenseManagerLock);
@@ -144,7 +144,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   /// </summary>
   private void RTKCheck() {
 	  if (!rtk_pass) {
-		  IBLicense.CheckRuntimeKey(69, typeof (Tsysretail), rtk);
+		  calvirix.nt.l(69, typeof (Tsysretail), rtk);
 		  rtk_pass = true;
 	  }
 
@@ -162,7 +162,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   		if (rtk != null && rtk.Length > 0) return rtk;
   		try {
 	  	  int c = 0;
-	  	  rtk = IBLicense.GetRuntimeKey(69, typeof(Tsysretail), ref c);
+	  	  rtk = calvirix.nt.h(69, typeof(Tsysretail), ref c);
   		} catch (Exception e1) {
   			
   		}
@@ -222,7 +222,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   	 
     if (OnConnected != null) {
       TsysretailConnectedEventArgs e = new TsysretailConnectedEventArgs();
-      e.Charset = obj.Charset;
+      e.Charset = ((calvirix.rP)obj).Z();
       e._StatusCode = statusCode;
       e._Description = description;
       try { 
@@ -232,17 +232,17 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
         if (invoker != null && invoker != SynchronizationContext.Current) {
           InvokeEvent(OnConnected, e); 
         } else OnConnected(this, e);
-      } catch (IBException ex) {
+      } catch (calvirix.ru ex) {
         // A handler exception never propagates into the caller's code. It is reported through
         // OnError and then passed to the module's error handling.
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the Connected event handler: " + ex.Message);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the Connected event handler: " + ex.Message);
         ReportEventError(ex1);
-		obj.HandleError(ex1); 
+		((calvirix.rP)obj).Q(ex1); 
 		
       } catch (Exception ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the Connected event handler: " + ex.Message);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the Connected event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       }
       
     }
@@ -265,21 +265,21 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   	 
     if (OnDataPacketIn != null) {
       TsysretailDataPacketInEventArgs e = new TsysretailDataPacketInEventArgs();
-      e.Charset = obj.Charset;
+      e.Charset = ((calvirix.rP)obj).Z();
       e._DataPacketB = dataPacket;
       try { 
         if (invoker != null && invoker != SynchronizationContext.Current) {
           InvokeEvent(OnDataPacketIn, e); 
         } else OnDataPacketIn(this, e);
-      } catch (IBException ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
+      } catch (calvirix.ru ex) {
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
         ReportEventError(ex1);
-		obj.HandleError(ex1); 
+		((calvirix.rP)obj).Q(ex1); 
 		
       } catch (Exception ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       }
       
     }
@@ -302,21 +302,21 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   	 
     if (OnDataPacketOut != null) {
       TsysretailDataPacketOutEventArgs e = new TsysretailDataPacketOutEventArgs();
-      e.Charset = obj.Charset;
+      e.Charset = ((calvirix.rP)obj).Z();
       e._DataPacketB = dataPacket;
       try { 
         if (invoker != null && invoker != SynchronizationContext.Current) {
           InvokeEvent(OnDataPacketOut, e); 
         } else OnDataPacketOut(this, e);
-      } catch (IBException ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
+      } catch (calvirix.ru ex) {
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
         ReportEventError(ex1);
-		obj.HandleError(ex1); 
+		((calvirix.rP)obj).Q(ex1); 
 		
       } catch (Exception ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       }
       
     }
@@ -339,22 +339,22 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   	 
     if (OnDisconnected != null) {
       TsysretailDisconnectedEventArgs e = new TsysretailDisconnectedEventArgs();
-      e.Charset = obj.Charset;
+      e.Charset = ((calvirix.rP)obj).Z();
       e._StatusCode = statusCode;
       e._Description = description;
       try { 
         if (invoker != null && invoker != SynchronizationContext.Current) {
           InvokeEvent(OnDisconnected, e); 
         } else OnDisconnected(this, e);
-      } catch (IBException ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the Disconnected event handler: " + ex.Message);
+      } catch (calvirix.ru ex) {
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the Disconnected event handler: " + ex.Message);
         ReportEventError(ex1);
-		obj.HandleError(ex1); 
+		((calvirix.rP)obj).Q(ex1); 
 		
       } catch (Exception ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the Disconnected event handler: " + ex.Message);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the Disconnected event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       }
       
     }
@@ -377,22 +377,22 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   	 
     if (OnError != null) {
       TsysretailErrorEventArgs e = new TsysretailErrorEventArgs();
-      e.Charset = obj.Charset;
+      e.Charset = ((calvirix.rP)obj).Z();
       e._ErrorCode = errorCode;
       e._Description = description;
       try { 
         if (invoker != null && invoker != SynchronizationContext.Current) {
           InvokeEvent(OnError, e); 
         } else OnError(this, e);
-      } catch (IBException ex) {
+      } catch (calvirix.ru ex) {
         // Unlike the other events, a failure in the Error handler is not routed through
         // ReportEventError. That would call OnError again and could recurse.
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
-		obj.HandleError(ex1); 
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
+		((calvirix.rP)obj).Q(ex1); 
 		
       } catch (Exception ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
-        obj.HandleError(ex1);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
+        ((calvirix.rP)obj).Q(ex1);
       }
       
     }
@@ -415,7 +415,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   	 
     if (OnResponse != null) {
       TsysretailResponseEventArgs e = new TsysretailResponseEventArgs();
-      e.Charset = obj.Charset;
+      e.Charset = ((calvirix.rP)obj).Z();
       e._TransactionId = transactionId;
       e._ResponseCode = responseCode;
       e._ResponseText = responseText;
@@ -424,14 +424,14 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
         if (invoker != null && invoker != SynchronizationContext.Current) {
           InvokeEvent(OnResponse, e); 
         } else OnResponse(this, e);
-      } catch (IBException ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the Response event handler: " + ex.Message);
+      } catch (calvirix.ru ex) {
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the Response event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       } catch (Exception ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the Response event handler: " + ex.Message);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the Response event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       }
       
     }
@@ -454,7 +454,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   	 
     if (OnSSLServerAuthentication != null) {
       TsysretailSSLServerAuthenticationEventArgs e = new TsysretailSSLServerAuthenticationEventArgs();
-      e.Charset = obj.Charset;
+      e.Charset = ((calvirix.rP)obj).Z();
       e._CertEncodedB = certEncoded;
       e._CertSubject = certSubject;
       e._CertIssuer = certIssuer;
@@ -466,14 +466,14 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
         if (invoker != null && invoker != SynchronizationContext.Current) {
           InvokeEvent(OnSSLServerAuthentication, e); 
         } else OnSSLServerAuthentication(this, e);
-      } catch (IBException ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
+      } catch (calvirix.ru ex) {
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       } catch (Exception ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       }
       // The handler's decision is copied back after the try block, so it is kept even when the
       // handler threw partway.
@@ -498,20 +498,20 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   	 
     if (OnSSLStatus != null) {
       TsysretailSSLStatusEventArgs e = new TsysretailSSLStatusEventArgs();
-      e.Charset = obj.Charset;
+      e.Charset = ((calvirix.rP)obj).Z();
       e._Message = message;
       try { 
         if (invoker != null && invoker != SynchronizationContext.Current) {
           InvokeEvent(OnSSLStatus, e); 
         } else OnSSLStatus(this, e);
-      } catch (IBException ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
+      } catch (calvirix.ru ex) {
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       } catch (Exception ex) {
-        IBException ex1 = new IBException(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
+        calvirix.ru ex1 = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
         ReportEventError(ex1);
-        obj.HandleError(ex1);
+        ((calvirix.rP)obj).Q(ex1);
       }
       
     }
@@ -522,7 +522,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   /// This calls OnError directly on the current thread without going through InvokeThrough, and
   /// leaves Charset unset on the args. Exceptions from that handler are not caught here.
   /// </summary>
-  private void ReportEventError(IBException ce) {
+  private void ReportEventError(calvirix.ru ce) {
     if (OnError != null) {
       TsysretailErrorEventArgs ea = new TsysretailErrorEventArgs();
       ea._ErrorCode = ce.Code;
@@ -562,7 +562,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
   		// The loop polls the flag, waiting on syncObj with a timeout between checks. If the target
   		// context never runs posted work, this loop never ends while syncObj is held.
   		while (!finished) {
-  			IBInternal.WaitOn(syncObj, 10);
+  			calvirix.rL.L(syncObj, 10);
 		}
 	}	
   	
@@ -575,9 +575,9 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
     get { 
       // The root lives in the module, so locking on it coordinates with the module's own
       // synchronization.
-      return obj.GetSyncRoot(); 
+      return ((calvirix.rP)obj).R(); 
     }
-    set { obj.SetSyncRoot(value); }
+    set { obj.I(value); }
   }
   
 	
@@ -591,11 +591,11 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public CCCard Card {
 		get {
 			try {
-				var co = obj.GetCard();
+				var co = obj.B();
 				// Each read builds a new wrapper around the module's object. Compare values rather
 				// than references, and a null from the module maps to null.
 				return co != null ? new CCCard(co) : null;
-			} catch (IBException e) {
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -604,8 +604,8 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 			try {
 				// The wrapper is unwrapped so the module stores its own object, and null clears
 				// the card.
-				obj.SetCard(value != null ? value.Unwrap() : null);
-			} catch (IBException e) {
+				obj.n(value != null ? value.Unwrap() : null);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -628,16 +628,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public bool CardPresent {
 		get {
 			try {
-				return obj.GetCardPresent();
-			} catch (IBException e) {
+				return obj.F();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetCardPresent(value);
-			} catch (IBException e) {
+				obj.n(value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -653,16 +653,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public string CustomerAddress {
 		get {
 			try {
-				return obj.GetCustomerAddress();
-			} catch (IBException e) {
+				return obj.J();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetCustomerAddress(value);
-			} catch (IBException e) {
+				obj.w(value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -678,16 +678,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public string CustomerZip {
 		get {
 			try {
-				return obj.GetCustomerZip();
-			} catch (IBException e) {
+				return obj.Z();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetCustomerZip(value);
-			} catch (IBException e) {
+				obj.R(value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -705,16 +705,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 			try {
 				// The module stores an int, and the cast does not check it against the enum, so
 				// undefined values pass through unchanged.
-				return (TsysretailIndustryTypes)obj.GetIndustryType();
-			} catch (IBException e) {
+				return (TsysretailIndustryTypes)obj.bg();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetIndustryType((int)value);
-			} catch (IBException e) {
+				obj.F((int)value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -729,17 +729,17 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public TSYSMerchant Merchant {
 		get {
 			try {
-				var co = obj.GetMerchant();
+				var co = ((calvirix.Wnm)obj).u();
 				return co != null ? new TSYSMerchant(co) : null;
-			} catch (IBException e) {
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetMerchant(value != null ? value.Unwrap() : null);
-			} catch (IBException e) {
+				obj.V(value != null ? value.Unwrap() : null);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -762,16 +762,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public TsysretailPrestigiousIndicators PrestigiousIndicator {
 		get {
 			try {
-				return (TsysretailPrestigiousIndicators)obj.GetPrestigiousIndicator();
-			} catch (IBException e) {
+				return (TsysretailPrestigiousIndicators)obj.M();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetPrestigiousIndicator((int)value);
-			} catch (IBException e) {
+				obj.E((int)value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -787,16 +787,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public int RentalDuration {
 		get {
 			try {
-				return obj.GetRentalDuration();
-			} catch (IBException e) {
+				return obj.o();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetRentalDuration(value);
-			} catch (IBException e) {
+				obj.o(value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -812,9 +812,9 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public TSYSResponse Response {
 		get {
 			try {
-				var co = obj.GetResponse();
+				var co = obj.u();
 				return co != null ? new TSYSResponse(co) : null;
-			} catch (IBException e) {
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -839,17 +839,17 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public Certificate SSLAcceptServerCert {
 		get {
 			try {
-				var co = obj.GetSSLAcceptServerCert();
+				var co = obj.Ce();
 				return co != null ? new Certificate(co) : null;
-			} catch (IBException e) {
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetSSLAcceptServerCert(value != null ? value.Unwrap() : null);
-			} catch (IBException e) {
+				obj.vB(value != null ? value.Unwrap() : null);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -872,17 +872,17 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public Certificate SSLCert {
 		get {
 			try {
-				var co = obj.GetSSLCert();
+				var co = obj.CI();
 				return co != null ? new Certificate(co) : null;
-			} catch (IBException e) {
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetSSLCert(value != null ? value.Unwrap() : null);
-			} catch (IBException e) {
+				obj.vM(value != null ? value.Unwrap() : null);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -905,16 +905,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public TsysretailSSLProviders SSLProvider {
 		get {
 			try {
-				return (TsysretailSSLProviders)obj.GetSSLProvider();
-			} catch (IBException e) {
+				return (TsysretailSSLProviders)obj.CJ();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetSSLProvider((int)value);
-			} catch (IBException e) {
+				obj.vF((int)value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -930,9 +930,9 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public Certificate SSLServerCert {
 		get {
 			try {
-				var co = obj.GetSSLServerCert();
+				var co = obj.CU();
 				return co != null ? new Certificate(co) : null;
-			} catch (IBException e) {
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -956,16 +956,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public int Timeout {
 		get {
 			try {
-				return obj.GetTimeout();
-			} catch (IBException e) {
+				return ((calvirix.ty)obj).B();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetTimeout(value);
-			} catch (IBException e) {
+				obj.z(value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -981,16 +981,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public string TransactionAmount {
 		get {
 			try {
-				return obj.GetTransactionAmount();
-			} catch (IBException e) {
+				return obj.vF();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetTransactionAmount(value);
-			} catch (IBException e) {
+				obj.Y(value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -1006,16 +1006,16 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public int TransactionNumber {
 		get {
 			try {
-				return obj.GetTransactionNumber();
-			} catch (IBException e) {
+				return obj.bi();
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
 		
 		set {
 			try {
-				obj.SetTransactionNumber(value);
-			} catch (IBException e) {
+				((calvirix.Wnm)obj).E(value);
+			} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 			}		
 		}
@@ -1030,8 +1030,8 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
     RTKCheck();
 	  
 		try {
-			obj.AuthenticateCard();
-		} catch (IBException e) {
+			obj.i();
+		} catch (calvirix.ru e) {
   			throw new SyneLioTsysretailException(e);
 		}		
 	}
@@ -1043,8 +1043,8 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public void Authorize() {
 	  RTKCheck();
 		try {
-			obj.Authorize();
-		} catch (IBException e) {
+			obj.cv();
+		} catch (calvirix.ru e) {
       			throw new SyneLioTsysretailException(e);
 		}		
 	}
@@ -1055,11 +1055,11 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	public string Config(string configurationString) {
     // These reserved keys are answered locally before the license check, so version, build and
     // license information stay readable without a valid runtime key.
-    if (configurationString == "NodeID") return IBNode.GetNodeId();
+    if (configurationString == "NodeID") return calvirix.tW.n();
     if (configurationString == "BuildInfo") return "16.0.8479";
     if (configurationString == "MajorVersion") return "16";
     if (configurationString == "LicenseInfo")
-    	return IBLicense.GetLicenseInfo(69, typeof(Tsysretail), rtk, "");
+    	return calvirix.nt.F(69, typeof(Tsysretail), rtk, "");
 
     // The FIPS license is checked only when the setting is being assigned: the name, ignoring case
     // and leading spaces, followed by an '=' after position 0. A plain query such as
@@ -1067,7 +1067,7 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
     if (configurationString != null
         && configurationString.TrimStart().StartsWith("UseFIPSCompliantAPI", StringComparison.CurrentCultureIgnoreCase)
         && configurationString.IndexOf('=') > 0) {
-      IBLicense.CheckFipsLicense(rtk);
+      calvirix.nt.U(rtk);
     }
 		
 	  RTKCheck();
@@ -1075,8 +1075,8 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 		try {
 			// All other strings go to the module, which handles both "name" queries and
 			// "name=value" assignments and returns the resulting text.
-			return obj.SetCBConfigurationString(configurationString);
-		} catch (IBException e) {
+			return obj.j(configurationString);
+		} catch (calvirix.ru e) {
    			throw new SyneLioTsysretailException(e);
 		}		
 	}
@@ -1089,8 +1089,8 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	  RTKCheck();
 	  
 		try {
-			return obj.GetDetailAggregate();
-		} catch (IBException e) {
+			return obj.ct();
+		} catch (calvirix.ru e) {
   			throw new SyneLioTsysretailException(e);
 		}		
 	}
@@ -1102,8 +1102,8 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	  RTKCheck();
 	  
 		try {
-			obj.Interrupt();
-		} catch (IBException e) {
+			obj.j();
+		} catch (calvirix.ru e) {
   			throw new SyneLioTsysretailException(e);
 		}		
 	}
@@ -1115,8 +1115,8 @@ public class Tsysretail : System.ComponentModel.Component, IBEventSink, IBCompon
 	  RTKCheck();
 	  
 		try {
-			obj.Reset();
-		} catch (IBException e) {
+			obj.z();
+		} catch (calvirix.ru e) {
   			throw new SyneLioTsysretailException(e);
 		}		
 	}

@@ -6,12 +6,12 @@ namespace IxraRa.SyneLio
 {
     [LicenseProvider(typeof(TsysterminalmgrExtraValues))]
     [DefaultEvent("OnSSLStatus")]
-    public class Tsysterminalmgr : Component, Engine.ITsysTerminalMgrEvents, Engine.ISecureComponentEvents
+    public class Tsysterminalmgr : Component, calvirix.WEs, calvirix.vi
     {
         private static readonly object licenseManagerLock = new object();
         private static object httpCtx = null;
 
-        private Engine.TsysTerminalMgrCore obj;
+        private calvirix.SocketConnection obj;
         private object syncObj;
         private string rtk;
         private License license;
@@ -71,17 +71,17 @@ namespace IxraRa.SyneLio
             try
             {
                 syncObj = new object();
-                obj = new Engine.TsysTerminalMgrCore(this, syncObj);
-                obj.SetProductName("SyneLio");
-                obj.SetBuild("8479");
-                obj.SetAuthenticationCode("");
-                ((Engine.ITsysTerminalMgrSettings)obj).SetGenKey("");
-                obj.SetIndustryType(1);
-                obj.SetSSLProvider(0);
-                obj.SetTimeout(30);
-                ((Engine.ITsysTerminalMgrSettings)obj).SetTransactionNumber(0);
+                obj = new calvirix.SocketConnection(this, syncObj);
+                obj.V("SyneLio");
+                obj.E("8479");
+                obj.os("");
+                ((calvirix.Wnm)obj).Y("");
+                obj.s(1);
+                obj.vF(0);
+                obj.z(30);
+                ((calvirix.Wnm)obj).E(0);
             }
-            catch (Engine.EngineException)
+            catch (calvirix.ru)
             {
             }
 
@@ -105,7 +105,7 @@ namespace IxraRa.SyneLio
                     {
                         try
                         {
-                            LicenseManager.CurrentContext = new Engine.RuntimeLicenseContext();
+                            LicenseManager.CurrentContext = new calvirix.nb();
                             LicenseManager.LockContext(licenseManagerLock);
                             LicenseManager.Validate(typeof(Tsysterminalmgr), this);
                         }
@@ -162,7 +162,7 @@ namespace IxraRa.SyneLio
                 try
                 {
                     int code = 0;
-                    rtk = Engine.Licensing.GetRuntimeKey(73, typeof(Tsysterminalmgr), ref code);
+                    rtk = calvirix.nt.h(73, typeof(Tsysterminalmgr), ref code);
                 }
                 catch (Exception)
                 {
@@ -190,7 +190,7 @@ namespace IxraRa.SyneLio
         {
             if (!rtk_pass)
             {
-                Engine.Licensing.CheckRuntimeKey(73, typeof(Tsysterminalmgr), rtk);
+                calvirix.nt.l(73, typeof(Tsysterminalmgr), rtk);
                 rtk_pass = true;
             }
         }
@@ -234,7 +234,7 @@ namespace IxraRa.SyneLio
             if (OnConnected != null)
             {
                 TsysterminalmgrConnectedEventArgs args = new TsysterminalmgrConnectedEventArgs();
-                args.Charset = ((Engine.IComponentCore)obj).GetCharset();
+                args.Charset = ((calvirix.rP)obj).Z();
                 args._StatusCode = statusCode;
                 args._Description = description;
                 try
@@ -250,9 +250,9 @@ namespace IxraRa.SyneLio
                 }
                 catch (Exception ex)
                 {
-                    Engine.EngineException error = new Engine.EngineException(ex, -1, "An unhandled error occurred in the Connected event handler: " + ex.Message);
+                    calvirix.ru error = new calvirix.ru(ex, -1, "An unhandled error occurred in the Connected event handler: " + ex.Message);
                     ReportEventError(error);
-                    ((Engine.IComponentCore)obj).ReportError(error);
+                    ((calvirix.rP)obj).Q(error);
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace IxraRa.SyneLio
             if (OnDataPacketIn != null)
             {
                 TsysterminalmgrDataPacketInEventArgs args = new TsysterminalmgrDataPacketInEventArgs();
-                args.Charset = ((Engine.IComponentCore)obj).GetCharset();
+                args.Charset = ((calvirix.rP)obj).Z();
                 args._DataPacketB = dataPacket;
                 try
                 {
@@ -278,9 +278,9 @@ namespace IxraRa.SyneLio
                 }
                 catch (Exception ex)
                 {
-                    Engine.EngineException error = new Engine.EngineException(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
+                    calvirix.ru error = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
                     ReportEventError(error);
-                    ((Engine.IComponentCore)obj).ReportError(error);
+                    ((calvirix.rP)obj).Q(error);
                 }
             }
         }
@@ -294,7 +294,7 @@ namespace IxraRa.SyneLio
             if (OnDataPacketOut != null)
             {
                 TsysterminalmgrDataPacketOutEventArgs args = new TsysterminalmgrDataPacketOutEventArgs();
-                args.Charset = ((Engine.IComponentCore)obj).GetCharset();
+                args.Charset = ((calvirix.rP)obj).Z();
                 args._DataPacketB = dataPacket;
                 try
                 {
@@ -306,9 +306,9 @@ namespace IxraRa.SyneLio
                 }
                 catch (Exception ex)
                 {
-                    Engine.EngineException error = new Engine.EngineException(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
+                    calvirix.ru error = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
                     ReportEventError(error);
-                    ((Engine.IComponentCore)obj).ReportError(error);
+                    ((calvirix.rP)obj).Q(error);
                 }
             }
         }
@@ -322,7 +322,7 @@ namespace IxraRa.SyneLio
             if (OnDisconnected != null)
             {
                 TsysterminalmgrDisconnectedEventArgs args = new TsysterminalmgrDisconnectedEventArgs();
-                args.Charset = ((Engine.IComponentCore)obj).GetCharset();
+                args.Charset = ((calvirix.rP)obj).Z();
                 args._StatusCode = statusCode;
                 args._Description = description;
                 try
@@ -335,9 +335,9 @@ namespace IxraRa.SyneLio
                 }
                 catch (Exception ex)
                 {
-                    Engine.EngineException error = new Engine.EngineException(ex, -1, "An unhandled error occurred in the Disconnected event handler: " + ex.Message);
+                    calvirix.ru error = new calvirix.ru(ex, -1, "An unhandled error occurred in the Disconnected event handler: " + ex.Message);
                     ReportEventError(error);
-                    ((Engine.IComponentCore)obj).ReportError(error);
+                    ((calvirix.rP)obj).Q(error);
                 }
             }
         }
@@ -351,7 +351,7 @@ namespace IxraRa.SyneLio
             if (OnError != null)
             {
                 TsysterminalmgrErrorEventArgs args = new TsysterminalmgrErrorEventArgs();
-                args.Charset = ((Engine.IComponentCore)obj).GetCharset();
+                args.Charset = ((calvirix.rP)obj).Z();
                 args._ErrorCode = errorCode;
                 args._Description = description;
                 try
@@ -366,8 +366,8 @@ namespace IxraRa.SyneLio
                 {
                     // Unlike the other Fire methods, this does not call ReportEventError. Doing so
                     // would raise OnError again from a failure inside OnError itself.
-                    Engine.EngineException error = new Engine.EngineException(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
-                    ((Engine.IComponentCore)obj).ReportError(error);
+                    calvirix.ru error = new calvirix.ru(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
+                    ((calvirix.rP)obj).Q(error);
                 }
             }
         }
@@ -381,7 +381,7 @@ namespace IxraRa.SyneLio
             if (OnSSLServerAuthentication != null)
             {
                 TsysterminalmgrSSLServerAuthenticationEventArgs args = new TsysterminalmgrSSLServerAuthenticationEventArgs();
-                args.Charset = ((Engine.IComponentCore)obj).GetCharset();
+                args.Charset = ((calvirix.rP)obj).Z();
                 args._CertEncodedB = certEncoded;
                 args._CertSubject = certSubject;
                 args._CertIssuer = certIssuer;
@@ -397,9 +397,9 @@ namespace IxraRa.SyneLio
                 }
                 catch (Exception ex)
                 {
-                    Engine.EngineException error = new Engine.EngineException(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
+                    calvirix.ru error = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
                     ReportEventError(error);
-                    ((Engine.IComponentCore)obj).ReportError(error);
+                    ((calvirix.rP)obj).Q(error);
                 }
                 // This write-back runs even when the handler threw. The caller then sees whatever
                 // Accept held at the moment of the exception.
@@ -416,7 +416,7 @@ namespace IxraRa.SyneLio
             if (OnSSLStatus != null)
             {
                 TsysterminalmgrSSLStatusEventArgs args = new TsysterminalmgrSSLStatusEventArgs();
-                args.Charset = ((Engine.IComponentCore)obj).GetCharset();
+                args.Charset = ((calvirix.rP)obj).Z();
                 args._Message = message;
                 try
                 {
@@ -428,9 +428,9 @@ namespace IxraRa.SyneLio
                 }
                 catch (Exception ex)
                 {
-                    Engine.EngineException error = new Engine.EngineException(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
+                    calvirix.ru error = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
                     ReportEventError(error);
-                    ((Engine.IComponentCore)obj).ReportError(error);
+                    ((calvirix.rP)obj).Q(error);
                 }
             }
         }
@@ -440,7 +440,7 @@ namespace IxraRa.SyneLio
         /// handler directly on the current thread, not through InvokeThrough. Charset is not set on
         /// these args.
         /// </summary>
-        private void ReportEventError(Engine.EngineException error)
+        private void ReportEventError(calvirix.ru error)
         {
             if (OnError != null)
             {
@@ -490,7 +490,7 @@ namespace IxraRa.SyneLio
                 // invoker's thread and read here, and each pass through Wait re-reads it.
                 while (!finished)
                 {
-                    Engine.SyncHelper.Wait(syncObj, 10);
+                    calvirix.rL.L(syncObj, 10);
                 }
             }
         }
@@ -502,8 +502,8 @@ namespace IxraRa.SyneLio
         {
             // Reads and writes go to the core, so the sync root is shared with the engine rather
             // than stored here.
-            get { return ((Engine.IComponentCore)obj).GetSyncRoot(); }
-            set { obj.SetSyncRoot(value); }
+            get { return ((calvirix.rP)obj).R(); }
+            set { obj.I(value); }
         }
 
         [DefaultValue("")]
@@ -517,9 +517,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    return obj.GetAuthenticationCode();
+                    return obj.BI();
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -528,9 +528,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    obj.SetAuthenticationCode(value);
+                    obj.os(value);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -548,9 +548,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    return obj.GetGenKey();
+                    return obj.bs();
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -559,9 +559,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    ((Engine.ITsysTerminalMgrSettings)obj).SetGenKey(value);
+                    ((calvirix.Wnm)obj).Y(value);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -583,9 +583,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    return (TsysterminalmgrIndustryTypes)obj.GetIndustryType();
+                    return (TsysterminalmgrIndustryTypes)obj.bg();
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -594,9 +594,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    obj.SetIndustryType((int)value);
+                    obj.s((int)value);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -615,10 +615,10 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    Engine.TSYSMerchantData data = ((Engine.ITsysTerminalMgrSettings)obj).GetMerchant();
+                    calvirix.WFi data = ((calvirix.Wnm)obj).u();
                     return data != null ? new TSYSMerchant(data) : null;
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -628,9 +628,9 @@ namespace IxraRa.SyneLio
                 try
                 {
                     // Null is forwarded to the core as "no merchant", rather than being rejected.
-                    obj.SetMerchant(value != null ? value.Unwrap() : null);
+                    obj.V(value != null ? value.Unwrap() : null);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -658,10 +658,10 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    Engine.TSYSResponseData data = obj.GetResponse();
+                    calvirix.WFZ data = obj.getParsingConstants();
                     return data != null ? new TSYSResponse(data) : null;
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -688,10 +688,10 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    Engine.CertificateData data = obj.GetSSLAcceptServerCert();
+                    calvirix.mX data = obj.Ce();
                     return data != null ? new Certificate(data) : null;
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -702,9 +702,9 @@ namespace IxraRa.SyneLio
                 {
                     // A null certificate is passed through to the core to clear the accepted
                     // server certificate.
-                    obj.SetSSLAcceptServerCert(value != null ? value.Unwrap() : null);
+                    obj.vB(value != null ? value.Unwrap() : null);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -728,10 +728,10 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    Engine.CertificateData data = obj.GetSSLCert();
+                    calvirix.mX data = obj.CI();
                     return data != null ? new Certificate(data) : null;
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -740,9 +740,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    obj.SetSSLCert(value != null ? value.Unwrap() : null);
+                    obj.vM(value != null ? value.Unwrap() : null);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -769,9 +769,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    return (TsysterminalmgrSSLProviders)obj.GetSSLProvider();
+                    return (TsysterminalmgrSSLProviders)obj.CJ();
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -780,9 +780,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    obj.SetSSLProvider((int)value);
+                    obj.vF((int)value);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -800,10 +800,10 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    Engine.CertificateData data = obj.GetSSLServerCert();
+                    calvirix.mX data = obj.CU();
                     return data != null ? new Certificate(data) : null;
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -834,9 +834,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    return ((Engine.ITimeoutSettings)obj).GetTimeout();
+                    return ((calvirix.ty)obj).B();
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -845,9 +845,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    obj.SetTimeout(value);
+                    obj.z(value);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -865,9 +865,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    return obj.GetTransactionNumber();
+                    return obj.bi();
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -876,9 +876,9 @@ namespace IxraRa.SyneLio
             {
                 try
                 {
-                    ((Engine.ITsysTerminalMgrSettings)obj).SetTransactionNumber(value);
+                    ((calvirix.Wnm)obj).E(value);
                 }
-                catch (Engine.EngineException ex)
+                catch (calvirix.ru ex)
                 {
                     throw new SyneLioTsysterminalmgrException(ex);
                 }
@@ -894,9 +894,9 @@ namespace IxraRa.SyneLio
             RTKCheck();
             try
             {
-                obj.AuthenticateDevice();
+                obj.Open();
             }
-            catch (Engine.EngineException ex)
+            catch (calvirix.ru ex)
             {
                 throw new SyneLioTsysterminalmgrException(ex);
             }
@@ -906,10 +906,10 @@ namespace IxraRa.SyneLio
         {
             // These keys are answered before RTKCheck, so build, version, node and license details
             // can be read even when the runtime key is invalid.
-            if (configurationString == "NodeID") return Engine.NodeInfo.GetNodeId();
+            if (configurationString == "NodeID") return calvirix.tW.n();
             else if (configurationString == "BuildInfo") return "16.0.8479";
             else if (configurationString == "MajorVersion") return "16";
-            else if (configurationString == "LicenseInfo") return Engine.Licensing.GetLicenseInfo(73, typeof(Tsysterminalmgr), rtk, "");
+            else if (configurationString == "LicenseInfo") return calvirix.nt.F(73, typeof(Tsysterminalmgr), rtk, "");
 
             // FIPS mode is switched on when the setting name leads the string, in any case and
             // after leading spaces, and an '=' follows it. For example, "
@@ -919,16 +919,16 @@ namespace IxraRa.SyneLio
                 && configurationString.TrimStart().StartsWith("UseFIPSCompliantAPI", StringComparison.CurrentCultureIgnoreCase)
                 && configurationString.IndexOf('=') > 0)
             {
-                Engine.Licensing.EnableFips(rtk);
+                calvirix.nt.U(rtk);
             }
             // Every other configuration string requires a passing license check before it reaches
             // the core.
             RTKCheck();
             try
             {
-                return obj.Config(configurationString);
+                return obj.j(configurationString);
             }
-            catch (Engine.EngineException ex)
+            catch (calvirix.ru ex)
             {
                 throw new SyneLioTsysterminalmgrException(ex);
             }
@@ -939,9 +939,9 @@ namespace IxraRa.SyneLio
             RTKCheck();
             try
             {
-                obj.DeactivateDevice();
+                obj.Close();
             }
-            catch (Engine.EngineException ex)
+            catch (calvirix.ru ex)
             {
                 throw new SyneLioTsysterminalmgrException(ex);
             }
@@ -952,9 +952,9 @@ namespace IxraRa.SyneLio
             RTKCheck();
             try
             {
-                obj.Interrupt();
+                obj.j();
             }
-            catch (Engine.EngineException ex)
+            catch (calvirix.ru ex)
             {
                 throw new SyneLioTsysterminalmgrException(ex);
             }
@@ -965,9 +965,9 @@ namespace IxraRa.SyneLio
             RTKCheck();
             try
             {
-                obj.Reset();
+                obj.z();
             }
-            catch (Engine.EngineException ex)
+            catch (calvirix.ru ex)
             {
                 throw new SyneLioTsysterminalmgrException(ex);
             }

@@ -168,13 +168,13 @@ namespace IxraRa.SyneLio {
         obj = new calvirix.WKy(this, syncObj);
         obj.V("SyneLio");
         obj.E("8479");
-        obj.A("000000");
-        obj.d("000000");
-        obj.g(0);
+        obj.agentBankNumber("000000");
+        obj.agentChainNumber("000000");
+        obj.batchNumber(0);
         obj.s(1);
-        obj.h("");
+        obj.merchantLocalPhone("");
         obj.vF(0);
-        obj.L("00000001");
+        obj.terminalId("00000001");
         obj.z(30);
       } catch (calvirix.ru) {}
       // An explicit runtime key takes priority and is checked at once; the LicenseManager paths
@@ -569,14 +569,14 @@ namespace IxraRa.SyneLio {
     public string AgentBankNumber {
       get {
         try {
-          return obj.s();
+          return obj.agentBankNumber();
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
       }
       set {
         try {
-          obj.A(value);
+          obj.agentBankNumber(value);
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
@@ -595,14 +595,14 @@ namespace IxraRa.SyneLio {
     public string AgentChainNumber {
       get {
         try {
-          return obj.x();
+          return obj.agentChainNumber();
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
       }
       set {
         try {
-          obj.d(value);
+          obj.agentChainNumber(value);
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
@@ -621,7 +621,7 @@ namespace IxraRa.SyneLio {
     public TSYSBatchInfo Batch {
       get {
         try {
-          calvirix.WnE val = obj.w();
+          calvirix.WnE val = obj.getBatchTotals();
           // The wrapper is rebuilt on each read, and null means the engine currently holds no
           // batch information.
           return val == null ? null : new TSYSBatchInfo(val);
@@ -651,14 +651,14 @@ namespace IxraRa.SyneLio {
     public int BatchNumber {
       get {
         try {
-          return obj.i();
+          return obj.batchNumber();
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
       }
       set {
         try {
-          obj.g(value);
+          obj.batchNumber(value);
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
@@ -678,7 +678,7 @@ namespace IxraRa.SyneLio {
         try {
           // A new wrapper is built on each read, so cache the returned list rather than reading
           // the property repeatedly in a loop.
-          return new TSYSRecordTypeList(obj.n(), false);
+          return new TSYSRecordTypeList(obj.getSettlementRecords(), false);
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
@@ -697,7 +697,7 @@ namespace IxraRa.SyneLio {
     public TSYSBatchErrorInfo Error {
       get {
         try {
-          calvirix.Wna val = obj.p();
+          calvirix.Wna val = obj.getSettlementError();
           return val == null ? null : new TSYSBatchErrorInfo(val);
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
@@ -782,14 +782,14 @@ namespace IxraRa.SyneLio {
     public string MerchantLocalPhone {
       get {
         try {
-          return obj.F();
+          return obj.merchantLocalPhone();
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
       }
       set {
         try {
-          obj.h(value);
+          obj.merchantLocalPhone(value);
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
@@ -808,7 +808,7 @@ namespace IxraRa.SyneLio {
     public TSYSSettleResponse Response {
       get {
         try {
-          calvirix.WKn val = obj.o();
+          calvirix.WKn val = obj.getSettlementResponse();
           return val == null ? null : new TSYSSettleResponse(val);
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
@@ -945,14 +945,14 @@ namespace IxraRa.SyneLio {
     public string TerminalId {
       get {
         try {
-          return obj.qp();
+          return obj.terminalId();
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
       }
       set {
         try {
-          obj.L(value);
+          obj.terminalId(value);
         } catch (calvirix.ru __ex) {
           throw new SyneLioTsyssettleException(__ex);
         }
@@ -1051,7 +1051,7 @@ namespace IxraRa.SyneLio {
       // here uses.
       RTKCheck();
       try {
-        obj.qv();
+        obj.settle();
       } catch (calvirix.ru __ex) {
         throw new SyneLioTsyssettleException(__ex);
       }

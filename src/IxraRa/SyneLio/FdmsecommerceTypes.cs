@@ -1,0 +1,90 @@
+using System;
+
+namespace IxraRa.SyneLio {
+
+public enum FdmsecommerceFDMSPlatforms {
+  /// <summary>
+  ///   FDMS North platform (Datawire service ID 104).
+  /// </summary>
+  fpNorth = 0,
+  /// <summary>
+  ///   FDMS Nashville platform (service ID 116).
+  /// </summary>
+  fpNashville = 1,
+  /// <summary>
+  ///   FDMS Omaha platform (service ID 111).
+  /// </summary>
+  fpOmaha = 2,
+  /// <summary>
+  ///   FDMS Cardnet platform (service ID 160; sends the GroupId).
+  /// </summary>
+  fpCardnet = 3,
+}
+
+public enum FdmsecommerceIndustryTypes {
+  /// <summary>
+  ///   E-commerce (internal industry 4).
+  /// </summary>
+  feitEcommerce = 0,
+  /// <summary>
+  ///   Direct marketing, mail or telephone order (internal industry 6).
+  /// </summary>
+  feitDirectMarketing = 1,
+}
+
+public enum FdmsecommerceSSLProviders {
+  /// <summary>
+  ///   The best provider available on the system is used.
+  /// </summary>
+  sslpAutomatic = 0,
+  /// <summary>
+  ///   The platform (operating system) implementation is used.
+  /// </summary>
+  sslpPlatform = 1,
+  /// <summary>
+  ///   The custom implementation included in the library is used.
+  /// </summary>
+  sslpCustom = 3,
+}
+
+public enum FdmsecommerceTransactionTypes {
+  /// <summary>
+  ///   E-commerce (ECI 7).
+  /// </summary>
+  dmtECommerce = 0,
+  /// <summary>
+  ///   Single mail or telephone order (ECI 1).
+  /// </summary>
+  dmtMOTO = 1,
+  /// <summary>
+  ///   Recurring payment (ECI 2).
+  /// </summary>
+  dmtRecurring = 2,
+  /// <summary>
+  ///   Installment payment (ECI 3).
+  /// </summary>
+  dmtInstallment = 3,
+}
+
+/// <summary>
+///   The exception thrown when an error occurs in the Fdmsecommerce component.
+/// </summary>
+public class SyneLioFdmsecommerceException : System.Exception {
+  /// <summary>
+  /// Carries the code and message of the library error; the error itself is the InnerException.
+  /// </summary>
+  internal SyneLioFdmsecommerceException(calvirix.ru ex) : base(ex.F(), ex) {
+    this._code = ex.u();
+  }
+
+  private int _code;
+
+  /// <summary>
+  ///   The numeric error code of the error that triggered this exception.
+  /// </summary>
+  public int Code {
+    get { return this._code; }
+  }
+}
+
+}

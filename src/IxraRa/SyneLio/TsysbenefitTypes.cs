@@ -1,0 +1,107 @@
+using System;
+
+namespace IxraRa.SyneLio {
+
+public enum TsysbenefitIndustryTypes {
+  /// <summary>
+  ///   No industry (code '0').
+  /// </summary>
+  sitNotSpecified = 0,
+  /// <summary>
+  ///   Retail (code 'R').
+  /// </summary>
+  sitRetail = 1,
+  /// <summary>
+  ///   Restaurant (code 'F').
+  /// </summary>
+  sitRestaurant = 2,
+  /// <summary>
+  ///   Grocery store (code 'G').
+  /// </summary>
+  sitGroceryStore = 3,
+  /// <summary>
+  ///   Direct marketing (code 'D').
+  /// </summary>
+  sitDirectMarketing = 4,
+  /// <summary>
+  ///   Hotel (code 'H').
+  /// </summary>
+  sitHotel = 5,
+  /// <summary>
+  ///   Auto rental (code 'A').
+  /// </summary>
+  sitAutoRental = 6,
+  /// <summary>
+  ///   Passenger transport (code 'P').
+  /// </summary>
+  sitPassengerTransport = 7,
+}
+
+public enum TsysbenefitSSLProviders {
+  /// <summary>
+  ///   The best provider available on the system is used.
+  /// </summary>
+  sslpAutomatic = 0,
+  /// <summary>
+  ///   The platform (operating system) implementation is used.
+  /// </summary>
+  sslpPlatform = 1,
+  /// <summary>
+  ///   The custom implementation included in the library is used.
+  /// </summary>
+  sslpCustom = 3,
+}
+
+public enum TsysbenefitTransactionTypes {
+  /// <summary>
+  ///   Food stamp purchase.
+  /// </summary>
+  ettFoodStampPurchase = 8,
+  /// <summary>
+  ///   Food stamp return.
+  /// </summary>
+  ettFoodStampReturn = 9,
+  /// <summary>
+  ///   Food stamp voucher (manually keyed; no PIN).
+  /// </summary>
+  ettFoodStampVoucher = 10,
+  /// <summary>
+  ///   Food stamp balance inquiry (no amount).
+  /// </summary>
+  ettFoodStampBalanceInquiry = 11,
+  /// <summary>
+  ///   Cash benefit withdrawal (the amount is the withdrawal; no cash back).
+  /// </summary>
+  ettCashBenefitWithdrawal = 12,
+  /// <summary>
+  ///   Cash benefit purchase (cash back allowed).
+  /// </summary>
+  ettCashBenefitPurchase = 13,
+  /// <summary>
+  ///   Balance inquiry (no amount, no cash back).
+  /// </summary>
+  ettBalanceInquiry = 14,
+}
+
+/// <summary>
+///   The exception thrown when an error occurs in the Tsysbenefit component.
+/// </summary>
+public class SyneLioTsysbenefitException : System.Exception {
+  /// <summary>
+  /// Carries the code and message of the library error; the error itself is the InnerException.
+  /// </summary>
+  internal SyneLioTsysbenefitException(calvirix.ru ex) : base(ex.F(), ex) {
+    this._code = ex.u();
+  }
+
+  private int _code;
+
+  /// <summary>
+  ///   The numeric error code of the error that triggered this exception.
+  /// </summary>
+  public int Code {
+    get { return this._code; }
+  }
+}
+
+}

@@ -1,0 +1,37 @@
+using System;
+
+namespace IxraRa.SyneLio {
+
+public enum Tsyslevel3CardTypes {
+  /// <summary>
+  ///   Visa.
+  /// </summary>
+  tctVisa = 0,
+  /// <summary>
+  ///   MasterCard.
+  /// </summary>
+  tctMasterCard = 1,
+}
+
+/// <summary>
+///   The exception thrown when an error occurs in the Tsyslevel3 component.
+/// </summary>
+public class SyneLioTsyslevel3Exception : System.Exception {
+  /// <summary>
+  /// Carries the code and message of the library error; the error itself is the InnerException.
+  /// </summary>
+  internal SyneLioTsyslevel3Exception(calvirix.ru ex) : base(ex.F(), ex) {
+    this._code = ex.u();
+  }
+
+  private int _code;
+
+  /// <summary>
+  ///   The numeric error code of the error that triggered this exception.
+  /// </summary>
+  public int Code {
+    get { return this._code; }
+  }
+}
+
+}

@@ -1,0 +1,95 @@
+using System;
+
+namespace IxraRa.SyneLio {
+
+public enum TsysretailIndustryTypes {
+  /// <summary>
+  ///   No industry (code '0').
+  /// </summary>
+  sitNotSpecified = 0,
+  /// <summary>
+  ///   Retail (code 'R').
+  /// </summary>
+  sitRetail = 1,
+  /// <summary>
+  ///   Restaurant (code 'F').
+  /// </summary>
+  sitRestaurant = 2,
+  /// <summary>
+  ///   Grocery store (code 'G').
+  /// </summary>
+  sitGroceryStore = 3,
+  /// <summary>
+  ///   Direct marketing (code 'D').
+  /// </summary>
+  sitDirectMarketing = 4,
+  /// <summary>
+  ///   Hotel (code 'H').
+  /// </summary>
+  sitHotel = 5,
+  /// <summary>
+  ///   Auto rental (code 'A').
+  /// </summary>
+  sitAutoRental = 6,
+  /// <summary>
+  ///   Passenger transport (code 'P').
+  /// </summary>
+  sitPassengerTransport = 7,
+}
+
+public enum TsysretailSSLProviders {
+  /// <summary>
+  ///   The best provider available on the system is used.
+  /// </summary>
+  sslpAutomatic = 0,
+  /// <summary>
+  ///   The platform (operating system) implementation is used.
+  /// </summary>
+  sslpPlatform = 1,
+  /// <summary>
+  ///   The custom implementation included in the library is used.
+  /// </summary>
+  sslpCustom = 3,
+}
+
+public enum TsysretailPrestigiousIndicators {
+  /// <summary>
+  ///   The merchant does not take part in the prestigious property program.
+  /// </summary>
+  piNotParticipating = 0,
+  /// <summary>
+  ///   Prestigious property, first limit.
+  /// </summary>
+  piLimit1 = 1,
+  /// <summary>
+  ///   Prestigious property, second limit.
+  /// </summary>
+  piLimit2 = 2,
+  /// <summary>
+  ///   Prestigious property, third limit.
+  /// </summary>
+  piLimit3 = 3,
+}
+
+/// <summary>
+///   The exception thrown when an error occurs in the Tsysretail component.
+/// </summary>
+public class SyneLioTsysretailException : System.Exception {
+  /// <summary>
+  /// Carries the code and message of the library error; the error itself is the InnerException.
+  /// </summary>
+  internal SyneLioTsysretailException(calvirix.ru ex) : base(ex.F(), ex) {
+    this._code = ex.u();
+  }
+
+  private int _code;
+
+  /// <summary>
+  ///   The numeric error code of the error that triggered this exception.
+  /// </summary>
+  public int Code {
+    get { return this._code; }
+  }
+}
+
+}

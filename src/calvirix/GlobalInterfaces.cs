@@ -1,0 +1,68 @@
+namespace calvirix
+{
+	// Callback interfaces of the Global engines (on WWC) and of the offline card validator. Each
+	// engine tests its owner with "owner is W??" and then raises these events on it; SSL events go
+	// through vi.
+
+	/// <summary>
+	/// Events of Globalcharge (engine WWu).
+	/// </summary>
+	internal interface War
+	{
+		void FireError(int errorCode, string description);
+		void FireStatus(string message);
+	}
+
+	/// <summary>
+	/// Events of Globalcardvalidator (engine WWv).
+	/// </summary>
+	internal interface WaP
+	{
+		void FireError(int errorCode, string description);
+		void FireStatus(string message);
+	}
+
+	/// <summary>
+	/// Events of Globaltransactionsearch (engine WWZ).
+	/// </summary>
+	internal interface Wam
+	{
+		void FireError(int errorCode, string description);
+		void FireStatus(string message);
+	}
+
+	/// <summary>
+	/// Events of Globalbatchmgr (engine WWb).
+	/// </summary>
+	internal interface WaE
+	{
+		void FireError(int errorCode, string description);
+		void FireStatus(string message);
+	}
+
+	/// <summary>
+	/// Events of Globalbenefit (engine WWt).
+	/// </summary>
+	internal interface Wab
+	{
+		void FireError(int errorCode, string description);
+		void FireStatus(string message);
+	}
+
+	/// <summary>
+	/// Events of the Global debit engine WWX (no component).
+	/// </summary>
+	internal interface Wat
+	{
+		void FireError(int errorCode, string description);
+		void FireStatus(string message);
+	}
+
+	/// <summary>
+	/// Events of Cardvalidator (engine WbW).
+	/// </summary>
+	internal interface Wba
+	{
+		void FireError(int errorCode, string description);
+	}
+}
