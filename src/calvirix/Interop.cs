@@ -621,4 +621,78 @@ namespace calvirix
         [DllImport("ncrypt.dll", CharSet = CharSet.Unicode)]
         public static extern uint NCryptGetProperty(IntPtr handle, string property, byte[] output, int size, ref int result, int flags);
     }
+
+    /// <summary>
+    /// Base of the output streams: writes to the stream the subclass opens.
+    /// </summary>
+    internal abstract class OutputStreamBase : IDisposable
+    {
+        protected Stream stream;
+
+        public void Write(byte[] data, int offset, int count)
+        {
+            stream.Write(data, offset, count);
+        }
+
+        public void Close()
+        {
+            if (stream != null)
+                stream.Close();
+            stream = null;
+        }
+
+        public void Dispose()
+        {
+            Close();
+        }
+    }
+
+    /// <summary>
+    /// A file by its path.
+    /// </summary>
+    internal sealed class FileEntry
+    {
+        private readonly string path;
+
+        public FileEntry(string path)
+        {
+            this.path = path;
+        }
+
+        public string GetPath()
+        {
+            return path;
+        }
+
+        public static Stream OpenStream(string path, FileMode mode, FileAccess access, FileShare share)
+        {
+            return new FileStream(path, mode, access, share);
+        }
+    }
+
+    /// <summary>
+    /// NL_DAD_STATE: duplicate address detection state of a unicast address.
+    /// </summary>
+    internal enum NlDadState
+    {
+        Invalid = 0,
+        Tentative = 1,
+        Duplicate = 2,
+        Deprecated = 3,
+        Preferred = 4
+    }
+
+    /// <summary>
+    /// IF_OPER_STATUS: operational status of an interface.
+    /// </summary>
+    internal enum IfOperStatus
+    {
+        IfOperStatusUp = 1,
+        IfOperStatusDown = 2,
+        IfOperStatusTesting = 3,
+        IfOperStatusUnknown = 4,
+        IfOperStatusDormant = 5,
+        IfOperStatusNotPresent = 6,
+        IfOperStatusLowerLayerDown = 7
+    }
 }

@@ -5,7 +5,7 @@ namespace calvirix
     /// transaction returned, and the optional addendum aggregate (level 2/3 data). WKy reads them
     /// through n() and F().
     /// </summary>
-    internal sealed class WFJ : System.ICloneable
+    internal class WFJ : System.ICloneable
     {
         private string detailAggregate = "";
         private string addendumAggregate = "";

@@ -46,7 +46,7 @@ namespace calvirix
         #endregion
         
         #region  "GetXml methods"
-        public String GetXml()
+        public String n()
         {
             return gXml.o();
         }

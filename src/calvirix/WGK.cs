@@ -7,7 +7,7 @@ namespace calvirix    {
     // WGK 
     // ==========================================================================
     // 
-    sealed internal class WGK 
+    sealed internal partial class WGK 
     {
         #region  Data field declarations 
         // 

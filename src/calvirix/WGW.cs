@@ -9,7 +9,7 @@ namespace calvirix
     // WGW 
     // ==========================================================================
     // 
-    sealed internal class WGW
+    sealed internal partial class WGW
     {
         #region  Data field declarations 
         // 

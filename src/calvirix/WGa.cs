@@ -303,10 +303,10 @@ namespace calvirix
 
       // W is the busy flag: a second transaction started while one is in progress fails with error
       // 143 instead of running concurrently.
-      if (this.W)
+      if (((WGG)this).W)
         throw new ru(143, "Busy performing current action.");
 
-      this.W = true;
+      ((WGG)this).W = true;
 
       try
       {
@@ -320,7 +320,7 @@ namespace calvirix
       finally
       {
         // Clearing W in finally ensures a failed send does not leave the object permanently busy.
-        this.W = false;
+        ((WGG)this).W = false;
       }
       return tr;
     }
@@ -569,10 +569,10 @@ namespace calvirix
 
       // W is the busy flag: a second transaction started while one is in progress fails with error
       // 143 instead of running concurrently.
-      if (this.W)
+      if (((WGG)this).W)
         throw new ru(143, "Busy performing current action.");
 
-      this.W = true;
+      ((WGG)this).W = true;
 
       try
       {
@@ -584,7 +584,7 @@ namespace calvirix
       finally
       {
         // Clearing W in finally ensures a failed send does not leave the object permanently busy.
-        this.W = false;
+        ((WGG)this).W = false;
       }
       return tr;
     }

@@ -5,7 +5,7 @@ using SyneLio;
 
 namespace calvirix
 {
-    internal sealed class WGy : WGb
+    internal sealed partial class WGy : WGb
     {
         private Int32 m_revType;
 

@@ -56,7 +56,7 @@ internal sealed class Wnb : Wnu
     /// </summary>
     public WnP x()
        {
-        WnL details = this.F();
+        WnL details = ((Wnt)this).F();
         WnP result = new WnP();
         
         ((WFZ)result).n(((WFZ)details).d());

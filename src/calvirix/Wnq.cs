@@ -915,6 +915,16 @@ namespace calvirix
         {
             return S("LAD", value);
         }
+        // location detail field of the authorization.
+        public int LC(string value)
+        {
+            return S("LPH", value);
+        }
+        // network data of the authorization.
+        public int J(string value)
+        {
+            return S("FPD", value);
+        }
         // interleaved market data 1.
         public int qS(string value)
         {
@@ -1079,12 +1089,20 @@ namespace calvirix
         {
             return GI("SUB");
         }
-        // card expiration month (not carried by the aggregate).
+        // card expiration month.
+        public int qB(int value)
+        {
+            return SI("EXM", value);
+        }
         public int Un()
         {
             return GI("EXM");
         }
-        // card expiration year (not carried by the aggregate).
+        // card expiration year.
+        public int qU(int value)
+        {
+            return SI("EXY", value);
+        }
         public int Uk()
         {
             return GI("EXY");

@@ -241,7 +241,7 @@ namespace calvirix
 		{
 			base.cD(ac);
 			if (ac == 1)
-				dtb.j = false;
+				dtb.removeSpaces = false;
 			return 0;
 		}
 		
@@ -2353,8 +2353,8 @@ namespace calvirix
 			dtb.h(0);
 			dtb.s("");
 			dtb.Q(false);
-			dtb.edb = true;
-			dtb.j = true;
+			dtb.stripSentinelChars = true;
+			dtb.removeSpaces = true;
 			w("");
 			R("");
 			bs(0);

@@ -68,6 +68,14 @@ namespace calvirix
         }
 
         /// <summary>
+        /// The error an event handler threw, when it is the library's own.
+        /// </summary>
+        protected internal ru bfw
+        {
+            get { return eventError as ru; }
+        }
+
+        /// <summary>
         /// The charset that event data is decoded with: bytes are characters one to one.
         /// </summary>
         public string Z()

@@ -47,6 +47,70 @@ public class FDMSOmahaBatchResponse : System.ICloneable, IDisposable, calvirix.r
 	}
 
 	/// <summary>
+	/// Whether the host accepted the batch request.
+	/// </summary>
+	public bool Approved
+	{
+		get { return obj.C(); }
+	}
+
+	/// <summary>
+	/// The display device status digit.
+	/// </summary>
+	public int DeviceStatus
+	{
+		get { return obj.V(); }
+	}
+
+	/// <summary>
+	/// The index of the support string revision.
+	/// </summary>
+	public int RevisionIndex
+	{
+		get { return obj.n(); }
+	}
+
+	/// <summary>
+	/// The 16-character reply text ("CLOSE" or "DEP" and the amount).
+	/// </summary>
+	public string ResponseText
+	{
+		get { return obj.Q(); }
+	}
+
+	/// <summary>
+	/// The signed batch amount taken from the reply text.
+	/// </summary>
+	public string BatchAmount
+	{
+		get { return obj.B(); }
+	}
+
+	/// <summary>
+	/// The 18-character field following the reply text.
+	/// </summary>
+	public string ResponseData
+	{
+		get { return obj.p(); }
+	}
+
+	/// <summary>
+	/// The 16-character debit text of the reply.
+	/// </summary>
+	public string DebitText
+	{
+		get { return obj.Y(); }
+	}
+
+	/// <summary>
+	/// The signed debit amount taken from the debit text.
+	/// </summary>
+	public string DebitAmount
+	{
+		get { return obj.E(); }
+	}
+
+	/// <summary>
 	/// Used by the SyneLio library for diagnostic purposes.
 	/// </summary>
 	[EditorBrowsable(EditorBrowsableState.Never)]

@@ -41,7 +41,7 @@ public class FDMSOmahaRecordType : System.ICloneable, IDisposable, calvirix.rh
 		{
 			try
 			{
-				return obj.GetXml();
+				return obj.n();
 			}
 			catch (calvirix.ru efpee)
 			{

@@ -47,6 +47,142 @@ public class FDMSOmahaResponse : System.ICloneable, IDisposable, calvirix.rh
 	}
 
 	/// <summary>
+	/// Whether the host approved the transaction.
+	/// </summary>
+	public bool Approved
+	{
+		get { return obj.T(); }
+	}
+
+	/// <summary>
+	/// The three-digit response code of the reply.
+	/// </summary>
+	public int ResponseCode
+	{
+		get { return obj.n(); }
+	}
+
+	/// <summary>
+	/// The reply type digit of the status field.
+	/// </summary>
+	public int ReplyType
+	{
+		get { return obj.vY(); }
+	}
+
+	/// <summary>
+	/// The card level digit of the status field.
+	/// </summary>
+	public int CardLevel
+	{
+		get { return obj.q(); }
+	}
+
+	/// <summary>
+	/// The 16-character reply text.
+	/// </summary>
+	public string ResponseText
+	{
+		get { return obj.C(); }
+	}
+
+	/// <summary>
+	/// The approval code of an approved credit reply (the last six characters of the reply text).
+	/// </summary>
+	public string ApprovalCode
+	{
+		get { return obj.Q(); }
+	}
+
+	/// <summary>
+	/// The address verification result.
+	/// </summary>
+	public string AVSResult
+	{
+		get { return obj.V(); }
+	}
+
+	/// <summary>
+	/// The card security code result.
+	/// </summary>
+	public string CardCodeResult
+	{
+		get { return obj.e(); }
+	}
+
+	/// <summary>
+	/// The authorization characteristics indicator.
+	/// </summary>
+	public string ACI
+	{
+		get { return obj.Y(); }
+	}
+
+	/// <summary>
+	/// The transaction id assigned by the host.
+	/// </summary>
+	public string TransactionId
+	{
+		get { return obj.Z(); }
+	}
+
+	/// <summary>
+	/// The authorized amount, when the host returns one.
+	/// </summary>
+	public string AuthorizedAmount
+	{
+		get { return obj.o(); }
+	}
+
+	/// <summary>
+	/// The available balance, when the host returns one.
+	/// </summary>
+	public string AvailableBalance
+	{
+		get { return obj.l(); }
+	}
+
+	/// <summary>
+	/// The cash back amount, when the host returns one.
+	/// </summary>
+	public string CashBackAmount
+	{
+		get { return obj.a(); }
+	}
+
+	/// <summary>
+	/// The balance indicator digit.
+	/// </summary>
+	public int BalanceIndicator
+	{
+		get { return obj.B(); }
+	}
+
+	/// <summary>
+	/// The debit network code.
+	/// </summary>
+	public string NetworkCode
+	{
+		get { return obj.R(); }
+	}
+
+	/// <summary>
+	/// The debit network name.
+	/// </summary>
+	public string NetworkName
+	{
+		get { return obj.M(); }
+	}
+
+	/// <summary>
+	/// The debit response code.
+	/// </summary>
+	public string DebitResponseCode
+	{
+		get { return obj.x(); }
+	}
+
+	/// <summary>
 	/// Used by the SyneLio library for diagnostic purposes.
 	/// </summary>
 	[EditorBrowsable(EditorBrowsableState.Never)]

@@ -12,8 +12,8 @@ using calvirix;
 namespace IxraRa.SyneLio {
 	[DefaultEvent("OnError")]
 	[LicenseProviderAttribute(typeof(TsysdetailrecordExtraValues))]
-	public class Tsysdetailrecord : Component, ITSSC_OWC {
-		private WCWrapper obj;
+	public class Tsysdetailrecord : Component, calvirix.WEy {
+		private calvirix.WnC obj;
 		private object syncObj;
 		private License lic;
 
@@ -59,66 +59,66 @@ namespace IxraRa.SyneLio {
 			// attribute makes the designer serialize it.
 			try {
 				syncObj = new object();
-				obj = new WCWrapper(this, syncObj);
-				obj.SetProductCode("SyneLio");
-				obj.SetBuildNumber("8479");
+				obj = new calvirix.WnC(this, syncObj);
+				obj.V("SyneLio");
+				obj.E("8479");
 				// The amount is kept as a string of twelve zeros, not as a number, so its width is
 				// preserved.
-				obj.SetAuthorizedAmount("000000000000");
-				obj.SetCardholderID("N");
-				obj.SetCardNumber("");
-				obj.SetDebitCashBack("");
-				obj.SetDebitNetworkID("");
-				obj.SetDebitReimbursementAttribute(0);
-				obj.SetDebitRetrievalNumber("");
-				obj.SetDebitSettleDate("");
-				obj.SetDebitTrace("");
-				obj.SetECI("");
-				obj.SetEntryDataSource(0);
-				obj.SetGoodsIndicator(0);
-				obj.SetGratuity("");
-				obj.SetHealthcare(false);
-				obj.SetHotelChargeType(0);
-				obj.SetHotelRateAmount("0");
+				obj.o("000000000000");
+				obj.ex("N");
+				obj.J("");
+				obj.Nx("");
+				obj.NN("");
+				obj.NF(0);
+				obj.No("");
+				obj.Ne("");
+				obj.NJ("");
+				obj.ev("");
+				obj.ea(0);
+				obj.eq(0);
+				obj.eg("");
+				obj.NC(false);
+				obj.eb(0);
+				obj.eI("0");
 				// The default of 1 must stay equal to the sitRetail member named in IndustryType's
 				// DefaultValue, or the designer will treat the default as changed.
-				obj.SetIndustryType(1);
-				obj.SetInstallmentCount(0);
-				obj.SetInstallmentNumber(0);
-				obj.SetLodgingRenterName("");
-				obj.SetPartiallyReversed(false);
-				obj.SetPassengerCount(1);
-				obj.SetPassengerNumber(1);
-				obj.SetPurchaseIdentifier("");
+				obj.eC(1);
+				obj.ek(0);
+				obj.el(0);
+				obj.eD("");
+				obj.Nq(false);
+				obj.eH(1);
+				obj.eu(1);
+				obj.g("");
 				// Dates such as this one are six-character strings, and "010101" is the
 				// placeholder used when no date has been set.
-				obj.SetRentalCheckIn("010101");
-				obj.SetRentalExtraCharges("0");
-				obj.SetRentalNoShow("0");
-				obj.SetRentalReturnCity("");
-				obj.SetRentalReturnLocation("");
-				obj.SetRentalReturnState("");
-				obj.SetRenterName("");
-				obj.SetRequestedACI("");
-				obj.SetResponseACI("");
-				obj.SetResponseApprovalCode("");
-				obj.SetResponseAuthSource("");
-				obj.SetResponseAVS("0");
-				obj.SetResponseCardLevel("");
-				obj.SetResponseCode("");
-				obj.SetSettlementAmount("0");
+				obj.es("010101");
+				obj.ew("0");
+				obj.em("0");
+				obj.er("");
+				obj.et("");
+				obj.ey("");
+				obj.ez("");
+				obj.eF("");
+				obj.C("");
+				obj.k("");
+				obj.u("");
+				obj.s("0");
+				obj.Nv("");
+				obj.w("");
+				obj.F("0");
 				// The default of 1 must stay equal to the DefaultValue(1) on Substantiated.
-				obj.SetSubstantiated(1);
-				obj.SetTotalAuthorizedAmount("");
-				obj.SetTransactionDate("010101");
-				obj.SetTransactionID("000000000000000");
-				obj.SetTransactionNumber(0);
-				obj.SetTransactionTime("000000");
-				obj.SetTransactionType(0);
-				obj.SetValidationCode("");
-				obj.SetVoidTransaction(false);
+				obj.NP(1);
+				obj.Ng("");
+				obj.eo("010101");
+				obj.ee("000000000000000");
+				obj.x(0);
+				obj.eN("000000");
+				obj.Nk(0);
+				obj.eJ("");
+				obj.eP(false);
 			}
-			catch (cipException) {
+			catch (calvirix.ru) {
 			}
 			// An explicit key takes precedence over LicenseManager validation. It is stored first
 			// because RTKCheck reads the rtk field.
@@ -136,7 +136,7 @@ namespace IxraRa.SyneLio {
 						// Validation runs under a RuntimeLicenseContext for the length of the
 						// call, and the finally block puts back the caller's context even when
 						// validation throws.
-						LicenseManager.CurrentContext = new RuntimeLicenseContext();
+						LicenseManager.CurrentContext = new calvirix.nb();
 						LicenseManager.LockContext(licenseManagerLock);
 						// In this branch the returned License is discarded and any failure is
 						// swallowed, so lic stays null and the constructor never throws for
@@ -207,7 +207,7 @@ namespace IxraRa.SyneLio {
 				else {
 					try {
 						int state = 0;
-						rtk = LicenseHelper.GetLicense(63, typeof(Tsysdetailrecord), ref state);
+						rtk = calvirix.nt.h(63, typeof(Tsysdetailrecord), ref state);
 					}
 					catch (System.Exception) {}
 					// The getter never returns null, even when the lookup throws or yields
@@ -230,7 +230,7 @@ namespace IxraRa.SyneLio {
 		/// </summary>
 		private void RTKCheck() {
 			if (!rtk_pass) {
-				LicenseHelper.ValidateLicense(63, typeof(Tsysdetailrecord), rtk);
+				calvirix.nt.l(63, typeof(Tsysdetailrecord), rtk);
 				rtk_pass = true;
 			}
 		}
@@ -284,7 +284,7 @@ namespace IxraRa.SyneLio {
 				TsysdetailrecordErrorEventArgs args = new TsysdetailrecordErrorEventArgs();
 				// Charset is read from the wrapper, so FireError needs obj to exist.
 				// ReportEventError sets no Charset on its arguments.
-				args.Charset = obj.GetCharset();
+				args.Charset = ((calvirix.rP)obj).Z();
 				args._ErrorCode = errorCode;
 				args._Description = description;
 				try {
@@ -296,10 +296,10 @@ namespace IxraRa.SyneLio {
 					else OnError(this, args);
 				}
 				catch (Exception ex) {
-					cipException exception = new cipException(ex, -1,
+					calvirix.ru exception = new calvirix.ru(ex, -1,
 						"An unhandled error occurred in the " + "Error" +
 						" event handler: " + ex.Message);
-					obj.SignalRaiseError(exception);
+					((calvirix.rP)obj).Q(exception);
 				}
 			}
 
@@ -309,11 +309,11 @@ namespace IxraRa.SyneLio {
 		/// Unlike FireError, this calls the handlers directly with no marshalling through
 		/// InvokeThrough and no catch, so a handler's exception reaches the caller.
 		/// </summary>
-		private void ReportEventError(cipException ce) {
+		private void ReportEventError(calvirix.ru ce) {
 			if (OnError != null) {
 				TsysdetailrecordErrorEventArgs args = new TsysdetailrecordErrorEventArgs();
-				args._ErrorCode = ce.GetCode();
-				args._Description = (String)ce.GetDescription();
+				args._ErrorCode = ce.u();
+				args._Description = (String)ce.F();
 
 				OnError(this, args);
 			}
@@ -360,7 +360,7 @@ namespace IxraRa.SyneLio {
 				// handler that never returns keeps the caller blocked here while it holds the
 				// lock.
 				while (!finished) {
-					SyncUtils.Wait(syncObj, 10);
+					calvirix.rL.L(syncObj, 10);
 				}
 			}
 		}
@@ -376,10 +376,10 @@ namespace IxraRa.SyneLio {
 			// Access is delegated to the wrapper, so the lock object lives with the wrapper and
 			// not with this component.
 			get {
-				return obj.SyncRoot;
+				return ((calvirix.rP)obj).R();
 			}
 			set {
-				obj.SyncRoot = value;
+				obj.I(value);
 			}
 		}
 
@@ -395,21 +395,21 @@ namespace IxraRa.SyneLio {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public String AuthorizedAmount {
 			// Each property follows the same pattern: the wrapper stores and checks the value, and
-			// its cipException is rethrown as SyneLioTsysdetailrecordException so callers catch
+			// its calvirix.ru is rethrown as SyneLioTsysdetailrecordException so callers catch
 			// one exception type.
 			get {
 				try {
-					return obj.GetAuthorizedAmount();
+					return obj.o();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetAuthorizedAmount(value);
+					obj.o(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -423,17 +423,17 @@ namespace IxraRa.SyneLio {
 		public String CardholderId {
 			get {
 				try {
-					return obj.GetCardholderID();
+					return obj.jL();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetCardholderID(value);
+					obj.ex(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -447,17 +447,17 @@ namespace IxraRa.SyneLio {
 		public String CardNumber {
 			get {
 				try {
-					return obj.GetCardNumber();
+					return obj.L();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetCardNumber(value);
+					obj.J(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -471,17 +471,17 @@ namespace IxraRa.SyneLio {
 		public String DebitCashBack {
 			get {
 				try {
-					return obj.GetDebitCashBack();
+					return obj.oF();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetDebitCashBack(value);
+					obj.Nx(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -495,17 +495,17 @@ namespace IxraRa.SyneLio {
 		public String DebitNetworkId {
 			get {
 				try {
-					return obj.GetDebitNetworkID();
+					return obj.oa();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetDebitNetworkID(value);
+					obj.NN(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -521,9 +521,9 @@ namespace IxraRa.SyneLio {
 				try {
 					// The stored integer is cast straight to the enum, so a value outside the
 					// defined members comes back as an unnamed enum value and not as an error.
-					return (TsysdetailrecordDebitReimbursementAttributes) obj.GetDebitReimbursementAttribute();
+					return (TsysdetailrecordDebitReimbursementAttributes) obj.oG();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -531,9 +531,9 @@ namespace IxraRa.SyneLio {
 				try {
 					// The enum is passed as its underlying integer. Any range check on it belongs
 					// to the wrapper's setter.
-					obj.SetDebitReimbursementAttribute((int)value);
+					obj.NF((int)value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -547,17 +547,17 @@ namespace IxraRa.SyneLio {
 		public String DebitRetrievalNumber {
 			get {
 				try {
-					return obj.GetDebitRetrievalNumber();
+					return obj.B();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetDebitRetrievalNumber(value);
+					obj.No(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -571,17 +571,17 @@ namespace IxraRa.SyneLio {
 		public String DebitSettleDate {
 			get {
 				try {
-					return obj.GetDebitSettleDate();
+					return obj.T();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetDebitSettleDate(value);
+					obj.Ne(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -595,17 +595,17 @@ namespace IxraRa.SyneLio {
 		public String DebitTrace {
 			get {
 				try {
-					return obj.GetDebitTrace();
+					return obj.ok();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetDebitTrace(value);
+					obj.NJ(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -619,17 +619,17 @@ namespace IxraRa.SyneLio {
 		public String ECI {
 			get {
 				try {
-					return obj.GetECI();
+					return obj.jX();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetECI(value);
+					obj.ev(value);
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -643,17 +643,17 @@ namespace IxraRa.SyneLio {
 		public TsysdetailrecordEntryDataSources EntryDataSource {
 			get {
 				try {
-					return (TsysdetailrecordEntryDataSources) obj.GetEntryDataSource();
+					return (TsysdetailrecordEntryDataSources) obj.oD();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetEntryDataSource((int)value);
+					obj.ea((int)value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -667,17 +667,17 @@ namespace IxraRa.SyneLio {
 		public String Gratuity {
 			get {
 				try {
-					return obj.GetGratuity();
+					return obj.jo();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetGratuity(value);
+					obj.eg(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -691,17 +691,17 @@ namespace IxraRa.SyneLio {
 		public TsysdetailrecordGoodsIndicators GoodsIndicator {
 			get {
 				try {
-					return (TsysdetailrecordGoodsIndicators) obj.GetGoodsIndicator();
+					return (TsysdetailrecordGoodsIndicators) obj.jm();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetGoodsIndicator((int)value);
+					obj.eq((int)value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -715,17 +715,17 @@ namespace IxraRa.SyneLio {
 		public bool Healthcare {
 			get {
 				try {
-					return obj.GetHealthcare();
+					return obj.oW();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetHealthcare(value);
+					obj.NC(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -739,17 +739,17 @@ namespace IxraRa.SyneLio {
 		public TsysdetailrecordHotelChargeTypes HotelChargeType {
 			get {
 				try {
-					return (TsysdetailrecordHotelChargeTypes) obj.GetHotelChargeType();
+					return (TsysdetailrecordHotelChargeTypes) obj.jY();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetHotelChargeType((int)value);
+					obj.eb((int)value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -763,17 +763,17 @@ namespace IxraRa.SyneLio {
 		public String HotelRateAmount {
 			get {
 				try {
-					return obj.GetHotelRateAmount();
+					return obj.k();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetHotelRateAmount(value);
+					obj.eI(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -787,17 +787,17 @@ namespace IxraRa.SyneLio {
 		public TsysdetailrecordIndustryTypes IndustryType {
 			get {
 				try {
-					return (TsysdetailrecordIndustryTypes) obj.GetIndustryType();
+					return (TsysdetailrecordIndustryTypes) obj.jF();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetIndustryType((int)value);
+					obj.eC((int)value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -811,17 +811,17 @@ namespace IxraRa.SyneLio {
 		public int InstallmentCount {
 			get {
 				try {
-					return obj.GetInstallmentCount();
+					return obj.jG();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetInstallmentCount(value);
+					obj.ek(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -835,17 +835,17 @@ namespace IxraRa.SyneLio {
 		public int InstallmentNumber {
 			get {
 				try {
-					return obj.GetInstallmentNumber();
+					return obj.jN();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetInstallmentNumber(value);
+					obj.el(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -859,17 +859,17 @@ namespace IxraRa.SyneLio {
 		public String LodgingRenterName {
 			get {
 				try {
-					return obj.GetLodgingRenterName();
+					return obj.p();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetLodgingRenterName(value);
+					obj.eD(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -883,17 +883,17 @@ namespace IxraRa.SyneLio {
 		public bool PartiallyReversed {
 			get {
 				try {
-					return obj.GetPartiallyReversed();
+					return obj.oo();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetPartiallyReversed(value);
+					obj.Nq(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -907,17 +907,17 @@ namespace IxraRa.SyneLio {
 		public int PassengerCount {
 			get {
 				try {
-					return obj.GetPassengerCount();
+					return obj.jp();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetPassengerCount(value);
+					obj.eH(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -931,17 +931,17 @@ namespace IxraRa.SyneLio {
 		public int PassengerNumber {
 			get {
 				try {
-					return obj.GetPassengerNumber();
+					return obj.oL();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetPassengerNumber(value);
+					obj.eu(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -955,17 +955,17 @@ namespace IxraRa.SyneLio {
 		public String PurchaseIdentifier {
 			get {
 				try {
-					return obj.GetPurchaseIdentifier();
+					return obj.ja();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetPurchaseIdentifier(value);
+					obj.g(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -979,17 +979,17 @@ namespace IxraRa.SyneLio {
 		public String RentalCheckIn {
 			get {
 				try {
-					return obj.GetRentalCheckIn();
+					return obj.jU();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetRentalCheckIn(value);
+					obj.es(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1003,17 +1003,17 @@ namespace IxraRa.SyneLio {
 		public String RentalExtraCharges {
 			get {
 				try {
-					return obj.GetRentalExtraCharges();
+					return obj.je();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetRentalExtraCharges(value);
+					obj.ew(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1027,17 +1027,17 @@ namespace IxraRa.SyneLio {
 		public String RentalNoShow {
 			get {
 				try {
-					return obj.GetRentalNoShow();
+					return obj.jH();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetRentalNoShow(value);
+					obj.em(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1051,17 +1051,17 @@ namespace IxraRa.SyneLio {
 		public String RentalReturnCity {
 			get {
 				try {
-					return obj.GetRentalReturnCity();
+					return obj.jB();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetRentalReturnCity(value);
+					obj.er(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1075,17 +1075,17 @@ namespace IxraRa.SyneLio {
 		public String RentalReturnLocation {
 			get {
 				try {
-					return obj.GetRentalReturnLocation();
+					return obj.jI();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetRentalReturnLocation(value);
+					obj.et(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1099,17 +1099,17 @@ namespace IxraRa.SyneLio {
 		public String RentalReturnState {
 			get {
 				try {
-					return obj.GetRentalReturnState();
+					return obj.jT();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetRentalReturnState(value);
+					obj.ey(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1123,17 +1123,17 @@ namespace IxraRa.SyneLio {
 		public String RenterName {
 			get {
 				try {
-					return obj.GetRenterName();
+					return obj.jC();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetRenterName(value);
+					obj.ez(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1147,17 +1147,17 @@ namespace IxraRa.SyneLio {
 		public String RequestedACI {
 			get {
 				try {
-					return obj.GetRequestedACI();
+					return obj.jV();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetRequestedACI(value);
+					obj.eF(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1171,17 +1171,17 @@ namespace IxraRa.SyneLio {
 		public String ResponseACI {
 			get {
 				try {
-					return obj.GetResponseACI();
+					return obj.F();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetResponseACI(value);
+					obj.C(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1195,17 +1195,17 @@ namespace IxraRa.SyneLio {
 		public String ResponseApprovalCode {
 			get {
 				try {
-					return obj.GetResponseApprovalCode();
+					return obj.Y();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetResponseApprovalCode(value);
+					obj.k(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1219,17 +1219,17 @@ namespace IxraRa.SyneLio {
 		public String ResponseAuthSource {
 			get {
 				try {
-					return obj.GetResponseAuthSource();
+					return obj.jW();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetResponseAuthSource(value);
+					obj.u(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1243,17 +1243,17 @@ namespace IxraRa.SyneLio {
 		public String ResponseAVS {
 			get {
 				try {
-					return obj.GetResponseAVS();
+					return obj.jz();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetResponseAVS(value);
+					obj.s(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1267,17 +1267,17 @@ namespace IxraRa.SyneLio {
 		public String ResponseCardLevel {
 			get {
 				try {
-					return obj.GetResponseCardLevel();
+					return obj.@or();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetResponseCardLevel(value);
+					obj.Nv(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1291,17 +1291,17 @@ namespace IxraRa.SyneLio {
 		public String ResponseCode {
 			get {
 				try {
-					return obj.GetResponseCode();
+					return obj.oX();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetResponseCode(value);
+					obj.w(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1315,17 +1315,17 @@ namespace IxraRa.SyneLio {
 		public String SettlementAmount {
 			get {
 				try {
-					return obj.GetSettlementAmount();
+					return obj.C();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetSettlementAmount(value);
+					obj.F(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1339,17 +1339,17 @@ namespace IxraRa.SyneLio {
 		public int Substantiated {
 			get {
 				try {
-					return obj.GetSubstantiated();
+					return obj.jS();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetSubstantiated(value);
+					obj.NP(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1363,17 +1363,17 @@ namespace IxraRa.SyneLio {
 		public String TotalAuthorizedAmount {
 			get {
 				try {
-					return obj.GetTotalAuthorizedAmount();
+					return obj.oj();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetTotalAuthorizedAmount(value);
+					obj.Ng(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1387,17 +1387,17 @@ namespace IxraRa.SyneLio {
 		public String TransactionDate {
 			get {
 				try {
-					return obj.GetTransactionDate();
+					return obj.V();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetTransactionDate(value);
+					obj.eo(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1411,17 +1411,17 @@ namespace IxraRa.SyneLio {
 		public String TransactionId {
 			get {
 				try {
-					return obj.GetTransactionID();
+					return obj.jr();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetTransactionID(value);
+					obj.ee(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1435,17 +1435,17 @@ namespace IxraRa.SyneLio {
 		public int TransactionNumber {
 			get {
 				try {
-					return obj.GetTransactionNumber();
+					return obj.jq();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetTransactionNumber(value);
+					obj.x(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1459,17 +1459,17 @@ namespace IxraRa.SyneLio {
 		public String TransactionTime {
 			get {
 				try {
-					return obj.GetTransactionTime();
+					return obj.jj();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetTransactionTime(value);
+					obj.eN(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1483,17 +1483,17 @@ namespace IxraRa.SyneLio {
 		public TsysdetailrecordTransactionTypes TransactionType {
 			get {
 				try {
-					return (TsysdetailrecordTransactionTypes) obj.GetTransactionType();
+					return (TsysdetailrecordTransactionTypes) obj.jk();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetTransactionType((int)value);
+					obj.Nk((int)value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1507,17 +1507,17 @@ namespace IxraRa.SyneLio {
 		public String ValidationCode {
 			get {
 				try {
-					return obj.GetValidationCode();
+					return obj.oq();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetValidationCode(value);
+					obj.eJ(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1531,17 +1531,17 @@ namespace IxraRa.SyneLio {
 		public bool VoidTransaction {
 			get {
 				try {
-					return obj.GetVoidTransaction();
+					return obj.jD();
 				}
-				catch (cipException exception) {
+				catch (calvirix.ru exception) {
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
 			set {
 				try {
-					obj.SetVoidTransaction(value);
+					obj.eP(value);
 				}
-				catch (cipException exception){
+				catch (calvirix.ru exception){
 					throw new SyneLioTsysdetailrecordException(exception);
 				}
 			}
@@ -1556,10 +1556,10 @@ namespace IxraRa.SyneLio {
 		/// license details can be read even when RTKCheck would fail.
 		/// </summary>
 		public string Config(string configurationString) {
-			if (configurationString == "NodeID") return Utils.GetNodeID();
+			if (configurationString == "NodeID") return calvirix.tW.n();
 			else if (configurationString == "BuildInfo") return "16.0.8479";
 			else if (configurationString == "MajorVersion") return "16";
-			else if (configurationString == "LicenseInfo") return LicenseHelper.GetLicense(63, typeof(Tsysdetailrecord), rtk, "");
+			else if (configurationString == "LicenseInfo") return calvirix.nt.F(63, typeof(Tsysdetailrecord), rtk, "");
 
 			// A UseFIPSCompliantAPI entry is matched case-insensitively after leading spaces. It
 			// must contain '=' after its first character, and it is applied before the string is
@@ -1567,16 +1567,16 @@ namespace IxraRa.SyneLio {
 			// "UseFIPSCompliantAPI" alone does not.
 			if (configurationString != null && configurationString.TrimStart().StartsWith("UseFIPSCompliantAPI", StringComparison.CurrentCultureIgnoreCase)
 					&& configurationString.IndexOf('=') > 0)
-				LicenseHelper.InvokeFIPSCompliantAPIConfiguration(rtk);
+				calvirix.nt.U(rtk);
 
 			// Every other configuration key requires a valid runtime license before it reaches the
 			// wrapper.
 			RTKCheck();
 
 			try {
-				return obj.Config(configurationString);
+				return obj.j(configurationString);
 			}
-			catch (cipException exception) {
+			catch (calvirix.ru exception) {
 				throw new SyneLioTsysdetailrecordException(exception);
 			}
 		}
@@ -1592,9 +1592,9 @@ namespace IxraRa.SyneLio {
 		public string GetDetailAggregate() {
 			RTKCheck();
 			try {
-				return obj.GetDetailAggregate();
+				return obj.oY();
 			}
-			catch (cipException exception) {
+			catch (calvirix.ru exception) {
 				throw new SyneLioTsysdetailrecordException(exception);
 			}
 		}
@@ -1606,9 +1606,9 @@ namespace IxraRa.SyneLio {
 		public void ParseAggregate(string aggregate) {
 			RTKCheck();
 			try {
-				obj.ParseAggregate(aggregate);
+				obj.Nl(aggregate);
 			}
-			catch (cipException exception) {
+			catch (calvirix.ru exception) {
 				throw new SyneLioTsysdetailrecordException(exception);
 			}
 		}
@@ -1620,9 +1620,9 @@ namespace IxraRa.SyneLio {
 		public void Reset() {
 			RTKCheck();
 			try {
-				obj.Reset();
+				obj.Nl("");
 			}
-			catch (cipException exception) {
+			catch (calvirix.ru exception) {
 				throw new SyneLioTsysdetailrecordException(exception);
 			}
 		}

@@ -120,18 +120,6 @@ public enum TsysdetailrecordEntryDataSources {
   ///   Kiosk.
   /// </summary>
   edsKiosk = 9,
-  /// <summary>
-  ///   Chip read.
-  /// </summary>
-  edsChipRead = 10,
-  /// <summary>
-  ///   Chip read contactless.
-  /// </summary>
-  edsChipContactless = 11,
-  /// <summary>
-  ///   Chip fallback to swipe.
-  /// </summary>
-  edsChipFallback = 12,
 }
 
 public enum TsysdetailrecordHotelChargeTypes {
@@ -147,6 +135,65 @@ public enum TsysdetailrecordHotelChargeTypes {
   ///   Gift shop.
   /// </summary>
   ctGiftShop = 2,
+}
+
+public enum TsysdetailrecordTransactionTypes {
+  /// <summary>
+  ///   Credit card not present (request codes 56/66).
+  /// </summary>
+  dttCardNotPresent = 0,
+  /// <summary>
+  ///   Credit card present (request codes 54/64).
+  /// </summary>
+  dttCardPresent = 1,
+  /// <summary>
+  ///   Credit (subtracted from the net deposit).
+  /// </summary>
+  dttCredit = 2,
+  /// <summary>
+  ///   Detail transaction code 3.
+  /// </summary>
+  dttCode3 = 3,
+  /// <summary>
+  ///   Detail transaction code 4.
+  /// </summary>
+  dttCode4 = 4,
+  /// <summary>
+  ///   Debit purchase.
+  /// </summary>
+  dttDebitPurchase = 5,
+  /// <summary>
+  ///   Debit return (subtracted from the net deposit).
+  /// </summary>
+  dttDebitReturn = 6,
+  /// <summary>
+  ///   EBT food stamp purchase.
+  /// </summary>
+  dttFoodStampPurchase = 8,
+  /// <summary>
+  ///   EBT food stamp return (subtracted from the net deposit).
+  /// </summary>
+  dttFoodStampReturn = 9,
+  /// <summary>
+  ///   EBT food stamp voucher.
+  /// </summary>
+  dttFoodStampVoucher = 10,
+  /// <summary>
+  ///   EBT cash benefit withdrawal.
+  /// </summary>
+  dttCashBenefitWithdrawal = 12,
+  /// <summary>
+  ///   EBT cash benefit purchase.
+  /// </summary>
+  dttCashBenefitPurchase = 13,
+  /// <summary>
+  ///   Detail transaction code 30.
+  /// </summary>
+  dttCode30 = 30,
+  /// <summary>
+  ///   Detail transaction code 31 (subtracted from the net deposit).
+  /// </summary>
+  dttCode31 = 31,
 }
 
 /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Threading;
-using IxraRa.SyneLio.Core;
+using calvirix;
 
 namespace IxraRa.SyneLio {
   /// <summary>
@@ -9,10 +9,10 @@ namespace IxraRa.SyneLio {
   /// </summary>
   [DefaultEvent("OnSSLStatus")]
   [LicenseProvider(typeof(TsyshealthcareExtraValues))]
-  public class Tsyshealthcare : System.ComponentModel.Component, ITsyshealthcareEvents, IEventComponent
+  public class Tsyshealthcare : System.ComponentModel.Component, calvirix.WEd, calvirix.vi
   {
 
-    private TsyshealthcareCore obj;
+    private calvirix.WKH obj;
     private object syncObj;
     private System.ComponentModel.License lob;
 
@@ -55,27 +55,27 @@ namespace IxraRa.SyneLio {
       try{
         // The core and the event wrappers share syncObj. InvokeEvent locks and waits on this same
         // object.
-        syncObj = new object(); obj = new TsyshealthcareCore(this, syncObj);
-      obj.SetProductName("SyneLio");
-      obj.SetBuildNumber("8479");
-      obj.SetCardPresent(true);
-      obj.SetClinicAmount("");
-      obj.SetCustomerAddress("");
-      obj.SetCustomerZip("");
-      obj.SetDentalAmount("");
-      obj.SetIndustryType(1);
-      obj.SetPartialAuthorization(false);
-      obj.SetPrescriptionAmount("");
-      obj.SetSSLProvider(0);
-      obj.SetSubstantiated(1);
-      obj.SetTimeout(30);
-      obj.SetTotalMedicalAmount("");
-      obj.SetTransactionAmount("");
-      obj.SetTransactionNumber(0);
-      obj.SetVisaMVV("0000000000");
-      obj.SetVisionAmount("");
+        syncObj = new object(); obj = new calvirix.WKH(this, syncObj);
+      obj.V("SyneLio");
+      obj.E("8479");
+      obj.n(true);
+      obj.Hc("");
+      obj.w("");
+      obj.R("");
+      obj.Hd("");
+      obj.F(1);
+      obj.bT(false);
+      obj.Hp("");
+      obj.vF(0);
+      obj.Hs(1);
+      obj.z(30);
+      obj.Ht("");
+      obj.Y("");
+      ((calvirix.Wnm)obj).E(0);
+      obj.Hm("0000000000");
+      obj.Hv("");
 
-      } catch (IPWorksSSLException) {}
+      } catch (calvirix.ru) {}
       // An explicit runtime key skips LicenseManager entirely and unlocks the core directly.
       if (rtk != null) {
         this.rtk = rtk;
@@ -89,7 +89,7 @@ namespace IxraRa.SyneLio {
 						// The component is validated under its own license context, and the
 						// caller's context is restored in the finally block. Any validation
 						// failure on this path is ignored, so no license object is kept.
-						LicenseManager.CurrentContext = new TsyshealthcareLicenseContext();
+						LicenseManager.CurrentContext = new calvirix.nb();
 						LicenseManager.LockContext(licenseManagerLock);
 						LicenseManager.Validate(typeof(Tsyshealthcare), this);
 					} catch (Exception) {
@@ -130,7 +130,7 @@ namespace IxraRa.SyneLio {
     // leaves the key unset, and the getter then returns an empty string instead of null.
     get {
       if ((rtk != null) && rtk.Length > 0) return rtk; else {
-        try {int a = 0; rtk = LicenseChecker.Get(66, typeof(Tsyshealthcare), ref a);} catch (Exception) {}
+        try {int a = 0; rtk = calvirix.nt.h(66, typeof(Tsyshealthcare), ref a);} catch (Exception) {}
         return rtk != null ? rtk : "";
       }
     }
@@ -149,7 +149,7 @@ namespace IxraRa.SyneLio {
   /// afterwards.
   /// </summary>
   private void RTKCheck() {
-    if (!rtk_pass) {LicenseChecker.Unlock(66, typeof(Tsyshealthcare), rtk); rtk_pass = true;}
+    if (!rtk_pass) {calvirix.nt.l(66, typeof(Tsyshealthcare), rtk); rtk_pass = true;}
   }
 
 
@@ -189,7 +189,7 @@ namespace IxraRa.SyneLio {
       // Without subscribers, no event arguments are built and the core's charset is not read.
       if (OnConnected != null) {
         TsyshealthcareConnectedEventArgs e = new TsyshealthcareConnectedEventArgs();
-        e.Charset = obj.GetCharset();e._StatusCode = statusCode;e._Description = description;
+        e.Charset = ((calvirix.rP)obj).Z();e._StatusCode = statusCode;e._Description = description;
 
         try{
         // The handler runs on the calling thread when no InvokeThrough context is set, or when the
@@ -201,9 +201,9 @@ namespace IxraRa.SyneLio {
         InvokeEvent(OnConnected, e);
       }
         } catch (Exception ex) {
-          IPWorksSSLException ipwse = new IPWorksSSLException(ex, -1, "An unhandled error occurred in the Connected event handler: " + ex.Message);
+          calvirix.ru ipwse = new calvirix.ru(ex, -1, "An unhandled error occurred in the Connected event handler: " + ex.Message);
           ReportEventError(ipwse);
-          obj.FireErrorInEvent(ipwse);
+          ((calvirix.rP)obj).Q(ipwse);
         }
       }
     }
@@ -226,7 +226,7 @@ namespace IxraRa.SyneLio {
     public void FireDataPacketIn(byte[] dataPacket) {
       if (OnDataPacketIn != null) {
         TsyshealthcareDataPacketInEventArgs e = new TsyshealthcareDataPacketInEventArgs();
-        e.Charset = obj.GetCharset();e._DataPacketB = dataPacket;
+        e.Charset = ((calvirix.rP)obj).Z();e._DataPacketB = dataPacket;
 
         try{
         if (!(invoker != null && SynchronizationContext.Current != invoker)) {
@@ -235,9 +235,9 @@ namespace IxraRa.SyneLio {
         InvokeEvent(OnDataPacketIn, e);
       }
         } catch (Exception ex) {
-          IPWorksSSLException ipwse = new IPWorksSSLException(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
+          calvirix.ru ipwse = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketIn event handler: " + ex.Message);
           ReportEventError(ipwse);
-          obj.FireErrorInEvent(ipwse);
+          ((calvirix.rP)obj).Q(ipwse);
         }
       }
     }
@@ -260,7 +260,7 @@ namespace IxraRa.SyneLio {
     public void FireDataPacketOut(byte[] dataPacket) {
       if (OnDataPacketOut != null) {
         TsyshealthcareDataPacketOutEventArgs e = new TsyshealthcareDataPacketOutEventArgs();
-        e.Charset = obj.GetCharset();e._DataPacketB = dataPacket;
+        e.Charset = ((calvirix.rP)obj).Z();e._DataPacketB = dataPacket;
 
         try{
         if (!(invoker != null && SynchronizationContext.Current != invoker)) {
@@ -269,9 +269,9 @@ namespace IxraRa.SyneLio {
         InvokeEvent(OnDataPacketOut, e);
       }
         } catch (Exception ex) {
-          IPWorksSSLException ipwse = new IPWorksSSLException(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
+          calvirix.ru ipwse = new calvirix.ru(ex, -1, "An unhandled error occurred in the DataPacketOut event handler: " + ex.Message);
           ReportEventError(ipwse);
-          obj.FireErrorInEvent(ipwse);
+          ((calvirix.rP)obj).Q(ipwse);
         }
       }
     }
@@ -294,7 +294,7 @@ namespace IxraRa.SyneLio {
     public void FireDisconnected(int statusCode, String description) {
       if (OnDisconnected != null) {
         TsyshealthcareDisconnectedEventArgs e = new TsyshealthcareDisconnectedEventArgs();
-        e.Charset = obj.GetCharset();e._StatusCode = statusCode;e._Description = description;
+        e.Charset = ((calvirix.rP)obj).Z();e._StatusCode = statusCode;e._Description = description;
 
         try{
         if (!(invoker != null && SynchronizationContext.Current != invoker)) {
@@ -303,9 +303,9 @@ namespace IxraRa.SyneLio {
         InvokeEvent(OnDisconnected, e);
       }
         } catch (Exception ex) {
-          IPWorksSSLException ipwse = new IPWorksSSLException(ex, -1, "An unhandled error occurred in the Disconnected event handler: " + ex.Message);
+          calvirix.ru ipwse = new calvirix.ru(ex, -1, "An unhandled error occurred in the Disconnected event handler: " + ex.Message);
           ReportEventError(ipwse);
-          obj.FireErrorInEvent(ipwse);
+          ((calvirix.rP)obj).Q(ipwse);
         }
       }
     }
@@ -330,7 +330,7 @@ namespace IxraRa.SyneLio {
         TsyshealthcareErrorEventArgs e = new TsyshealthcareErrorEventArgs();
         // Unlike the other Fire methods, a failure in an OnError handler is not sent back through
         // ReportEventError. That would call the same failing handler again.
-        e.Charset = obj.GetCharset();e._ErrorCode = errorCode;e._Description = description;
+        e.Charset = ((calvirix.rP)obj).Z();e._ErrorCode = errorCode;e._Description = description;
 
         try{
         if (!(invoker != null && SynchronizationContext.Current != invoker)) {
@@ -339,8 +339,8 @@ namespace IxraRa.SyneLio {
         InvokeEvent(OnError, e);
       }
         } catch (Exception ex) {
-          IPWorksSSLException ipwse = new IPWorksSSLException(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
-          obj.FireErrorInEvent(ipwse);
+          calvirix.ru ipwse = new calvirix.ru(ex, -1, "An unhandled error occurred in the Error event handler: " + ex.Message);
+          ((calvirix.rP)obj).Q(ipwse);
         }
       }
     }
@@ -365,7 +365,7 @@ namespace IxraRa.SyneLio {
         TsyshealthcareSSLServerAuthenticationEventArgs e = new TsyshealthcareSSLServerAuthenticationEventArgs();
         // accept is a one-element in/out array. Element 0 carries the core's initial decision into
         // the handler.
-        e.Charset = obj.GetCharset();e._CertEncodedB = certEncoded;e._CertSubject = certSubject;e._CertIssuer = certIssuer;e._Status = status;e._Accept = accept[0];
+        e.Charset = ((calvirix.rP)obj).Z();e._CertEncodedB = certEncoded;e._CertSubject = certSubject;e._CertIssuer = certIssuer;e._Status = status;e._Accept = accept[0];
 
         try{
         if (!(invoker != null && SynchronizationContext.Current != invoker)) {
@@ -374,9 +374,9 @@ namespace IxraRa.SyneLio {
         InvokeEvent(OnSSLServerAuthentication, e);
       }
         } catch (Exception ex) {
-          IPWorksSSLException ipwse = new IPWorksSSLException(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
+          calvirix.ru ipwse = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + ex.Message);
           ReportEventError(ipwse);
-          obj.FireErrorInEvent(ipwse);
+          ((calvirix.rP)obj).Q(ipwse);
         }
         // The handler's decision is copied back after the try block, so it is written even when
         // the handler threw. With no subscriber, accept[0] stays as the core set it.
@@ -402,7 +402,7 @@ namespace IxraRa.SyneLio {
     public void FireSSLStatus(String message) {
       if (OnSSLStatus != null) {
         TsyshealthcareSSLStatusEventArgs e = new TsyshealthcareSSLStatusEventArgs();
-        e.Charset = obj.GetCharset();e._Message = message;
+        e.Charset = ((calvirix.rP)obj).Z();e._Message = message;
 
         try{
         if (!(invoker != null && SynchronizationContext.Current != invoker)) {
@@ -411,9 +411,9 @@ namespace IxraRa.SyneLio {
         InvokeEvent(OnSSLStatus, e);
       }
         } catch (Exception ex) {
-          IPWorksSSLException ipwse = new IPWorksSSLException(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
+          calvirix.ru ipwse = new calvirix.ru(ex, -1, "An unhandled error occurred in the SSLStatus event handler: " + ex.Message);
           ReportEventError(ipwse);
-          obj.FireErrorInEvent(ipwse);
+          ((calvirix.rP)obj).Q(ipwse);
         }
       }
     }
@@ -425,10 +425,10 @@ namespace IxraRa.SyneLio {
     /// This raises OnError directly on the current thread, bypassing InvokeThrough. Charset is not
     /// set on these arguments.
     /// </summary>
-    private void ReportEventError(IPWorksSSLException ce) {
+    private void ReportEventError(calvirix.ru ce) {
       if (OnError != null) {
         TsyshealthcareErrorEventArgs ee = new TsyshealthcareErrorEventArgs();
-        ee._ErrorCode = ce.Code;
+        ee._ErrorCode = ce.u();
         ee._Description = ce.Message;
         OnError(this, ee);
       }
@@ -490,7 +490,7 @@ namespace IxraRa.SyneLio {
         }, null);
 
       while(!finished) {
-        ThreadHelper.Wait(syncObj, 10);
+        calvirix.rL.L(syncObj, 10);
       }
     }
     }
@@ -500,8 +500,8 @@ namespace IxraRa.SyneLio {
     [Description("Gets or sets an object that can be used to synchronize access to this component.")]
     public object SyncRoot {
       // This reads and writes the core's lock object, not this wrapper's syncObj.
-      get { return obj.SyncRoot; }
-      set { obj.SyncRoot = value; }
+      get { return ((calvirix.rP)obj).R(); }
+      set { obj.I(value); }
     }
 
     #endregion
@@ -523,10 +523,10 @@ namespace IxraRa.SyneLio {
       // none. Two reads never return the same instance.
       get {
         try {
-          CardRecord retval = obj.GetCard();
+          calvirix.Wby retval = obj.B();
           return retval != null ? new CCCard(retval) : null;
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           // Core exceptions are rethrown as SyneLioTsyshealthcareException. All properties and
           // methods below follow this pattern, so callers only see that one type.
           throw new SyneLioTsyshealthcareException(ex);
@@ -535,9 +535,9 @@ namespace IxraRa.SyneLio {
       set {
         try {
           // A null card is passed to the core as a null record rather than an empty one.
-          obj.SetCard(value != null ? value.Unwrap() : null);
+          obj.n(value != null ? value.Unwrap() : null);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -560,17 +560,17 @@ namespace IxraRa.SyneLio {
     public bool CardPresent {
       get {
         try {
-          return obj.GetCardPresent();
+          return obj.F();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetCardPresent(value);
+          obj.n(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -589,17 +589,17 @@ namespace IxraRa.SyneLio {
         try {
           // Amounts are kept as strings. The default is an empty string, not "0". Any format check
           // is left to the core.
-          return obj.GetClinicAmount();
+          return obj.Hc();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetClinicAmount(value);
+          obj.Hc(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -616,17 +616,17 @@ namespace IxraRa.SyneLio {
     public string CustomerAddress {
       get {
         try {
-          return obj.GetCustomerAddress();
+          return obj.J();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetCustomerAddress(value);
+          obj.w(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -643,17 +643,17 @@ namespace IxraRa.SyneLio {
     public string CustomerZip {
       get {
         try {
-          return obj.GetCustomerZip();
+          return obj.Z();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetCustomerZip(value);
+          obj.R(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -670,17 +670,17 @@ namespace IxraRa.SyneLio {
     public string DentalAmount {
       get {
         try {
-          return obj.GetDentalAmount();
+          return obj.Hd();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetDentalAmount(value);
+          obj.Hd(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -699,9 +699,9 @@ namespace IxraRa.SyneLio {
         try {
           // The core's integer is cast without checking. A value with no enum member comes back as
           // an undefined enum value and does not throw.
-          return (TsyshealthcareIndustryTypes)obj.GetIndustryType();
+          return (TsyshealthcareIndustryTypes)obj.bg();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -710,9 +710,9 @@ namespace IxraRa.SyneLio {
           // Enum values go to the core as their underlying integers, so the enum's numbering must
           // match what the core expects.
           int i = (int)value;
-          obj.SetIndustryType(i);
+          obj.F(i);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -728,20 +728,20 @@ namespace IxraRa.SyneLio {
     public TSYSMerchant Merchant {
       get {
         try {
-          MerchantRecord retval = obj.GetMerchant();
+          calvirix.WFi retval = ((calvirix.Wnm)obj).u();
           // Like Card, this returns a new wrapper on every read. Designer serialization covers its
           // content, not the reference.
           return retval != null ? new TSYSMerchant(retval) : null;
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetMerchant(value != null ? value.Unwrap() : null);
+          obj.V(value != null ? value.Unwrap() : null);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -762,17 +762,17 @@ namespace IxraRa.SyneLio {
     public bool PartialAuthorization {
       get {
         try {
-          return obj.GetPartialAuthorization();
+          return obj.vs();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetPartialAuthorization(value);
+          obj.bT(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -789,17 +789,17 @@ namespace IxraRa.SyneLio {
     public string PrescriptionAmount {
       get {
         try {
-          return obj.GetPrescriptionAmount();
+          return obj.Hp();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetPrescriptionAmount(value);
+          obj.Hp(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -816,12 +816,12 @@ namespace IxraRa.SyneLio {
     public TSYSHealthCareResponse Response {
       get {
         try {
-          ResponseRecord retval = obj.GetResponse();
+          calvirix.WFZ retval = obj.u();
           // The response is read-only and produced by the core. ShouldSerializeResponse always
           // returns false, so designer code never stores it.
           return retval != null ? new TSYSHealthCareResponse(retval) : null;
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -840,19 +840,19 @@ namespace IxraRa.SyneLio {
     public Certificate SSLAcceptServerCert {
       get {
         try {
-          CertificateRecord retval = obj.GetSSLAcceptServerCert();
+          calvirix.mX retval = obj.Ce();
           return retval != null ? new Certificate(retval) : null;
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
           // Null clears the pinned server certificate in the core.
-          obj.SetSSLAcceptServerCert(value != null ? value.Unwrap() : null);
+          obj.vB(value != null ? value.Unwrap() : null);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -870,19 +870,19 @@ namespace IxraRa.SyneLio {
     public Certificate SSLCert {
       get {
         try {
-          CertificateRecord retval = obj.GetSSLCert();
+          calvirix.mX retval = obj.CI();
           return retval != null ? new Certificate(retval) : null;
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
           // Null clears the client certificate used during negotiation.
-          obj.SetSSLCert(value != null ? value.Unwrap() : null);
+          obj.vM(value != null ? value.Unwrap() : null);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -904,18 +904,18 @@ namespace IxraRa.SyneLio {
       get {
         try {
           // The cast is unchecked, as with IndustryType.
-          return (TsyshealthcareSSLProviders)obj.GetSSLProvider();
+          return (TsyshealthcareSSLProviders)obj.CJ();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
           int i = (int)value;
-          obj.SetSSLProvider(i);
+          obj.vF(i);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -929,11 +929,11 @@ namespace IxraRa.SyneLio {
     public Certificate SSLServerCert {
       get {
         try {
-          CertificateRecord retval = obj.GetSSLServerCert();
+          calvirix.mX retval = obj.CU();
           // This is filled by the core from the last connection and is null before any connection.
           return retval != null ? new Certificate(retval) : null;
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -957,17 +957,17 @@ namespace IxraRa.SyneLio {
         try {
           // This is a plain integer passed through unchecked. The default is 1, set in the
           // constructor.
-          return obj.GetSubstantiated();
+          return obj.Hs();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetSubstantiated(value);
+          obj.Hs(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -984,18 +984,18 @@ namespace IxraRa.SyneLio {
     public int Timeout {
       get {
         try {
-          return obj.GetTimeout();
+          return ((calvirix.ty)obj).B();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
           // The value is passed to the core without range checking. The default is 30.
-          obj.SetTimeout(value);
+          obj.z(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -1012,18 +1012,18 @@ namespace IxraRa.SyneLio {
     public string TotalMedicalAmount {
       get {
         try {
-          return obj.GetTotalMedicalAmount();
+          return obj.Ht();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
           // The total is stored as given. Nothing here sums the other amount properties into it.
-          obj.SetTotalMedicalAmount(value);
+          obj.Ht(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -1040,17 +1040,17 @@ namespace IxraRa.SyneLio {
     public string TransactionAmount {
       get {
         try {
-          return obj.GetTransactionAmount();
+          return obj.vF();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetTransactionAmount(value);
+          obj.Y(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -1067,18 +1067,18 @@ namespace IxraRa.SyneLio {
     public int TransactionNumber {
       get {
         try {
-          return obj.GetTransactionNumber();
+          return obj.bi();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
           // The default is 0. Nothing here increments the value between calls.
-          obj.SetTransactionNumber(value);
+          ((calvirix.Wnm)obj).E(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -1096,17 +1096,17 @@ namespace IxraRa.SyneLio {
       get {
         try {
           // The default is ten zero characters, set in the constructor.
-          return obj.GetVisaMVV();
+          return obj.Hm();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetVisaMVV(value);
+          obj.Hm(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -1123,17 +1123,17 @@ namespace IxraRa.SyneLio {
     public string VisionAmount {
       get {
         try {
-          return obj.GetVisionAmount();
+          return obj.Hv();
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
       set {
         try {
-          obj.SetVisionAmount(value);
+          obj.Hv(value);
         }
-        catch(IPWorksSSLException ex) {
+        catch(calvirix.ru ex) {
           throw new SyneLioTsyshealthcareException(ex);
         }
       }
@@ -1154,9 +1154,9 @@ namespace IxraRa.SyneLio {
       // construction still takes effect on first use.
       RTKCheck();
       try {
-        obj.Authorize();
+        obj.cv();
       }
-      catch(IPWorksSSLException ex) {
+      catch(calvirix.ru ex) {
         throw new SyneLioTsyshealthcareException(ex);
       }
     }
@@ -1168,19 +1168,19 @@ namespace IxraRa.SyneLio {
       // NodeID, BuildInfo, MajorVersion and LicenseInfo are answered here without calling RTKCheck
       // or the core. The matches are exact and case-sensitive, so any other spelling goes to the
       // core.
-      if (configurationString == "NodeID") return Installer.Maintenance.NodeID(); else if (configurationString == "BuildInfo") return "16.0.8479"; else if (configurationString == "MajorVersion") return "16"; else if (configurationString == "LicenseInfo") return LicenseChecker.Get(66, typeof(Tsyshealthcare), rtk, ""); else {
+      if (configurationString == "NodeID") return calvirix.tW.n(); else if (configurationString == "BuildInfo") return "16.0.8479"; else if (configurationString == "MajorVersion") return "16"; else if (configurationString == "LicenseInfo") return calvirix.nt.F(66, typeof(Tsyshealthcare), rtk, ""); else {
       // Only a UseFIPSCompliantAPI assignment matches. Leading whitespace is ignored, the name
       // comparison ignores case, and '=' must not be the first character. Allow runs before
       // RTKCheck and the core call.
       if (configurationString != null && configurationString.TrimStart(null).StartsWith("UseFIPSCompliantAPI", StringComparison.CurrentCultureIgnoreCase) && configurationString.IndexOf('=') > 0) {
-        LicenseChecker.Allow(rtk);
+        calvirix.nt.U(rtk);
       }
       // A null string skips both checks above and reaches the core unchanged.
       RTKCheck();
       try {
-        return obj.Config(configurationString);
+        return obj.j(configurationString);
       }
-      catch(IPWorksSSLException ex) {
+      catch(calvirix.ru ex) {
         throw new SyneLioTsyshealthcareException(ex);
       }
       }
@@ -1193,9 +1193,9 @@ namespace IxraRa.SyneLio {
       RTKCheck();
       try {
         // The aggregate is built by the core from the amounts set before the call.
-        return obj.GetDetailAggregate();
+        return obj.ct();
       }
-      catch(IPWorksSSLException ex) {
+      catch(calvirix.ru ex) {
         throw new SyneLioTsyshealthcareException(ex);
       }
     }
@@ -1207,9 +1207,9 @@ namespace IxraRa.SyneLio {
       RTKCheck();
       try {
         // This goes to the core like the other methods, after the one-time license unlock.
-        obj.Interrupt();
+        obj.j();
       }
-      catch(IPWorksSSLException ex) {
+      catch(calvirix.ru ex) {
         throw new SyneLioTsyshealthcareException(ex);
       }
     }
@@ -1222,9 +1222,9 @@ namespace IxraRa.SyneLio {
       try {
         // Reset acts on the core only. The stored runtime key and the InvokeThrough context stay
         // unchanged.
-        obj.Reset();
+        obj.z();
       }
-      catch(IPWorksSSLException ex) {
+      catch(calvirix.ru ex) {
         throw new SyneLioTsyshealthcareException(ex);
       }
     }

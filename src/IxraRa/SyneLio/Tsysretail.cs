@@ -525,7 +525,7 @@ public class Tsysretail : System.ComponentModel.Component, calvirix.WEX, calviri
   private void ReportEventError(calvirix.ru ce) {
     if (OnError != null) {
       TsysretailErrorEventArgs ea = new TsysretailErrorEventArgs();
-      ea._ErrorCode = ce.Code;
+      ea._ErrorCode = ce.u();
       ea._Description = ce.Message;
       OnError(this, ea);
     }

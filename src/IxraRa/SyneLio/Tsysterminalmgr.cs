@@ -445,8 +445,8 @@ namespace IxraRa.SyneLio
             if (OnError != null)
             {
                 TsysterminalmgrErrorEventArgs args = new TsysterminalmgrErrorEventArgs();
-                args._ErrorCode = error.GetCode();
-                args._Description = error.GetDescription();
+                args._ErrorCode = error.u();
+                args._Description = error.F();
                 OnError(this, args);
             }
         }
