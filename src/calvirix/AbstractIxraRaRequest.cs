@@ -11,7 +11,7 @@ namespace calvirix
       
       public WED n = new WED();
       
-      public rE transactionNumber = new rE();
+      public rE K = new rE();
       
       protected internal bool transArmorTokenSet = false;
       
@@ -19,9 +19,9 @@ namespace calvirix
       {
       }
       
-      public string GetTransactionNumber()
+      public string k()
       {
-         return transactionNumber.o();
+         return K.o();
       }
       
       public virtual int SS()
@@ -34,20 +34,20 @@ namespace calvirix
          return allowPartialAuths;
       }
       
-      public override int SU(int platform)
+      public override int SX(int platform)
       {
          // This subclass accepts platforms 0, 1 and 3 only. Platform 2 is rejected here even
          // though the base class maps it to service ID 111.
          if (platform != 0 && platform != 1 && platform != 3) throw new ru(503, "Invalid FDMSPlatform");
-         return base.SU(platform);
+         return base.SX(platform);
       }
       
-      public int SetTransactionNumber(string value)
+      public int o(string value)
       {
-         return cwf.m(transactionNumber, value, 14);
+         return cwf.m(K, value, 14);
       }
       
-      public virtual int SX(int value)
+      public virtual int SU(int value)
       {
          if (value < 0 || value >= 7) throw new ru(503, "Invalid IndustryType");
          industryType = value;
@@ -62,19 +62,19 @@ namespace calvirix
       
       public override string Sc()
       {
-         return GetTransactionNumber();
+         return k();
       }
       
       public override void z()
       {
          base.z();
-         this.SetDatawireId("");
+         this.h("");
          this.SK("");
-         this.SetTerminalId("");
-         this.SetTransactionNumber("");
+         this.L("");
+         this.o("");
          // The reset ends with platform 0 (service ID "104") and empty identifiers. Each setter
          // goes through the same formatting as a normal assignment.
-         this.SU(0);
+         this.SX(0);
          this.hO("");
          allowPartialAuths = false;
          qg(0L);
@@ -225,11 +225,11 @@ namespace calvirix
       {
          // This gives the explicit TransactionNumber message before the base check on ClientRef,
          // which returns the same value.
-         if (transactionNumber.x("")) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
+         if (K.x("")) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
          return base.Sf();
       }
       
-      public bool CheckValue(string value)
+      public bool F(string value)
       {
          return cwf.s(value);
       }
@@ -328,8 +328,8 @@ namespace calvirix
          int result = 0;
          cwf.F(packet, 'K');
          cwf.u(packet, ".");
-         cwf.F(packet, GetMerchantNumber(), (int) 12);
-         cwf.g(packet, this.GetTerminalId(), (int) 6);
+         cwf.F(packet, w(), (int) 12);
+         cwf.g(packet, this.s(), (int) 6);
          cwf.i(packet, (byte) 28);
          this.n.Q(packet);
          cwf.i(packet, (byte) 28);
@@ -352,8 +352,8 @@ namespace calvirix
          int result = 0;
          cwf.F(packet, 'O');
          cwf.u(packet, ".");
-         cwf.F(packet, GetMerchantNumber(), (int) 12);
-         cwf.g(packet, this.GetTerminalId(), (int) 6);
+         cwf.F(packet, w(), (int) 12);
+         cwf.g(packet, this.s(), (int) 6);
          cwf.i(packet, (byte) 28);
          this.n.F(packet, entrySource);
          cwf.i(packet, (byte) 28);
@@ -374,7 +374,7 @@ namespace calvirix
             }
             else { cwf.u(packet, cardData); }
          }
-         this.n.L(packet, entrySource, cardData, this.GetTerminalId());
+         this.n.L(packet, entrySource, cardData, this.s());
          cwf.i(packet, (byte) 28);
          return result;
       }
@@ -382,9 +382,9 @@ namespace calvirix
       private int SendTokenRequest(string payload, int length)
       {
          int result = 0;
-         if (base.merchantNumber.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
-         if (terminalId.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
-         if (transactionNumber.x("")) throw new ru(593, "You must specify a TransactionNumber.");
+         if (base.q.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
+         if (cwa.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
+         if (K.x("")) throw new ru(593, "You must specify a TransactionNumber.");
          this.SendTransaction(payload, length);
          return result;
       }
@@ -393,7 +393,7 @@ namespace calvirix
       {
          Cu document = new Cu(null, new object());
          document.vD(true);
-         document.vG(responseData.u());
+         document.vG(cwe.u());
          // The key-response payload is parsed before the status is checked, so an A0SP field is
          // taken even from a failed response.
          this.ParseKeyResponse(cwg.L(document, "/Response/TransactionResponse/Payload"));
@@ -482,23 +482,23 @@ namespace calvirix
       
       protected internal rE applicationId = new rE();
       
-      public rE datawireId = new rE();
+      public rE cvy = new rE();
 
-      public rE merchantNumber = new rE();
+      public rE q = new rE();
       
-      public rE terminalId = new rE();
+      public rE cwa = new rE();
       
-      public rE serviceId = new rE();
+      public rE cwb = new rE();
       
       public rE groupId = new rE();
       
-      public rE statusCode = new rE();
+      public rE S = new rE();
       
-      public rE returnCode = new rE();
+      public rE cwc = new rE();
       
       public rE sessionContext = new rE();
       
-      public Ju responseData = new Ju();
+      public Ju cwe = new Ju();
       
       protected internal Ju b = new Ju();
       
@@ -524,7 +524,7 @@ namespace calvirix
       {
       }
       
-      public string GetApplicationId()
+      public string h()
       {
          return applicationId.o();
       }
@@ -534,9 +534,9 @@ namespace calvirix
          return clientTimeout;
       }
       
-      public string GetDatawireId()
+      public string d()
       {
-         return datawireId.o();
+         return cvy.o();
       }
       
       public bool GetDebugTrace()
@@ -544,44 +544,44 @@ namespace calvirix
          return debugTrace;
       }
       
-      public int GetPlatform()
+      public int J()
       {
          return fdmsPlatform;
       }
       
-      public string GetMerchantNumber()
+      public string w()
       {
-         return merchantNumber.o();
+         return q.o();
       }
       
-      public string GetTerminalId()
+      public string s()
       {
-         return terminalId.o();
+         return cwa.o();
       }
       
       public string GetServiceId()
       {
-         return serviceId.o();
+         return cwb.o();
       }
       
-      public string GetGroupId()
+      public string i()
       {
          return groupId.o();
       }
       
       public string GetStatusCode()
       {
-         return statusCode.o();
+         return S.o();
       }
       
       public string GetReturnCode()
       {
-         return returnCode.o();
+         return cwc.o();
       }
       
       public string GetStatus()
       {
-         return statusCode.o();
+         return S.o();
       }
       
       public virtual string Sc()
@@ -595,7 +595,7 @@ namespace calvirix
          base.z(timeout);
       }
       
-      public int SetApplicationId(string value)
+      public int F(string value)
       {
          return applicationId.k(value);
       }
@@ -606,12 +606,12 @@ namespace calvirix
          return 0;
       }
       
-      public int SetDatawireId(string value)
+      public int h(string value)
       {
-         return datawireId.k(value);
+         return cvy.k(value);
       }
       
-      public virtual int SU(int platform)
+      public virtual int SX(int platform)
       {
          // Each platform sets its service ID: 0 gives "104", 1 gives "116", 2 gives "111" and 3
          // gives "160". A later ServiceId setting overrides this until the platform is set again.
@@ -626,20 +626,20 @@ namespace calvirix
       
       public virtual int SK(string value)
       {
-         return cwf.F(merchantNumber, value, 16, (int) 1);
+         return cwf.F(q, value, 16, (int) 1);
       }
       
-      public int SetTerminalId(string value)
+      public int L(string value)
       {
-         return cwf.F(terminalId, value, 11, 1);
+         return cwf.F(cwa, value, 11, 1);
       }
       
       public int SetServiceId(string value)
       {
-         return serviceId.k(value);
+         return cwb.k(value);
       }
       
-      public int SetGroupId(string value)
+      public int T(string value)
       {
          return cwf.F(groupId, value, 13, 1);
       }
@@ -649,10 +649,10 @@ namespace calvirix
          base.z();
          base64Payloads = false;
          debugTrace = false;
-         this.SetApplicationId("YOUR_DATAWIRE_APP_ID");
+         this.F("YOUR_DATAWIRE_APP_ID");
          this.qh("Sample Gateway Kit 16.X.X");
-         statusCode.N();
-         returnCode.N();
+         S.N();
+         cwc.N();
          this.hr(true);
       }
       
@@ -899,13 +899,13 @@ namespace calvirix
                // This runs in the finally block, so the response text is captured and reported
                // even when the post throws. ProcessSessionResponse is reached only when the post
                // itself succeeds.
-               responseData.V(this.GetResponseText());
-               if (responseData.i() > 0)
+               cwe.V(this.GetResponseText());
+               if (cwe.i() > 0)
                   this.Dq("Response received from host.");
                else
                   this.Dq("No response received from host.");
                if (this.GetDebugTrace())
-                  this.Dq(responseData.u());
+                  this.Dq(cwe.u());
                this.Da(this.Wy());
             }
          }
@@ -960,9 +960,9 @@ namespace calvirix
             throw error;
          }
          this.Dq("Response received from server.");
-         this.responseData.V(this.GetResponseText());
+         this.cwe.V(this.GetResponseText());
          if (this.GetDebugTrace())
-            this.Dq(responseData.u());
+            this.Dq(cwe.u());
          this.Da(this.Wy());              
          return ProcessTransactionResponse();
       }
@@ -1048,8 +1048,8 @@ namespace calvirix
       {
          Cu document = new Cu(null, new object());
          document.vD(true);
-         document.vG(responseData.u());
-         returnCode.k(cwg.L(document, "/Response/TransactionResponse/ReturnCode"));         
+         document.vG(cwe.u());
+         cwc.k(cwg.L(document, "/Response/TransactionResponse/ReturnCode"));         
          b.V(cwg.L(document, "/Response/TransactionResponse/Payload"));
          if (base64Payloads)
          {
@@ -1078,7 +1078,7 @@ namespace calvirix
          }
          // A StatusCode of OK or Retry still fails here unless the return code is exactly "000".
          // The code is converted to an int only to look up the message text.
-         if (!returnCode.x("000")) throw new ru(531, GetReturnCodeMessage((int) returnCode.C()));
+         if (!cwc.x("000")) throw new ru(531, GetReturnCodeMessage((int) cwc.C()));
          return 0;
       }
       
@@ -1086,16 +1086,16 @@ namespace calvirix
       {
          // An empty response body fails before parsing, so CheckStatus never runs on an empty
          // document.
-         if (responseData.i() == 0) throw new ru(520, "Empty response returned from host.");
+         if (cwe.i() == 0) throw new ru(520, "Empty response returned from host.");
          Cu document = new Cu(null, new object());
          document.vD(true);
-         document.vG(responseData.u());
+         document.vG(cwe.u());
          CheckStatus(document);
          switch (sessionType)
          {
             case 0:
-               returnCode.k(cwg.L(document, "/Response/InitiateSessionResponse/ReturnCode"));
-               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
+               cwc.k(cwg.L(document, "/Response/InitiateSessionResponse/ReturnCode"));
+               if (!cwc.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) cwc.C()));
                // The session context from the initiate response is stored for the later
                // SessionTransaction and TerminateSession requests, which refuse to send without
                // it.
@@ -1103,13 +1103,13 @@ namespace calvirix
                b.V(cwg.L(document, "/Response/InitiateSessionResponse/Payload"));
                break;
             case 1:
-               returnCode.k(cwg.L(document, "/Response/SessionTransactionResponse/ReturnCode"));
-               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
+               cwc.k(cwg.L(document, "/Response/SessionTransactionResponse/ReturnCode"));
+               if (!cwc.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) cwc.C()));
                b.V(cwg.L(document, "/Response/SessionTransactionResponse/Payload"));
                break;
             case 2:
-               returnCode.k(cwg.L(document, "/Response/TerminateSessionResponse/ReturnCode"));
-               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
+               cwc.k(cwg.L(document, "/Response/TerminateSessionResponse/ReturnCode"));
+               if (!cwc.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) cwc.C()));
                b.V(cwg.L(document, "/Response/TerminateSessionResponse/Payload"));
                break;
             default:
@@ -1148,15 +1148,15 @@ namespace calvirix
          // The StatusCode attribute must be the first attribute of the Status element. If it is
          // missing or comes later, the response is rejected.
          if ((object) document.vc(0) == (object) null || this.B(document.vc(0), "StatusCode") != 0) throw new ru(529, "No StatusCode attribute returned in Status tag.");
-         statusCode.k(document.vf(0));
+         S.k(document.vf(0));
          // OK and Retry are the only success statuses. Any other status throws code 530 with the
          // decoded element text appended.
-         if (statusCode.i("OK") || statusCode.i("Retry")) return 0;
+         if (S.i("OK") || S.i("Retry")) return 0;
          else
          {
             rE message = new rE();
             message.k("\'");
-            message.p(statusCode.o());
+            message.p(S.o());
             message.p("\' StatusCode returned by server: ");
             DecodeEntities(document.cW(), message);
             throw new ru(530, message.o());
@@ -1198,34 +1198,34 @@ namespace calvirix
          // Platform 3 prefixes the Auth value with the GroupId and sends the terminal ID padded
          // with '0' to 8 characters. Other platforms send MerchantNumber|TerminalId as stored.
          // Validate requires a GroupId on platform 3 for this reason.
-         if (this.GetPlatform() == 3)
+         if (this.J() == 3)
          {
-            auth.k(GetGroupId());
+            auth.k(i());
             // Pads the terminal ID with '0' to 8 characters before it is added to the Auth value.
-            cwf.m(paddedTerminalId, GetTerminalId(), 8, '0', 2);
+            cwf.m(paddedTerminalId, s(), 8, '0', 2);
          }
-         auth.p(GetMerchantNumber());
+         auth.p(w());
          auth.m('|');
-         if (this.GetPlatform() == 3)
+         if (this.J() == 3)
          {
             auth.p(paddedTerminalId.u());
          }
          else
          {
-            auth.p(GetTerminalId());
+            auth.p(s());
          }         
          // On platform 3 an empty Datawire ID still goes out as an explicit empty DID element, so
          // the request carries the tag even before an ID is assigned. Other platforms emit DID
          // through the cwf.
-         if (this.GetPlatform() == 3 && q(this.GetDatawireId()) == 0)
+         if (this.J() == 3 && q(this.d()) == 0)
          {
             request.p("<DID></DID>\n");
          }
          else
          {
-            cwf.J(request, "DID", this.GetDatawireId());
+            cwf.J(request, "DID", this.d());
          }                  
-         cwf.J(request, "App", this.GetApplicationId());
+         cwf.J(request, "App", this.h());
          cwf.a(request, "Auth", auth);
          cwf.J(request, "ClientRef", this.Sc());
          request.p("</ReqClientID>\n");
@@ -1239,13 +1239,13 @@ namespace calvirix
       
       public virtual int Sf()
       {
-         if (merchantNumber.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
-         if (terminalId.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
-         if (serviceId.x("")) throw new ru(593, "You must specify a ServiceId.");
+         if (q.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
+         if (cwa.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
+         if (cwb.x("")) throw new ru(593, "You must specify a ServiceId.");
          // GetClientRef returns an empty string in this base class, so this check passes only
          // through an override that supplies a reference.
          if (this.q(this.Sc()) == 0) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
-         if (this.GetPlatform() == 3 && groupId.x("")) throw new ru(593, "You must specify a GroupId.");
+         if (this.J() == 3 && groupId.x("")) throw new ru(593, "You must specify a GroupId.");
          return 0;
       }
    }
