@@ -188,7 +188,7 @@ namespace Stubs
             reply.Append(((seq + cents) % 10000).ToString("0000"));
             reply.Append((char)FS);
             if (code == "TA")
-                reply.Append("049").Append("GK" + Field(request, 9, 12).Trim() + sequence);
+                reply.Append("049").Append("GK" + Field(request, 9, 12).Trim() + sequence).Append((char)FS);
             else if (debit)
             {
                 // Debit block: trace 6, reference 8, approval 6, indicator 1, network 4.
@@ -197,6 +197,7 @@ namespace Stubs
                 reply.Append(declined ? "      " : approval);
                 reply.Append('A');
                 reply.Append("0001");
+                reply.Append((char)FS);
             }
             string text = reply.ToString();
             if (last2 == "53" && !terminalRequest) text = text.Substring(0, 40);

@@ -13,7 +13,15 @@ namespace calvirix
       
       public rE K = new rE();
       
-      protected internal bool transArmorTokenSet = false;
+      protected internal bool i = false;
+      
+      /// <summary>
+      /// The Datawire StatusCode of the last response.
+      /// </summary>
+      protected internal rE S
+      {
+         get { return statusCode; }
+      }
       
       public ZK(object owner, object context) : base(owner, context)
       {
@@ -29,7 +37,7 @@ namespace calvirix
          return industryType;
       }
       
-      public bool GetAllowPartialAuths()
+      public bool o()
       {
          return allowPartialAuths;
       }
@@ -54,7 +62,7 @@ namespace calvirix
          return 0;
       }
       
-      public int SetAllowPartialAuths(bool value)
+      public int J(bool value)
       {
          allowPartialAuths = value;
          return 0;
@@ -79,7 +87,7 @@ namespace calvirix
          allowPartialAuths = false;
          qg(0L);
          this.n.F();
-         this.transArmorTokenSet = false;
+         this.i = false;
          this.n.u(0);
          this.hr(true);
       }
@@ -125,11 +133,11 @@ namespace calvirix
          {
             if (setting.e())
             {
-               return (GetAllowPartialAuths()) ? "True" : "False";
+               return (o()) ? "True" : "False";
             }
             else
             {
-               this.SetAllowPartialAuths(setting.g());
+               this.J(setting.g());
                return "";
             }
          }
@@ -169,7 +177,7 @@ namespace calvirix
             else
             {
                // Tracks that the token came from a setting. Reset clears this flag.
-               this.transArmorTokenSet = true;
+               this.i = true;
                this.n.w(setting.F());
                return "";
             }
@@ -199,6 +207,15 @@ namespace calvirix
             }
          }
          return base.j(setting);
+      }
+      
+      /// <summary>
+      /// Sends the request that the subclass builds (SK, which subclasses extend to clear their
+      /// previous response first).
+      /// </summary>
+      public new int R()
+      {
+         return SK();
       }
       
       public virtual int SK()
@@ -234,7 +251,7 @@ namespace calvirix
          return cwf.s(value);
       }
       
-      public int WriteThirdPartyProcessorIds(Ju packet, rb visaIdentifiers, rb processorIds, int cardType)
+      public int F(Ju packet, rb visaIdentifiers, rb processorIds, int cardType)
       {
          int result = 0;
          int count = 0;
@@ -300,12 +317,12 @@ namespace calvirix
          return result;
       }
       
-      public int GetToken(int entryDataSource, string cardData, bool option)
+      public int q(int entryDataSource, string cardData, bool option)
       {
-         return this.GetToken(entryDataSource, cardData, 0, 0, option);
+         return this.u(entryDataSource, cardData, 0, 0, option);
       }
       
-      public int GetToken(int entryDataSource, string cardData, int expMonth, int expYear, bool option)
+      public int u(int entryDataSource, string cardData, int expMonth, int expYear, bool option)
       {
          int result = 0;
          // Token retrieval needs TransArmorMode to be non-zero. An empty card string is reported
@@ -397,7 +414,7 @@ namespace calvirix
          // The key-response payload is parsed before the status is checked, so an A0SP field is
          // taken even from a failed response.
          this.ParseKeyResponse(cwg.L(document, "/Response/TransactionResponse/Payload"));
-         return this.CheckStatus(document);
+         return this.x(document);
       }
       
       private int ParseKeyResponse(string payload)
@@ -424,7 +441,7 @@ namespace calvirix
          return result;
       }
       
-      protected internal int ParseCardData(rE cardNumber, rE expYear, rE expMonth, string trackData)
+      protected internal int C(rE cardNumber, rE expYear, rE expMonth, string trackData)
       {
          int result = 0;
          rE track = new rE();
@@ -464,7 +481,7 @@ namespace calvirix
          return result;
       }
       
-      protected internal long AbsoluteValue(long value)
+      protected internal long C(long value)
       {
          return System.Math.Abs(value);
       }
@@ -492,7 +509,7 @@ namespace calvirix
       
       public rE groupId = new rE();
       
-      public rE S = new rE();
+      public rE statusCode = new rE();
       
       public rE cwc = new rE();
       
@@ -529,7 +546,7 @@ namespace calvirix
          return applicationId.o();
       }
       
-      public int GetClientTimeout()
+      public int R()
       {
          return clientTimeout;
       }
@@ -539,7 +556,7 @@ namespace calvirix
          return cvy.o();
       }
       
-      public bool GetDebugTrace()
+      public bool k()
       {
          return debugTrace;
       }
@@ -559,7 +576,7 @@ namespace calvirix
          return cwa.o();
       }
       
-      public string GetServiceId()
+      public string V()
       {
          return cwb.o();
       }
@@ -569,19 +586,19 @@ namespace calvirix
          return groupId.o();
       }
       
-      public string GetStatusCode()
+      public string E()
       {
-         return S.o();
+         return statusCode.o();
       }
       
-      public string GetReturnCode()
+      public string M()
       {
          return cwc.o();
       }
       
-      public string GetStatus()
+      public string p()
       {
-         return S.o();
+         return statusCode.o();
       }
       
       public virtual string Sc()
@@ -651,7 +668,7 @@ namespace calvirix
          debugTrace = false;
          this.F("YOUR_DATAWIRE_APP_ID");
          this.qh("Sample Gateway Kit 16.X.X");
-         S.N();
+         statusCode.N();
          cwc.N();
          this.hr(true);
       }
@@ -671,7 +688,7 @@ namespace calvirix
             if (!setting.e())
                this.SetClientTimeout(setting.q());
             else
-               return this.GetClientTimeout().ToString() ?? "";
+               return this.R().ToString() ?? "";
             return "";
          }
          else if (setting.E("DebugTrace"))
@@ -687,7 +704,7 @@ namespace calvirix
             if (!setting.e())
                this.SetServiceId(setting.F());
             else
-               return this.GetServiceId();
+               return this.V();
             return "";
          }
          else if (setting.E("FirewallAutoDetect"))
@@ -755,12 +772,20 @@ namespace calvirix
          return base.j(setting);
       }
       
-      public void SetPostBody(rE body)
+      /// <summary>
+      /// Keeps the HTTP connection open between the posts of one exchange (PreserveConnection).
+      /// </summary>
+      public void s(bool value)
+      {
+         base.j(new rr("PreserveConnection=" + (value ? "True" : "False")));
+      }
+      
+      public void J(rE body)
       {
          this.hw(body.e());
       }
       
-      public string GetResponseText()
+      public string Y()
       {
          return rm.bc(this.Wy());
       }
@@ -899,12 +924,12 @@ namespace calvirix
                // This runs in the finally block, so the response text is captured and reported
                // even when the post throws. ProcessSessionResponse is reached only when the post
                // itself succeeds.
-               cwe.V(this.GetResponseText());
+               cwe.V(this.Y());
                if (cwe.i() > 0)
                   this.Dq("Response received from host.");
                else
                   this.Dq("No response received from host.");
-               if (this.GetDebugTrace())
+               if (this.k())
                   this.Dq(cwe.u());
                this.Da(this.Wy());
             }
@@ -923,7 +948,7 @@ namespace calvirix
          this.Dq("Building Transaction packet.");
          this.UU(request, "\'http://www.datawire.net/xmldtd/dwxmlapi3.dtd\'");
          request.p("<Transaction>\n");
-         cwf.J(request, "ServiceID", this.GetServiceId());
+         cwf.J(request, "ServiceID", this.V());
          request.p("<Payload");
          if (base64Payloads)
          {
@@ -935,10 +960,10 @@ namespace calvirix
          request.p("</Transaction>\n</Request>");
          
          this.Dq("Sending Payload Transaction");
-         if (this.GetDebugTrace())
+         if (this.k())
             this.Dq(request.o());         
          this.Dz(request.e());
-         this.SetPostBody(request);
+         this.J(request);
          rE message = new rE();
          message.k("Posting data to ");
          message.p(this.ot());
@@ -951,17 +976,17 @@ namespace calvirix
          }
          catch (ru error)
          {
-            if (this.debugTrace && this.q(this.GetResponseText()) > 0)
+            if (this.debugTrace && this.q(this.Y()) > 0)
             {
                this.Dq("Error received from server.");
-               this.Dq(this.GetResponseText());
+               this.Dq(this.Y());
             }
             this.Da(this.Wy());
             throw error;
          }
          this.Dq("Response received from server.");
-         this.cwe.V(this.GetResponseText());
-         if (this.GetDebugTrace())
+         this.cwe.V(this.Y());
+         if (this.k())
             this.Dq(cwe.u());
          this.Da(this.Wy());              
          return ProcessTransactionResponse();
@@ -985,7 +1010,7 @@ namespace calvirix
                // context behind.
                sessionContext.N();
                request.p("<InitiateSession>\n");
-               cwf.J(request, "ServiceID", this.GetServiceId());
+               cwf.J(request, "ServiceID", this.V());
                break;
             case 1:
                this.Dq("Building Session Payload transaction.");
@@ -1037,10 +1062,10 @@ namespace calvirix
          }
          request.p("</Request>");
          this.Dq("Sending Session Transaction");
-         if (GetDebugTrace())
+         if (k())
             this.Dq(request.o());
          Dz(request.e());
-         this.SetPostBody(request);
+         this.J(request);
          return this.PostSession((int) sessionType);
       }
       
@@ -1068,7 +1093,7 @@ namespace calvirix
          {
             // Any status failure is rethrown as code 530 with the original message, so callers see
             // one error code for all status problems.
-            CheckStatus(document);
+            x(document);
          }
          catch (ru error)
          {
@@ -1090,7 +1115,7 @@ namespace calvirix
          Cu document = new Cu(null, new object());
          document.vD(true);
          document.vG(cwe.u());
-         CheckStatus(document);
+         x(document);
          switch (sessionType)
          {
             case 0:
@@ -1135,7 +1160,7 @@ namespace calvirix
          return 0;
       }
       
-      public int CheckStatus(Cu document)
+      public int x(Cu document)
       {
          try
          {
@@ -1148,15 +1173,15 @@ namespace calvirix
          // The StatusCode attribute must be the first attribute of the Status element. If it is
          // missing or comes later, the response is rejected.
          if ((object) document.vc(0) == (object) null || this.B(document.vc(0), "StatusCode") != 0) throw new ru(529, "No StatusCode attribute returned in Status tag.");
-         S.k(document.vf(0));
+         statusCode.k(document.vf(0));
          // OK and Retry are the only success statuses. Any other status throws code 530 with the
          // decoded element text appended.
-         if (S.i("OK") || S.i("Retry")) return 0;
+         if (statusCode.i("OK") || statusCode.i("Retry")) return 0;
          else
          {
             rE message = new rE();
             message.k("\'");
-            message.p(S.o());
+            message.p(statusCode.o());
             message.p("\' StatusCode returned by server: ");
             DecodeEntities(document.cW(), message);
             throw new ru(530, message.o());
@@ -1190,7 +1215,7 @@ namespace calvirix
          request.p(dtdLocation);
          request.p(">\n");
          request.p("<Request Version=\'3\' ClientTimeout=\'");
-         request.w(this.GetClientTimeout());
+         request.w(this.R());
          request.p("\'>\n");
          request.p("<ReqClientID>\n");         
          rE auth = new rE();

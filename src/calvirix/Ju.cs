@@ -125,10 +125,11 @@ namespace calvirix
             Add(text);
         }
 
-        /// <summary>Sets the byte at index.</summary>
-        public void V(int index, byte value)
+        /// <summary>Appends count copies of value (Wnt: "repeating byte 28 five times").</summary>
+        public void V(int count, byte value)
         {
-            d0[index] = value;
+            for (int k = 0; k < count; k++)
+                d0.Add(value);
         }
 
         public void F(rE text)

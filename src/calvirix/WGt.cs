@@ -2664,7 +2664,7 @@ internal class WGt : ZK
 
 	protected internal override int SD(Ju payload)
 	{
-		if (((Za)this).f)
+		if (((Za)this).base64Payloads)
 		{
 			base.SD(payload);
 		}

@@ -17,6 +17,7 @@ namespace calvirix
 		private rE transactionTimeMs = new rE();
 		private rb serviceUrls = new rb();
 		public rE dgl = new rE();
+		private rE S { get { return statusCode; } }
 		/// <summary>
 		/// If the first argument is not a Wan, the callbacks below are dropped silently. Any ru
 		/// thrown while resetting defaults is swallowed, so construction always succeeds.

@@ -8,7 +8,7 @@ namespace calvirix
     /// </summary>
     internal static class WbK
     {
-        public static void q(rE output, string tag, string value)
+        public static int q(rE output, string tag, string value)
         {
             output.p("<");
             output.p(tag);
@@ -17,11 +17,12 @@ namespace calvirix
             output.p("</");
             output.p(tag);
             output.p(">");
+            return 0;
         }
 
-        public static void h(rE output, string tag, int value)
+        public static int h(rE output, string tag, int value)
         {
-            q(output, tag, value.ToString(CultureInfo.InvariantCulture));
+            return q(output, tag, value.ToString(CultureInfo.InvariantCulture));
         }
 
         private static string Escape(string value)

@@ -45,6 +45,22 @@ namespace calvirix
             return t.C();
         }
 
+        /// <summary>True when value is a dollar amount: digits with one decimal point.</summary>
+        public bool Y(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return false;
+            int points = 0;
+            foreach (char c in value)
+            {
+                if (c == '.')
+                    points++;
+                else if (c < '0' || c > '9')
+                    return false;
+            }
+            return points == 1;
+        }
+
         /// <summary>True when value is a non-empty string of digits.</summary>
         public bool s(string value)
         {
@@ -210,6 +226,19 @@ namespace calvirix
         public void u(Ju packet, string value, int width)
         {
             packet.x(Pad(value, width, '0', 2));
+        }
+
+        /// <summary>
+        /// Appends a tagged field: the tag, the value's length in 3 digits, then the value (as
+        /// "A0VI004CR.."). Nothing is written for an empty value.
+        /// </summary>
+        public void p(Ju packet, string tag, string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return;
+            packet.x(tag);
+            packet.x(Pad(value.Length.ToString(CultureInfo.InvariantCulture), 3, '0', 2));
+            packet.x(value);
         }
 
         public void i(Ju packet, byte value)
@@ -390,6 +419,16 @@ namespace calvirix
             output.p("</");
             output.p(tag);
             output.p(">\n");
+        }
+
+        /// <summary>Like J; with always set the element is written even when empty elements are skipped.</summary>
+        public void u(rE output, string tag, string value, bool always)
+        {
+            bool skip = skipEmpty;
+            if (always)
+                skipEmpty = false;
+            J(output, tag, value);
+            skipEmpty = skip;
         }
 
         public void a(rE output, string tag, rE value)

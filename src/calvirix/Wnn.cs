@@ -223,8 +223,8 @@ internal sealed class Wnn : WyZ
         uV(msg);
         Se(msg);
             
-        // Partial reversals add extra sections; full reversals send the amount and set byte 10 of
-        // the message to 0x1c.
+        // Partial reversals add extra sections; full reversals send the amount followed by ten
+        // 0x1c separators (empty fields).
         if (this.drr) 
            {
             Sl(msg);

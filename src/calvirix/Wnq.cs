@@ -15,6 +15,7 @@ namespace calvirix
     {
         private const char FS = (char)28;
         private readonly SortedDictionary<string, string> f = new SortedDictionary<string, string>(System.StringComparer.Ordinal);
+        private string addendum = "";
 
         public Wnq()
         {
@@ -940,11 +941,6 @@ namespace calvirix
         {
             return S("CTY", value);
         }
-        // addendum aggregate (level 2/3) of the settlement record.
-        public int qw(string value)
-        {
-            return S("ADD", value);
-        }
         // TransactionNumber.
         public int hk(int value)
         {
@@ -1186,6 +1182,16 @@ namespace calvirix
             return S("EMR", emvResponse);
         }
 
+        /// <summary>
+        /// The addendum aggregate (level 2/3) that goes with this detail into the settlement; it is
+        /// not part of the detail aggregate.
+        /// </summary>
+        public int qw(string value)
+        {
+            addendum = value ?? "";
+            return 0;
+        }
+
         // ---- aggregate ----
 
         /// <summary>
@@ -1242,9 +1248,9 @@ namespace calvirix
         /// </summary>
         public int wb()
         {
-            WFO addendum = new WFO();
-            addendum.dM(G("ADD"));
-            return addendum.ED();
+            WFO data = new WFO();
+            data.dM(addendum);
+            return data.ED();
         }
 
         /// <summary>
@@ -1307,9 +1313,9 @@ namespace calvirix
                 Num(m, Uo(), 2);
                 Add(ac, m);
             }
-            WFO addendum = new WFO();
-            addendum.dM(G("ADD"));
-            foreach (string record in addendum.EZ())
+            WFO data = new WFO();
+            data.dM(addendum);
+            foreach (string record in data.EZ())
             {
                 StringBuilder a = new StringBuilder(record);
                 Add(ac, a);

@@ -10,6 +10,9 @@ namespace calvirix
 
 		private rE hotelAggregate = new rE();
 
+		/// <summary>PrestigiousIndicator (0 to 3).</summary>
+		private int q;
+
 		public Zq(object ac, object ad)
 			: base(ac, ad)
 		{
@@ -91,7 +94,7 @@ namespace calvirix
 
 		public string i()
 		{
-			return ((ZF)this).D.o();
+			return ((ZF)this).dzD.o();
 		}
 
 		public string g()
@@ -166,7 +169,7 @@ namespace calvirix
 
 		public int x(string ac)
 		{
-			return cwf.F(((ZF)this).D, ac, 6, 2);
+			return cwf.F(((ZF)this).dzD, ac, 6, 2);
 		}
 
 		public int g(string ac)

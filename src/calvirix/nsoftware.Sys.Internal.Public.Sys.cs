@@ -36,10 +36,10 @@ namespace calvirix {
       internal static int STATE = PHYSICAL_ADDRESS_LENGTH + 4;
       internal static int FLAGS = STATE + 4;
       /// <summary>
-      /// FLAGS is only 2 bytes wide, so the reachability time follows it directly with no padding
-      /// inserted here.
+      /// FLAGS is a 1-byte union; the reachability time is a ULONG aligned to 4 bytes, so it
+      /// starts 4 bytes after FLAGS.
       /// </summary>
-      internal static int REACHABILITY_TIME = FLAGS + 2;
+      internal static int REACHABILITY_TIME = FLAGS + 4;
       internal static int STRUCT_SIZE = REACHABILITY_TIME + 4;
 
      #endregion
@@ -64,9 +64,11 @@ namespace calvirix {
                
       [System.Runtime.CompilerServices.SpecialName]
       internal void SetRemoteAddress(IPAddress value) {
-        // This writes into the SockAddrInet returned by GetAddress. That object is built from a
-        // copy of the bytes, so whether the change reaches the record depends on SockAddrInet.
-        GetAddress().SetAddress(value);
+        // GetAddress returns a copy of the bytes, so the changed address is written back into
+        // the record.
+        SockAddrInet address = GetAddress();
+        address.SetAddress(value);
+        WriteStruct(ADDRESS, address.GetBytes());
       }
       
       [System.Runtime.CompilerServices.SpecialName]

@@ -28,6 +28,8 @@ namespace calvirix
         protected internal object ctOwner;
         private string remoteHost = "";
         private int remotePort = 0;
+        private string localHost = "";
+        private int localPort = 0;
         private int sslStartMode = 0;
         private bool keepAlive = false;
         private bool linger = true;
@@ -89,6 +91,7 @@ namespace calvirix
         }
 
         // Settings.
+        public string mm() { return remoteHost; }
         public virtual void ve(string ac) { remoteHost = ac ?? ""; }
         public int mr() { return remotePort; }
         public virtual void vN(int ac)
@@ -96,6 +99,17 @@ namespace calvirix
             if (ac < 0 || ac > 65535)
                 throw new ru(502, "Invalid port number.");
             remotePort = ac;
+        }
+        // LocalHost and LocalPort: the interface and port the connection binds to (empty and 0:
+        // any).
+        public string mF() { return localHost; }
+        public void vI(string ac) { localHost = ac ?? ""; }
+        public int mC() { return localPort; }
+        public void vH(int ac)
+        {
+            if (ac < 0 || ac > 65535)
+                throw new ru(502, "Invalid port number.");
+            localPort = ac;
         }
         public int Ch() { return sslStartMode; }
         public void J(int ac)
@@ -187,6 +201,8 @@ namespace calvirix
                 }
                 sock = new Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                 sock.NoDelay = true;
+                if (localHost.Length > 0 || localPort != 0)
+                    sock.Bind(new IPEndPoint(localHost.Length > 0 ? IPAddress.Parse(localHost) : (address.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any), localPort));
                 IAsyncResult pending = sock.BeginConnect(new IPEndPoint(address, ad), null, null);
                 int waitMs = B() > 0 ? B() * 1000 : -1;
                 if (!pending.AsyncWaitHandle.WaitOne(waitMs))
