@@ -67,9 +67,9 @@ namespace calvirix
         }
 
         /// <summary>The byte at index.</summary>
-        public int Qx(int index)
+        public char Qx(int index)
         {
-            return d0[index];
+            return (char)d0[index];
         }
 
         /// <summary>The content parsed as an int (leading digits, 0 when none).</summary>
@@ -202,8 +202,10 @@ namespace calvirix
             Add(data, data == null ? 0 : data.Length);
         }
 
+        /// <summary>Replaces the content with the first n bytes of data.</summary>
         public int k(byte[] data, int n)
         {
+            h();
             Add(data, n);
             return 0;
         }

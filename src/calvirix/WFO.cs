@@ -291,16 +291,14 @@ namespace calvirix
         }
 
         /// <summary>
-        /// The number of addendum records this addendum gives a settlement detail: none without an
-        /// addendum, one for level 2, and for level 3 one plus one per line item.
+        /// The number of line items; a level 2 addendum counts as one. This is also the number of
+        /// addendum records a settlement detail gets from it (EZ).
         /// </summary>
         public int ED()
         {
             if (level == 2)
                 return 1;
-            if (level == 3)
-                return 1 + items.Count;
-            return 0;
+            return items.Count;
         }
 
         /// <summary>
@@ -430,8 +428,8 @@ namespace calvirix
         }
 
         /// <summary>
-        /// The bodies of the addendum records (after "K1.Z"): "A2" with the level 2 fields, or "A3"
-        /// with the order fields and one "AI" record per line item.
+        /// The bodies of the addendum records (after "K1.Z"): "A2" with the level 2 fields, or one
+        /// "A3" record per line item with the order fields and the item's fields.
         /// </summary>
         public string[] EZ()
         {
@@ -450,36 +448,34 @@ namespace calvirix
                 Fix(r, G("ASN"), 12);
                 records.Add(r.ToString());
             }
-            else if (level == 3)
+            else
             {
-                StringBuilder r = new StringBuilder("A3");
-                Fix(r, G("CT"), 1);
-                Fix(r, G("PO"), 17);
-                Fix(r, G("PID"), 25);
-                Fix(r, G("LTX"), 12);
-                Fix(r, G("NTX"), 12);
-                Fix(r, G("FRT"), 12);
-                Fix(r, G("DUT"), 12);
-                Fix(r, G("DSC"), 12);
-                Fix(r, G("DZP"), 9);
-                Fix(r, G("SFZ"), 9);
-                Fix(r, G("DCO"), 3);
-                Fix(r, G("ODT"), 6);
-                records.Add(r.ToString());
                 for (int n = 0; n < items.Count; n++)
                 {
                     WFl item = items[n] as WFl ?? new WFl();
-                    StringBuilder i = new StringBuilder("AI");
-                    Fix(i, item.ib(), 12);
-                    Fix(i, item.iL(), 26);
-                    Fix(i, item.iY(), 12);
-                    Fix(i, item.ip().ToString(), 5);
-                    Fix(i, item.iC(), 12);
-                    Fix(i, item.ik(), 12);
-                    Fix(i, item.iv(), 12);
-                    Fix(i, item.iF(), 12);
-                    Fix(i, item.ij() ? "D" : "C", 1);
-                    records.Add(i.ToString());
+                    StringBuilder r = new StringBuilder("A3");
+                    Fix(r, G("CT"), 1);
+                    Fix(r, G("PO"), 17);
+                    Fix(r, G("PID"), 25);
+                    Fix(r, G("LTX"), 12);
+                    Fix(r, G("NTX"), 12);
+                    Fix(r, G("FRT"), 12);
+                    Fix(r, G("DUT"), 12);
+                    Fix(r, G("DSC"), 12);
+                    Fix(r, G("DZP"), 9);
+                    Fix(r, G("SFZ"), 9);
+                    Fix(r, G("DCO"), 3);
+                    Fix(r, G("ODT"), 6);
+                    Fix(r, item.ib(), 12);
+                    Fix(r, item.iL(), 26);
+                    Fix(r, item.iY(), 12);
+                    Fix(r, item.ip().ToString(), 5);
+                    Fix(r, item.iC(), 12);
+                    Fix(r, item.ik(), 12);
+                    Fix(r, item.iv(), 12);
+                    Fix(r, item.iF(), 12);
+                    Fix(r, item.ij() ? "D" : "C", 1);
+                    records.Add(r.ToString());
                 }
             }
             return records.ToArray();

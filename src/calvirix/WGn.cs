@@ -10,7 +10,7 @@ namespace calvirix
     // WGn 
     // ==========================================================================
     // 
-    sealed internal class WGn : ZZ
+    sealed internal partial class WGn : ZZ
     {
         #region  Data field declarations 
         // 

@@ -6,7 +6,7 @@ namespace calvirix
 	/// Holds the result of an FDMS settlement sent by WWa: the batch number and status from the
 	/// host's last session reply, and the Datawire status and return code of that reply.
 	/// </summary>
-	internal sealed class WWE : ICloneable
+	internal class WWE : ICloneable
 	{
 		private rE batchNumber = new rE();
 		private rE batchStatus = new rE();

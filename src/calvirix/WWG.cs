@@ -1,6 +1,6 @@
 namespace calvirix
 {
-	internal sealed class WWG : WGi
+	internal class WWG : WGi
     {
         internal static int[] UX;
         

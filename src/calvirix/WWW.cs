@@ -5,7 +5,7 @@ namespace calvirix
 	/// <summary>
 	/// Name/value pair. Both default to "", and Clone copies them shallowly.
 	/// </summary>
-	internal sealed class WWW : ICloneable
+	internal class WWW : ICloneable
     {
         public object Clone()
         {

@@ -452,7 +452,7 @@ namespace calvirix
 					amount.V( p( m ) );
 					// A leading minus is stripped from the total and carried in field 14 instead,
 					// C for negative and D otherwise.
-					amount.w();
+					amount.g();
 					if( amount.Qx( 0 ) == '-' )
 					{
 						negative=true;

@@ -5,258 +5,27 @@ namespace IxraRa.SyneLio
 {
 
 /// <summary>
-/// The response to an FDMS (Datawire) debit transaction.
+/// The response to an FDMS (Datawire) debit transaction: the fields of FDMSResponse (the inner ZP
+/// derives from WWn) plus the stored value.
 /// </summary>
 [TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-public class FDMSDebitResponse : System.ICloneable, IDisposable, calvirix.rh
+public class FDMSDebitResponse : FDMSResponse
 {
-	private calvirix.ZP obj = null;
-
 	/// <summary>
 	/// Instantiates a new instance of the FDMSDebitResponse class.
 	/// </summary>
-	public FDMSDebitResponse()
+	public FDMSDebitResponse() : base(new calvirix.ZP())
 	{
-		obj = new calvirix.ZP();
 	}
 	/// <summary>
 	/// Shares the given object rather than copying it.
 	/// </summary>
-	internal FDMSDebitResponse(calvirix.ZP obj)
+	internal FDMSDebitResponse(calvirix.ZP obj) : base(obj)
 	{
-		this.obj = obj;
 	}
-	internal calvirix.ZP Unwrap()
+	internal new calvirix.ZP Unwrap()
 	{
-		return obj;
-	}
-
-	/// <summary>
-	/// The authorization characteristics indicator returned by the host (A014 field).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ReturnedACI
-	{
-		get
-		{
-			try
-			{
-				return obj.o();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The response code returned by the host.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string Code
-	{
-		get
-		{
-			try
-			{
-				return obj.s();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The approval code returned by the host.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ApprovalCode
-	{
-		get
-		{
-			try
-			{
-				return obj.T();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// True when the host approved (captured) the transaction (first response field is 1).
-	/// </summary>
-	[DefaultValueAttribute(false)]
-	public bool Approved
-	{
-		get
-		{
-			try
-			{
-				return obj.n();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The commercial card indicator returned in the A048 field.
-	/// </summary>
-	[DefaultValueAttribute(0)]
-	public int CommercialCardResponse
-	{
-		get
-		{
-			try
-			{
-				return obj.C();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The card verification result returned by the host.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CVVResult
-	{
-		get
-		{
-			try
-			{
-				return obj.R();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The response text returned by the host.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string Text
-	{
-		get
-		{
-			try
-			{
-				return obj.F();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The transaction identifier returned in the A014 field.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string TransactionId
-	{
-		get
-		{
-			try
-			{
-				return obj.u();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The validation code returned in the A014 field.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ValidationCode
-	{
-		get
-		{
-			try
-			{
-				return obj.k();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The approved amount returned in the A053 field (partial approvals).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ApprovedAmount
-	{
-		get
-		{
-			try
-			{
-				return obj.yo();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The balance amount returned by the host.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string BalanceAmount
-	{
-		get
-		{
-			try
-			{
-				return obj.ys();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The currency of the balance amount.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string BalanceCurrency
-	{
-		get
-		{
-			try
-			{
-				return obj.yy();
-			}
-			catch (calvirix.ru efpee)
-			{
-				throw new SyneLioException(efpee);
-			}
-		}
+		return (calvirix.ZP)base.Unwrap();
 	}
 
 	/// <summary>
@@ -269,7 +38,7 @@ public class FDMSDebitResponse : System.ICloneable, IDisposable, calvirix.rh
 		{
 			try
 			{
-				return obj.L();
+				return Unwrap().L();
 			}
 			catch (calvirix.ru efpee)
 			{
@@ -279,48 +48,11 @@ public class FDMSDebitResponse : System.ICloneable, IDisposable, calvirix.rh
 	}
 
 	/// <summary>
-	/// Releases all resources used by this FDMSDebitResponse.
-	/// </summary>
-	public void Dispose()
-	{
-		obj = null;
-	}
-	/// <summary>
 	/// Creates a new instance of this FDMSDebitResponse with the same value.
 	/// </summary>
-	public object Clone()
+	public override object Clone()
 	{
-		return new FDMSDebitResponse((calvirix.ZP)obj.Clone());
-	}
-
-	/// <summary>
-	/// Used by the SyneLio library for diagnostic purposes.
-	/// </summary>
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	public string[] GetDescriptiveProps()
-	{
-		object inner = obj;
-		if (inner is calvirix.rh)
-		{
-			return ((calvirix.rh)inner).GetDescriptiveProps();
-		}
-		else
-			return new string[0];
-	}
-
-	/// <summary>
-	/// Used by the SyneLio library for diagnostic purposes.
-	/// </summary>
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	public bool GetShouldSerialize()
-	{
-		object inner = obj;
-		if (inner is calvirix.rh)
-		{
-			return ((calvirix.rh)inner).GetShouldSerialize();
-		}
-		else
-			return false;
+		return new FDMSDebitResponse((calvirix.ZP)Unwrap().Clone());
 	}
 }
 

@@ -269,7 +269,7 @@ public class FDMSResponse : System.ICloneable, IDisposable, calvirix.rh
 	/// <summary>
 	/// Creates a new instance of this FDMSResponse with the same value.
 	/// </summary>
-	public object Clone()
+	public virtual object Clone()
 	{
 		return new FDMSResponse((calvirix.WWn)obj.Clone());
 	}

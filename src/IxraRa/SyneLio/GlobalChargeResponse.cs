@@ -421,7 +421,7 @@ public class GlobalChargeResponse : System.ICloneable, IDisposable, calvirix.rh
 	/// <summary>
 	/// Creates a new instance of this GlobalChargeResponse with the same value.
 	/// </summary>
-	public object Clone()
+	public virtual object Clone()
 	{
 		return new GlobalChargeResponse((calvirix.WWq)obj.Clone());
 	}

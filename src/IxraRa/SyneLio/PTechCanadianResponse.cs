@@ -9,349 +9,22 @@ namespace IxraRa.SyneLio
 /// plus the key and MAC values of a current key request.
 /// </summary>
 [TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-public class PTechCanadianResponse : System.ICloneable
+public class PTechCanadianResponse : PTechChargeResponse
 {
-	private calvirix.WyE obj = null;
-
-	public PTechCanadianResponse()
+	public PTechCanadianResponse() : base(new calvirix.WyE())
 	{
-		obj = new calvirix.WyE();
 	}
 
 	/// <summary>
 	/// Shares the given object rather than copying it.
 	/// </summary>
-	internal PTechCanadianResponse(calvirix.WyE obj)
+	internal PTechCanadianResponse(calvirix.WyE obj) : base(obj)
 	{
-		this.obj = obj;
 	}
 
-	internal calvirix.WyE Unwrap()
+	internal new calvirix.WyE Unwrap()
 	{
-		return obj;
-	}
-
-	/// <summary>
-	/// Action code at offset 1 of the response header ("A" accepted, "E" error).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ActionCode
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).E();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The one character at offset 2 of the response header.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ResponseIndicator
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).s();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Six characters at offset 3 of the response header; the detail aggregate stores it as ApprovalCode.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ApprovalCode
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).n();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Six characters at offset 9 of the response header.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ResponseCode
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).o();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Eight characters at offset 15 of the response header; sent again by VoidTransaction when no other value is given.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string RetrievalNumber
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).d();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Six characters at offset 23 of the response header.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string TraceNumber
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).h();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The 32-character response text at offset 29.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string Text
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).A();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Two characters at offset 61 of the response header; stored as CardType in the detail aggregate.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CardType
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).Z();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Third character of the second response field.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string AuthSource
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).g();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// First two characters of the second response field.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string NetworkId
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).w();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Up to nine characters after the authorization source in the second response field.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string NetworkReference
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).k();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The whole first response field (card-type specific data).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CardTypeData
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).p();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The network transaction identifier from the first response field or the AT/MU token.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string TransactionId
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).T();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Card verification result (CVVR or AC token).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CVVResult
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).L();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// CAVV response code (VB token).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CAVVResult
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).R();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Card level result (VC token).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CardLevelResult
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).Y();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Authorized amount in cents from a partial authorization (Q8 token).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string AuthorizedAmount
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).bn();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
+		return (calvirix.WyE)base.Unwrap();
 	}
 
 	/// <summary>
@@ -364,7 +37,7 @@ public class PTechCanadianResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.L();
+				return Unwrap().L();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -383,7 +56,7 @@ public class PTechCanadianResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.i();
+				return Unwrap().i();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -402,7 +75,7 @@ public class PTechCanadianResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.k();
+				return Unwrap().k();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -421,7 +94,7 @@ public class PTechCanadianResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.J();
+				return Unwrap().J();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -440,7 +113,7 @@ public class PTechCanadianResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.M();
+				return Unwrap().M();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -459,7 +132,7 @@ public class PTechCanadianResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.u();
+				return Unwrap().u();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -471,9 +144,9 @@ public class PTechCanadianResponse : System.ICloneable
 	/// <summary>
 	/// Creates a new instance of this PTechCanadianResponse with the same value.
 	/// </summary>
-	public object Clone()
+	public override object Clone()
 	{
-		return new PTechCanadianResponse((calvirix.WyE)obj.Clone());
+		return new PTechCanadianResponse((calvirix.WyE)Unwrap().Clone());
 	}
 }
 

@@ -339,7 +339,7 @@ public class PTechChargeResponse : System.ICloneable
 	/// Authorized amount in cents from a partial authorization (Q8 token).
 	/// </summary>
 	[DefaultValueAttribute("")]
-	public string AuthorizedAmount
+	public virtual string AuthorizedAmount
 	{
 		get
 		{
@@ -357,7 +357,7 @@ public class PTechChargeResponse : System.ICloneable
 	/// <summary>
 	/// Creates a new instance of this PTechChargeResponse with the same value.
 	/// </summary>
-	public object Clone()
+	public virtual object Clone()
 	{
 		return new PTechChargeResponse((calvirix.WyP)obj.Clone());
 	}

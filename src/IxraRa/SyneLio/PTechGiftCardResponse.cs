@@ -9,330 +9,22 @@ namespace IxraRa.SyneLio
 /// values of the B1, B3, B4 and B5 tokens.
 /// </summary>
 [TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-public class PTechGiftCardResponse : System.ICloneable
+public class PTechGiftCardResponse : PTechChargeResponse
 {
-	private calvirix.Wyq obj = null;
-
-	public PTechGiftCardResponse()
+	public PTechGiftCardResponse() : base(new calvirix.Wyq())
 	{
-		obj = new calvirix.Wyq();
 	}
 
 	/// <summary>
 	/// Shares the given object rather than copying it.
 	/// </summary>
-	internal PTechGiftCardResponse(calvirix.Wyq obj)
+	internal PTechGiftCardResponse(calvirix.Wyq obj) : base(obj)
 	{
-		this.obj = obj;
 	}
 
-	internal calvirix.Wyq Unwrap()
+	internal new calvirix.Wyq Unwrap()
 	{
-		return obj;
-	}
-
-	/// <summary>
-	/// Action code at offset 1 of the response header ("A" accepted, "E" error).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ActionCode
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).E();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The one character at offset 2 of the response header.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ResponseIndicator
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).s();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Six characters at offset 3 of the response header; the detail aggregate stores it as ApprovalCode.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ApprovalCode
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).n();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Six characters at offset 9 of the response header.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string ResponseCode
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).o();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Eight characters at offset 15 of the response header; sent again by VoidTransaction when no other value is given.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string RetrievalNumber
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).d();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Six characters at offset 23 of the response header.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string TraceNumber
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).h();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The 32-character response text at offset 29.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string Text
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).A();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Two characters at offset 61 of the response header; stored as CardType in the detail aggregate.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CardType
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).Z();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Third character of the second response field.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string AuthSource
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).g();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// First two characters of the second response field.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string NetworkId
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).w();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Up to nine characters after the authorization source in the second response field.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string NetworkReference
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).k();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The whole first response field (card-type specific data).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CardTypeData
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).p();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The network transaction identifier from the first response field or the AT/MU token.
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string TransactionId
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).T();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Card verification result (CVVR or AC token).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CVVResult
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).L();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// CAVV response code (VB token).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CAVVResult
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).R();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Card level result (VC token).
-	/// </summary>
-	[DefaultValueAttribute("")]
-	public string CardLevelResult
-	{
-		get
-		{
-			try
-			{
-				return ((calvirix.WyP)obj).Y();
-			}
-			catch (calvirix.ru ex)
-			{
-				throw new SyneLioException(ex);
-			}
-		}
+		return (calvirix.Wyq)base.Unwrap();
 	}
 
 	/// <summary>
@@ -345,7 +37,7 @@ public class PTechGiftCardResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.F();
+				return Unwrap().F();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -364,7 +56,7 @@ public class PTechGiftCardResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.o();
+				return Unwrap().o();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -383,7 +75,7 @@ public class PTechGiftCardResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.B();
+				return Unwrap().B();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -402,7 +94,7 @@ public class PTechGiftCardResponse : System.ICloneable
 		{
 			try
 			{
-				return obj.M();
+				return Unwrap().M();
 			}
 			catch (calvirix.ru ex)
 			{
@@ -414,9 +106,9 @@ public class PTechGiftCardResponse : System.ICloneable
 	/// <summary>
 	/// Creates a new instance of this PTechGiftCardResponse with the same value.
 	/// </summary>
-	public object Clone()
+	public override object Clone()
 	{
-		return new PTechGiftCardResponse((calvirix.Wyq)obj.Clone());
+		return new PTechGiftCardResponse((calvirix.Wyq)Unwrap().Clone());
 	}
 }
 
