@@ -11,7 +11,7 @@ namespace calvirix
       
       public WED n = new WED();
       
-      public rE K = new rE();
+      public rE transactionNumber = new rE();
       
       protected internal bool i = false;
       
@@ -23,13 +23,21 @@ namespace calvirix
          get { return statusCode; }
       }
       
+      /// <summary>
+      /// The TransactionNumber (ClientRef) buffer.
+      /// </summary>
+      protected internal rE K
+      {
+         get { return transactionNumber; }
+      }
+      
       public ZK(object owner, object context) : base(owner, context)
       {
       }
       
       public string k()
       {
-         return K.o();
+         return transactionNumber.o();
       }
       
       public virtual int SS()
@@ -52,7 +60,7 @@ namespace calvirix
       
       public int o(string value)
       {
-         return cwf.m(K, value, 14);
+         return cwf.m(transactionNumber, value, 14);
       }
       
       public virtual int SU(int value)
@@ -242,7 +250,7 @@ namespace calvirix
       {
          // This gives the explicit TransactionNumber message before the base check on ClientRef,
          // which returns the same value.
-         if (K.x("")) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
+         if (transactionNumber.x("")) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");
          return base.Sf();
       }
       
@@ -399,9 +407,9 @@ namespace calvirix
       private int SendTokenRequest(string payload, int length)
       {
          int result = 0;
-         if (base.q.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
-         if (cwa.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
-         if (K.x("")) throw new ru(593, "You must specify a TransactionNumber.");
+         if (base.merchantNumber.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
+         if (terminalId.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
+         if (transactionNumber.x("")) throw new ru(593, "You must specify a TransactionNumber.");
          this.SendTransaction(payload, length);
          return result;
       }
@@ -410,7 +418,7 @@ namespace calvirix
       {
          Cu document = new Cu(null, new object());
          document.vD(true);
-         document.vG(cwe.u());
+         document.vG(responseData.u());
          // The key-response payload is parsed before the status is checked, so an A0SP field is
          // taken even from a failed response.
          this.ParseKeyResponse(cwg.L(document, "/Response/TransactionResponse/Payload"));
@@ -499,29 +507,37 @@ namespace calvirix
       
       protected internal rE applicationId = new rE();
       
-      public rE cvy = new rE();
+      public rE datawireId = new rE();
 
-      public rE q = new rE();
+      public rE merchantNumber = new rE();
       
-      public rE cwa = new rE();
+      public rE terminalId = new rE();
       
-      public rE cwb = new rE();
+      public rE serviceId = new rE();
       
       public rE groupId = new rE();
       
       public rE statusCode = new rE();
       
-      public rE cwc = new rE();
+      public rE returnCode = new rE();
       
       public rE sessionContext = new rE();
       
-      public Ju cwe = new Ju();
+      public Ju responseData = new Ju();
       
       protected internal Ju b = new Ju();
       
       protected internal Ju o = new Ju();
       
       public Wbn cwf = new Wbn();
+      
+      // The short names by which the engines read the buffers above.
+      protected internal rE q { get { return merchantNumber; } }
+      protected internal rE cvy { get { return datawireId; } }
+      protected internal rE cwa { get { return terminalId; } }
+      protected internal rE cwb { get { return serviceId; } }
+      protected internal rE cwc { get { return returnCode; } }
+      protected internal Ju cwe { get { return responseData; } }
       
       public WEJ cwg = new WEJ();
       
@@ -553,7 +569,7 @@ namespace calvirix
       
       public string d()
       {
-         return cvy.o();
+         return datawireId.o();
       }
       
       public bool k()
@@ -568,17 +584,17 @@ namespace calvirix
       
       public string w()
       {
-         return q.o();
+         return merchantNumber.o();
       }
       
       public string s()
       {
-         return cwa.o();
+         return terminalId.o();
       }
       
       public string V()
       {
-         return cwb.o();
+         return serviceId.o();
       }
       
       public string i()
@@ -593,7 +609,7 @@ namespace calvirix
       
       public string M()
       {
-         return cwc.o();
+         return returnCode.o();
       }
       
       public string p()
@@ -625,7 +641,7 @@ namespace calvirix
       
       public int h(string value)
       {
-         return cvy.k(value);
+         return datawireId.k(value);
       }
       
       public virtual int SX(int platform)
@@ -643,17 +659,17 @@ namespace calvirix
       
       public virtual int SK(string value)
       {
-         return cwf.F(q, value, 16, (int) 1);
+         return cwf.F(merchantNumber, value, 16, (int) 1);
       }
       
       public int L(string value)
       {
-         return cwf.F(cwa, value, 11, 1);
+         return cwf.F(terminalId, value, 11, 1);
       }
       
       public int SetServiceId(string value)
       {
-         return cwb.k(value);
+         return serviceId.k(value);
       }
       
       public int T(string value)
@@ -669,7 +685,7 @@ namespace calvirix
          this.F("YOUR_DATAWIRE_APP_ID");
          this.qh("Sample Gateway Kit 16.X.X");
          statusCode.N();
-         cwc.N();
+         returnCode.N();
          this.hr(true);
       }
       
@@ -924,13 +940,13 @@ namespace calvirix
                // This runs in the finally block, so the response text is captured and reported
                // even when the post throws. ProcessSessionResponse is reached only when the post
                // itself succeeds.
-               cwe.V(this.Y());
-               if (cwe.i() > 0)
+               responseData.V(this.Y());
+               if (responseData.i() > 0)
                   this.Dq("Response received from host.");
                else
                   this.Dq("No response received from host.");
                if (this.k())
-                  this.Dq(cwe.u());
+                  this.Dq(responseData.u());
                this.Da(this.Wy());
             }
          }
@@ -987,7 +1003,7 @@ namespace calvirix
          this.Dq("Response received from server.");
          this.cwe.V(this.Y());
          if (this.k())
-            this.Dq(cwe.u());
+            this.Dq(responseData.u());
          this.Da(this.Wy());              
          return ProcessTransactionResponse();
       }
@@ -1073,8 +1089,8 @@ namespace calvirix
       {
          Cu document = new Cu(null, new object());
          document.vD(true);
-         document.vG(cwe.u());
-         cwc.k(cwg.L(document, "/Response/TransactionResponse/ReturnCode"));         
+         document.vG(responseData.u());
+         returnCode.k(cwg.L(document, "/Response/TransactionResponse/ReturnCode"));         
          b.V(cwg.L(document, "/Response/TransactionResponse/Payload"));
          if (base64Payloads)
          {
@@ -1103,7 +1119,7 @@ namespace calvirix
          }
          // A StatusCode of OK or Retry still fails here unless the return code is exactly "000".
          // The code is converted to an int only to look up the message text.
-         if (!cwc.x("000")) throw new ru(531, GetReturnCodeMessage((int) cwc.C()));
+         if (!returnCode.x("000")) throw new ru(531, GetReturnCodeMessage((int) returnCode.C()));
          return 0;
       }
       
@@ -1111,16 +1127,16 @@ namespace calvirix
       {
          // An empty response body fails before parsing, so CheckStatus never runs on an empty
          // document.
-         if (cwe.i() == 0) throw new ru(520, "Empty response returned from host.");
+         if (responseData.i() == 0) throw new ru(520, "Empty response returned from host.");
          Cu document = new Cu(null, new object());
          document.vD(true);
-         document.vG(cwe.u());
+         document.vG(responseData.u());
          x(document);
          switch (sessionType)
          {
             case 0:
-               cwc.k(cwg.L(document, "/Response/InitiateSessionResponse/ReturnCode"));
-               if (!cwc.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) cwc.C()));
+               returnCode.k(cwg.L(document, "/Response/InitiateSessionResponse/ReturnCode"));
+               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
                // The session context from the initiate response is stored for the later
                // SessionTransaction and TerminateSession requests, which refuse to send without
                // it.
@@ -1128,13 +1144,13 @@ namespace calvirix
                b.V(cwg.L(document, "/Response/InitiateSessionResponse/Payload"));
                break;
             case 1:
-               cwc.k(cwg.L(document, "/Response/SessionTransactionResponse/ReturnCode"));
-               if (!cwc.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) cwc.C()));
+               returnCode.k(cwg.L(document, "/Response/SessionTransactionResponse/ReturnCode"));
+               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
                b.V(cwg.L(document, "/Response/SessionTransactionResponse/Payload"));
                break;
             case 2:
-               cwc.k(cwg.L(document, "/Response/TerminateSessionResponse/ReturnCode"));
-               if (!cwc.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) cwc.C()));
+               returnCode.k(cwg.L(document, "/Response/TerminateSessionResponse/ReturnCode"));
+               if (!returnCode.x("000")) throw new ru(531, this.GetReturnCodeMessage((int) returnCode.C()));
                b.V(cwg.L(document, "/Response/TerminateSessionResponse/Payload"));
                break;
             default:
@@ -1264,9 +1280,9 @@ namespace calvirix
       
       public virtual int Sf()
       {
-         if (q.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
-         if (cwa.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
-         if (cwb.x("")) throw new ru(593, "You must specify a ServiceId.");
+         if (merchantNumber.x("")) throw new ru(593, "You must specify a MerchantNumber (MID).");
+         if (terminalId.x("")) throw new ru(593, "You must specify a MerchantTerminalId (TID).");
+         if (serviceId.x("")) throw new ru(593, "You must specify a ServiceId.");
          // GetClientRef returns an empty string in this base class, so this check passes only
          // through an override that supplies a reference.
          if (this.q(this.Sc()) == 0) throw new ru(593, "You must specify a unique TransactionNumber (ClientRef).");

@@ -4,9 +4,10 @@ namespace calvirix
 	// with "owner is W??" and then raises these events on it; SSL events go through vi.
 
 	/// <summary>
-	/// Events of Fdmsbenefit (engine Zy).
+	/// The events of every FDMS engine that talks to a host (Datawire, Omaha, Rapid Connect and
+	/// Emvkeymgr); each owner's interface below and in RcInterfaces.cs derives from it.
 	/// </summary>
-	internal interface WKb
+	internal interface FdmsHostEvents
 	{
 		void FireConnected(int statusCode, string description);
 		void FireDataPacketIn(byte[] dataPacket);
@@ -14,160 +15,112 @@ namespace calvirix
 		void FireDisconnected(int statusCode, string description);
 		void FireError(int errorCode, string description);
 		void FireStatus(string message);
+	}
+
+	/// <summary>
+	/// The one event of the FDMS engines that only build records (detail records, level 2/3).
+	/// </summary>
+	internal interface FdmsErrorEvents
+	{
+		void FireError(int errorCode, string description);
+	}
+
+	/// <summary>
+	/// Events of Fdmsbenefit (engine Zy).
+	/// </summary>
+	internal interface WKb : FdmsHostEvents
+	{
 	}
 
 	/// <summary>
 	/// Events of Fdmsdebit (engine ZE).
 	/// </summary>
-	internal interface WKP
+	internal interface WKP : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsecommerce (engine Zm).
 	/// </summary>
-	internal interface WKt
+	internal interface WKt : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsgiftcard (engine Zv).
 	/// </summary>
-	internal interface WKm
+	internal interface WKm : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmshealthcare (engine ZL).
 	/// </summary>
-	internal interface WKv
+	internal interface WKv : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmshotel (engine Zq).
 	/// </summary>
-	internal interface WKu
+	internal interface WKu : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsretail (engine WWF).
 	/// </summary>
-	internal interface WaF
+	internal interface WaF : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsreversal (engine WWK).
 	/// </summary>
-	internal interface WaK
+	internal interface WaK : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsregister (engine WWy).
 	/// </summary>
-	internal interface Wan
+	internal interface Wan : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmssettle (engine WWa).
 	/// </summary>
-	internal interface Waa
+	internal interface Waa : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsdetailrecord (engine Zt).
 	/// </summary>
-	internal interface WKr
+	internal interface WKr : FdmsErrorEvents
 	{
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Fdmslevel2 (engine ZC).
 	/// </summary>
-	internal interface WKL
+	internal interface WKL : FdmsErrorEvents
 	{
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Fdmslevel3 (engine Zh).
 	/// </summary>
-	internal interface WKq
+	internal interface WKq : FdmsErrorEvents
 	{
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Fdmsomahabatchmgr (engine ZD).
 	/// </summary>
-	internal interface WKC
+	internal interface WKC : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 		void FireRevisionInquiry(int startTransactionNumber, string[] revisionNumbers);
 		void FireSpecificPoll(int transactionNumber, string[] aggregate);
 	}
@@ -175,47 +128,28 @@ namespace calvirix
 	/// <summary>
 	/// Events of Fdmsomahaecommerce (engine WGn).
 	/// </summary>
-	internal interface WKh
+	internal interface WKh : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsomaharestaurant (engine WGa).
 	/// </summary>
-	internal interface WKO
+	internal interface WKO : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsomaharetail (engine WGE).
 	/// </summary>
-	internal interface WKs
+	internal interface WKs : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsomahadetailrecord (engine WGy).
 	/// </summary>
-	internal interface WKX
+	internal interface WKX : FdmsErrorEvents
 	{
-		void FireError(int errorCode, string description);
 	}
 }

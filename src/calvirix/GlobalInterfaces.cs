@@ -5,57 +5,54 @@ namespace calvirix
 	// through vi.
 
 	/// <summary>
-	/// Events of Globalcharge (engine WWu).
+	/// The events of every Global engine; each owner's interface below derives from it.
 	/// </summary>
-	internal interface War
+	internal interface GlobalEvents
 	{
 		void FireError(int errorCode, string description);
 		void FireStatus(string message);
+	}
+
+	/// <summary>
+	/// Events of Globalcharge (engine WWu).
+	/// </summary>
+	internal interface War : GlobalEvents
+	{
 	}
 
 	/// <summary>
 	/// Events of Globalcardvalidator (engine WWv).
 	/// </summary>
-	internal interface WaP
+	internal interface WaP : GlobalEvents
 	{
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Globaltransactionsearch (engine WWZ).
 	/// </summary>
-	internal interface Wam
+	internal interface Wam : GlobalEvents
 	{
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Globalbatchmgr (engine WWb).
 	/// </summary>
-	internal interface WaE
+	internal interface WaE : GlobalEvents
 	{
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Globalbenefit (engine WWt).
 	/// </summary>
-	internal interface Wab
+	internal interface Wab : GlobalEvents
 	{
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of the Global debit engine WWX (no component).
 	/// </summary>
-	internal interface Wat
+	internal interface Wat : GlobalEvents
 	{
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>

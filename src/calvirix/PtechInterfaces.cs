@@ -4,123 +4,98 @@ namespace calvirix
 	// "owner is W??" and then raises these events on it; SSL events go through vi.
 
 	/// <summary>
-	/// Events of Ptechcharge (engine Wyb).
+	/// The events of every Paymentech engine that talks to the host; each owner's interface below
+	/// derives from it.
 	/// </summary>
-	internal interface WaL
+	internal interface PtechEvents
 	{
 		void FireDataPacketIn(byte[] dataPacket);
 		void FireDataPacketOut(byte[] dataPacket);
 		void FireError(int errorCode, string description);
+	}
+
+	/// <summary>
+	/// Events of Ptechcharge (engine Wyb).
+	/// </summary>
+	internal interface WaL : PtechEvents
+	{
 	}
 
 	/// <summary>
 	/// Events of Ptechdebit (engine Wyr).
 	/// </summary>
-	internal interface Waq
+	internal interface Waq : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Ptechecommerce (engine Wyv).
 	/// </summary>
-	internal interface WaX
+	internal interface WaX : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Ptechgiftcard (engine WyL).
 	/// </summary>
-	internal interface Wah
+	internal interface Wah : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Ptechhotel (engine WyO).
 	/// </summary>
-	internal interface Wai
+	internal interface Wai : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Ptechreversal (engine Wnn).
 	/// </summary>
-	internal interface WaZ
+	internal interface WaZ : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Ptechcanadiandebit (engine Wya).
 	/// </summary>
-	internal interface Wau
+	internal interface Wau : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Ptechmanualsettle (engine WyD).
 	/// </summary>
-	internal interface WaD
+	internal interface WaD : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Ptechhealthcare (engine WyC).
 	/// </summary>
-	internal interface WaO
+	internal interface WaO : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of the retail engine Wny (no component in the source).
 	/// </summary>
-	internal interface WaJ
+	internal interface WaJ : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of the benefit engine WyF (no component in the source).
 	/// </summary>
-	internal interface Wav
+	internal interface Wav : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of the host settlement engine Wyh (no component in the source).
 	/// </summary>
-	internal interface Was
+	internal interface Was : PtechEvents
 	{
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>

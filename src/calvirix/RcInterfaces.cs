@@ -2,103 +2,61 @@ namespace calvirix
 {
 	// Callback interfaces of the FDMS Rapid Connect engines (on WGt) and of Emvkeymgr. Each engine
 	// tests its owner with "owner is W??" and then raises these events on it; SSL events go through vi.
+	// Their common events are FdmsHostEvents and FdmsErrorEvents, declared in FdmsInterfaces.cs.
 
 	/// <summary>
 	/// Events of Fdmsrcbenefit (engine WGP).
 	/// </summary>
-	internal interface WKi
+	internal interface WKi : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsrcdebit (engine WGm).
 	/// </summary>
-	internal interface WKD
+	internal interface WKD : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsrcecommerce (engine WGu).
 	/// </summary>
-	internal interface WKZ
+	internal interface WKZ : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsrcretail (engine WGJ).
 	/// </summary>
-	internal interface WaW
+	internal interface WaW : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsrchealthcare (engine WGC).
 	/// </summary>
-	internal interface WaG
+	internal interface WaG : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of Fdmsrcdetailrecord (engine WGv).
 	/// </summary>
-	internal interface WKJ
+	internal interface WKJ : FdmsErrorEvents
 	{
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Emvkeymgr (engine ZG, and its helper WEi).
 	/// </summary>
-	internal interface WKE
+	internal interface WKE : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 
 	/// <summary>
 	/// Events of the Rapid Connect batch engine WGZ (no component).
 	/// </summary>
-	internal interface Way
+	internal interface Way : FdmsHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireStatus(string message);
 	}
 }
