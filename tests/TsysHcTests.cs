@@ -25,6 +25,18 @@ namespace IxraRa.SyneLio.Tests
             ((calvirix.ty)Engine.Of(component)).j("ServerURL=http://127.0.0.1:" + host.Port + "/scripts/gateway.dll?transact");
         }
 
+        // A gateway component pointed at the stand-in, with the merchant, the routing id and the GenKey set through
+        // its public properties (the components share no base type that declares them).
+        private T NewOnHost<T>(string genKey) where T : new()
+        {
+            var component = new T();
+            PointAtHost(component);
+            typeof(T).GetProperty("MerchantId").SetValue(component, Merchant, null);
+            typeof(T).GetProperty("RoutingId").SetValue(component, Routing, null);
+            typeof(T).GetProperty("GenKey").SetValue(component, genKey, null);
+            return component;
+        }
+
         private Tsyshcterminalmgr NewTerminalMgr()
         {
             var mgr = new Tsyshcterminalmgr();
@@ -45,11 +57,7 @@ namespace IxraRa.SyneLio.Tests
 
         private Tsyshcecommerce NewEcommerce(string genKey, string amount, int number)
         {
-            var ecommerce = new Tsyshcecommerce();
-            PointAtHost(ecommerce);
-            ecommerce.MerchantId = Merchant;
-            ecommerce.RoutingId = Routing;
-            ecommerce.GenKey = genKey;
+            var ecommerce = NewOnHost<Tsyshcecommerce>(genKey);
             ecommerce.Card = new CCCard("4111111111111111", 12, 2030);
             ecommerce.TransactionAmount = amount;
             ecommerce.TransactionNumber = number;
@@ -92,11 +100,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void DebitSaleIsApproved()
         {
-            var debit = new Tsyshcdebit();
-            PointAtHost(debit);
-            debit.MerchantId = Merchant;
-            debit.RoutingId = Routing;
-            debit.GenKey = NewGenKey();
+            var debit = NewOnHost<Tsyshcdebit>(NewGenKey());
             debit.CardTrack2Data = "4761739001010010=25121011000012345678";
             debit.DebitPIN = "1234567890ABCDEF";
             debit.DebitKSN = "FFFF9876543210E00001";
@@ -139,11 +143,7 @@ namespace IxraRa.SyneLio.Tests
         {
             string genKey = NewGenKey();
             var sale = Sale(genKey, "3000", 21);
-            var reversal = new Tsyshcreversal();
-            PointAtHost(reversal);
-            reversal.MerchantId = Merchant;
-            reversal.RoutingId = Routing;
-            reversal.GenKey = genKey;
+            var reversal = NewOnHost<Tsyshcreversal>(genKey);
             reversal.RetrievalNumber = sale.RetrievalNumber;
             reversal.TransactionAmount = "3000";
             reversal.SettleAmount = "1000";
@@ -161,11 +161,7 @@ namespace IxraRa.SyneLio.Tests
         {
             string genKey = NewGenKey();
             var sale = Sale(genKey, "4000", 31);
-            var adjustment = new Tsyshcadjustment();
-            PointAtHost(adjustment);
-            adjustment.MerchantId = Merchant;
-            adjustment.RoutingId = Routing;
-            adjustment.GenKey = genKey;
+            var adjustment = NewOnHost<Tsyshcadjustment>(genKey);
             adjustment.RetrievalNumber = sale.RetrievalNumber;
             adjustment.OriginalAmount = "4000";
             adjustment.SettleAmount = "4500";
@@ -183,11 +179,7 @@ namespace IxraRa.SyneLio.Tests
         {
             string genKey = NewGenKey();
             var sale = Sale(genKey, "5000", 41);
-            var level3 = new Tsyshclevel3();
-            PointAtHost(level3);
-            level3.MerchantId = Merchant;
-            level3.RoutingId = Routing;
-            level3.GenKey = genKey;
+            var level3 = NewOnHost<Tsyshclevel3>(genKey);
             level3.RetrievalNumber = sale.RetrievalNumber;
             level3.OriginalAmount = "5000";
             level3.DestinationZip = "30301";
@@ -213,11 +205,7 @@ namespace IxraRa.SyneLio.Tests
         {
             string genKey = NewGenKey();
             var sale = Sale(genKey, "6000", 51);
-            var details = new Tsyshctransactiondetails();
-            PointAtHost(details);
-            details.MerchantId = Merchant;
-            details.RoutingId = Routing;
-            details.GenKey = genKey;
+            var details = NewOnHost<Tsyshctransactiondetails>(genKey);
             details.TransactionNumber = 51;
 
             ((calvirix.WFv)Engine.Of(details)).u();
@@ -269,11 +257,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void DetailsOfAnUnknownTransactionAreAGatewayError()
         {
-            var details = new Tsyshctransactiondetails();
-            PointAtHost(details);
-            details.MerchantId = Merchant;
-            details.RoutingId = Routing;
-            details.GenKey = NewGenKey();
+            var details = NewOnHost<Tsyshctransactiondetails>(NewGenKey());
             details.RetrievalNumber = "999999999999";
 
             ((calvirix.WFv)Engine.Of(details)).u();
@@ -288,11 +272,7 @@ namespace IxraRa.SyneLio.Tests
         {
             string genKey = NewGenKey();
             var sale = Sale(genKey, "7000", 81);
-            var level3 = new Tsyshclevel3();
-            PointAtHost(level3);
-            level3.MerchantId = Merchant;
-            level3.RoutingId = Routing;
-            level3.GenKey = genKey;
+            var level3 = NewOnHost<Tsyshclevel3>(genKey);
             level3.RetrievalNumber = sale.RetrievalNumber;
             level3.OriginalAmount = "7000";
             level3.LineItems.Add(new TSYSLineItem());
@@ -307,11 +287,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void DebitBalanceInquiryReadsTheBalanceFromTheAdditionalAmounts()
         {
-            var debit = new Tsyshcdebit();
-            PointAtHost(debit);
-            debit.MerchantId = Merchant;
-            debit.RoutingId = Routing;
-            debit.GenKey = NewGenKey();
+            var debit = NewOnHost<Tsyshcdebit>(NewGenKey());
             debit.CardTrack2Data = "4761739001010010=25121011000012345678";
             debit.TransactionNumber = 8;
 
@@ -324,11 +300,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void RequestsAreCheckedBeforeAnythingIsSent()
         {
-            var reversal = new Tsyshcreversal();
-            PointAtHost(reversal);
-            reversal.MerchantId = Merchant;
-            reversal.RoutingId = Routing;
-            reversal.GenKey = "GENKEY";
+            var reversal = NewOnHost<Tsyshcreversal>("GENKEY");
             reversal.RetrievalNumber = "400000000001";
             reversal.TransactionAmount = "1000";
             reversal.SettleAmount = "2000";

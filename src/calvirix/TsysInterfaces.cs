@@ -4,136 +4,115 @@ namespace calvirix
 	// "owner is W??" and then raises these events on it; SSL events go through vi.
 
 	/// <summary>
-	/// Events of Tsysbenefit (engine Wnb).
+	/// The events of every TSYS engine that talks to a host; each owner's interface below
+	/// derives from it (or from TsysResponseEvents).
 	/// </summary>
-	internal interface WEG
+	internal interface TsysHostEvents
 	{
 		void FireConnected(int statusCode, string description);
 		void FireDataPacketIn(byte[] dataPacket);
 		void FireDataPacketOut(byte[] dataPacket);
 		void FireDisconnected(int statusCode, string description);
 		void FireError(int errorCode, string description);
+	}
+
+	/// <summary>
+	/// The events of the TSYS engines that also report the host's response (e-commerce, retail).
+	/// </summary>
+	internal interface TsysResponseEvents : TsysHostEvents
+	{
+		void FireResponse(string transactionId, string responseCode, string responseText, string responseApprovalCode);
+	}
+
+	/// <summary>
+	/// The one event of the TSYS engines that only build records (detail records, level 2/3).
+	/// </summary>
+	internal interface TsysErrorEvents
+	{
+		void FireError(int errorCode, string description);
+	}
+
+	/// <summary>
+	/// Events of Tsysbenefit (engine Wnb).
+	/// </summary>
+	internal interface WEG : TsysHostEvents
+	{
 	}
 
 	/// <summary>
 	/// Events of Tsysdebit (engine Wnv).
 	/// </summary>
-	internal interface WEW
+	internal interface WEW : TsysHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Tsysecommerce (engine WnX).
 	/// </summary>
-	internal interface WEn
+	internal interface WEn : TsysResponseEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireResponse(string transactionId, string responseCode, string responseText, string responseApprovalCode);
 	}
 
 	/// <summary>
 	/// Events of Tsysgiftcard (engine Wnh).
 	/// </summary>
-	internal interface WEF
+	internal interface WEF : TsysHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Tsysreversal (engine WKW).
 	/// </summary>
-	internal interface WEh
+	internal interface WEh : TsysHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Tsyssettle (engine WKy).
 	/// </summary>
-	internal interface WEO
+	internal interface WEO : TsysHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Tsysretail (engine WKG).
 	/// </summary>
-	internal interface WEX
+	internal interface WEX : TsysResponseEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
-		void FireResponse(string transactionId, string responseCode, string responseText, string responseApprovalCode);
 	}
 
 	/// <summary>
 	/// Events of Tsysterminalmgr (engine SocketConnection).
 	/// </summary>
-	internal interface WEs
+	internal interface WEs : TsysHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Tsyshealthcare (engine WKH).
 	/// </summary>
-	internal interface WEd
+	internal interface WEd : TsysHostEvents
 	{
-		void FireConnected(int statusCode, string description);
-		void FireDataPacketIn(byte[] dataPacket);
-		void FireDataPacketOut(byte[] dataPacket);
-		void FireDisconnected(int statusCode, string description);
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Tsysdetailrecord (engine WnC).
 	/// </summary>
-	internal interface WEy
+	internal interface WEy : TsysErrorEvents
 	{
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Tsyslevel2 (engine WFC).
 	/// </summary>
-	internal interface WEq
+	internal interface WEq : TsysErrorEvents
 	{
-		void FireError(int errorCode, string description);
 	}
 
 	/// <summary>
 	/// Events of Tsyslevel3 (engine WFh).
 	/// </summary>
-	internal interface WEC
+	internal interface WEC : TsysErrorEvents
 	{
-		void FireError(int errorCode, string description);
 	}
 }
