@@ -1868,7 +1868,7 @@ internal class WGt : ZK
 	{
 		if (base.n.w() == 1 || base.n.w() == 2)
 		{
-			request.p("");
+			request.p("<TAGrp>");
 			cwf.J(request, "SctyLvl", GetSecurityLevel());
 			if (base.n.w() == 1 && U != 2)
 			{
@@ -1899,7 +1899,7 @@ internal class WGt : ZK
 			}
 			cwf.J(request, "TknType", transArmorTokenType.o());
 			cwf.J(request, "Tkn", transArmorToken.o());
-			request.p("");
+			request.p("</TAGrp>");
 		}
 	}
 
@@ -1909,9 +1909,9 @@ internal class WGt : ZK
 		{
 			if (q(Rn()) > 0)
 			{
-				request.p("");
+				request.p("<TknGrp>");
 				cwf.J(request, "TknReqID", Rn());
-				request.p("");
+				request.p("</TknGrp>");
 			}
 		}
 	}
@@ -2005,7 +2005,7 @@ internal class WGt : ZK
 		rE group = new rE();
 		if (vm() == 2 || vm() == 8)
 		{
-			group.k("");
+			group.k("<MCGrp>");
 			if (U == 1 || U == 3 || U == 2 || (U == 7 && reversalTransactionType != 2))
 			{
 				cwf.J(group, "BanknetData", transactionDetails.n());
@@ -2070,7 +2070,7 @@ internal class WGt : ZK
 			{
 				cwf.J(group, "CITMITFrameInd", Rq());
 			}
-			group.p("");
+			group.p("</MCGrp>");
 			F(request, group, "<MCGrp>");
 		}
 	}
@@ -2081,7 +2081,7 @@ internal class WGt : ZK
 		if (cardBrand == 4 || cardBrand == 9 || cardBrand == 6 || cardBrand == 5)
 		{
 			rE group = new rE();
-			group.k("");
+			group.k("<DSGrp>");
 			if (U == 2 || U == 7)
 			{
 				cwf.J(group, "DiscProcCode", transactionDetails.F());
@@ -2114,7 +2114,7 @@ internal class WGt : ZK
 				cwf.J(group, "StoredCrdnInd", GetStoredCredentialText());
 			}
 			cwf.J(group, "CofSchInd", GetCofScheduledText());
-			group.p("");
+			group.p("</DSGrp>");
 			F(request, group, "<DSGrp>");
 		}
 	}
@@ -2153,7 +2153,7 @@ internal class WGt : ZK
 				return;
 			}
 			rE group = new rE();
-			group.p("");
+			group.p("<PurchCardlvl2Grp>");
 			if (purchaseCardData.qq() == 2 || cardBrand == 3)
 			{
 				cwf.J(group, "TaxAmt", purchaseCardData.qp());
@@ -2176,7 +2176,7 @@ internal class WGt : ZK
 			{
 				cwf.J(group, "ProdDesc", purchaseCardData.i());
 			}
-			group.p("");
+			group.p("</PurchCardlvl2Grp>");
 			F(request, group, "<PurchCardlvl2Grp>");
 		}
 	}
@@ -2352,10 +2352,10 @@ internal class WGt : ZK
 		}
 		else
 		{
-			request.p("");
+			request.p("<TAGrp>");
 			cwf.J(request, "SctyLvl", GetSecurityLevel());
 			cwf.J(request, "EncrptType", "RSA");
-			request.p("");
+			request.p("</TAGrp>");
 		}
 		M(request, output);
 		return 0;
@@ -2634,6 +2634,10 @@ internal class WGt : ZK
 			{
 				root.k("/GMF/RejectResponse");
 			}
+			else if (document.vY("/GMF/AdminResponse"))
+			{
+				root.k("/GMF/AdminResponse");
+			}
 			transactionResponse.C(cwg.n(document, root.o(), "/RespGrp/RespCode"));
 			transactionResponse.F(cwg.n(document, root.o(), "/RespGrp/AuthID"));
 			transactionResponse.E(cwg.n(document, root.o(), "/RespGrp/AddtlRespData"));
@@ -2728,6 +2732,7 @@ internal class WGt : ZK
 	{
 		Sy();
 		SP();
+		cwf.h(true);
 		base.R();
 		vt();
 		return 0;

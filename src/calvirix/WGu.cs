@@ -351,7 +351,7 @@ internal sealed class WGu : WGt {
         if (this.SS() == 0) {
             rE group = new rE();
 
-            group.p("");
+            group.p("<SecrTxnGrp>");
             if (U == 1 || U == 3 || U == 4 || U == 6 || U == 2 || (this.kS() && !(base.p() == 2)) ) {
                 if (!(U == 2 || (this.kS() && base.p() == 1 )) ) {
                     bool authenticated = this.eci.x("01");
@@ -384,7 +384,7 @@ internal sealed class WGu : WGt {
             if (this.vm() == 2 && (U == 7 && this.n() == 0 && (base.p() == 0 || base.p() == 3) ) ) {
                 cwf.J(group, "UCAFCollectInd", this.ucafCollectInd.o());
             }
-            group.p("");
+            group.p("</SecrTxnGrp>");
             this.F(request, group, "<SecrTxnGrp>");            
         }
     }

@@ -335,6 +335,7 @@ namespace calvirix
 				return;
 			}
 			Ju request = new Ju();
+			responseCode.N();
 			firstBlock = true;
 			U = 17;
 			if (fullDownload)

@@ -529,7 +529,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
     {
       try
       {
-        this.obj.F(value);
+        ((calvirix.Za)this.obj).F(value);
       }
       catch (calvirix.ru ex)
       {
@@ -644,7 +644,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
     {
       try
       {
-        return this.obj.d();
+        return ((calvirix.Za)this.obj).d();
       }
       catch (calvirix.ru ex)
       {
@@ -656,7 +656,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
     {
       try
       {
-        this.obj.h(value);
+        ((calvirix.Za)this.obj).h(value);
       }
       catch (calvirix.ru ex)
       {
@@ -782,7 +782,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
     {
       try
       {
-        this.obj.T(value);
+        ((calvirix.Za)this.obj).T(value);
       }
       catch (calvirix.ru ex)
       {
