@@ -363,7 +363,8 @@ namespace Stubs
             return Authorization(call.Payload);
         }
 
-        // Credit, debit, benefit and reversal: flag FS code FS text FS approval FS A014 block.
+        // Credit, debit, benefit and reversal (ZF/ZE/Zy/WWK Dm, ZF.SD): flag FS approval code FS date MMDD FS AVS result
+        // FS A014 block.
         string Authorization(string payload)
         {
             var f = payload.Split(FS);
@@ -375,9 +376,9 @@ namespace Stubs
             string transactionId = Digits(f[0] + card + amount + n, 15);
             var sb = new StringBuilder();
             sb.Append(approved ? '1' : '0').Append(FS);
-            sb.Append(approved ? "000" : "005").Append(FS);
-            sb.Append(approved ? "APPROVED " + approval.Substring(2) : "DECLINED").Append(FS);
-            sb.Append(approval).Append(FS);
+            sb.Append(approved ? approval : "DECLINED").Append(FS);
+            sb.Append(DateTime.Now.ToString("MMdd")).Append(FS);
+            sb.Append(approved ? 'Y' : 'N').Append(FS);
             // A014: tag, ACI (1), transaction id (15), validation code (4), 1 char.
             sb.Append("A014").Append(approved ? 'A' : 'N').Append(transactionId).Append(Digits(transactionId, 4).Replace('0', 'A')).Append(' ');
             return sb.ToString();
@@ -427,8 +428,8 @@ namespace Stubs
             return sb.ToString();
         }
 
-        // Settlement session: every record is acknowledged; the trailer gets the batch number and the status
-        // "ACCEPTED" when its record count matches the records received, else "REJECTED".
+        // Settlement session: every record ("G.96" + type) is acknowledged, anything else refused; the trailer gets the
+        // batch number and the status "ACCEPTED" when its record count matches the records received, else "REJECTED".
         string Settlement(DatawireCall call)
         {
             var state = call.Session.State;
@@ -444,6 +445,8 @@ namespace Stubs
                 }
                 return batch.ToString("D6") + FS + (declared == count ? "ACCEPTED" : "REJECTED");
             }
+            // A settlement record is "G.96" + its three-character type; anything else is refused (NAK).
+            if (!Regex.IsMatch(call.Payload, @"^G\.96[0-9A-Z]{3}")) return "\u0015";
             state["records"] = count + 1;
             return ACK.ToString();
         }

@@ -97,6 +97,76 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
+        public void DetailRecordIsParsedBack()
+        {
+            var record = new Fdmsomahadetailrecord();
+            record.Card = new CCCard("4111111111111111", 12, 2030);
+            record.TransactionNumber = 7;
+            record.BatchNumber = 1;
+            record.InvoiceNumber = "INV7";
+            record.AuthCode = "123456";
+            record.TransactionId = "012345678901234";
+            record.SettlementAmount = "11.50";
+            record.TipAmount = "1.50";
+            string aggregate = ((calvirix.WGy)Engine.Of(record)).F();
+
+            var parsed = new Fdmsomahadetailrecord();
+            ((calvirix.WGy)Engine.Of(parsed)).qp(aggregate);
+
+            Assert.Equal("4111111111111111", parsed.Card.Number);
+            Assert.Equal(7, parsed.TransactionNumber);
+            Assert.Equal("123456", parsed.AuthCode);
+            Assert.Equal("012345678901234", parsed.TransactionId);
+            Assert.Equal("11.50", parsed.SettlementAmount);
+            Assert.Equal("1.50", parsed.TipAmount);
+        }
+
+        [Fact]
+        public void BatchCloseTotalsTheApprovedSales()
+        {
+            var batch = new Fdmsomahabatchmgr();
+            batch.URL = "http://127.0.0.1:" + datawire.Port + "/";
+            batch.DatawireId = "00010000000000000001";
+            batch.MerchantNumber = "123456789099";
+            batch.MerchantTerminalID = "1234";
+            for (int n = 1; n <= 2; n++)
+            {
+                var retail = NewRetail(n == 1 ? "10.00" : "2.50", "4111111111111111");
+                retail.MerchantNumber = batch.MerchantNumber;
+                retail.TransactionNumber = n;
+                var engine = (calvirix.WGE)Engine.Of(retail);
+                engine.R();
+                batch.DetailRecords.Add(new FDMSOmahaRecordType { DetailAggregate = engine.B() });
+            }
+            batch.BatchNumber = 1;
+            batch.TransactionNumber = 3;
+
+            ((calvirix.ZD)Engine.Of(batch)).V();
+
+            Assert.True(batch.Response.Approved);
+            Assert.Equal("12.50", batch.Response.BatchAmount);
+        }
+
+        [Fact]
+        public void ReplyWithBadLrcIsRefused()
+        {
+            var retail = NewRetail("10.00", "4111111111111111");
+            retail.RemoteHost = "127.0.0.1";
+            retail.RemotePort = omaha.Port;
+            var engine = (calvirix.WGE)Engine.Of(retail);
+            engine.j("TransportProtocol=1");
+            engine.R();
+            // The host's reply STX ... ETX LRC stays in the engine's receive buffer.
+            byte[] reply = new byte[engine.b.i()];
+            Array.Copy(engine.b.F(), reply, reply.Length);
+
+            Assert.Equal(0, engine.w(reply, reply.Length));
+            reply[reply.Length - 1] ^= 0x20;
+            var e = Assert.Throws<calvirix.ru>(() => engine.w(reply, reply.Length));
+            Assert.Equal(519, e.u());
+        }
+
+        [Fact]
         public void AmountEndingIn51IsDeclined()
         {
             var retail = NewRetail("10.51", "4111111111111111");

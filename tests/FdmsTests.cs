@@ -53,8 +53,8 @@ namespace IxraRa.SyneLio.Tests
             EngineOf(retail).Sv();
 
             Assert.True(retail.Response.Approved);
-            Assert.Equal("000", retail.Response.Code);
-            Assert.StartsWith("AP", retail.Response.ApprovalCode);
+            // Reply field 1 is the approval code (ZF.SD settles it as such); ZF.E() puts it in Code.
+            Assert.StartsWith("AP", retail.Response.Code);
             Assert.Equal(15, retail.Response.TransactionId.Trim().Length);
         }
 
@@ -111,6 +111,173 @@ namespace IxraRa.SyneLio.Tests
             Assert.True(reversal.Response.Approved);
         }
 
+        [Fact]
+        public void DebitSaleIsApproved()
+        {
+            var debit = new Fdmsdebit();
+            debit.URL = Url;
+            debit.DatawireId = "00010000000000000001";
+            debit.MerchantNumber = "000000012345";
+            debit.MerchantTerminalNumber = "123456";
+            debit.TransactionNumber = "0000003V016XX0";
+            debit.Card = new CCCard("4111111111111111=30121010000012300000", 1);
+            debit.TransactionAmount = "2500";
+            debit.ReceiptNumber = "000001";
+            debit.EncryptedPIN = "0123456789ABCDEF";
+            debit.KSN = "FFFF9876543210E00001";
+
+            ((calvirix.ZE)Engine.Of(debit)).R();
+
+            Assert.True(debit.Response.Approved);
+            Assert.StartsWith("AP", debit.Response.Code);
+        }
+
+        [Fact]
+        public void BenefitCashSaleIsApproved()
+        {
+            var benefit = new Fdmsbenefit();
+            benefit.URL = Url;
+            benefit.DatawireId = "00010000000000000001";
+            benefit.MerchantNumber = "000000012345";
+            benefit.MerchantTerminalNumber = "123456";
+            benefit.TransactionNumber = "0000004V016XX0";
+            benefit.BenefitType = FdmsbenefitBenefitTypes.btCashBenefit;
+            benefit.Card = new CCCard("5076800000000001=30121010000012300000", 1);
+            benefit.TransactionAmount = "2000";
+            benefit.CashBack = "500";
+            benefit.ReceiptNumber = "000002";
+            benefit.EncryptedPIN = "0123456789ABCDEF";
+            benefit.KSN = "FFFF9876543210E00002";
+
+            ((calvirix.Zy)Engine.Of(benefit)).i();
+
+            Assert.True(benefit.Response.Approved);
+        }
+
+        [Fact]
+        public void ECommerceAuthorizeIsApproved()
+        {
+            var ecommerce = new Fdmsecommerce();
+            ecommerce.URL = Url;
+            ecommerce.DatawireId = "00010000000000000001";
+            ecommerce.MerchantNumber = "000000012345";
+            ecommerce.MerchantTerminalNumber = "123456";
+            ecommerce.TransactionNumber = "0000005V016XX0";
+            ecommerce.Card = new CCCard("4111111111111111", 12, 2030);
+            ecommerce.TransactionAmount = "3000";
+            ecommerce.CustomerAddress = "1 Main St";
+            ecommerce.CustomerZip = "27713";
+            ecommerce.PurchaseIdentifier = "ORDER5";
+            ecommerce.TPPID = "ABC123";
+            ecommerce.VisaIdentifier = "12345678901234567";
+
+            ((calvirix.Zm)Engine.Of(ecommerce)).J();
+
+            Assert.True(ecommerce.Response.Approved);
+        }
+
+        [Fact]
+        public void HotelAuthorizeIsApproved()
+        {
+            var hotel = new Fdmshotel();
+            hotel.URL = Url;
+            hotel.DatawireId = "00010000000000000001";
+            hotel.MerchantNumber = "000000012345";
+            hotel.MerchantTerminalNumber = "123456";
+            hotel.TransactionNumber = "0000006V016XX0";
+            hotel.Card = new CCCard("4111111111111111", 12, 2030);
+            hotel.TransactionAmount = "30000";
+            hotel.ArrivalDate = "0601";
+            hotel.DepartureDate = "0603";
+            hotel.StayDuration = 2;
+            hotel.RoomRate = "15000";
+            hotel.TPPID = "ABC123";
+            hotel.VisaIdentifier = "12345678901234567";
+
+            ((calvirix.Zq)Engine.Of(hotel)).Sv();
+
+            Assert.True(hotel.Response.Approved);
+            Assert.Contains("<StayDuration>2</StayDuration>", ((calvirix.Zq)Engine.Of(hotel)).bb());
+        }
+
+        [Fact]
+        public void HealthcareAuthorizeIsApproved()
+        {
+            var healthcare = new Fdmshealthcare();
+            healthcare.URL = Url;
+            healthcare.DatawireId = "00010000000000000001";
+            healthcare.MerchantNumber = "000000012345";
+            healthcare.MerchantTerminalNumber = "123456";
+            healthcare.TransactionNumber = "0000007V016XX0";
+            healthcare.Card = new CCCard("4111111111111111", 12, 2030);
+            healthcare.TransactionAmount = "4000";
+            healthcare.TotalMedicalAmount = "4000";
+            healthcare.PrescriptionAmount = "4000";
+            healthcare.TPPID = "ABC123";
+            healthcare.VisaIdentifier = "12345678901234567";
+
+            ((calvirix.ZL)Engine.Of(healthcare)).Y();
+
+            Assert.True(healthcare.Response.Approved);
+        }
+
+        [Fact]
+        public void DetailRecordSettlesWithLevel2Addendum()
+        {
+            var retail = NewRetail("1000", "4111111111111111");
+            EngineOf(retail).Sv();
+            string detail = EngineOf(retail).SD();
+
+            var record = new Fdmsdetailrecord();
+            var recordEngine = (calvirix.Zt)Engine.Of(record);
+            recordEngine.L(detail);
+            record.Gratuity = "0";
+            string aggregate = recordEngine.B();
+
+            var level2 = new Fdmslevel2();
+            level2.CardType = Fdmslevel2CardTypes.fctVisa;
+            level2.TaxAmount = "80";
+            level2.PurchaseIdentifier = "PO1";
+            string addendum = ((calvirix.ZC)Engine.Of(level2)).R();
+
+            var settle = new Fdmssettle();
+            settle.URL = Url;
+            settle.DatawireId = "00010000000000000001";
+            settle.MerchantNumber = "000000012345";
+            settle.MerchantTerminalNumber = "123456";
+            settle.BatchSequenceNumber = "1";
+            settle.DetailRecords.Add(new FDMSRecordType(aggregate, addendum));
+
+            ((calvirix.WWa)Engine.Of(settle)).V();
+
+            Assert.Equal("ACCEPTED", settle.Response.BatchStatus);
+            Assert.Equal("000001", settle.Response.BatchNumber);
+            Assert.Equal("1000", record.SettlementAmount);
+        }
+
+        [Fact]
+        public void Level3AddendumIsParsedBack()
+        {
+            var level3 = new Fdmslevel3();
+            level3.CardType = Fdmslevel3CardTypes.fctVisa;
+            level3.MerchantTaxId = "TAX99";
+            var item = new FDMSLineItem();
+            item.Description = "Widget";
+            item.ProductCode = "W1";
+            item.Quantity = 2;
+            item.UnitCost = "500";
+            item.Total = "1000";
+            level3.LineItems.Add(item);
+            string addendum = ((calvirix.Zh)Engine.Of(level3)).F();
+
+            var parsed = new Fdmslevel3();
+            ((calvirix.Zh)Engine.Of(parsed)).j("ParseAggregate=" + addendum);
+
+            Assert.Contains("<ItemDescription>Widget</ItemDescription>", addendum);
+            Assert.Equal("TAX99", parsed.MerchantTaxId);
+            Assert.Equal(Fdmslevel3CardTypes.fctVisa, parsed.CardType);
+        }
+
         // ---- rules ----------------------------------------------------------------------------------------------------
 
         [Fact]
@@ -121,7 +288,6 @@ namespace IxraRa.SyneLio.Tests
             EngineOf(retail).Sv();
 
             Assert.False(retail.Response.Approved);
-            Assert.Equal("", retail.Response.ApprovalCode);
         }
 
         [Fact]
@@ -157,7 +323,7 @@ namespace IxraRa.SyneLio.Tests
             EngineOf(retail).Sv();
 
             Assert.True(retail.Response.Approved);
-            Assert.StartsWith("AP", retail.Response.ApprovalCode);
+            Assert.StartsWith("AP", retail.Response.Code);
         }
     }
 }

@@ -941,6 +941,12 @@ namespace calvirix
             Int32 status = 0;
             Cu tmpCfg = new Cu(this, new Object());
 
+            // A record never loaded has no XML to count revisions in: revision index 0.
+            if (cXml.Length == 0) {
+                SetRevisionIndex(0);
+                return(status);
+            }
+
             try {
                 tmpCfg.vD(true);
                 tmpCfg.vG(cXml);

@@ -112,7 +112,8 @@ namespace calvirix
 
 		/// <summary>
 		/// SendSettlement. Each detail aggregate is parsed into a Zr, which writes its base record
-		/// and addenda; an addendum aggregate given with a record follows it as its own record.
+		/// and addenda; the records of an addendum aggregate given with it (Level 2 or Level 3,
+		/// FDMSModuleAggregate) follow them and are counted in the base record.
 		/// </summary>
 		public int V()
 		{
@@ -127,13 +128,17 @@ namespace calvirix
 				WWW record = (WWW) detailRecords[i];
 				Zr detail = new Zr();
 				detail.mQ(record.u());
-				detail.k(batch, sequence++, 0);
-				if (q(record.F()) > 0) batch.F(record.F(), q(record.F()));
+				rb addenda = new rb();
+				if (q(record.F()) > 0) Addendum(record.F(), addenda, sequence);
+				detail.k(batch, sequence++, addenda.j());
+				for (int a = 0; a < addenda.j(); a++) batch.F(addenda.o(a), q(addenda.o(a)));
 				// Refund-like codes ('2') count against the batch total.
 				long amount = 0;
 				long.TryParse(detail.T(), out amount);
 				total += detail.Lb() == 1 || detail.Lb() == 7 ? -amount : amount;
 			}
+			// ZK.Sf checks the TransactionNumber itself: the batch sequence number stands in for it.
+			o(T());
 			Sf();
 			B("", 0, 0);
 			for (int i = 0; i < batch.j(); i++)
@@ -152,6 +157,25 @@ namespace calvirix
 			B("", 0, 2);
 			ReadStatus();
 			return 0;
+		}
+
+		/// <summary>
+		/// Writes the settlement records of a Level 2 (ZX: PC2) or Level 3 (ZO: PCD/PCT) addendum aggregate.
+		/// </summary>
+		private void Addendum(string aggregate, rb output, int sequence)
+		{
+			if (aggregate.Contains("<Level3Addendum>"))
+			{
+				ZO level3 = new ZO();
+				level3.bI(aggregate);
+				level3.Z(output, sequence);
+			}
+			else
+			{
+				ZX level2 = new ZX();
+				level2.Wb(aggregate);
+				level2.E(output, sequence);
+			}
 		}
 
 		/// <summary>

@@ -96,7 +96,7 @@ namespace calvirix
 			// Bill-payment requests put an extra "B" through G before processing.
 			if (RX())
 				G.k("B");
-			R();
+			((ZK)this).R();
 			return 0;
 		}
 		public int F()
@@ -104,7 +104,7 @@ namespace calvirix
 			int result = 0;
 			vE();
 			cvr = 4;
-			R();
+			((ZK)this).R();
 			return result;
 		}
 		public int x()
@@ -112,7 +112,7 @@ namespace calvirix
 			int result = 0;
 			vE();
 			cvr = 5;
-			R();
+			((ZK)this).R();
 			return result;
 		}
 		#endregion
