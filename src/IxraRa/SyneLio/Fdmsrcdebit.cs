@@ -93,16 +93,16 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
     try {
       syncObj = new object();
       obj = new calvirix.WGm(this, syncObj); //initialize the base object
-      obj.V("SyneLio");
-      obj.E("8479"); //set the version
+      ((calvirix.rP)obj).V("SyneLio");
+      ((calvirix.rP)obj).E("8479"); //set the version
 
       //initialize the properties...
-      obj.F(""); //ApplicationId
+      ((calvirix.Za)obj).F(""); //ApplicationId
       obj.Qs(""); //CashBack
-      obj.h(""); //DatawireId
+      ((calvirix.Za)obj).h(""); //DatawireId
       obj.n(""); //EMVData
       obj.u(""); //EncryptedPIN
-      obj.T(""); //GroupId
+      ((calvirix.Za)obj).T(""); //GroupId
       obj.SU(0); //IndustryType
       obj.QY(""); //KSN
       obj.M(""); //MerchantId
@@ -218,7 +218,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   {
     if (OnConnected != null){
       FdmsrcdebitConnectedEventArgs e = new FdmsrcdebitConnectedEventArgs();
-      e.Charset = obj.Z();
+      e.Charset = ((calvirix.rP)obj).Z();
       e._StatusCode = statusCode;
       e._Description = description;
 
@@ -249,7 +249,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   {
     if (OnDataPacketIn != null){
       FdmsrcdebitDataPacketInEventArgs e = new FdmsrcdebitDataPacketInEventArgs();
-      e.Charset = obj.Z();
+      e.Charset = ((calvirix.rP)obj).Z();
       e._DataPacketB = dataPacket;
 
       try {
@@ -279,7 +279,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   {
     if (OnDataPacketOut != null){
       FdmsrcdebitDataPacketOutEventArgs e = new FdmsrcdebitDataPacketOutEventArgs();
-      e.Charset = obj.Z();
+      e.Charset = ((calvirix.rP)obj).Z();
       e._DataPacketB = dataPacket;
 
       try {
@@ -308,7 +308,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   {
     if (OnDisconnected != null){
       FdmsrcdebitDisconnectedEventArgs e = new FdmsrcdebitDisconnectedEventArgs();
-      e.Charset = obj.Z();
+      e.Charset = ((calvirix.rP)obj).Z();
       e._StatusCode = statusCode;
       e._Description = description;
 
@@ -339,7 +339,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   {
     if (OnError != null){
       FdmsrcdebitErrorEventArgs e = new FdmsrcdebitErrorEventArgs();
-      e.Charset = obj.Z();
+      e.Charset = ((calvirix.rP)obj).Z();
       e._ErrorCode = errorCode;
       e._Description = description;
 
@@ -369,7 +369,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   {
     if (OnSSLServerAuthentication != null){
       FdmsrcdebitSSLServerAuthenticationEventArgs e = new FdmsrcdebitSSLServerAuthenticationEventArgs();
-      e.Charset = obj.Z();
+      e.Charset = ((calvirix.rP)obj).Z();
       e._CertEncodedB = certEncoded;
       e._CertSubject = certSubject;
       e._CertIssuer = certIssuer;
@@ -403,7 +403,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   {
     if (OnSSLStatus != null){
       FdmsrcdebitSSLStatusEventArgs e = new FdmsrcdebitSSLStatusEventArgs();
-      e.Charset = obj.Z();
+      e.Charset = ((calvirix.rP)obj).Z();
       e._Message = message;
 
       try {
@@ -433,7 +433,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   {
     if (OnStatus != null){
       FdmsrcdebitStatusEventArgs e = new FdmsrcdebitStatusEventArgs();
-      e.Charset = obj.Z();
+      e.Charset = ((calvirix.rP)obj).Z();
       e._Message = message;
 
       try {
@@ -496,7 +496,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
   [Browsable(false)]
   [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
   [Description("Gets or sets an object that can be used to synchronize access to this component.")]
-  public object SyncRoot { get { return obj.R(); } set { obj.I(value); } }
+  public object SyncRoot { get { return ((calvirix.rP)obj).R(); } set { obj.I(value); } }
 
   ///<summary>
   ///  Identifies the merchant application to the Datawire System.

@@ -389,13 +389,13 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
 
       syncObj = new object();
       this.obj = new calvirix.WGu(this, syncObj);
-      this.obj.V("SyneLio");
-      this.obj.E(@"8479");
-      this.obj.F("");
+      ((calvirix.rP)this.obj).V("SyneLio");
+      ((calvirix.rP)this.obj).E(@"8479");
+      ((calvirix.Za)this.obj).F("");
       this.obj.C("");
       this.obj.Qj("");
       this.obj.h("");
-      this.obj.T("");
+      ((calvirix.Za)this.obj).T("");
       this.obj.SU(0);
       this.obj.M("");
       this.obj.J("");
@@ -530,7 +530,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   {
     if (onConnected!= null) {
       FdmsrcecommerceConnectedEventArgs e = new FdmsrcecommerceConnectedEventArgs();
-      e.Charset = this.obj.Z();
+      e.Charset = ((calvirix.rP)this.obj).Z();
       e._StatusCode = statusCode;e._Description = description;
       try  {
         if (invoker != null & !(invoker == SynchronizationContext.Current)) {
@@ -553,7 +553,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   {
     if (onDataPacketIn!= null) {
       FdmsrcecommerceDataPacketInEventArgs e = new FdmsrcecommerceDataPacketInEventArgs();
-      e.Charset = this.obj.Z();
+      e.Charset = ((calvirix.rP)this.obj).Z();
       e._DataPacketB = dataPacket;
       try  {
         if (invoker != null & !(invoker == SynchronizationContext.Current)) {
@@ -576,7 +576,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   {
     if (onDataPacketOut!= null) {
       FdmsrcecommerceDataPacketOutEventArgs e = new FdmsrcecommerceDataPacketOutEventArgs();
-      e.Charset = this.obj.Z();
+      e.Charset = ((calvirix.rP)this.obj).Z();
       e._DataPacketB = dataPacket;
       try  {
         if (invoker != null & !(invoker == SynchronizationContext.Current)) {
@@ -599,7 +599,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   {
     if (onDisconnected!= null) {
       FdmsrcecommerceDisconnectedEventArgs e = new FdmsrcecommerceDisconnectedEventArgs();
-      e.Charset = this.obj.Z();
+      e.Charset = ((calvirix.rP)this.obj).Z();
       e._StatusCode = statusCode;e._Description = description;
       try  {
         if (invoker != null & !(invoker == SynchronizationContext.Current)) {
@@ -622,7 +622,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   {
     if (onError!= null) {
       FdmsrcecommerceErrorEventArgs e = new FdmsrcecommerceErrorEventArgs();
-      e.Charset = this.obj.Z();
+      e.Charset = ((calvirix.rP)this.obj).Z();
       e._ErrorCode = errorCode;e._Description = description;
       try  {
         if (invoker != null & !(invoker == SynchronizationContext.Current)) {
@@ -644,7 +644,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   {
     if (onSSLServerAuthentication!= null) {
       FdmsrcecommerceSSLServerAuthenticationEventArgs e = new FdmsrcecommerceSSLServerAuthenticationEventArgs();
-      e.Charset = this.obj.Z();
+      e.Charset = ((calvirix.rP)this.obj).Z();
       e._CertEncodedB = certEncoded;e._CertSubject = certSubject;e._CertIssuer = certIssuer;e._Status = status;e._Accept = accept[0];
       try  {
         if (invoker != null & !(invoker == SynchronizationContext.Current)) {
@@ -668,7 +668,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   {
     if (onSSLStatus!= null) {
       FdmsrcecommerceSSLStatusEventArgs e = new FdmsrcecommerceSSLStatusEventArgs();
-      e.Charset = this.obj.Z();
+      e.Charset = ((calvirix.rP)this.obj).Z();
       e._Message = message;
       try  {
         if (invoker != null & !(invoker == SynchronizationContext.Current)) {
@@ -691,7 +691,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   {
     if (onStatus!= null) {
       FdmsrcecommerceStatusEventArgs e = new FdmsrcecommerceStatusEventArgs();
-      e.Charset = this.obj.Z();
+      e.Charset = ((calvirix.rP)this.obj).Z();
       e._Message = message;
       try  {
         if (invoker != null & !(invoker == SynchronizationContext.Current)) {
@@ -752,7 +752,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
   public object SyncRoot
   {
-    get { return obj.R(); }
+    get { return ((calvirix.rP)obj).R(); }
     set { obj.I(value); }
   }
 
