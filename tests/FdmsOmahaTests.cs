@@ -19,13 +19,26 @@ namespace IxraRa.SyneLio.Tests
             omaha.Dispose();
         }
 
+        // A component pointed at the stand-in Datawire host, with the merchant every request carries set through its
+        // public properties (the components share no base type that declares them).
+        private T OnHost<T>() where T : new()
+        {
+            var component = new T();
+            Set(component, "URL", "http://127.0.0.1:" + datawire.Port + "/");
+            Set(component, "DatawireId", "00010000000000000001");
+            Set(component, "MerchantNumber", "123456789012");
+            Set(component, "MerchantTerminalID", "1234");
+            return component;
+        }
+
+        private static void Set(object component, string property, object value)
+        {
+            component.GetType().GetProperty(property).SetValue(component, value, null);
+        }
+
         private Fdmsomaharetail NewRetail(string amount, string card)
         {
-            var retail = new Fdmsomaharetail();
-            retail.URL = "http://127.0.0.1:" + datawire.Port + "/";
-            retail.DatawireId = "00010000000000000001";
-            retail.MerchantNumber = "123456789012";
-            retail.MerchantTerminalID = "1234";
+            var retail = OnHost<Fdmsomaharetail>();
             retail.Card = new CCCard(card, 12, 2030);
             retail.TransactionAmount = amount;
             retail.InvoiceNumber = "INV1";
@@ -46,27 +59,9 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
-        public void RetailSaleOverDirectTcpIsApproved()
-        {
-            var retail = NewRetail("10.00", "4111111111111111");
-            retail.RemoteHost = "127.0.0.1";
-            retail.RemotePort = omaha.Port;
-            var engine = (calvirix.WGE)Engine.Of(retail);
-            engine.j("TransportProtocol=1");
-
-            engine.R();
-
-            Assert.True(retail.Response.Approved);
-        }
-
-        [Fact]
         public void ECommerceSaleIsApproved()
         {
-            var ecommerce = new Fdmsomahaecommerce();
-            ecommerce.URL = "http://127.0.0.1:" + datawire.Port + "/";
-            ecommerce.DatawireId = "00010000000000000001";
-            ecommerce.MerchantNumber = "123456789012";
-            ecommerce.MerchantTerminalID = "1234";
+            var ecommerce = OnHost<Fdmsomahaecommerce>();
             ecommerce.Card = new CCCard("4111111111111111", 12, 2030);
             ecommerce.TransactionAmount = "10.00";
             ecommerce.InvoiceNumber = "INV2";
@@ -80,11 +75,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void RestaurantSaleIsApproved()
         {
-            var restaurant = new Fdmsomaharestaurant();
-            restaurant.URL = "http://127.0.0.1:" + datawire.Port + "/";
-            restaurant.DatawireId = "00010000000000000001";
-            restaurant.MerchantNumber = "123456789012";
-            restaurant.MerchantTerminalID = "1234";
+            var restaurant = OnHost<Fdmsomaharestaurant>();
             restaurant.Card = new CCCard("4111111111111111", 12, 2030);
             restaurant.TransactionAmount = "12.00";
             restaurant.TipAmount = "2.00";
@@ -124,11 +115,8 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void BatchCloseTotalsTheApprovedSales()
         {
-            var batch = new Fdmsomahabatchmgr();
-            batch.URL = "http://127.0.0.1:" + datawire.Port + "/";
-            batch.DatawireId = "00010000000000000001";
+            var batch = OnHost<Fdmsomahabatchmgr>();
             batch.MerchantNumber = "123456789099";
-            batch.MerchantTerminalID = "1234";
             for (int n = 1; n <= 2; n++)
             {
                 var retail = NewRetail(n == 1 ? "10.00" : "2.50", "4111111111111111");
@@ -148,14 +136,17 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
-        public void ReplyWithBadLrcIsRefused()
+        public void SaleOverDirectTcpIsApprovedAndItsReplyWithABadLrcIsRefused()
         {
             var retail = NewRetail("10.00", "4111111111111111");
             retail.RemoteHost = "127.0.0.1";
             retail.RemotePort = omaha.Port;
             var engine = (calvirix.WGE)Engine.Of(retail);
             engine.j("TransportProtocol=1");
+
             engine.R();
+
+            Assert.True(retail.Response.Approved);
             // The host's reply STX ... ETX LRC stays in the engine's receive buffer.
             byte[] reply = new byte[engine.b.i()];
             Array.Copy(engine.b.F(), reply, reply.Length);

@@ -23,14 +23,27 @@ namespace IxraRa.SyneLio.Tests
             get { return "http://127.0.0.1:" + host.Port + "/"; }
         }
 
+        // A component pointed at the stand-in, with the settings every request carries set through its public
+        // properties (the components share no base type that declares them).
+        private T OnHost<T>() where T : new()
+        {
+            var component = new T();
+            Set(component, "URL", Url);
+            Set(component, "DatawireId", "00010000000000000001");
+            Set(component, "MerchantNumber", "000000012345");
+            Set(component, "MerchantTerminalNumber", "123456");
+            Set(component, "TransactionNumber", "0000001V016XX0");
+            return component;
+        }
+
+        private static void Set(object component, string property, object value)
+        {
+            component.GetType().GetProperty(property).SetValue(component, value, null);
+        }
+
         private Fdmsretail NewRetail(string amount, string card)
         {
-            var retail = new Fdmsretail();
-            retail.URL = Url;
-            retail.DatawireId = "00010000000000000001";
-            retail.MerchantNumber = "000000012345";
-            retail.MerchantTerminalNumber = "123456";
-            retail.TransactionNumber = "0000001V016XX0";
+            var retail = OnHost<Fdmsretail>();
             retail.Card = new CCCard(card, 12, 2030);
             retail.TransactionAmount = amount;
             retail.TPPID = "ABC123";
@@ -96,12 +109,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void ReversalIsAccepted()
         {
-            var reversal = new Fdmsreversal();
-            reversal.URL = Url;
-            reversal.DatawireId = "00010000000000000001";
-            reversal.MerchantNumber = "000000012345";
-            reversal.MerchantTerminalNumber = "123456";
-            reversal.TransactionNumber = "0000002V016XX0";
+            var reversal = OnHost<Fdmsreversal>();
             reversal.Card = new CCCard("4111111111111111", 12, 2030);
             reversal.AuthorizedAmount = "1000";
             reversal.ApprovalCode = "123456";
@@ -114,12 +122,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void DebitSaleIsApproved()
         {
-            var debit = new Fdmsdebit();
-            debit.URL = Url;
-            debit.DatawireId = "00010000000000000001";
-            debit.MerchantNumber = "000000012345";
-            debit.MerchantTerminalNumber = "123456";
-            debit.TransactionNumber = "0000003V016XX0";
+            var debit = OnHost<Fdmsdebit>();
             debit.Card = new CCCard("4111111111111111=30121010000012300000", 1);
             debit.TransactionAmount = "2500";
             debit.ReceiptNumber = "000001";
@@ -135,12 +138,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void BenefitCashSaleIsApproved()
         {
-            var benefit = new Fdmsbenefit();
-            benefit.URL = Url;
-            benefit.DatawireId = "00010000000000000001";
-            benefit.MerchantNumber = "000000012345";
-            benefit.MerchantTerminalNumber = "123456";
-            benefit.TransactionNumber = "0000004V016XX0";
+            var benefit = OnHost<Fdmsbenefit>();
             benefit.BenefitType = FdmsbenefitBenefitTypes.btCashBenefit;
             benefit.Card = new CCCard("5076800000000001=30121010000012300000", 1);
             benefit.TransactionAmount = "2000";
@@ -157,12 +155,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void ECommerceAuthorizeIsApproved()
         {
-            var ecommerce = new Fdmsecommerce();
-            ecommerce.URL = Url;
-            ecommerce.DatawireId = "00010000000000000001";
-            ecommerce.MerchantNumber = "000000012345";
-            ecommerce.MerchantTerminalNumber = "123456";
-            ecommerce.TransactionNumber = "0000005V016XX0";
+            var ecommerce = OnHost<Fdmsecommerce>();
             ecommerce.Card = new CCCard("4111111111111111", 12, 2030);
             ecommerce.TransactionAmount = "3000";
             ecommerce.CustomerAddress = "1 Main St";
@@ -179,12 +172,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void HotelAuthorizeIsApproved()
         {
-            var hotel = new Fdmshotel();
-            hotel.URL = Url;
-            hotel.DatawireId = "00010000000000000001";
-            hotel.MerchantNumber = "000000012345";
-            hotel.MerchantTerminalNumber = "123456";
-            hotel.TransactionNumber = "0000006V016XX0";
+            var hotel = OnHost<Fdmshotel>();
             hotel.Card = new CCCard("4111111111111111", 12, 2030);
             hotel.TransactionAmount = "30000";
             hotel.ArrivalDate = "0601";
@@ -203,12 +191,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void HealthcareAuthorizeIsApproved()
         {
-            var healthcare = new Fdmshealthcare();
-            healthcare.URL = Url;
-            healthcare.DatawireId = "00010000000000000001";
-            healthcare.MerchantNumber = "000000012345";
-            healthcare.MerchantTerminalNumber = "123456";
-            healthcare.TransactionNumber = "0000007V016XX0";
+            var healthcare = OnHost<Fdmshealthcare>();
             healthcare.Card = new CCCard("4111111111111111", 12, 2030);
             healthcare.TransactionAmount = "4000";
             healthcare.TotalMedicalAmount = "4000";

@@ -25,6 +25,22 @@ namespace IxraRa.SyneLio.Tests
             get { return "http://127.0.0.1:" + host.Port; }
         }
 
+        // A component pointed at the stand-in and logged in as the given user (the stand-in keeps one batch per user),
+        // set through its public properties (the components share no base type that declares them).
+        private T OnHost<T>(string user) where T : new()
+        {
+            var component = new T();
+            Set(component, "Server", Server);
+            Set(component, "UserId", user);
+            Set(component, "Password", "secret");
+            return component;
+        }
+
+        private static void Set(object component, string property, object value)
+        {
+            component.GetType().GetProperty(property).SetValue(component, value, null);
+        }
+
         private static CCCard Keyed(string number)
         {
             var card = new CCCard(number, 12, 2030);
@@ -34,10 +50,7 @@ namespace IxraRa.SyneLio.Tests
 
         private Globalcharge NewCharge(string user, string amount, string number)
         {
-            var charge = new Globalcharge();
-            charge.Server = Server;
-            charge.UserId = user;
-            charge.Password = "secret";
+            var charge = OnHost<Globalcharge>(user);
             charge.Card = Keyed(number);
             charge.TransactionAmount = amount;
             charge.InvoiceNumber = "123";
@@ -71,10 +84,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void CardValidatorAsksTheGateway()
         {
-            var validator = new Globalcardvalidator();
-            validator.Server = Server;
-            validator.UserId = "validator";
-            validator.Password = "secret";
+            var validator = OnHost<Globalcardvalidator>("validator");
             validator.CardNumber = "4111111111111111";
             validator.CardExpMonth = 12;
             validator.CardExpYear = 2030;
@@ -95,10 +105,7 @@ namespace IxraRa.SyneLio.Tests
             EngineOf(sale).II();
             string pnRef = sale.Response.PNRef;
 
-            var search = new Globaltransactionsearch();
-            search.Server = Server;
-            search.UserId = "search";
-            search.Password = "secret";
+            var search = OnHost<Globaltransactionsearch>("search");
             search.SearchCriteria.PNRef = pnRef;
 
             ((calvirix.WWZ)Engine.Of(search)).h();
@@ -117,10 +124,7 @@ namespace IxraRa.SyneLio.Tests
         {
             EngineOf(NewCharge("batch", "10.00", "4111111111111111")).II();
             EngineOf(NewCharge("batch", "5.25", "4111111111111111")).II();
-            var batch = new Globalbatchmgr();
-            batch.Server = Server;
-            batch.UserId = "batch";
-            batch.Password = "secret";
+            var batch = OnHost<Globalbatchmgr>("batch");
             var engine = (calvirix.WWb)Engine.Of(batch);
 
             engine.V();
@@ -142,15 +146,18 @@ namespace IxraRa.SyneLio.Tests
             engine.V();
             Assert.Equal("2", batch.BatchResponse.BatchNumber);
             Assert.Equal(0, batch.BatchResponse.NetTransCount);
+
+            // The host refuses to capture the new, empty batch.
+            engine.Ch();
+            Assert.Equal("1", batch.BatchResponse.Code);
+            Assert.Equal("Empty Batch", batch.BatchResponse.Message);
+            Assert.Equal(0, batch.BatchResponse.NetTransCount);
         }
 
         [Fact]
         public void BenefitSaleIsApproved()
         {
-            var benefit = new Globalbenefit();
-            benefit.Server = Server;
-            benefit.UserId = "benefit";
-            benefit.Password = "secret";
+            var benefit = OnHost<Globalbenefit>("benefit");
             benefit.Card = Keyed("6011000990139424");
             benefit.TransactionAmount = "20.00";
             benefit.BenefitType = GlobalbenefitBenefitTypes.btFoodStamps;
@@ -248,10 +255,7 @@ namespace IxraRa.SyneLio.Tests
             EngineOf(charge).xF(pnRef);
             Assert.Equal("0", charge.Response.Result);
 
-            var search = new Globaltransactionsearch();
-            search.Server = Server;
-            search.UserId = "void";
-            search.Password = "secret";
+            var search = OnHost<Globaltransactionsearch>("void");
             search.SearchCriteria.PNRef = pnRef;
             ((calvirix.WWZ)Engine.Of(search)).h();
             Assert.True(search.SearchResults[0].Voided);
@@ -260,31 +264,13 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void ReportingErrorIsThrown()
         {
-            var search = new Globaltransactionsearch();
-            search.Server = Server;
-            search.UserId = "report";
-            search.Password = "secret";
+            var search = OnHost<Globaltransactionsearch>("report");
             search.SearchCriteria.BeginDate = "not a date";
 
             var ex = Assert.Throws<calvirix.ru>(() => ((calvirix.WWZ)Engine.Of(search)).h());
 
             Assert.Contains("Invalid BeginDt", ex.F());
             Assert.Equal(0, search.SearchResults.Count);
-        }
-
-        [Fact]
-        public void CaptureOfAnEmptyBatchIsRefusedByTheHost()
-        {
-            var batch = new Globalbatchmgr();
-            batch.Server = Server;
-            batch.UserId = "empty";
-            batch.Password = "secret";
-
-            ((calvirix.WWb)Engine.Of(batch)).Ch();
-
-            Assert.Equal("1", batch.BatchResponse.Code);
-            Assert.Equal("Empty Batch", batch.BatchResponse.Message);
-            Assert.Equal(0, batch.BatchResponse.NetTransCount);
         }
 
         [Fact]

@@ -30,15 +30,28 @@ namespace IxraRa.SyneLio.Tests
             return System.Text.Encoding.GetEncoding(28591).GetString(packet);
         }
 
+        // A component pointed at the stand-in, with the merchant and login every request carries set through its
+        // public properties (the components share no base type that declares them).
+        private T OnHost<T>() where T : new()
+        {
+            var component = new T();
+            Set(component, "Server", Url);
+            Set(component, "MerchantNumber", "700000001234");
+            Set(component, "TerminalNumber", "001");
+            Set(component, "ClientNumber", "0002");
+            Set(component, "UserId", "user");
+            Set(component, "Password", "secret");
+            return component;
+        }
+
+        private static void Set(object component, string property, object value)
+        {
+            component.GetType().GetProperty(property).SetValue(component, value, null);
+        }
+
         private Ptechcharge NewCharge(string amount, string card)
         {
-            var charge = new Ptechcharge();
-            charge.Server = Url;
-            charge.MerchantNumber = "700000001234";
-            charge.TerminalNumber = "001";
-            charge.ClientNumber = "0002";
-            charge.UserId = "user";
-            charge.Password = "secret";
+            var charge = OnHost<Ptechcharge>();
             charge.Card = new CCCard(card, 12, 2030);
             charge.TransactionAmount = amount;
             charge.InvoiceNumber = "123";
@@ -72,13 +85,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void DebitSaleIsApproved()
         {
-            var debit = new Ptechdebit();
-            debit.Server = Url;
-            debit.MerchantNumber = "700000001234";
-            debit.TerminalNumber = "001";
-            debit.ClientNumber = "0002";
-            debit.UserId = "user";
-            debit.Password = "secret";
+            var debit = OnHost<Ptechdebit>();
             debit.CardMagneticStripe = "4055011111111111=30121010000012300000";
             debit.DebitPIN = "0123456789ABCDEF";
             debit.DebitKSN = "FFFF9876543210E0";
@@ -94,13 +101,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void ECommerceSaleIsApproved()
         {
-            var shop = new Ptechecommerce();
-            shop.Server = Url;
-            shop.MerchantNumber = "700000001234";
-            shop.TerminalNumber = "001";
-            shop.ClientNumber = "0002";
-            shop.UserId = "user";
-            shop.Password = "secret";
+            var shop = OnHost<Ptechecommerce>();
             shop.Card = new CCCard("5454545454545454", 11, 2029);
             shop.TransactionAmount = "7.25";
             shop.InvoiceNumber = "ORDER-1";
@@ -115,13 +116,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void GiftCardRedemptionIsApproved()
         {
-            var gift = new Ptechgiftcard();
-            gift.Server = Url;
-            gift.MerchantNumber = "700000001234";
-            gift.TerminalNumber = "001";
-            gift.ClientNumber = "0002";
-            gift.UserId = "user";
-            gift.Password = "secret";
+            var gift = OnHost<Ptechgiftcard>();
             gift.Card = new CCCard("6011000990139424", 1, 2031);
             gift.TransactionAmount = "5.00";
 
@@ -134,13 +129,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void HotelSaleInTerminalCaptureIsApproved()
         {
-            var hotel = new Ptechhotel();
-            hotel.Server = Url;
-            hotel.MerchantNumber = "700000001234";
-            hotel.TerminalNumber = "001";
-            hotel.ClientNumber = "0002";
-            hotel.UserId = "user";
-            hotel.Password = "secret";
+            var hotel = OnHost<Ptechhotel>();
             hotel.Card = new CCCard("4111111111111111", 12, 2030);
             hotel.TransactionAmount = "120.00";
             hotel.InvoiceNumber = "77";
@@ -163,13 +152,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void FullReversalIsAccepted()
         {
-            var reversal = new Ptechreversal();
-            reversal.Server = Url;
-            reversal.MerchantNumber = "700000001234";
-            reversal.TerminalNumber = "001";
-            reversal.ClientNumber = "0002";
-            reversal.UserId = "user";
-            reversal.Password = "secret";
+            var reversal = OnHost<Ptechreversal>();
             reversal.CardNumber = "4111111111111111";
             reversal.CardExpMonth = 12;
             reversal.CardExpYear = 30;
@@ -230,13 +213,7 @@ namespace IxraRa.SyneLio.Tests
 
         private Ptechcanadiandebit NewInterac()
         {
-            var interac = new Ptechcanadiandebit();
-            interac.Server = Url;
-            interac.MerchantNumber = "700000001234";
-            interac.TerminalNumber = "001";
-            interac.ClientNumber = "0002";
-            interac.UserId = "user";
-            interac.Password = "secret";
+            var interac = OnHost<Ptechcanadiandebit>();
             interac.PinPadSerialNumber = "PP123456";
             interac.AccountType = PtechcanadiandebitAccountTypes.acctChecking;
             interac.CardTrack2Data = "4506441234567890=30121011234567";
@@ -288,13 +265,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void HealthCareSaleIsApproved()
         {
-            var care = new Ptechhealthcare();
-            care.Server = Url;
-            care.MerchantNumber = "700000001234";
-            care.TerminalNumber = "001";
-            care.ClientNumber = "0002";
-            care.UserId = "user";
-            care.Password = "secret";
+            var care = OnHost<Ptechhealthcare>();
             care.Card = new CCCard("4111111111111111", 12, 2030);
             care.TransactionAmount = "40.00";
             care.InvoiceNumber = "9";
@@ -379,13 +350,8 @@ namespace IxraRa.SyneLio.Tests
 
         private Ptechmanualsettle NewSettle(int batch)
         {
-            var settle = new Ptechmanualsettle();
-            settle.Server = Url;
+            var settle = OnHost<Ptechmanualsettle>();
             settle.MerchantNumber = "700000009999";
-            settle.TerminalNumber = "001";
-            settle.ClientNumber = "0002";
-            settle.UserId = "user";
-            settle.Password = "secret";
             settle.BatchNumber = batch;
             return settle;
         }

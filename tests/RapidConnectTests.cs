@@ -29,18 +29,32 @@ namespace IxraRa.SyneLio.Tests
             get { return "http://127.0.0.1:" + host.Port + "/"; }
         }
 
+        // A component of the family pointed at the stand-in, with the settings every request carries set through its
+        // public properties (the components share no base type that declares them; Emvkeymgr has no ReferenceNumber).
+        private T OnHost<T>(string stan) where T : new()
+        {
+            var component = new T();
+            Set(component, "URL", Url);
+            Set(component, "DatawireId", "00010000000000000001");
+            Set(component, "GroupId", "10001");
+            Set(component, "MerchantId", "RCTST0000005001");
+            Set(component, "MerchantTerminalNumber", terminal);
+            Set(component, "TransactionNumber", "0000001V016XX0");
+            Set(component, "STAN", stan);
+            Set(component, "TPPID", "RSO024");
+            if (typeof(T).GetProperty("ReferenceNumber") != null)
+                Set(component, "ReferenceNumber", stan);
+            return component;
+        }
+
+        private static void Set(object component, string property, object value)
+        {
+            component.GetType().GetProperty(property).SetValue(component, value, null);
+        }
+
         private Fdmsrcretail NewRetail(string amount, string card, string stan)
         {
-            var retail = new Fdmsrcretail();
-            retail.URL = Url;
-            retail.DatawireId = "00010000000000000001";
-            retail.GroupId = "10001";
-            retail.MerchantId = "RCTST0000005001";
-            retail.MerchantTerminalNumber = terminal;
-            retail.TransactionNumber = "0000001V016XX0";
-            retail.STAN = stan;
-            retail.ReferenceNumber = stan;
-            retail.TPPID = "RSO024";
+            var retail = OnHost<Fdmsrcretail>(stan);
             retail.Card = new CCCard(card, 12, 2030);
             retail.TransactionAmount = amount;
             return retail;
@@ -71,18 +85,9 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void EcommerceMasterCardAuthOnlyIsApproved()
         {
-            var ecommerce = new Fdmsrcecommerce();
-            ecommerce.URL = Url;
-            ecommerce.DatawireId = "00010000000000000001";
-            ecommerce.GroupId = "10001";
-            ecommerce.MerchantId = "RCTST0000005001";
-            ecommerce.MerchantTerminalNumber = terminal;
-            ecommerce.TransactionNumber = "0000002V016XX0";
-            ecommerce.STAN = "000201";
-            ecommerce.ReferenceNumber = "000201";
+            var ecommerce = OnHost<Fdmsrcecommerce>("000201");
             ecommerce.OrderNumber = "ORD000201";
             ecommerce.MerchantURL = "shop.example.com";
-            ecommerce.TPPID = "RSO024";
             ecommerce.Card = new CCCard("5454545454545454", 12, 2030);
             ecommerce.CustomerAddress = "1 Main St";
             ecommerce.CustomerZip = "12345";
@@ -99,16 +104,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void HealthcareSaleIsApproved()
         {
-            var healthcare = new Fdmsrchealthcare();
-            healthcare.URL = Url;
-            healthcare.DatawireId = "00010000000000000001";
-            healthcare.GroupId = "10001";
-            healthcare.MerchantId = "RCTST0000005001";
-            healthcare.MerchantTerminalNumber = terminal;
-            healthcare.TransactionNumber = "0000003V016XX0";
-            healthcare.STAN = "000301";
-            healthcare.ReferenceNumber = "000301";
-            healthcare.TPPID = "RSO024";
+            var healthcare = OnHost<Fdmsrchealthcare>("000301");
             healthcare.Card = new CCCard("4111111111111111", 12, 2030);
             healthcare.TransactionAmount = "3000";
             healthcare.TotalMedicalAmount = "3000";
@@ -123,16 +119,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void DebitSaleWithPinIsApproved()
         {
-            var debit = new Fdmsrcdebit();
-            debit.URL = Url;
-            debit.DatawireId = "00010000000000000001";
-            debit.GroupId = "10001";
-            debit.MerchantId = "RCTST0000005001";
-            debit.MerchantTerminalNumber = terminal;
-            debit.TransactionNumber = "0000004V016XX0";
-            debit.STAN = "000401";
-            debit.ReferenceNumber = "000401";
-            debit.TPPID = "RSO024";
+            var debit = OnHost<Fdmsrcdebit>("000401");
             debit.Card = new CCCard("4111111111111111=30121011000012345678", 1);
             debit.EncryptedPIN = "1234567890ABCDEF";
             debit.KSN = "FFFF9876543210E00001";
@@ -147,16 +134,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void BenefitSaleReportsTheBalances()
         {
-            var benefit = new Fdmsrcbenefit();
-            benefit.URL = Url;
-            benefit.DatawireId = "00010000000000000001";
-            benefit.GroupId = "10001";
-            benefit.MerchantId = "RCTST0000005001";
-            benefit.MerchantTerminalNumber = terminal;
-            benefit.TransactionNumber = "0000005V016XX0";
-            benefit.STAN = "000501";
-            benefit.ReferenceNumber = "000501";
-            benefit.TPPID = "RSO024";
+            var benefit = OnHost<Fdmsrcbenefit>("000501");
             benefit.BenefitType = FdmsrcbenefitBenefitTypes.ebtSNAP;
             benefit.MerchantFNSNumber = "1234567";
             benefit.Card = new CCCard("5077" + terminal + "0006=30121011000012345678", 1);
@@ -198,7 +176,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void KeyManagerDownloadsTheKeysBlockByBlock()
         {
-            var keys = NewKeyManager("0000007V016XX0", "000701");
+            var keys = OnHost<Emvkeymgr>("000701");
             var engine = (calvirix.ZG)Engine.Of(keys);
             engine.j("KeyBlockSize=200");
 
@@ -287,7 +265,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void KeyManagerChecksForAnUpdateBeforeAndAfterTheDownload()
         {
-            var keys = NewKeyManager("0000012V016XX0", "001201");
+            var keys = OnHost<Emvkeymgr>("001201");
             var engine = (calvirix.ZG)Engine.Of(keys);
 
             engine.WG();
@@ -305,27 +283,13 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void KeyDownloadFaultRaises801()
         {
-            var keys = NewKeyManager("0000013V016XX0", "001301");
+            var keys = OnHost<Emvkeymgr>("001301");
             keys.TPPID = "";
 
             var e = Assert.Throws<calvirix.ru>(() => ((calvirix.ZG)Engine.Of(keys)).Z());
 
             Assert.Equal(801, e.u());
             Assert.Contains("TPPID", e.F());
-        }
-
-        private Emvkeymgr NewKeyManager(string transactionNumber, string stan)
-        {
-            var keys = new Emvkeymgr();
-            keys.URL = Url;
-            keys.DatawireId = "00010000000000000001";
-            keys.GroupId = "10001";
-            keys.MerchantId = "RCTST0000005001";
-            keys.MerchantTerminalNumber = terminal;
-            keys.TransactionNumber = transactionNumber;
-            keys.STAN = stan;
-            keys.TPPID = "RSO024";
-            return keys;
         }
     }
 }

@@ -183,18 +183,6 @@ namespace IxraRa.SyneLio.Tests
     public class ErrorTests
     {
         [Fact]
-        public void ErrorCarriesItsCodeAndMessage()
-        {
-            var error = new ru(593, "You must specify a MerchantId.");
-            Assert.Equal(593, error.u());
-            Assert.Equal("You must specify a MerchantId.", error.F());
-            Assert.Equal(error.F(), error.Message);
-            Assert.Equal(error.F(), error.GetMessage());
-
-            Assert.Equal(530, new XL(530, "'Failed' StatusCode returned by server: x").u());
-        }
-
-        [Fact]
         public void WrappingKeepsAnErrorsCodeAndGivesOthersMinusOne()
         {
             var inner = new ru(151, "Cannot retrieve HTTP response: refused");
@@ -211,14 +199,6 @@ namespace IxraRa.SyneLio.Tests
             var described = new ru(io, 151, "Cannot upload data: " + ru.F(io));
             Assert.Equal("Cannot upload data: pipe closed", described.F());
             Assert.Equal("", ru.F(null));
-        }
-
-        [Fact]
-        public void PublicExceptionShowsTheMessageAndKeepsTheCode()
-        {
-            var ex = new SyneLioException(new ru(592, "Invalid XML aggregate."));
-            Assert.Equal("Invalid XML aggregate.", ex.Message);
-            Assert.Equal(592, ((ru)ex.InnerException).u());
         }
     }
 

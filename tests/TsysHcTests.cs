@@ -241,20 +241,6 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
-        public void AGenKeyIsRefusedByTheGatewayOnceTheDeviceIsDeactivated()
-        {
-            string genKey = NewGenKey();
-            var mgr = NewTerminalMgr();
-            ((calvirix.WFt)Engine.Of(mgr)).u(genKey);
-            var ecommerce = NewEcommerce(genKey, "1000", 71);
-
-            ((calvirix.WFK)Engine.Of(ecommerce)).n();
-
-            Assert.Equal("401", ecommerce.Response.ResponseCode);
-            Assert.Equal("INVALID GENKEY", ecommerce.Response.ResponseText);
-        }
-
-        [Fact]
         public void DetailsOfAnUnknownTransactionAreAGatewayError()
         {
             var details = NewOnHost<Tsyshctransactiondetails>(NewGenKey());

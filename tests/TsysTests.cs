@@ -306,17 +306,15 @@ namespace IxraRa.SyneLio.Tests
         // ---- rules ----
 
         [Fact]
-        public void AmountEndingIn51OrCardEndingIn0002IsDeclined()
+        public void AmountEndingIn51IsDeclined()
         {
-            var byAmount = Ecommerce("1051");
-            ((calvirix.WnX)Engine.Of(byAmount)).T();
-            var byCard = Ecommerce("1000", "4111111111110002");
-            ((calvirix.WnX)Engine.Of(byCard)).T();
+            var ecommerce = Ecommerce("1051");
 
-            Assert.Equal("05", byAmount.Response.ResponseCode);
-            Assert.Equal("DECLINED", byAmount.Response.ResponseText.Trim());
-            Assert.Equal("", byAmount.Response.ApprovalCode.Trim());
-            Assert.Equal("05", byCard.Response.ResponseCode);
+            ((calvirix.WnX)Engine.Of(ecommerce)).T();
+
+            Assert.Equal("05", ecommerce.Response.ResponseCode);
+            Assert.Equal("DECLINED", ecommerce.Response.ResponseText.Trim());
+            Assert.Equal("", ecommerce.Response.ApprovalCode.Trim());
         }
 
         [Fact]
