@@ -174,6 +174,7 @@ namespace IxraRa.SyneLio.Tests
         {
             var hotel = OnHost<Fdmshotel>();
             hotel.Card = new CCCard("4111111111111111", 12, 2030);
+            hotel.CardholderName = "ANN LEE";
             hotel.TransactionAmount = "30000";
             hotel.ArrivalDate = "0601";
             hotel.DepartureDate = "0603";

@@ -194,6 +194,12 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal(CardvalidatorTrackTypes.ttTrack2, validator.TrackType);
             Assert.Equal(CardvalidatorCardTypes.vctMasterCard, validator.CardType);
             Assert.Equal("5555555555554444", validator.CardNumber);
+
+            // A keyed number after a track: the track's type and name do not stay.
+            validator.TrackData = "";
+            validator.CardNumber = "4111111111111111";
+            engine.R();
+            Assert.Equal(CardvalidatorTrackTypes.ttUnknown, validator.TrackType);
         }
 
         [Fact]

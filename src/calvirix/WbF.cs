@@ -210,6 +210,11 @@ namespace calvirix
                 if (trackType == 0)
                     throw new ru(593, "Invalid track data.");
             }
+            else
+            {
+                trackType = 0;
+                nameOnCard = "";
+            }
             string digits = Digits(number);
             cardType = E(digits);
             if (digits.Length == 0)

@@ -88,11 +88,10 @@ namespace calvirix
         {
             foreach (char c in value)
             {
-                bool digit = c >= '0' && c <= '9';
-                bool letter = (c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z');
-                if (kind == 2 && !digit)
+                if (kind == 2 && (c < '0' || c > '9'))
                     return false;
-                if (kind == 1 && !digit && !letter)
+                // Kind 1 is the free-text class (names, reference and invoice numbers): printable characters.
+                if (kind == 1 && (c < ' ' || c > '~'))
                     return false;
             }
             return true;
@@ -107,7 +106,7 @@ namespace calvirix
             if (value.Length < min)
                 throw new ru(593, "Value is shorter than the minimum length of " + min + ": " + value);
             if (!Fits(value, kind))
-                throw new ru(593, (kind == 2 ? "Value must be numeric: " : "Value must be alphanumeric: ") + value);
+                throw new ru(593, (kind == 2 ? "Value must be numeric: " : "Value must be printable text: ") + value);
         }
 
         // ---- checked setters ----
