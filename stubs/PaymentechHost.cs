@@ -7,9 +7,14 @@
 //     error record;
 //   * the sequence number is echoed, the approval code, retrieval number and transaction id are derived from the
 //     request, the card type from the card number;
+//   * a gift card (codes 70 to 83, WyL) keeps a balance per card number: activation (71, 75) sets it, add value
+//     (70, 74) adds to it, redemption (73, 77) subtracts from it and is declined when the balance is short; every
+//     gift answer carries B1 (balance after), B3 (balance before), B4 (change to the balance) and B5 (last four
+//     digits of the card);
 //   * a manual settlement (header records, detail records, trailer) is answered record by record with ACK (0x06);
 //     the trailer gets the batch totals computed from the detail records. A batch number already settled for the
-//     merchant, or a detail record whose card number fails the Luhn check, is answered with an error record.
+//     merchant is answered with that batch's stored trailer answer under the text DUP BATCH NUM (WyD's first-record
+//     check reads it as error 602); a detail record whose card number fails the Luhn check gets an error record.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -22,8 +27,11 @@ namespace Stubs
     {
         const char STX = '\u0002', ETX = '\u0003', FS = '\u001c', GS = '\u001d', ACK = '\u0006';
 
-        // Settled batches per merchant ("MID/batch"), and the batch being received per merchant.
-        readonly HashSet<string> settled = new HashSet<string>();
+        // Settled batches per merchant ("MID/batch") with their trailer answer, and the batch being received per
+        // merchant.
+        readonly Dictionary<string, string> settled = new Dictionary<string, string>();
+        // Gift card balances in cents per card number.
+        readonly Dictionary<string, long> balances = new Dictionary<string, long>();
         readonly Dictionary<string, Batch> open = new Dictionary<string, Batch>();
 
         sealed class Batch
@@ -94,6 +102,17 @@ namespace Stubs
             long cents = Cents(amount);
 
             bool declined = cents % 100 == 51 || card.EndsWith("0002");
+            bool gift = string.CompareOrdinal(code, "70") >= 0 && string.CompareOrdinal(code, "83") <= 0;
+            long before = 0, after = 0;
+            if (gift)
+            {
+                balances.TryGetValue(card, out before);
+                after = code == "71" || code == "75" ? cents : code == "70" || code == "74" ? before + cents
+                      : code == "73" || code == "77" ? before - cents : before;
+                declined |= after < 0;
+                if (declined) after = before;
+                balances[card] = after;
+            }
             string reference = Derive(body.Substring(13, 12) + seq + code + amount + card, 8);
             string approval = declined ? "      " : "A" + Derive(card + amount + seq, 5);
             string text = declined ? "DECLINED" : "APPROVED";
@@ -117,6 +136,10 @@ namespace Stubs
             sb.Append(cardType == "  " ? "00" : "01").Append('5').Append(Derive(reference + approval, 9));
             if (tags.ContainsKey("CV"))
                 sb.Append(FS).Append("CVVR").Append(declined ? 'N' : 'M');
+            if (gift)
+                sb.Append(FS).Append("B1").Append(Money(after)).Append(FS).Append("B3").Append(Money(before))
+                  .Append(FS).Append("B4").Append(Money(after - before))
+                  .Append(FS).Append("B5").Append(card.Substring(Math.Max(0, card.Length - 4)));
             if (tags.ContainsKey("MC") || code == "27" || code == "28" || code == "29" || code == "44" || code == "45" || code == "47" || code == "48")
             {
                 // Interac: the host's date/time and a MAC over the answer's fixed fields.
@@ -148,12 +171,12 @@ namespace Stubs
 
         // The card number: keyed (digits after the PIN capability and entry mode, offset 41 of the record, with the
         // MMYY in the next field), swiped (track data in the first field), the IN tag (Interac), or, for a void
-        // (code 41), the field after the reference.
+        // (code 41, gift card 78), the field after the reference.
         static string CardNumber(string[] fields, Dictionary<string, string> tags, string code)
         {
             if (tags.TryGetValue("IN", out var account) && account.Length >= 19)
                 return account.Substring(0, 19).Trim();
-            if (code == "41" && fields.Length > 2)
+            if ((code == "41" || code == "78") && fields.Length > 2)
                 return Digits(fields[2]);
             string first = fields[0].Length > 41 ? fields[0].Substring(41) : "";
             return Digits(first.TrimStart(';', '%', 'B', 'b'));
@@ -184,11 +207,10 @@ namespace Stubs
             string key = mid + "/" + batchNumber;
             if (first)
             {
-                if (settled.Contains(key))
+                if (settled.TryGetValue(key, out var earlier))
                 {
                     // A batch number already settled: the previous batch's answer with the duplicate text.
-                    return STX + "A " + "000000" + "000000" + "00000000" + "000000" +
-                           "DUP BATCH NUM".PadRight(32) + "  " + FS + ETX;
+                    return earlier.Substring(0, 29) + "DUP BATCH NUM".PadRight(32) + earlier.Substring(61);
                 }
                 open[mid] = new Batch { Number = batchNumber };
             }
@@ -221,9 +243,6 @@ namespace Stubs
             open.Remove(mid);
             if (batch.Rejected)
                 return ErrorRecord("000912", "BATCH REJECTED", "");
-            settled.Add(mid + "/" + batch.Number);
-            long net = Math.Abs(batch.NetCents);
-            string netAmount = (batch.NetCents < 0 ? "-" : "") + (net / 100).ToString(CultureInfo.InvariantCulture) + "." + (net % 100).ToString("00", CultureInfo.InvariantCulture);
             var sb = new StringBuilder();
             sb.Append(STX).Append("A ").Append("000000").Append("000000");
             sb.Append(batch.Number.PadLeft(8, '0'));
@@ -235,9 +254,9 @@ namespace Stubs
               .Append(batch.Opened.ToString("MMddyyHHmm", CultureInfo.InvariantCulture))
               .Append(DateTime.Now.ToString("MMddyyHHmm", CultureInfo.InvariantCulture))
               .Append(batch.Count.ToString("000000", CultureInfo.InvariantCulture))
-              .Append(netAmount);
+              .Append(Money(batch.NetCents));
             sb.Append(ETX);
-            return sb.ToString();
+            return settled[mid + "/" + batch.Number] = sb.ToString();
         }
 
         // ---- helpers --------------------------------------------------------------------------------------------
@@ -255,6 +274,12 @@ namespace Stubs
             if (card.StartsWith("34") || card.StartsWith("37")) return "AX";
             if (card.StartsWith("6")) return "DI";
             return "  ";
+        }
+
+        static string Money(long cents)
+        {
+            long a = Math.Abs(cents);
+            return (cents < 0 ? "-" : "") + (a / 100).ToString(CultureInfo.InvariantCulture) + "." + (a % 100).ToString("00", CultureInfo.InvariantCulture);
         }
 
         static long Cents(string amount)

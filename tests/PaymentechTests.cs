@@ -114,16 +114,28 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
-        public void GiftCardRedemptionIsApproved()
+        public void GiftCardBalanceFollowsActivateAddValueAndRedeem()
         {
             var gift = OnHost<Ptechgiftcard>();
             gift.Card = new CCCard("6011000990139424", 1, 2031);
-            gift.TransactionAmount = "5.00";
+            var engine = (calvirix.WyL)Engine.Of(gift);
 
-            ((calvirix.WyL)Engine.Of(gift)).eJ();
-
+            gift.TransactionAmount = "20.00";
+            engine.eF();
+            gift.TransactionAmount = "5.50";
+            engine.eN();
+            gift.TransactionAmount = "10.00";
+            engine.eJ();
             Assert.Equal("A", gift.Response.ActionCode);
+            engine.SH();
             Assert.StartsWith("APPROVED", gift.Response.Text);
+            Assert.Equal("15.50", gift.Response.ResponseB1);
+
+            // Redeeming more than the balance is declined and leaves the balance as it was.
+            gift.TransactionAmount = "16.00";
+            engine.eJ();
+            Assert.Equal("E", gift.Response.ActionCode);
+            Assert.Equal("15.50", gift.Response.ResponseB1);
         }
 
         [Fact]
@@ -318,6 +330,8 @@ namespace IxraRa.SyneLio.Tests
             var ex = Assert.Throws<calvirix.ru>(() => ((calvirix.WyD)Engine.Of(again)).A());
 
             Assert.Equal(602, ex.u());
+            // The 602 path reads the header of the earlier batch's answer into the Response.
+            Assert.Equal(9, again.Response.BatchNumber);
         }
 
         [Fact]
