@@ -327,11 +327,16 @@ namespace IxraRa.SyneLio.Tests
 
             var again = NewSettle(9);
             again.DetailRecords.Add(new PTechRecordType(Detail("4111111111111111", "1.00", PtechdetailrecordTransactionTypes.dttSale)));
-            var ex = Assert.Throws<calvirix.ru>(() => ((calvirix.WyD)Engine.Of(again)).A());
+            var engine = (calvirix.WyD)Engine.Of(again);
+            var ex = Assert.Throws<calvirix.ru>(() => engine.A());
 
             Assert.Equal(602, ex.u());
-            // The 602 path reads the header of the earlier batch's answer into the Response.
+            // The 602 path reads the header of the earlier batch's answer into the Response; the rest of that answer
+            // is parsed through the ParseBatchResponse setting.
             Assert.Equal(9, again.Response.BatchNumber);
+            engine.j("ParseBatchResponse=" + engine.dpq.u());
+            Assert.Equal(1, again.Response.TransactionCount);
+            Assert.Equal("1.00", again.Response.NetAmount);
         }
 
         [Fact]
