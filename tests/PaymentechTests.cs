@@ -114,16 +114,28 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
-        public void GiftCardRedemptionIsApproved()
+        public void GiftCardBalanceFollowsActivateAddValueAndRedeem()
         {
             var gift = OnHost<Ptechgiftcard>();
             gift.Card = new CCCard("6011000990139424", 1, 2031);
-            gift.TransactionAmount = "5.00";
+            var engine = (calvirix.WyL)Engine.Of(gift);
 
-            ((calvirix.WyL)Engine.Of(gift)).eJ();
-
+            gift.TransactionAmount = "20.00";
+            engine.eF();
+            gift.TransactionAmount = "5.50";
+            engine.eN();
+            gift.TransactionAmount = "10.00";
+            engine.eJ();
             Assert.Equal("A", gift.Response.ActionCode);
+            engine.SH();
             Assert.StartsWith("APPROVED", gift.Response.Text);
+            Assert.Equal("15.50", gift.Response.ResponseB1);
+
+            // Redeeming more than the balance is declined and leaves the balance as it was.
+            gift.TransactionAmount = "16.00";
+            engine.eJ();
+            Assert.Equal("E", gift.Response.ActionCode);
+            Assert.Equal("15.50", gift.Response.ResponseB1);
         }
 
         [Fact]
@@ -315,9 +327,16 @@ namespace IxraRa.SyneLio.Tests
 
             var again = NewSettle(9);
             again.DetailRecords.Add(new PTechRecordType(Detail("4111111111111111", "1.00", PtechdetailrecordTransactionTypes.dttSale)));
-            var ex = Assert.Throws<calvirix.ru>(() => ((calvirix.WyD)Engine.Of(again)).A());
+            var engine = (calvirix.WyD)Engine.Of(again);
+            var ex = Assert.Throws<calvirix.ru>(() => engine.A());
 
             Assert.Equal(602, ex.u());
+            // The 602 path reads the header of the earlier batch's answer into the Response; the rest of that answer
+            // is parsed through the ParseBatchResponse setting.
+            Assert.Equal(9, again.Response.BatchNumber);
+            engine.j("ParseBatchResponse=" + engine.dpq.u());
+            Assert.Equal(1, again.Response.TransactionCount);
+            Assert.Equal("1.00", again.Response.NetAmount);
         }
 
         [Fact]
