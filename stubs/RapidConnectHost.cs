@@ -14,8 +14,13 @@
 //     (116, "DECLINE"); the brand group (VisaGrp TransID, MCGrp BanknetData, AmexGrp AmExTranID, DSGrp DiscNRID) and
 //     the AVS/CCV results are computed from the request; EBT cards keep a balance (100.00 for a card not seen
 //     before) answered in AddtlAmtGrp (BegBal, EndingBal, AvailBal);
+//   * eWIC cards keep a quantity per category (PBCatCd: the first two digits of the item's UPCPLUData, PBSubCatCd: the
+//     next three; 10 for a category not seen before): each EWICDetGrp sent is approved for as much as its category
+//     has left, answered in an EWICDetGrp (UPCQty approved, OrigQty and OrigPrice as sent, ActionCd 00 as sent or 01
+//     cut), and the card's categories after it in EWICBalInfoGrp (PBCatCd, PBSubCatCd, PBQty);
 //   * a reversal finds its original by MerchID, TermID, OrigSTAN and OrigLocalDateTime: 000 with the original's
 //     AuthID, or 116 "ORIGINAL NOT FOUND" / "ALREADY REVERSED" (a timeout reversal of an unknown original is 000);
+//     the EBT balance (or eWIC quantities) the original moved is put back;
 //   * host totals (AdminRequest, HostTotGrp) answer the count and net amount of the approved sales, completions and
 //     refunds of the terminal in HostTotGrp and AddtlRespData; CloseBatch closes the batch, PrevDayRPT reports the
 //     batch closed last; the password must be given;
@@ -47,8 +52,9 @@ namespace Stubs
 
         sealed class Txn
         {
-            public string AuthId, Type;
+            public string AuthId, Type, Balance;
             public long Amount;
+            public Dictionary<string, long> Items;
             public int Sign;
             public bool Reversed;
         }
@@ -131,6 +137,8 @@ namespace Stubs
             foreach (var group in Children(request))
             {
                 if (!Children(group).Any()) return group.LocalName + " is not a group of " + request.LocalName + ".";
+                if (group.LocalName == "EWICDetGrp" && !(IsDigits(Text(group, "UPCQty"), 0) && IsDigits(Text(group, "UPCPrice"), 0)))
+                    return "UPCQty and UPCPrice must be digits in EWICDetGrp.";
                 foreach (var field in group.GetElementsByTagName("*").OfType<XmlElement>())
                     if (!Children(field).Any() && field.InnerText.Trim().Length == 0) return "Empty " + field.LocalName + " in " + group.LocalName + ".";
             }
@@ -155,9 +163,11 @@ namespace Stubs
 
             // EBT: the card's balance in the account of the EBTType.
             var balances = new StringBuilder();
-            if (request.LocalName == "EBTRequest")
+            string ebtType = Text(Child(request, "EbtGrp"), "EBTType"), balance = null;
+            Dictionary<string, long> items = null;
+            if (request.LocalName == "EBTRequest" && ebtType == "eWIC") items = Ewic(request, card, approved, balances);
+            else if (request.LocalName == "EBTRequest")
             {
-                string ebtType = Text(Child(request, "EbtGrp"), "EBTType");
                 long begin;
                 if (!ebtBalances.TryGetValue(ebtType + "/" + card, out begin)) begin = 10000;
                 long end = begin;
@@ -168,6 +178,7 @@ namespace Stubs
                 }
                 else if (approved && type == "Refund") end = begin + amount;
                 ebtBalances[ebtType + "/" + card] = end;
+                if (end != begin) balance = ebtType + "/" + card;
                 string account = ebtType == "SNAP" ? "SNAP" : ebtType == "EBTCash" ? "CashBenefit" : "";
                 if (account.Length > 0)
                     foreach (var b in new[] { Tuple.Create("BegBal", begin), Tuple.Create("EndingBal", end), Tuple.Create("AvailBal", end) })
@@ -191,7 +202,7 @@ namespace Stubs
             if (approved)
             {
                 int sign = type == "Sale" || type == "Completion" ? 1 : type == "Refund" ? -1 : 0;
-                var txn = new Txn { AuthId = authId, Type = type, Amount = amount, Sign = sign };
+                var txn = new Txn { AuthId = authId, Type = type, Amount = amount, Sign = sign, Balance = balance, Items = items };
                 transactions[Key(common, Text(common, "STAN"), localDate)] = txn;
                 if (sign != 0)
                 {
@@ -200,6 +211,34 @@ namespace Stubs
                 }
             }
             return sb.ToString();
+        }
+
+        // eWIC: each item gets what its category on the card has left (nothing when declined); the answer holds the
+        // items as approved and the card's categories after them. Returns the quantities taken per category.
+        Dictionary<string, long> Ewic(XmlElement request, string card, bool approved, StringBuilder sb)
+        {
+            var taken = new Dictionary<string, long>();
+            var details = new StringBuilder();
+            foreach (var item in Children(request).Where(e => e.LocalName == "EWICDetGrp"))
+            {
+                string key = "eWIC/" + card + "/" + (Text(item, "UPCPLUData") + "00000").Substring(0, 5);
+                long asked = long.Parse(Text(item, "UPCQty"), CultureInfo.InvariantCulture), left;
+                if (!ebtBalances.TryGetValue(key, out left)) left = 10;
+                long got = approved ? Math.Min(asked, left) : 0;
+                ebtBalances[key] = left - got;
+                taken[key] = (taken.ContainsKey(key) ? taken[key] : 0) + got;
+                details.Append("<EWICDetGrp>").Append(El("UPCPLUInd", Text(item, "UPCPLUInd"))).Append(El("UPCPLUData", Text(item, "UPCPLUData")))
+                       .Append(El("UPCPrice", Text(item, "UPCPrice"))).Append(El("UPCQty", got.ToString("D5"))).Append(El("ActionCd", got == asked ? "00" : "01"))
+                       .Append(El("OrigPrice", Text(item, "UPCPrice"))).Append(El("OrigQty", Text(item, "UPCQty"))).Append("</EWICDetGrp>");
+            }
+            foreach (var category in ebtBalances.Where(b => b.Key.StartsWith("eWIC/" + card + "/")).OrderBy(b => b.Key))
+            {
+                string code = category.Key.Substring(category.Key.Length - 5);
+                sb.Append("<EWICBalInfoGrp>").Append(El("PBCatCd", code.Substring(0, 2))).Append(El("PBSubCatCd", code.Substring(2)))
+                  .Append(El("PBQty", category.Value.ToString("D5"))).Append("</EWICBalInfoGrp>");
+            }
+            sb.Append(details);
+            return taken;
         }
 
         // AVS from the customer's address and postal code; CCV when the card code was given.
@@ -262,6 +301,11 @@ namespace Stubs
                     Batch(common).Net += txn.Sign * (remaining - txn.Amount);
                     if (remaining == 0) Batch(common).Count--;
                 }
+                // The card's EBT balance gets back what the original took (a partial reversal: the part no longer
+                // asked for), eWIC categories the quantities taken.
+                if (txn.Balance != null) ebtBalances[txn.Balance] += (txn.Type == "Refund" ? -1 : 1) * (txn.Amount - remaining);
+                if (txn.Items != null && remaining == 0)
+                    foreach (var item in txn.Items) ebtBalances[item.Key] += item.Value;
                 txn.Amount = remaining;
                 txn.Reversed = remaining == 0;
             }

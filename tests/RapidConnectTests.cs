@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using Stubs;
 using Xunit;
@@ -58,6 +59,19 @@ namespace IxraRa.SyneLio.Tests
             retail.Card = new CCCard(card, 12, 2030);
             retail.TransactionAmount = amount;
             return retail;
+        }
+
+        // A benefit component on a card of this test's terminal, with its PIN.
+        private Fdmsrcbenefit NewBenefit(FdmsrcbenefitBenefitTypes type, string amount, string stan)
+        {
+            var benefit = OnHost<Fdmsrcbenefit>(stan);
+            benefit.BenefitType = type;
+            benefit.MerchantFNSNumber = "1234567";
+            benefit.Card = new CCCard("5077" + terminal + "0006=30121011000012345678", 1);
+            benefit.EncryptedPIN = "1234567890ABCDEF";
+            benefit.KSN = "FFFF9876543210E00001";
+            benefit.TransactionAmount = amount;
+            return benefit;
         }
 
         private static calvirix.WGJ EngineOf(Fdmsrcretail retail)
@@ -134,19 +148,30 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void BenefitSaleReportsTheBalances()
         {
-            var benefit = OnHost<Fdmsrcbenefit>("000501");
-            benefit.BenefitType = FdmsrcbenefitBenefitTypes.ebtSNAP;
-            benefit.MerchantFNSNumber = "1234567";
-            benefit.Card = new CCCard("5077" + terminal + "0006=30121011000012345678", 1);
-            benefit.EncryptedPIN = "1234567890ABCDEF";
-            benefit.KSN = "FFFF9876543210E00001";
-            benefit.TransactionAmount = "1500";
+            var benefit = NewBenefit(FdmsrcbenefitBenefitTypes.ebtSNAP, "1500", "000501");
 
             ((calvirix.WGP)Engine.Of(benefit)).vf();
 
             Assert.Equal("000", benefit.Response.Code);
             Assert.Equal("10000", benefit.Response.BeginningBalance);
             Assert.Equal("8500", benefit.Response.EndingBalance);
+        }
+
+        [Fact]
+        public void EwicPurchaseAnswersTheItemsAndTheCategoriesLeft()
+        {
+            var benefit = NewBenefit(FdmsrcbenefitBenefitTypes.ebteWIC, "3000", "000511");
+            // Two items of category 07/003 (10 left: the second is cut to 6) and one of 40/110.
+            foreach (var item in new[] { "070038000563:4", "070038111112:8", "4011:2" })
+                benefit.EWICDetails.Add(new FDMSRcEWICDetail { UpcPluData = item.Split(':')[0], UpcQuantity = item.Split(':')[1], UpcItemPrice = "250" });
+
+            ((calvirix.WGP)Engine.Of(benefit)).vf();
+
+            Assert.Equal("000", benefit.Response.Code);
+            Assert.Equal(new[] { "00004:00004:00", "00006:00008:01", "00002:00002:00" },
+                benefit.ResponseEWICDetails.Select(d => d.UpcQuantity + ":" + d.OriginalQuantity + ":" + d.ActionCode));
+            Assert.Equal(new[] { "07/003:00000", "40/110:00008" },
+                benefit.ResponseEWICBalanceInfo.Select(b => b.CategoryCode + "/" + b.SubCategoryCode + ":" + b.Quantity));
         }
 
         [Fact]
@@ -239,6 +264,24 @@ namespace IxraRa.SyneLio.Tests
 
             Assert.Equal("116", reversal.Response.Code);
             Assert.Equal("ALREADY REVERSED", reversal.Response.Text);
+        }
+
+        [Fact]
+        public void EbtSaleReversalPutsTheBalanceBack()
+        {
+            var sale = NewBenefit(FdmsrcbenefitBenefitTypes.ebtSNAP, "2000", "001051");
+            ((calvirix.WGP)Engine.Of(sale)).vf();
+            Assert.Equal("8000", sale.Response.EndingBalance);
+
+            var reversal = NewBenefit(FdmsrcbenefitBenefitTypes.ebtSNAP, "2000", "001052");
+            ((calvirix.WGP)Engine.Of(reversal)).St(((calvirix.WGP)Engine.Of(sale)).vo());
+            reversal.ReversalTransactionType = FdmsrcbenefitReversalTransactionTypes.frttSale;
+            ((calvirix.WGP)Engine.Of(reversal)).vp();
+            Assert.Equal("000", reversal.Response.Code);
+
+            var inquiry = NewBenefit(FdmsrcbenefitBenefitTypes.ebtSNAP, "", "001053");
+            ((calvirix.WGP)Engine.Of(inquiry)).vS();
+            Assert.Equal("10000", inquiry.Response.EndingBalance);
         }
 
         [Fact]
