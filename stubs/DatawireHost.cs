@@ -428,26 +428,38 @@ namespace Stubs
             return sb.ToString();
         }
 
-        // Settlement session: every record ("G.96" + type) is acknowledged, anything else refused; the trailer gets the
-        // batch number and the status "ACCEPTED" when its record count matches the records received, else "REJECTED".
+        // Settlement session: every record ("G.96" + type) is acknowledged, anything else refused; the trailer
+        // ("G.96999" + count (6) + signed net (12)) gets the batch number and the status "ACCEPTED" when its count
+        // matches the records received and its net the net of the base records received, else "REJECTED".
         string Settlement(DatawireCall call)
         {
             var state = call.Session.State;
             int count = state.TryGetValue("records", out var c) ? (int)c : 0;
+            long net = state.TryGetValue("net", out var t) ? (long)t : 0;
             if (call.Payload.StartsWith("G.96999"))
             {
                 int declared = int.TryParse(call.Payload.Substring(7, Math.Min(6, call.Payload.Length - 7)), out var d) ? d : -1;
+                long declaredNet = call.Payload.Length >= 25 && long.TryParse(call.Payload.Substring(13, 12), out var n) ? n : long.MinValue;
                 int batch;
                 lock (batchNumbers)
                 {
                     batchNumbers.TryGetValue(call.Merchant, out batch);
                     batchNumbers[call.Merchant] = ++batch;
                 }
-                return batch.ToString("D6") + FS + (declared == count ? "ACCEPTED" : "REJECTED");
+                return batch.ToString("D6") + FS + (declared == count && declaredNet == net ? "ACCEPTED" : "REJECTED");
             }
             // A settlement record is "G.96" + its three-character type; anything else is refused (NAK).
             if (!Regex.IsMatch(call.Payload, @"^G\.96[0-9A-Z]{3}")) return "\u0015";
             state["records"] = count + 1;
+            // A base record (Zr: "001" with an 8-digit amount, "DR1" with a 12-digit one) follows its type with the
+            // transaction code: '1' sale adds its amount to the net, '2' refund subtracts it, '3' void adds nothing.
+            var m = Regex.Match(call.Payload, @"^G\.96(?:001([123]).(\d{8})|DR1([123]).(\d{12}))");
+            if (m.Success)
+            {
+                char code = (m.Groups[1].Value + m.Groups[3].Value)[0];
+                long amount = long.Parse(m.Groups[2].Value + m.Groups[4].Value);
+                state["net"] = net + (code == '1' ? amount : code == '2' ? -amount : 0);
+            }
             return ACK.ToString();
         }
 

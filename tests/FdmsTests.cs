@@ -308,5 +308,97 @@ namespace IxraRa.SyneLio.Tests
             Assert.True(retail.Response.Approved);
             Assert.StartsWith("AP", retail.Response.Code);
         }
+
+        // ---- settlement ---------------------------------------------------------------------------------------------
+
+        // A detail record loaded from an approved retail authorization of the amount.
+        private Fdmsdetailrecord DetailOf(string amount)
+        {
+            var retail = NewRetail(amount, "4111111111111111");
+            EngineOf(retail).Sv();
+            var record = new Fdmsdetailrecord();
+            ((calvirix.Zt)Engine.Of(record)).L(EngineOf(retail).SD());
+            record.Gratuity = "0";
+            return record;
+        }
+
+        private static string Aggregate(Fdmsdetailrecord record) => ((calvirix.Zt)Engine.Of(record)).B();
+
+        private static string Level2(Fdmslevel2CardTypes cardType)
+        {
+            var level2 = new Fdmslevel2();
+            level2.CardType = cardType;
+            level2.TaxAmount = "80";
+            level2.PurchaseIdentifier = "PO1";
+            return ((calvirix.ZC)Engine.Of(level2)).R();
+        }
+
+        private static string Level3(Fdmslevel3CardTypes cardType)
+        {
+            var level3 = new Fdmslevel3();
+            level3.CardType = cardType;
+            level3.LineItems.Add(new FDMSLineItem { Description = "Widget", ProductCode = "W1", Quantity = 2, UnitCost = "500", Total = "1000" });
+            return ((calvirix.Zh)Engine.Of(level3)).F();
+        }
+
+        private Fdmssettle NewSettle(params FDMSRecordType[] records)
+        {
+            var settle = new Fdmssettle();
+            settle.URL = Url;
+            settle.DatawireId = "00010000000000000001";
+            settle.MerchantNumber = "000000054321";
+            settle.MerchantTerminalNumber = "123456";
+            settle.BatchSequenceNumber = "1";
+            foreach (var record in records) settle.DetailRecords.Add(record);
+            return settle;
+        }
+
+        [Fact]
+        public void SettlementWithBothAddendaAndAVoidIsAccepted()
+        {
+            var record = DetailOf("1150");
+            record.IndustryType = FdmsdetailrecordIndustryTypes.fitECommerce;
+            string sale = Aggregate(record);
+            record.TransactionType = FdmsdetailrecordTransactionTypes.fttVoid;
+            record.SettlementAmount = "2575";
+            var settle = NewSettle(new FDMSRecordType(sale, Level2(Fdmslevel2CardTypes.fctVisa) + Level3(Fdmslevel3CardTypes.fctVisa)),
+                                   new FDMSRecordType(Aggregate(record)));
+            settle.IndustryType = FdmssettleIndustryTypes.fitECommerce;
+            settle.ApiVersion = "017XX1";
+            settle.MerchantServiceNumber = "8005551234";
+            string sent = "";
+            settle.OnDataPacketOut += (sender, e) => sent += e.DataPacket;
+
+            ((calvirix.WWa)Engine.Of(settle)).V();
+
+            // The host accepts the trailer only if its count and net (11.50: the void adds nothing) match what it got.
+            Assert.Equal("ACCEPTED", settle.Response.BatchStatus);
+            Assert.Contains("<ClientRef>0000001V017XX1</ClientRef>", sent);
+            Assert.Contains("<ClientRef>0000002V017XX1</ClientRef>", sent);
+            Assert.Contains("G.96PC2", sent);
+            Assert.Contains("G.96PCD", sent);
+            // The direct marketing record D01 carries the merchant service number.
+            Assert.Matches("G.96D01[^<]*8005551234", sent);
+        }
+
+        [Fact]
+        public void SettlementRefusesBadBatches()
+        {
+            string sale = Aggregate(DetailOf("1000"));
+            void Refused(Fdmssettle settle, int code, string text)
+            {
+                var e = Assert.Throws<calvirix.ru>(() => ((calvirix.WWa)Engine.Of(settle)).V());
+                Assert.Equal(code, e.u());
+                Assert.Contains(text, e.F());
+            }
+            var noVersion = NewSettle(new FDMSRecordType(sale));
+            noVersion.ApiVersion = "";
+            Refused(noVersion, 593, "ApiVersion");
+            Refused(NewSettle(new FDMSRecordType(sale, Level3(Fdmslevel3CardTypes.fctVisa))), 593, "without also presenting Level2");
+            Refused(NewSettle(new FDMSRecordType(sale, Level2(Fdmslevel2CardTypes.fctVisa) + Level3(Fdmslevel3CardTypes.fctMasterCard))), 593, "CardTypes do not match");
+            var hotel = NewSettle(new FDMSRecordType(sale));
+            hotel.IndustryType = FdmssettleIndustryTypes.fitHotel;
+            Refused(hotel, 602, "industry type");
+        }
     }
 }

@@ -17,6 +17,7 @@ namespace calvirix
 		private rE merchantServiceNumber = new rE();
 		private Wbm detailRecords = new Wbm();
 		private WWE response = new WWE();
+		private int requestNumber;
 
 		public WWa(object ac, object ad) : base(ac, ad)
 		{
@@ -93,11 +94,12 @@ namespace calvirix
 			return response;
 		}
 		/// <summary>
-		/// Settlement has no transaction number; the batch sequence number is its client reference.
+		/// Settlement has no transaction number; each request's client reference is the 7-digit request
+		/// number, "V" and the ApiVersion, for example "0000042V016XX0".
 		/// </summary>
 		public override string Sc()
 		{
-			return T();
+			return requestNumber.ToString().PadLeft(7, '0') + "V" + u();
 		}
 
 		public override void z()
@@ -112,7 +114,7 @@ namespace calvirix
 
 		/// <summary>
 		/// SendSettlement. Each detail aggregate is parsed into a Zr, which writes its base record
-		/// and addenda; the records of an addendum aggregate given with it (Level 2 or Level 3,
+		/// and addenda; the records of the addendum aggregates given with it (Level 2 and Level 3,
 		/// FDMSModuleAggregate) follow them and are counted in the base record.
 		/// </summary>
 		public int V()
@@ -120,31 +122,38 @@ namespace calvirix
 			response.z();
 			if (detailRecords.Count == 0) throw new ru(593, "No DetailRecords to settle.");
 			if (q(T()) == 0) throw new ru(593, "You must specify a BatchSequenceNumber.");
+			if (q(u()) == 0) throw new ru(593, "You must set ApiVersion.");
 			rb batch = new rb();
 			long total = 0;
 			int sequence = (int) batchSequenceNumber.C();
+			requestNumber = sequence % 10000000;
+			// Industry type 6 is kept as 4 in the detail records (Zr.Cg).
+			int industry = SS() == 6 ? 4 : SS();
 			for (int i = 0; i < detailRecords.Count; i++)
 			{
 				WWW record = (WWW) detailRecords[i];
 				Zr detail = new Zr();
 				detail.mQ(record.u());
+				// Debit records may carry another industry type.
+				if (detail.LD() != industry && !detail.iZ()) throw new ru(602, "The industry type contained in the detail record must match the industry type of the FDMSSettle component.");
+				detail.Cn(d());
 				rb addenda = new rb();
 				if (q(record.F()) > 0) Addendum(record.F(), addenda, sequence);
 				detail.k(batch, sequence++, addenda.j());
 				for (int a = 0; a < addenda.j(); a++) batch.F(addenda.o(a), q(addenda.o(a)));
-				// Refund-like codes ('2') count against the batch total.
+				// Refund-like codes ('2') count against the batch total; voids ('3': types 2 and 4) add nothing.
 				long amount = 0;
 				long.TryParse(detail.T(), out amount);
-				total += detail.Lb() == 1 || detail.Lb() == 7 ? -amount : amount;
+				total += detail.Lb() == 1 || detail.Lb() == 7 ? -amount : detail.Lb() == 2 || detail.Lb() == 4 ? 0 : amount;
 			}
 			// ZK.Sf checks the TransactionNumber itself: the batch sequence number stands in for it.
 			o(T());
 			Sf();
-			B("", 0, 0);
+			Request("", 0, 0);
 			for (int i = 0; i < batch.j(); i++)
 			{
 				string item = batch.o(i);
-				B(item, q(item), 1);
+				Request(item, q(item), 1);
 				if (b.i() == 0 || b.F()[0] != 6) throw new ru(554, "Settlement record " + (i + 1) + " was not acknowledged by the host.");
 			}
 			rE trailer = new rE();
@@ -152,30 +161,60 @@ namespace calvirix
 			trailer.p(batch.j().ToString().PadLeft(6, '0'));
 			trailer.m(total < 0 ? '-' : '0');
 			trailer.p(Math.Abs(total).ToString().PadLeft(11, '0'));
-			B(trailer.o(), trailer.J(), 1);
+			Request(trailer.o(), trailer.J(), 1);
 			ParseBatchReply(b.u());
-			B("", 0, 2);
+			Request("", 0, 2);
 			ReadStatus();
 			return 0;
 		}
 
 		/// <summary>
-		/// Writes the settlement records of a Level 2 (ZX: PC2) or Level 3 (ZO: PCD/PCT) addendum aggregate.
+		/// Sends one session request under the current request number (Sc), then takes the next one;
+		/// the number wraps after 9999999.
+		/// </summary>
+		private int Request(string payload, int length, int sessionType)
+		{
+			B(payload, length, sessionType);
+			requestNumber = (requestNumber + 1) % 10000000;
+			return 0;
+		}
+
+		/// <summary>
+		/// Writes the settlement records of the addendum aggregates cut out of the addendum string: the
+		/// Level 2 one (ZX: PC2), told the Level 3 item count, then the Level 3 one (ZO: PCD/PCT), which
+		/// needs Level 2 data of the same card type.
 		/// </summary>
 		private void Addendum(string aggregate, rb output, int sequence)
 		{
-			if (aggregate.Contains("<Level3Addendum>"))
+			string level2Text = Cut(aggregate, "Level2");
+			string level3Text = Cut(aggregate, "Level3");
+			if (q(level3Text) > 0 && q(level2Text) == 0) throw new ru(593, "Level3 data cannot be presented without also presenting Level2 Data.");
+			if (q(level2Text) == 0) return;
+			ZX level2 = new ZX();
+			level2.Wb(level2Text);
+			ZO level3 = new ZO();
+			if (q(level3Text) > 0)
 			{
-				ZO level3 = new ZO();
-				level3.bI(aggregate);
-				level3.Z(output, sequence);
+				level3.bI(level3Text);
+				if (level3.o() != level2.k()) throw new ru(593, "Level2 and Level3 CardTypes do not match.");
+				level2.n(level3.E());
 			}
-			else
-			{
-				ZX level2 = new ZX();
-				level2.Wb(aggregate);
-				level2.E(output, sequence);
-			}
+			level2.E(output, sequence);
+			if (q(level3Text) > 0) level3.Z(output, sequence);
+		}
+
+		/// <summary>
+		/// The FDMSModuleAggregate of one level ("Level2" or "Level3") in the addendum string; empty
+		/// when it has none.
+		/// </summary>
+		private string Cut(string addendum, string level)
+		{
+			int start = addendum.IndexOf("<FDMSModuleAggregate><" + level + "Addendum>");
+			if (start < 0) return "";
+			string end = "</" + level + "Addendum></FDMSModuleAggregate>";
+			int stop = addendum.IndexOf(end, start);
+			if (stop < 0) throw new ru(551, "Invalid " + level + " Addendum.");
+			return addendum.Substring(start, stop + end.Length - start);
 		}
 
 		/// <summary>
