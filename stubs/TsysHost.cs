@@ -7,6 +7,9 @@
 //     layout Wnt.cb/cK (and Wnu.cK for debit) read: approved with code 00 unless the amount in cents ends in 51 or the
 //     card number ends in 0002 (code 05, DECLINED); the sequence number, store and terminal are echoed, the approval
 //     code, retrieval number and transaction id are computed from the request; TA also returns a GenKey (group 049);
+//   * it keeps a balance per card and account type (a new card opens with the last four digits of its number as
+//     whole dollars): approved debit, EBT and gift card purchases take the amount off, returns put it back, and balance
+//     inquiries get it in group 022 (available and ledger balance, the layout Wnu.cK/Wnb.cK read);
 //   * the client's ACK after a reply is answered with EOT, a debit confirmation ("V0.") with ACK EOT;
 //   * settlement: header and record packets (ending in ETB) are acknowledged alternately with ACK and BEL, the final
 //     trailer packet (ending in ETX) is answered with the batch reply: GB with the trailer's record count, net deposit
@@ -29,6 +32,9 @@ namespace Stubs
                           FS = 0x1C, GS = 0x1D;
 
         static int transactionIds;
+
+        /// <summary>The balance in cents of each card and account type, moved by purchases and returns.</summary>
+        readonly Dictionary<string, long> balances = new Dictionary<string, long>();
 
         public override void Serve(Stream stream)
         {
@@ -140,7 +146,7 @@ namespace Stubs
             text.Length >= offset + length ? text.Substring(offset, length) : "";
 
         /// <summary>Answers an authorization-style request (text = the request without STX/ETX).</summary>
-        static void Answer(Stream stream, string request)
+        void Answer(Stream stream, string request)
         {
             // Offsets are counted from STX = 0, so text index = offset - 1.
             if (request.Length < 64)
@@ -199,12 +205,40 @@ namespace Stubs
                 reply.Append("0001");
                 reply.Append((char)FS);
             }
+            if (!declined && !terminalRequest)
+                reply.Append(Balance(int.TryParse(code, out int type) ? type : 0, pan, cents, Field(request, 31, 3)));
             string text = reply.ToString();
             if (last2 == "53" && !terminalRequest) text = text.Substring(0, 40);
             byte[] framed = Frame(text);
             if (last2 == "54" && !terminalRequest) framed[framed.Length - 1] = WithParity((byte)(framed[framed.Length - 1] ^ 0x01));
             if (last2 == "55" && !terminalRequest) framed[5] ^= 0x80;
             Send(stream, framed);
+        }
+
+        /// <summary>Moves the card's balance for the debit, EBT and gift card types (the two-digit code at offset 61,
+        /// Wnq.ta): purchases (05 debit sale, 08 and 10 food stamp, 12 and 13 cash benefit, 15 gift, 21 prepaid) take
+        /// the amount off, returns (06, 09, 16, 22) put it back. Balance inquiries (07, 11, 14, 20, 24) get group 022
+        /// in the layout Wnu.cK, Wnb.cK and Wnt.cK read: four slots of account type (2) FS amount type (2) FS currency
+        /// (3, the request's) FS sign (C or D) FS amount (12) FS; here the available (01) and ledger (02) balance, then
+        /// two empty slots. Account 98 is food stamps (08-11), 96 cash benefits (12-14), 00 the rest. A card not seen
+        /// before opens with the last four digits of its number as whole dollars.</summary>
+        string Balance(int type, string pan, long cents, string currency)
+        {
+            string account = type >= 8 && type <= 11 ? "98" : type >= 12 && type <= 14 ? "96" : "00";
+            long balance;
+            lock (balances)
+            {
+                string key = pan + "/" + account;
+                if (!balances.TryGetValue(key, out balance))
+                    balance = long.Parse(("0000" + pan).Substring(pan.Length)) * 100;
+                if (Array.IndexOf(new[] { 5, 8, 10, 12, 13, 15, 21 }, type) >= 0) balance -= cents;
+                else if (Array.IndexOf(new[] { 6, 9, 16, 22 }, type) >= 0) balance += cents;
+                balances[key] = balance;
+            }
+            if (Array.IndexOf(new[] { 7, 11, 14, 20, 24 }, type) < 0) return "";
+            string Entry(string amountType) => account + (char)FS + amountType + (char)FS + currency + (char)FS +
+                (balance < 0 ? "D" : "C") + (char)FS + Math.Abs(balance).ToString("000000000000") + (char)FS;
+            return "022" + Entry("01") + Entry("02") + new string((char)FS, 10);
         }
 
         /// <summary>The card data starts at offset 65: "PAN FS MMYY FS ..." for a keyed card (the amount is then the 6th

@@ -96,22 +96,24 @@ namespace IxraRa.SyneLio.Tests
 
             Assert.Equal("00", retail.Response.ResponseCode);
             Assert.Equal("0007", retail.Response.TransactionNumber);
+
+            // Settled, the detail record carries the track's account number, not the whole track.
+            var settle = Settle(new TSYSRecordType(engine.ct()));
+            var settleEngine = (calvirix.WKy)Engine.Of(settle);
+            settleEngine.j("FriendlyEvents=true");
+            var sent = new List<string>();
+            settle.OnDataPacketOut += (s, e) => sent.Add(e.DataPacket);
+            settleEngine.settle();
+
+            Assert.Equal("GB", settle.Response.Code);
+            Assert.Contains(sent, packet => packet.Contains(Visa.PadRight(22)));
         }
 
         [Fact]
         public void DebitSaleReadsTheDebitBlock()
         {
-            var debit = new Tsysdebit();
-            debit.Merchant = Merchant();
-            debit.CardTrack2Data = Track2;
-            debit.DebitPIN = "1234567890ABCDEF";
-            debit.DebitKSN = "FFFF9876543210E0";
-            debit.MerchantSettlementAgent = "V001";
-            debit.MerchantABANumber = "123456789";
-            debit.SharingGroup = "GV";
-            debit.TransactionAmount = "1500";
-            debit.TransactionNumber = 8;
-            var engine = PointAtHost((calvirix.Wnv)Engine.Of(debit));
+            var debit = Debit();
+            var engine = (calvirix.Wnv)Engine.Of(debit);
 
             engine.C();
 
@@ -123,17 +125,8 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void BenefitFoodStampPurchaseIsApproved()
         {
-            var benefit = new Tsysbenefit();
-            benefit.Merchant = Merchant();
-            benefit.Card = new CCCard(Track2, 1);
-            benefit.DebitPIN = "1234567890ABCDEF";
-            benefit.DebitKSN = "FFFF9876543210E0";
-            benefit.MerchantFCSId = "1234567";
-            benefit.MerchantSettlementAgent = "V001";
-            benefit.MerchantABANumber = "123456789";
-            benefit.TransactionAmount = "1200";
-            benefit.TransactionNumber = 9;
-            var engine = PointAtHost((calvirix.Wnb)Engine.Of(benefit));
+            var benefit = Benefit();
+            var engine = (calvirix.Wnb)Engine.Of(benefit);
 
             engine.Y();
 
@@ -144,14 +137,8 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void GiftCardPurchaseIsConfirmed()
         {
-            var gift = new Tsysgiftcard();
-            gift.Merchant = Merchant();
-            gift.Card = new CCCard("6006491234567890", 12, 2030);
-            gift.MerchantSettlementAgent = "V001";
-            gift.MerchantABANumber = "123456789";
-            gift.TransactionAmount = "500";
-            gift.TransactionNumber = 10;
-            var engine = PointAtHost((calvirix.Wnh)Engine.Of(gift));
+            var gift = Gift();
+            var engine = (calvirix.Wnh)Engine.Of(gift);
 
             engine.k();
 
@@ -303,6 +290,57 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal("GB", settle.Response.Code);
         }
 
+        [Fact]
+        public void DebitBalanceInquiryFollowsASale()
+        {
+            var debit = Debit();
+            var engine = (calvirix.Wnv)Engine.Of(debit);
+
+            engine.L();
+            long before = long.Parse(debit.Response.Balance);
+            debit.TransactionAmount = "1500";
+            engine.C();
+            engine.L();
+
+            Assert.Equal("00", debit.Response.ResponseCode);
+            Assert.Equal(before - 1500, long.Parse(debit.Response.Balance));
+        }
+
+        [Fact]
+        public void BenefitFoodStampAndCashBalancesAreReturned()
+        {
+            var benefit = Benefit();
+            var engine = (calvirix.Wnb)Engine.Of(benefit);
+
+            benefit.TransactionType = TsysbenefitTransactionTypes.ettFoodStampBalanceInquiry;
+            engine.Y();
+            Assert.NotEqual("", benefit.Response.FoodStampBalance);
+            Assert.Equal(benefit.Response.FoodStampBalance, benefit.Response.FoodStampLedgerBalance);
+
+            benefit.TransactionType = TsysbenefitTransactionTypes.ettBalanceInquiry;
+            engine.Y();
+            Assert.NotEqual("", benefit.Response.CashBenefitBalance);
+            Assert.Equal(benefit.Response.CashBenefitBalance, benefit.Response.CashBenefitLedgerBalance);
+        }
+
+        [Fact]
+        public void GiftCardBalanceIsReturned()
+        {
+            var gift = Gift();
+            var engine = (calvirix.Wnh)Engine.Of(gift);
+
+            gift.TransactionType = TsysgiftcardTransactionTypes.ttGiftCardBalanceInquiry;
+            engine.k();
+
+            Assert.Equal("00", gift.Response.ResponseCode);
+            // A gift card's balance is read from group 022 into the balance list; a prepaid card's also into Balance.
+            Assert.NotEqual("", engine.j("ResponseBalanceAmount[0]"));
+            gift.TransactionType = TsysgiftcardTransactionTypes.ttPrepaidBalanceInquiry;
+            engine.k();
+            Assert.Equal(engine.j("ResponseBalanceAmount[0]"), gift.Response.Balance);
+            Assert.NotEqual("", gift.Response.Balance);
+        }
+
         // ---- rules ----
 
         [Fact]
@@ -405,6 +443,51 @@ namespace IxraRa.SyneLio.Tests
             var engine = (calvirix.WnX)Engine.Of(ecommerce);
             engine.T();
             return engine.ct();
+        }
+
+        private Tsysdebit Debit()
+        {
+            var debit = new Tsysdebit();
+            debit.Merchant = Merchant();
+            debit.CardTrack2Data = Track2;
+            debit.DebitPIN = "1234567890ABCDEF";
+            debit.DebitKSN = "FFFF9876543210E0";
+            debit.MerchantSettlementAgent = "V001";
+            debit.MerchantABANumber = "123456789";
+            debit.SharingGroup = "GV";
+            debit.TransactionAmount = "1500";
+            debit.TransactionNumber = 8;
+            PointAtHost((calvirix.Wnv)Engine.Of(debit));
+            return debit;
+        }
+
+        private Tsysbenefit Benefit()
+        {
+            var benefit = new Tsysbenefit();
+            benefit.Merchant = Merchant();
+            benefit.Card = new CCCard(Track2, 1);
+            benefit.DebitPIN = "1234567890ABCDEF";
+            benefit.DebitKSN = "FFFF9876543210E0";
+            benefit.MerchantFCSId = "1234567";
+            benefit.MerchantSettlementAgent = "V001";
+            benefit.MerchantABANumber = "123456789";
+            benefit.TransactionAmount = "1200";
+            benefit.TransactionNumber = 9;
+            PointAtHost((calvirix.Wnb)Engine.Of(benefit));
+            return benefit;
+        }
+
+        private Tsysgiftcard Gift()
+        {
+            var gift = new Tsysgiftcard();
+            gift.Merchant = Merchant();
+            gift.Card = new CCCard("6006491234567890", 12, 2030);
+            gift.MerchantSettlementAgent = "V001";
+            gift.MerchantABANumber = "123456789";
+            gift.TransactionAmount = "500";
+            gift.TransactionNumber = 10;
+            PointAtHost((calvirix.Wnh)Engine.Of(gift));
+            return gift;
         }
 
         private Tsyssettle Settle(params TSYSRecordType[] records)

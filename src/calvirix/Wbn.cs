@@ -383,16 +383,21 @@ namespace calvirix
             track.k(StripTrack(data, ';'));
         }
 
-        /// <summary>Track 1 data without its sentinels, into track.</summary>
-        public void g(rE track, string data)
+        /// <summary>The account number of track 1 data (between the format code and the first '^'), into number.</summary>
+        public void g(rE number, string data)
         {
-            s(data, track);
+            s(data, number);
+            int sep = number.qp('^');
+            number.k(sep > 1 ? number.o().Substring(1, sep - 1) : "");
         }
 
-        /// <summary>Track 2 data without its sentinels, into track.</summary>
-        public void w(rE track, string data)
+        /// <summary>The account number of track 2 data (before the '='), into number.</summary>
+        public void w(rE number, string data)
         {
-            J(data, track);
+            J(data, number);
+            int sep = number.qp('=');
+            if (sep >= 0)
+                number.k(number.o().Substring(0, sep));
         }
 
         private static string StripTrack(string data, char start)
