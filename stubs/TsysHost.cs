@@ -220,7 +220,8 @@ namespace Stubs
         /// the amount off, returns (06, 09, 16, 22) put it back. Balance inquiries (07, 11, 14, 20, 24) get group 022
         /// in the layout Wnu.cK, Wnb.cK and Wnt.cK read: four slots of account type (2) FS amount type (2) FS currency
         /// (3, the request's) FS sign (C or D) FS amount (12) FS; here the available (01) and ledger (02) balance, then
-        /// two empty slots. Account 98 is food stamps (08-11), 96 cash benefits (12-14), 00 the rest. A card not seen
+        /// two empty slots; gift card answers (15-20) also carry group 200. Account 98 is food stamps (08-11), 96 cash
+        /// benefits (12-14), 00 the rest. A card not seen
         /// before opens with the last four digits of its number as whole dollars.</summary>
         string Balance(int type, string pan, long cents, string currency)
         {
@@ -235,10 +236,12 @@ namespace Stubs
                 else if (Array.IndexOf(new[] { 6, 9, 16, 22 }, type) >= 0) balance += cents;
                 balances[key] = balance;
             }
-            if (Array.IndexOf(new[] { 7, 11, 14, 20, 24 }, type) < 0) return "";
+            // Gift cards (15-20) send group 200: its answer is the balance, then the amount authorized.
+            string gift = type >= 15 && type <= 20 ? "200" + Math.Abs(balance).ToString("000000000000") + (char)FS + cents.ToString("000000000000") + (char)FS : "";
+            if (Array.IndexOf(new[] { 7, 11, 14, 20, 24 }, type) < 0) return gift;
             string Entry(string amountType) => account + (char)FS + amountType + (char)FS + currency + (char)FS +
                 (balance < 0 ? "D" : "C") + (char)FS + Math.Abs(balance).ToString("000000000000") + (char)FS;
-            return "022" + Entry("01") + Entry("02") + new string((char)FS, 10);
+            return gift + "022" + Entry("01") + Entry("02") + new string((char)FS, 10);
         }
 
         /// <summary>The card data starts at offset 65: "PAN FS MMYY FS ..." for a keyed card (the amount is then the 6th

@@ -333,7 +333,9 @@ namespace IxraRa.SyneLio.Tests
             engine.k();
 
             Assert.Equal("00", gift.Response.ResponseCode);
-            // A gift card's balance is read from group 022 into the balance list; a prepaid card's also into Balance.
+            // A gift card's balance comes in group 200, the balance list in group 022; a prepaid card's 022 balance
+            // also goes into Balance.
+            Assert.Equal("000000789000", gift.Response.Balance);
             Assert.NotEqual("", engine.j("ResponseBalanceAmount[0]"));
             gift.TransactionType = TsysgiftcardTransactionTypes.ttPrepaidBalanceInquiry;
             engine.k();
