@@ -135,6 +135,93 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal("12.50", batch.Response.BatchAmount);
         }
 
+        // An approved retail sale or auth-only for the batch manager's merchant; its engine gives the aggregate.
+        private calvirix.WGE SaleFor(Fdmsomahabatchmgr batch, string amount, int number, bool authOnly = false)
+        {
+            var retail = NewRetail(amount, "4111111111111111");
+            retail.MerchantNumber = batch.MerchantNumber;
+            retail.TransactionNumber = number;
+            var engine = (calvirix.WGE)Engine.Of(retail);
+            if (authOnly) engine.C(); else engine.R();
+            Assert.True(retail.Response.Approved);
+            return engine;
+        }
+
+        [Fact]
+        public void DepositInquiryReportsTheOpenBatchOnBothTransports()
+        {
+            foreach (bool tcp in new[] { false, true })
+            {
+                var batch = OnHost<Fdmsomahabatchmgr>();
+                batch.MerchantNumber = "123456789098";
+                var engine = (calvirix.ZD)Engine.Of(batch);
+                if (tcp)
+                {
+                    batch.RemoteHost = "127.0.0.1";
+                    batch.RemotePort = omaha.Port;
+                    engine.j("TransportProtocol=1");
+                }
+                else SaleFor(batch, "10.00", 1);
+
+                engine.i();
+
+                Assert.True(batch.Response.Approved);
+                Assert.Equal("10.00", batch.Response.BatchAmount);
+            }
+        }
+
+        [Fact]
+        public void BatchCloseAppliesVoidsCreditsAndAuthOnlys()
+        {
+            var batch = OnHost<Fdmsomahabatchmgr>();
+            batch.MerchantNumber = "123456789097";
+            string sale = SaleFor(batch, "10.00", 1).B();
+            SaleFor(batch, "5.00", 0, authOnly: true);
+            var voided = new Fdmsomahadetailrecord();
+            ((calvirix.WGy)Engine.Of(voided)).qp(sale);
+            voided.TransactionType = FdmsomahadetailrecordTransactionTypes.ottVoidCapture;
+            var credit = new Fdmsomahadetailrecord();
+            credit.Card = new CCCard("5454545454545454", 12, 2030);
+            credit.TransactionNumber = 2;
+            credit.SettlementAmount = "1.25";
+            credit.TransactionType = FdmsomahadetailrecordTransactionTypes.ottCredit;
+            foreach (var record in new[] { voided, credit })
+                batch.DetailRecords.Add(new FDMSOmahaRecordType { DetailAggregate = ((calvirix.WGy)Engine.Of(record)).F() });
+            batch.TransactionNumber = 3;
+
+            ((calvirix.ZD)Engine.Of(batch)).V();
+
+            Assert.Equal("-1.25", batch.Response.BatchAmount);
+            Assert.StartsWith("CLOSED 001", batch.Response.ResponseData);
+        }
+
+        [Fact]
+        public void RestaurantTipRevisionGoesOutAsARevision()
+        {
+            var batch = OnHost<Fdmsomahabatchmgr>();
+            batch.MerchantNumber = "123456789096";
+            var restaurant = OnHost<Fdmsomaharestaurant>();
+            restaurant.MerchantNumber = batch.MerchantNumber;
+            restaurant.Card = new CCCard("4111111111111111", 12, 2030);
+            restaurant.TransactionAmount = "12.00";
+            restaurant.TipAmount = "2.00";
+            restaurant.TransactionNumber = 1;
+            var engine = (calvirix.WGa)Engine.Of(restaurant);
+            engine.Se();
+            var record = new Fdmsomahadetailrecord();
+            ((calvirix.WGy)Engine.Of(record)).qp(engine.B());
+            record.TransactionType = FdmsomahadetailrecordTransactionTypes.ottRevision;
+            record.TipAmount = "3.00";
+            record.SettlementAmount = "13.00";
+            batch.DetailRecords.Add(new FDMSOmahaRecordType { DetailAggregate = ((calvirix.WGy)Engine.Of(record)).F() });
+            batch.TransactionNumber = 2;
+
+            ((calvirix.ZD)Engine.Of(batch)).V();
+
+            // The host replaces the sale's 12.00 with the revision's amount.
+            Assert.Equal("13.00", batch.Response.BatchAmount);
+        }
+
         [Fact]
         public void SaleOverDirectTcpIsApprovedAndItsReplyWithABadLrcIsRefused()
         {

@@ -31,13 +31,9 @@ public enum FdmsomahadetailrecordIndustryTypes {
   /// </summary>
   oitRestaurant = 1,
   /// <summary>
-  ///   Hotel/lodging.
-  /// </summary>
-  oitHotel = 2,
-  /// <summary>
   ///   Direct marketing.
   /// </summary>
-  oitDirectMarketing = 3,
+  oitDirectMarketing = 2,
 }
 
 public enum FdmsomahadetailrecordTransactionTypes {
@@ -50,17 +46,17 @@ public enum FdmsomahadetailrecordTransactionTypes {
   /// </summary>
   ottCredit = 1,
   /// <summary>
-  ///   Void of a capture.
-  /// </summary>
-  ottVoidCapture = 2,
-  /// <summary>
-  ///   Void of a credit.
-  /// </summary>
-  ottVoidCredit = 3,
-  /// <summary>
   ///   Revision of an earlier transaction.
   /// </summary>
-  ottRevision = 4,
+  ottRevision = 2,
+  /// <summary>
+  ///   Void of a capture (the engine has one void, which takes its code from the record voided).
+  /// </summary>
+  ottVoidCapture = 3,
+  /// <summary>
+  ///   Void of a credit (the same void as ottVoidCapture).
+  /// </summary>
+  ottVoidCredit = 3,
 }
 
 /// <summary>
