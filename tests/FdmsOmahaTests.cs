@@ -179,7 +179,7 @@ namespace IxraRa.SyneLio.Tests
             SaleFor(batch, "5.00", 0, authOnly: true);
             var voided = new Fdmsomahadetailrecord();
             ((calvirix.WGy)Engine.Of(voided)).qp(sale);
-            voided.TransactionType = FdmsomahadetailrecordTransactionTypes.ottVoidCapture;
+            voided.TransactionType = FdmsomahadetailrecordTransactionTypes.ottVoid;
             var credit = new Fdmsomahadetailrecord();
             credit.Card = new CCCard("5454545454545454", 12, 2030);
             credit.TransactionNumber = 2;

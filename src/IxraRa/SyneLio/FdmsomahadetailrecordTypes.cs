@@ -50,13 +50,9 @@ public enum FdmsomahadetailrecordTransactionTypes {
   /// </summary>
   ottRevision = 2,
   /// <summary>
-  ///   Void of a capture (the engine has one void, which takes its code from the record voided).
+  ///   Void of an earlier capture or credit (the engine takes its code from the record voided).
   /// </summary>
-  ottVoidCapture = 3,
-  /// <summary>
-  ///   Void of a credit (the same void as ottVoidCapture).
-  /// </summary>
-  ottVoidCredit = 3,
+  ottVoid = 3,
 }
 
 /// <summary>
