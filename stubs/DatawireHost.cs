@@ -341,8 +341,13 @@ namespace Stubs
     {
         public const char FS = '\u001c', GS = '\u001d', ESC = '\u001b', ACK = '\u0006';
 
-        /// <summary>The gift card balances in cents, per card number; a card not seen before opens with 100.00.</summary>
+        /// <summary>The gift card balances in cents, per card number; a card not seen before has none.</summary>
         readonly Dictionary<string, long> giftBalances = new Dictionary<string, long>();
+        /// <summary>The approved gift requests other than reversals: card, code, amount, body after the header, change.</summary>
+        readonly List<(string Card, int Code, string Amount, string Body, long Change)> giftLog = new List<(string, int, string, string, long)>();
+        /// <summary>The debit/credit balances in cents per card number, and the benefit ones per card number + purse;
+        /// a card not seen before opens with a balance computed from its number.</summary>
+        readonly Dictionary<string, long> balances = new Dictionary<string, long>();
         readonly Dictionary<string, int> batchNumbers = new Dictionary<string, int>();
         int transactionCount;
 
@@ -364,27 +369,63 @@ namespace Stubs
         }
 
         // Credit, debit, benefit and reversal (ZF/ZE/Zy/WWK Dm, ZF.SD): flag FS approval code FS date MMDD FS AVS result
-        // FS A014 block.
+        // FS A014 block; an AVS/CVV-only request (ZF code 4x) gets flag FS AVS result FS A014 block. The AVS result is
+        // Y (address and zip match), A (address only), Z (zip only) or N: the address sent matches when it starts with
+        // a house number, the zip when it has 5 or 9 digits. A ZF balance inquiry (code 5x) gets an A068 table, a
+        // benefit request (code digit + benefit letter) carrying A062 an A062 table of its purse (98 food stamp for
+        // F/D, 96 cash), both from the card's balance: debit (A066 or code 7x) and benefit sales take their amount off
+        // it, credits (x6, D) add it, reversals (7x) undo it.
         string Authorization(string payload)
         {
             var f = payload.Split(FS);
+            string code = f.Length > 2 ? f[2] : "";
             string amount = f.Length > 3 ? f[3] : "";
             string card = CardNumber(f.Skip(4));
             int n = System.Threading.Interlocked.Increment(ref transactionCount);
             bool approved = !amount.EndsWith("51") && !card.EndsWith("0002");
             string approval = approved ? "AP" + Digits(card + amount + n, 6) : "";
             string transactionId = Digits(f[0] + card + amount + n, 15);
+            bool benefit = code.Length == 2 && char.IsLetter(code[1]);
+            bool debit = !benefit && code.Length == 2 && (code[0] == '7' || payload.Contains("A066"));
+            string purse = benefit ? ("FD".IndexOf(code[1]) >= 0 ? "98" : "96") : "";
+            long balance;
+            lock (balances)
+            {
+                if (!balances.TryGetValue(card + purse, out balance)) balance = long.Parse(Digits(card + purse, 7));
+                if (approved && (benefit || debit) && long.TryParse(amount, out var a))
+                    balance += code[0] == '5' ? 0 : (code[1] == '6' || code[1] == 'D' ? a : -a) * (code[0] == '7' ? -1 : 1);
+                balances[card + purse] = balance;
+            }
+            string signed = (balance < 0 ? 'D' : 'C') + Math.Abs(balance).ToString("D12");
+            // The AVS data is the last field of zip (9) and address (20); only a currency (3) may follow it.
+            string avs = f.Skip(6).LastOrDefault(x => x.Length == 29) ?? "";
+            bool address = avs.Length == 29 && char.IsDigit(avs[9]);
+            bool zip = avs.Length == 29 && Regex.IsMatch(avs.Substring(0, 9).Trim(), @"^(\d{5}|\d{9})$");
             var sb = new StringBuilder();
             sb.Append(approved ? '1' : '0').Append(FS);
-            sb.Append(approved ? approval : "DECLINED").Append(FS);
-            sb.Append(DateTime.Now.ToString("MMdd")).Append(FS);
-            sb.Append(approved ? 'Y' : 'N').Append(FS);
+            if (!code.StartsWith("4"))
+            {
+                sb.Append(approved ? approval : "DECLINED").Append(FS);
+                sb.Append(DateTime.Now.ToString("MMdd")).Append(FS);
+            }
+            sb.Append(address && zip ? 'Y' : address ? 'A' : zip ? 'Z' : 'N').Append(FS);
             // A014: tag, ACI (1), transaction id (15), validation code (4), 1 char.
             sb.Append("A014").Append(approved ? 'A' : 'N').Append(transactionId).Append(Digits(transactionId, 4).Replace('0', 'A')).Append(' ');
+            // A068: tag, 1 char, block count, then account type 30, amount type 02, currency, sign, 12 digits.
+            if (approved && !benefit && code.StartsWith("5"))
+                sb.Append(FS).Append("A06811").Append("3002840").Append(signed);
+            // A062: tag, record count, then per record account type, amount type (01 ledger, 02 available), 4 chars,
+            // sign, 12 digits.
+            if (approved && benefit && payload.Contains("A062"))
+                sb.Append(FS).Append("A0622").Append(purse + "010840" + signed).Append(purse + "020840" + signed);
             return sb.ToString();
         }
 
         // Gift (Zv): "40" FS "0900" FS tagged tokens: 11 terminal, 38 transaction id, 39 response code, 75 balance, B0 auth.
+        // Activation (100/104) sets the balance to the amount, load (300) and refund (700) add it, a redemption (200/202)
+        // subtracts it, a partial one (201/600) up to the balance. A reversal (704) undoes the original whose body (what
+        // follows the header) it carries before F6, a void (800 redemption, 801 activation, 802 load) the latest one of
+        // that kind with its card and amount; when there is none the answer is 33 (no previous transaction).
         string Gift(string payload)
         {
             var tokens = payload.Split(FS);
@@ -395,25 +436,41 @@ namespace Stubs
             if (card.Length == 0) card = CardNumber(new[] { Tag("35") });
             string amountText = Tag("04");
             long amount = long.TryParse(amountText, out var a) ? a : 0;
+            string body = payload.Substring(Math.Max(0, payload.IndexOf(FS, payload.IndexOf(FS) + 1)));
             string response = "00";
-            long balance;
+            long balance, change = 0;
             lock (giftBalances)
             {
-                if (!giftBalances.TryGetValue(card, out balance)) balance = 10000;
+                giftBalances.TryGetValue(card, out balance);
                 if (card.EndsWith("0002")) response = "03";
                 else if (amountText.EndsWith("51")) response = "01";
                 else
                 {
                     switch (code)
                     {
-                        case 104: case 201: case 202: case 700: balance += amount; break;
-                        case 200: case 300:
+                        case 100: case 104: change = amount - balance; break;
+                        case 300: case 700: change = amount; break;
+                        case 200: case 202:
                             if (amount > balance) response = "01";
-                            else balance -= amount;
+                            else change = -amount;
                             break;
-                        case 600: balance = 0; break;
+                        case 201: case 600: change = -Math.Min(amount, balance); break;
+                        case 704: case 800: case 801: case 802:
+                            int f6 = body.LastIndexOf(FS + "F6");
+                            var kinds = code == 800 ? new[] { 200, 201, 202, 600 } : code == 801 ? new[] { 100, 104 } : new[] { 300 };
+                            int i = giftLog.FindLastIndex(t => code == 704 ? f6 >= 0 && t.Body == body.Substring(0, f6)
+                                                                           : t.Card == card && t.Amount == amountText && kinds.Contains(t.Code));
+                            if (i < 0) response = "33";
+                            else
+                            {
+                                change = -giftLog[i].Change;
+                                giftLog.RemoveAt(i);
+                            }
+                            break;
                     }
                 }
+                balance += change;
+                if (response == "00" && code != 704) giftLog.Add((card, code, amountText, body, change));
                 if (card.Length > 0) giftBalances[card] = balance;
             }
             int n = System.Threading.Interlocked.Increment(ref transactionCount);

@@ -88,7 +88,7 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
-        public void GiftCardRedeemIsApproved()
+        public void GiftCardActivateLoadRedeemVoidMoveTheBalance()
         {
             var gift = new Fdmsgiftcard();
             gift.URL = Url;
@@ -98,12 +98,20 @@ namespace IxraRa.SyneLio.Tests
             gift.TransactionNumber = "0000001";
             gift.AlternateMerchantId = "12345678901";
             gift.Card = new CCCard("7777000011112222", 12, 2030);
-            gift.TransactionAmount = "1000";
+            var engine = (calvirix.Zv)Engine.Of(gift);
 
-            ((calvirix.Zv)Engine.Of(gift)).bd();
-
+            gift.TransactionAmount = "5000";
+            engine.bo();
+            gift.TransactionAmount = "2000";
+            engine.bA();
+            gift.TransactionAmount = "3000";
+            engine.bd();
             Assert.Equal("00", gift.Response.Code);
             Assert.Equal(6, gift.Response.AuthorizationCode.Length);
+            Assert.Equal(4000, long.Parse(gift.Response.AccountBalance));
+            engine.bh();
+
+            Assert.Equal(7000, long.Parse(gift.Response.AccountBalance));
         }
 
         [Fact]
@@ -259,6 +267,60 @@ namespace IxraRa.SyneLio.Tests
             Assert.Contains("<ItemDescription>Widget</ItemDescription>", addendum);
             Assert.Equal("TAX99", parsed.MerchantTaxId);
             Assert.Equal(Fdmslevel3CardTypes.fctVisa, parsed.CardType);
+        }
+
+        [Fact]
+        public void AvsAndCvvOnlyReturnsAvsResult()
+        {
+            var retail = NewRetail("0", "4111111111111111");
+            retail.CustomerAddress = "1 Main St";
+            retail.CustomerZip = "27713";
+
+            EngineOf(retail).Sb();
+
+            Assert.True(retail.Response.Approved);
+            // With cvr 4 ZF.Dm reads the AVS result as the second field; ZF.E() puts it in ApprovalCode.
+            Assert.Equal("Y", retail.Response.ApprovalCode);
+        }
+
+        [Fact]
+        public void BalanceInquiryShowsDebitSale()
+        {
+            var retail = NewRetail("0", "4111111111111111");
+            EngineOf(retail).SW();
+            long before = long.Parse(retail.Response.BalanceAmount);
+
+            var debit = OnHost<Fdmsdebit>();
+            debit.Card = new CCCard("4111111111111111=30121010000012300000", 1);
+            debit.TransactionAmount = "2500";
+            debit.ReceiptNumber = "000003";
+            debit.EncryptedPIN = "0123456789ABCDEF";
+            debit.KSN = "FFFF9876543210E00001";
+            ((calvirix.ZE)Engine.Of(debit)).R();
+            EngineOf(retail).SW();
+
+            Assert.Equal("840", retail.Response.BalanceCurrency);
+            Assert.Equal(before - 2500, long.Parse(retail.Response.BalanceAmount));
+        }
+
+        [Fact]
+        public void BenefitBalanceInquiryShowsSale()
+        {
+            var benefit = OnHost<Fdmsbenefit>();
+            benefit.BenefitType = FdmsbenefitBenefitTypes.btFoodStamps;
+            benefit.Card = new CCCard("5076800000000001=30121010000012300000", 1);
+            benefit.EncryptedPIN = "0123456789ABCDEF";
+            benefit.KSN = "FFFF9876543210E00002";
+            var engine = (calvirix.Zy)Engine.Of(benefit);
+            engine.s();
+            long before = long.Parse(benefit.Response.FoodStampAvailableBalance);
+
+            benefit.TransactionAmount = "1500";
+            engine.i();
+            engine.s();
+
+            Assert.Equal(before - 1500, long.Parse(benefit.Response.FoodStampAvailableBalance));
+            Assert.Equal(benefit.Response.FoodStampAvailableBalance, benefit.Response.FoodStampLedgerBalance);
         }
 
         // ---- rules ----------------------------------------------------------------------------------------------------
