@@ -109,6 +109,10 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal("00", gift.Response.Code);
             Assert.Equal(6, gift.Response.AuthorizationCode.Length);
             Assert.Equal(4000, long.Parse(gift.Response.AccountBalance));
+            // The reversal carries the last request (the redemption) and undoes it, as a void does.
+            engine.bv();
+            Assert.Equal(7000, long.Parse(gift.Response.AccountBalance));
+            engine.bd();
             engine.bh();
 
             Assert.Equal(7000, long.Parse(gift.Response.AccountBalance));

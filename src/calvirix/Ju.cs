@@ -191,8 +191,10 @@ namespace calvirix
             return true;
         }
 
+        /// <summary>Copies other's bytes into this buffer, replacing what it held.</summary>
         public void Y(Ju other)
         {
+            d0.Clear();
             if (other != null)
                 d0.AddRange(other.d0.ToArray());
         }
