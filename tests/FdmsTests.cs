@@ -218,40 +218,6 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
-        public void DetailRecordSettlesWithLevel2Addendum()
-        {
-            var retail = NewRetail("1000", "4111111111111111");
-            EngineOf(retail).Sv();
-            string detail = EngineOf(retail).SD();
-
-            var record = new Fdmsdetailrecord();
-            var recordEngine = (calvirix.Zt)Engine.Of(record);
-            recordEngine.L(detail);
-            record.Gratuity = "0";
-            string aggregate = recordEngine.B();
-
-            var level2 = new Fdmslevel2();
-            level2.CardType = Fdmslevel2CardTypes.fctVisa;
-            level2.TaxAmount = "80";
-            level2.PurchaseIdentifier = "PO1";
-            string addendum = ((calvirix.ZC)Engine.Of(level2)).R();
-
-            var settle = new Fdmssettle();
-            settle.URL = Url;
-            settle.DatawireId = "00010000000000000001";
-            settle.MerchantNumber = "000000012345";
-            settle.MerchantTerminalNumber = "123456";
-            settle.BatchSequenceNumber = "1";
-            settle.DetailRecords.Add(new FDMSRecordType(aggregate, addendum));
-
-            ((calvirix.WWa)Engine.Of(settle)).V();
-
-            Assert.Equal("ACCEPTED", settle.Response.BatchStatus);
-            Assert.Equal("000001", settle.Response.BatchNumber);
-            Assert.Equal("1000", record.SettlementAmount);
-        }
-
-        [Fact]
         public void Level3AddendumIsParsedBack()
         {
             var level3 = new Fdmslevel3();
@@ -424,6 +390,7 @@ namespace IxraRa.SyneLio.Tests
         public void SettlementWithBothAddendaAndAVoidIsAccepted()
         {
             var record = DetailOf("1150");
+            Assert.Equal("1150", record.SettlementAmount);
             record.IndustryType = FdmsdetailrecordIndustryTypes.fitECommerce;
             string sale = Aggregate(record);
             record.TransactionType = FdmsdetailrecordTransactionTypes.fttVoid;
@@ -440,6 +407,7 @@ namespace IxraRa.SyneLio.Tests
 
             // The host accepts the trailer only if its count and net (11.50: the void adds nothing) match what it got.
             Assert.Equal("ACCEPTED", settle.Response.BatchStatus);
+            Assert.Equal("000001", settle.Response.BatchNumber);
             Assert.Contains("<ClientRef>0000001V017XX1</ClientRef>", sent);
             Assert.Contains("<ClientRef>0000002V017XX1</ClientRef>", sent);
             Assert.Contains("G.96PC2", sent);
