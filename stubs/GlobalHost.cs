@@ -393,8 +393,6 @@ namespace Stubs
             return decimal.TryParse(amount, NumberStyles.Number, CultureInfo.InvariantCulture, out d) ? (long)Math.Round(d * 100m) : 0;
         }
 
-        static string Money(long cents) => (cents / 100m).ToString("0.00", CultureInfo.InvariantCulture);
-
         static string AuthCode(string card, string salt)
         {
             int h = 17;

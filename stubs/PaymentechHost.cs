@@ -276,12 +276,6 @@ namespace Stubs
             return "  ";
         }
 
-        static string Money(long cents)
-        {
-            long a = Math.Abs(cents);
-            return (cents < 0 ? "-" : "") + (a / 100).ToString(CultureInfo.InvariantCulture) + "." + (a % 100).ToString("00", CultureInfo.InvariantCulture);
-        }
-
         static long Cents(string amount)
         {
             string a = amount.Trim();

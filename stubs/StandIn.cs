@@ -29,6 +29,9 @@ namespace Stubs
     {
         /// <summary>Serves one connection until it closes.</summary>
         public abstract void Serve(Stream stream);
+
+        /// <summary>An amount in cents as text with two decimals ("-1.25").</summary>
+        protected static string Money(long cents) => (cents / 100m).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>A stand-in host spoken to over HTTP POST (or GET).</summary>
