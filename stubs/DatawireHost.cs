@@ -423,7 +423,8 @@ namespace Stubs
 
         // Gift (Zv): "40" FS "0900" FS tagged tokens: 11 terminal, 38 transaction id, 39 response code, 75 balance, B0 auth.
         // Activation (100/104) sets the balance to the amount, load (300) and refund (700) add it, a redemption (200/202)
-        // subtracts it, a partial one (201/600) up to the balance. A reversal (704) undoes the original whose body (what
+        // subtracts it, a partial one (201) up to the balance, a 600 (partial redemption, sent without an amount) all
+        // of the balance that is left. A reversal (704) undoes the original whose body (what
         // follows the header) it carries before F6, a void (800 redemption, 801 activation, 802 load) the latest one of
         // that kind with its card and amount; when there is none the answer is 33 (no previous transaction).
         string Gift(string payload)
@@ -454,7 +455,8 @@ namespace Stubs
                             if (amount > balance) response = "01";
                             else change = -amount;
                             break;
-                        case 201: case 600: change = -Math.Min(amount, balance); break;
+                        case 201: change = -Math.Min(amount, balance); break;
+                        case 600: change = -balance; break;
                         case 704: case 800: case 801: case 802:
                             int f6 = body.LastIndexOf(FS + "F6");
                             var kinds = code == 800 ? new[] { 200, 201, 202, 600 } : code == 801 ? new[] { 100, 104 } : new[] { 300 };

@@ -8,7 +8,9 @@
 //   * the sequence number is echoed, the approval code, retrieval number and transaction id are derived from the
 //     request, the card type from the card number;
 //   * a gift card (codes 70 to 83, WyL) keeps a balance per card number: activation (71, 75) sets it, add value
-//     (70, 74) adds to it, redemption (73, 77) subtracts from it and is declined when the balance is short; every
+//     (70, 74) adds to it, redemption (73, 77) subtracts from it and is declined when the balance is short; a void
+//     (78) undoes the approved request whose retrieval number it names (once; otherwise declined); a deactivated
+//     card (82) declines add value and redemption until it is reactivated (83); every
 //     gift answer carries B1 (balance after), B3 (balance before), B4 (change to the balance) and B5 (last four
 //     digits of the card);
 //   * a manual settlement (header records, detail records, trailer) is answered record by record with ACK (0x06);
@@ -30,8 +32,11 @@ namespace Stubs
         // Settled batches per merchant ("MID/batch") with their trailer answer, and the batch being received per
         // merchant.
         readonly Dictionary<string, string> settled = new Dictionary<string, string>();
-        // Gift card balances in cents per card number.
+        // Gift card balances in cents per card number, the deactivated cards, and the change each approved gift
+        // request made per retrieval number (what a void undoes).
         readonly Dictionary<string, long> balances = new Dictionary<string, long>();
+        readonly HashSet<string> deactivated = new HashSet<string>();
+        readonly Dictionary<string, long> changes = new Dictionary<string, long>();
         readonly Dictionary<string, Batch> open = new Dictionary<string, Batch>();
 
         sealed class Batch
@@ -104,16 +109,23 @@ namespace Stubs
             bool declined = cents % 100 == 51 || card.EndsWith("0002");
             bool gift = string.CompareOrdinal(code, "70") >= 0 && string.CompareOrdinal(code, "83") <= 0;
             long before = 0, after = 0;
+            string reference = Derive(body.Substring(13, 12) + seq + code + amount + card, 8);
             if (gift)
             {
                 balances.TryGetValue(card, out before);
+                long change = 0;
+                bool voided = code == "78" && changes.TryGetValue(fields[1], out change);
                 after = code == "71" || code == "75" ? cents : code == "70" || code == "74" ? before + cents
-                      : code == "73" || code == "77" ? before - cents : before;
-                declined |= after < 0;
+                      : code == "73" || code == "77" ? before - cents : voided ? before - change : before;
+                declined |= after < 0 || (code == "78" && !voided)
+                         || (deactivated.Contains(card) && (code == "70" || code == "74" || code == "73" || code == "77"));
                 if (declined) after = before;
+                else if (code == "78") changes.Remove(fields[1]);
+                else if (code == "82") deactivated.Add(card);
+                else if (code == "83") deactivated.Remove(card);
+                else changes[reference] = after - before;
                 balances[card] = after;
             }
-            string reference = Derive(body.Substring(13, 12) + seq + code + amount + card, 8);
             string approval = declined ? "      " : "A" + Derive(card + amount + seq, 5);
             string text = declined ? "DECLINED" : "APPROVED";
             string cardType = CardType(card);

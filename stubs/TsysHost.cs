@@ -8,7 +8,8 @@
 //     card number ends in 0002 (code 05, DECLINED); the sequence number, store and terminal are echoed, the approval
 //     code, retrieval number and transaction id are computed from the request; TA also returns a GenKey (group 049);
 //   * it keeps a balance per card and account type (a new card opens with the last four digits of its number as
-//     whole dollars): approved debit, EBT and gift card purchases take the amount off, returns put it back, and balance
+//     whole dollars): gift and prepaid activations set it to the amount, approved debit, EBT and gift card purchases
+//     and gift cash outs take the amount off, returns and gift reloads put it on, and balance
 //     inquiries get it in group 022 (available and ledger balance, the layout Wnu.cK/Wnb.cK read);
 //   * the client's ACK after a reply is answered with EOT, a debit confirmation ("V0.") with ACK EOT;
 //   * settlement: header and record packets (ending in ETB) are acknowledged alternately with ACK and BEL, the final
@@ -216,8 +217,9 @@ namespace Stubs
         }
 
         /// <summary>Moves the card's balance for the debit, EBT and gift card types (the two-digit code at offset 61,
-        /// Wnq.ta): purchases (05 debit sale, 08 and 10 food stamp, 12 and 13 cash benefit, 15 gift, 21 prepaid) take
-        /// the amount off, returns (06, 09, 16, 22) put it back. Balance inquiries (07, 11, 14, 20, 24) get group 022
+        /// Wnq.ta): activations (17 gift, 23 prepaid) set the balance to the amount, purchases (05 debit sale, 08 and
+        /// 10 food stamp, 12 and 13 cash benefit, 15 gift, 21 prepaid) and gift cash out (19) take the amount off,
+        /// returns (06, 09, 16, 22) and gift reload (18) put it on. Balance inquiries (07, 11, 14, 20, 24) get group 022
         /// in the layout Wnu.cK, Wnb.cK and Wnt.cK read: four slots of account type (2) FS amount type (2) FS currency
         /// (3, the request's) FS sign (C or D) FS amount (12) FS; here the available (01) and ledger (02) balance, then
         /// two empty slots; gift card answers (15-20) also carry group 200. Account 98 is food stamps (08-11), 96 cash
@@ -232,8 +234,9 @@ namespace Stubs
                 string key = pan + "/" + account;
                 if (!balances.TryGetValue(key, out balance))
                     balance = long.Parse(("0000" + pan).Substring(pan.Length)) * 100;
-                if (Array.IndexOf(new[] { 5, 8, 10, 12, 13, 15, 21 }, type) >= 0) balance -= cents;
-                else if (Array.IndexOf(new[] { 6, 9, 16, 22 }, type) >= 0) balance += cents;
+                if (type == 17 || type == 23) balance = cents;
+                else if (Array.IndexOf(new[] { 5, 8, 10, 12, 13, 15, 19, 21 }, type) >= 0) balance -= cents;
+                else if (Array.IndexOf(new[] { 6, 9, 16, 18, 22 }, type) >= 0) balance += cents;
                 balances[key] = balance;
             }
             // Gift cards (15-20) send group 200: its answer is the balance, then the amount authorized.

@@ -116,6 +116,12 @@ namespace IxraRa.SyneLio.Tests
             engine.bh();
 
             Assert.Equal(7000, long.Parse(gift.Response.AccountBalance));
+
+            // A partial redemption goes out as 600 without an amount and takes all that is left.
+            gift.RedemptionType = FdmsgiftcardRedemptionTypes.rtPartialRedemption;
+            engine.bd();
+            Assert.Equal("00", gift.Response.Code);
+            Assert.Equal(0, long.Parse(gift.Response.AccountBalance));
         }
 
         [Fact]

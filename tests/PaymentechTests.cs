@@ -139,6 +139,38 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
+        public void GiftCardVoidUndoesItsOriginalAndADeactivatedCardRefuses()
+        {
+            var gift = OnHost<Ptechgiftcard>();
+            gift.Card = new CCCard("6011000990139424", 1, 2031);
+            var engine = (calvirix.WyL)Engine.Of(gift);
+            gift.TransactionAmount = "50.00";
+            engine.eF();
+            gift.TransactionAmount = "12.30";
+            engine.eJ();
+            string redemption = gift.Response.RetrievalNumber;
+            gift.TransactionAmount = "5.00";
+            engine.eN();
+            Assert.Equal("42.70", gift.Response.ResponseB1);
+
+            engine.d(redemption, gift.Response.RetrievalNumber);
+            Assert.Equal("A", gift.Response.ActionCode);
+            Assert.Equal("55.00", gift.Response.ResponseB1);
+            engine.d(redemption, gift.Response.RetrievalNumber);
+            Assert.Equal("E", gift.Response.ActionCode);
+
+            engine.ex();
+            gift.TransactionAmount = "1.00";
+            engine.eJ();
+            Assert.Equal("E", gift.Response.ActionCode);
+            Assert.Equal("55.00", gift.Response.ResponseB1);
+            engine.ev();
+            engine.eJ();
+            Assert.Equal("A", gift.Response.ActionCode);
+            Assert.Equal("54.00", gift.Response.ResponseB1);
+        }
+
+        [Fact]
         public void HotelSaleInTerminalCaptureIsApproved()
         {
             var hotel = OnHost<Ptechhotel>();

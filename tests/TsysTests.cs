@@ -324,6 +324,37 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
+        public void GiftCardActivationReloadAndCashOutMoveTheBalance()
+        {
+            var gift = Gift();
+            var engine = (calvirix.Wnh)Engine.Of(gift);
+            var steps = new[]
+            {
+                (TsysgiftcardTransactionTypes.ttGiftCardActivation, "2000", 2000),
+                (TsysgiftcardTransactionTypes.ttGiftCardReload, "1000", 3000),
+                (TsysgiftcardTransactionTypes.ttGiftCardPurchase, "700", 2300),
+                (TsysgiftcardTransactionTypes.ttGiftCardCashOut, "2300", 0),
+                (TsysgiftcardTransactionTypes.ttGiftCardBalanceInquiry, "500", 0),
+            };
+            foreach (var (type, amount, balance) in steps)
+            {
+                gift.TransactionType = type;
+                gift.TransactionAmount = amount;
+                engine.k();
+                Assert.Equal("00", gift.Response.ResponseCode);
+                Assert.Equal(balance, long.Parse(gift.Response.Balance));
+            }
+
+            // A prepaid activation answers without a balance; the inquiry after it reads the amount activated.
+            gift.TransactionType = TsysgiftcardTransactionTypes.ttPrepaidActivation;
+            gift.TransactionAmount = "900";
+            engine.k();
+            gift.TransactionType = TsysgiftcardTransactionTypes.ttPrepaidBalanceInquiry;
+            engine.k();
+            Assert.Equal(900, long.Parse(gift.Response.Balance));
+        }
+
+        [Fact]
         public void GiftCardBalanceIsReturned()
         {
             var gift = Gift();
