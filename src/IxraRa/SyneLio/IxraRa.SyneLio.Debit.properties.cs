@@ -381,11 +381,14 @@ public partial class Ptechdebit : calvirix.Waq, calvirix.vi {
   private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
     lock (syncObj) {
       bool finished = false;
+      Exception error = null;
       // Post is asynchronous, so the loop below waits on syncObj until the callback has run, which
       // makes the event behave like a synchronous call.
       invoker.Post(new System.Threading.SendOrPostCallback(delegate(object obj) {
         try {
           onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+        } catch (Exception ex) {
+          error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
         } finally {
           finished = true;
         }
@@ -394,6 +397,7 @@ public partial class Ptechdebit : calvirix.Waq, calvirix.vi {
         // The wait is repeated in 10-unit steps until the flag is set.
         calvirix.rL.L(syncObj, 10);
       }
+      if (error != null) throw error;
     }
   }
   /* Properties */
