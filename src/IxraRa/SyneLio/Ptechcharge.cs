@@ -323,19 +323,22 @@ if (!rtk_pass)  { calvirix.nt.l(49, typeof(IxraRa.SyneLio.Ptechcharge), rtk); rt
     /// Runs the handler on the InvokeThrough context and blocks the calling thread until it
     /// finishes, so handlers can change the event arguments before the caller reads them back. The
     /// Post callback sets finished in a finally block, so the wait also ends when the handler
-    /// throws. DynamicInvoke wraps a handler exception, and that exception is raised on the target
-    /// context, not here.
+    /// throws. A handler exception is captured on the target context and rethrown here, on the
+    /// calling thread.
     /// </summary>
     private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
       lock (syncObj) {
         bool finished = false;
+        System.Exception error = null;
         invoker.Post(
           delegate { 
             try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs}); }
+            catch (System.Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; }
             finally { finished = true; }
           }, null
         );
         while (!finished) calvirix.rL.L(syncObj, 10);
+        if (error != null) throw error;
       }
     }
 
