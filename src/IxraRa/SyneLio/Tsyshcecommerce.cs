@@ -240,7 +240,7 @@ namespace IxraRa.SyneLio {
 			// Only the first element of accept is read; the array must hold at least one element.
 			_ea._Accept = accept[0];
 			try {
-				if (invoker != null && invoker != SynchronizationContext.Current) { InvokeEvent(aqu, _ea); return; }
+				if (invoker != null && invoker != SynchronizationContext.Current) { InvokeEvent(aqu, _ea); accept[0] = _ea._Accept; return; }
 				aqu(this, _ea);
 			} catch (Exception _ex) {
 				ru _ce = new ru(_ex, -1, "An unhandled error occurred in the SSLServerAuthentication event handler: " + _ex.Message);
@@ -310,11 +310,13 @@ namespace IxraRa.SyneLio {
 		private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 			lock (syncObj) {
 				bool finished = false;
+				Exception error = null;
 				// The posted callback sets finished in a finally block, so the wait below ends
-				// even when the handler throws. Its own parameter named obj hides the wrapped
-				// object field inside the lambda.
-				invoker.Post(delegate(object obj) { try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); } finally { finished = true; } }, null);
+				// even when the handler throws; the handler's exception is rethrown here. Its own
+				// parameter named obj hides the wrapped object field inside the lambda.
+				invoker.Post(delegate(object obj) { try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); } catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; } finally { finished = true; } }, null);
 				while (!finished) rL.L(syncObj, 10);
+				if (error != null) throw error;
 			}
 		}
 
