@@ -574,6 +574,7 @@ namespace calvirix
                     }
                 }
 
+                uint[] algIdArray = null;
                 string ciphers;
                 ciphers = cipherList;
                 // An empty list or "*" leaves the algorithm list unset, so the package chooses.
@@ -598,15 +599,15 @@ namespace calvirix
                         }
                     }
 
-                    uint[] algIdArray = (uint[])algIds.ToArray(typeof(uint));
+                    algIdArray = (uint[])algIds.ToArray(typeof(uint));
                     schannelCred.h = (uint)algIdArray.Length;
-                    fixed (uint* algIdPtr = algIdArray)
-                    {
-                        schannelCred.E = algIdPtr;
-                    }
                 }
 
-                status = SecurityBase.AcquireCredentialsHandle(null, packageName, credentialUse, null, &schannelCred, 0U, 0U, credHandle, &expiry);
+                fixed (uint* algIdPtr = algIdArray)
+                {
+                    if (algIdArray != null) schannelCred.E = algIdPtr;
+                    status = SecurityBase.AcquireCredentialsHandle(null, packageName, credentialUse, null, &schannelCred, 0U, 0U, credHandle, &expiry);
+                }
             }
 
             // On failure the new handle is freed before throwing, so a failed call leaves nothing
@@ -1205,6 +1206,8 @@ namespace calvirix
                     string message = "Could not delete key: " + yb.T((int)status);
                     throw new NSSystemException(message);
                 }
+
+                key = System.IntPtr.Zero;
             }
             finally
             {
