@@ -572,7 +572,7 @@ namespace calvirix
 			for (int i = 0; i < c.Count; i++)
 			{
 				tK tK = (tK)c[i];
-				bool flag = true;
+				bool flag = !e;
 				if (tK.d("Content-Type"))
 				{
 					if (e)
@@ -601,15 +601,11 @@ namespace calvirix
 						d(tK.F());
 					}
 				}
-				else if (!tK.d("MIME-Version") | l)
+				else
 				{
-					flag = true;
+					flag = !tK.d("MIME-Version") | l;
 				}
 				if (flag)
-				{
-					K.Add((object)tK);
-				}
-				else
 				{
 					v.k((object)tK);
 				}
@@ -691,6 +687,7 @@ namespace calvirix
 				Ik("");
 				o = "";
 				ctt = "";
+				cty = "";
 			}
 			if (o.Length == 0 && ctt.Length == 0)
 			{
