@@ -442,6 +442,8 @@ namespace calvirix
       // Values from an earlier reply are cleared so a failed send cannot leave stale results
       // behind.
       this.resetResponse();
+      this._combinedRecords.h();
+      this._lastExtensionData.N();
 
       try
       {
