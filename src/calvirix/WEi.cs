@@ -13,6 +13,8 @@ namespace calvirix
 		
 		private int state;
 		
+		private bool statusSeen;
+		
 		private rE sequenceNumber = new rE();
 		
 		private rE responseLog = new rE();
@@ -47,16 +49,20 @@ namespace calvirix
 			state = 0;
 			
 			// Loops until the response handler sees a second final-block marker; a response that
-			// never sends one keeps this loop running.
+			// carries no more-data or final status record ends the loop.
 			while (!(state == 3))
 			{
 				
 				// The same packet object is reused, so it is cleared before each request is built.
 				packet.h();
 				
+				statusSeen = false;
+				
                 this.u(packet);
 				
                 this.uK(packet);
+				
+				if (!statusSeen) break;
 			}
 		}
 		
@@ -136,12 +142,16 @@ namespace calvirix
 					if (B(record.qc(2), "M") == 0)
 					{
 						
+						statusSeen = true;
+						
 						state = 1;
 						
 						break;
 					}
 					else if (B(record.qc(2), "F") == 0)
 					{
+						
+						statusSeen = true;
 						
 						if (state == 2)
 						{
