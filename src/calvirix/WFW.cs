@@ -621,6 +621,10 @@ namespace calvirix
             this.p("");
             this.C(false);
             this.k("");
+            this.n(0);
+            this.u(0);
+            this.s(0);
+            this.h("");
             this.x("");
             this.F("002850");
             this.E("H001");
