@@ -131,6 +131,7 @@ namespace calvirix
 
             base.h();
             this.genKey.N();
+            this.a60Value.N();
             this.a18Value.N();
             this.merchantId.N();
             this.routingId.N();
