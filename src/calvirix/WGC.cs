@@ -270,6 +270,15 @@ namespace calvirix {
       SU(0);
       Ql(true);
       isDebit = false;
+      totalMedicalAmount = new calvirix.rE();
+      prescriptionAmount = new calvirix.rE();
+      visionAmount = new calvirix.rE();
+      clinicAmount = new calvirix.rE();
+      dentalAmount = new calvirix.rE();
+      copayAmount = new calvirix.rE();
+      ecommUrl = new calvirix.rE();
+      custServicePhone = new calvirix.rE();
+      eci = new calvirix.rE();
     }
 
     /// <summary>
