@@ -223,6 +223,7 @@ namespace calvirix
 			
 			batchCount = 0;
 			batchAmount = 0;
+			detailErrorIndex = 0;
 			closingBatch = false;
 			s(true);
 			Uf(true);
