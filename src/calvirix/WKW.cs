@@ -508,6 +508,7 @@ namespace calvirix
       if (br() == 1 && q(BL()) > 0){
         // Throws after most of the message is built, so it is left incomplete in dtc.
         if (q(BL()) > 4) throw new ru(593, "HeartlandDeviceId must be 4 characters or less.");
+        dtc.E(29);
         dtc.x("062");
         dtc.x("002");
         base.duA.g(dtc, BL(), 4);
