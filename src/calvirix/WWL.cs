@@ -323,6 +323,7 @@ namespace calvirix
             this.H.N();
             this.Y.N();
             this.b = false;
+            this.diy = 0;
             this.diz = false;
             this.dja = false;
             this.djb = false;
