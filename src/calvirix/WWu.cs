@@ -707,6 +707,10 @@ namespace calvirix
             this.customerStreet.N();
             customerZip.N();
             this.serverId.N();
+            this.tipAmount.N();
+            this.customerId.N();
+            this.taxAmount.N();
+            this.poNumber.N();
             response.SN();
             cardPresent = 0;
 
