@@ -26,7 +26,14 @@ namespace calvirix
         public object Clone()
 		{
 			
-			return ((System.Object)this.MemberwiseClone());
+			Wby copy = (Wby)this.MemberwiseClone();
+			copy.cvvData = new rE();
+			copy.cvvData.k(cvvData.o());
+			copy.trackData = new rE();
+			copy.trackData.k(trackData.o());
+			copy.cardNumberData = new rE();
+			copy.cardNumberData.k(cardNumberData.o());
+			return ((System.Object)copy);
 		}
 		
         /// <summary> Default constructor.</summary>
@@ -304,9 +311,8 @@ namespace calvirix
 					if (this.u())
 					{
 						
-						// The separator is searched in the previously stored track, but its
-						// position is used on the new data.
-						int separator = trackData.qp('^');
+						// The separator is searched in the new track data.
+						int separator = data.qp('^');
 						
 						if (!(separator == - 1))
 						{
