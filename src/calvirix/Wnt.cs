@@ -2525,12 +2525,12 @@ namespace calvirix
 			int ac = 0;
 			if (dus)
 				throw new ru(143, "Busy performing current action.");
-			dus = true;
 			if (q(bs()) == 0)
 				throw new ru(593, "A GenKey value must be set to retrieve a token.");
 			// A token can only be fetched for a manually entered card.
 			if (!dtb.n())
 				throw new ru(593, "The specified card must be manually entered to perform a RetrieveToken request.");
+			dus = true;
 			
 			Sa();
 			try
@@ -2552,7 +2552,8 @@ namespace calvirix
 			mz.N();
 			hF.N();
 			hC.N();
-			hF.N();
+			ho.N();
+			hS.N();
 			hh.N();
 			hr.N();
 			hL.N();
@@ -2901,12 +2902,14 @@ namespace calvirix
 						bool cp = true;
 						// Group 022 holds repeated amount entries. Types 01, 02, 10 and 80 are
 						// read as 12 characters at an offset past their header (3+7+2). Other
-						// types are skipped 22 bytes at a time until a 28 or 29 is seen.
+						// types are skipped 22 bytes at a time until a 28, 29 or 3 is seen.
 						do
 						{
-							if (ac.Qx(ad) == 28 || ac.Qx(ad) == 29)
+							if (ac.Qx(ad) == 28 || ac.Qx(ad) == 29 || ac.Qx(ad) == 3)
 							{
 								cp = false;
+								--ad;
+								break;
 							}
 							ad += 3;
 							rE cq = new rE();
@@ -2987,7 +2990,7 @@ namespace calvirix
 							{
 								dw = ac.w((byte) (29), ad);
 							}
-							else if (dw < 0 || (ac.w((byte) (3), ad) > 0 && ac.w((byte) (3), ad) < dw))
+							if (ac.w((byte) (3), ad) > 0 && (dw < 0 || ac.w((byte) (3), ad) < dw))
 							{
 								dw = ac.w((byte) (3), ad);
 							}
@@ -3030,7 +3033,7 @@ namespace calvirix
 							{
 								ek = ac.w((byte) (29), ad);
 							}
-							else if (ek < 0 || (ac.w((byte) (3), ad) > 0 && ac.w((byte) (3), ad) < ek))
+							if (ac.w((byte) (3), ad) > 0 && (ek < 0 || ac.w((byte) (3), ad) < ek))
 							{
 								ek = ac.w((byte) (3), ad);
 							}
@@ -3054,7 +3057,7 @@ namespace calvirix
 							{
 								eu = ac.w((byte) (29), ad);
 							}
-							else if (eu < 0 || (ac.w((byte) (3), ad) > 0 && ac.w((byte) (3), ad) < eu))
+							if (ac.w((byte) (3), ad) > 0 && (eu < 0 || ac.w((byte) (3), ad) < eu))
 							{
 								eu = ac.w((byte) (3), ad);
 							}
@@ -3123,7 +3126,6 @@ namespace calvirix
 										rC.a(ac.Z(ad), 1);
 										ad++;
 									}
-									++ad;
 								}
 							}
 						}
@@ -3407,14 +3409,14 @@ namespace calvirix
 				// back to 56 or 66.
 				if (B(base.g(), "840") == 0 && (ad == 1 || ad == 7))
 				{
-					if (H == 2)
+					if (H == 2 || H == 3)
 						ac = "6B\0";
 					else
 						ac = "5B\0";
 				}
 				else
 				{
-					if (H == 2)
+					if (H == 2 || H == 3)
 						ac = "66\0";
 					else
 						ac = "56\0";
@@ -3841,6 +3843,10 @@ namespace calvirix
 			{
 				if (BL().Length > 4)
 					throw new ru(593, "HeartlandDeviceId must be 4 characters or less.");
+				if (!af)
+				{
+					duA.i(dtc, (byte) (29));
+				}
 				dtc.x("062");
 				dtc.x("002");
 				duA.g(dtc, BL(), 4);
@@ -4711,9 +4717,9 @@ namespace calvirix
 			ac.C(bi());
 			// The deadline is in Unix milliseconds. For example, u=60 puts it 60000 ms after now.
 			ac.h(ad + u * 1000);
-			// Types 4 and 5 store no detail aggregate. ct() would throw for them through its H
+			// Types 4, 5, 8 and 9 store no detail aggregate. ct() would throw for them through its H
 			// switch.
-			if (H == 4 || H == 5)
+			if (H == 4 || H == 5 || H == 8 || H == 9)
 				ac.F("");
 			else
 			{
@@ -4853,6 +4859,8 @@ namespace calvirix
 						// pending entry.
 						EI(hL.C());
 					}
+					else
+						return ;
 				}
 			}
 		}
