@@ -535,7 +535,7 @@ namespace calvirix
 
 
 		/// <summary>
-		/// Clears every field. SoftwareId "0076" and VendorId "010C" are the only non-empty
+		/// Clears every field. VendorId "0076" and SoftwareId "010C" are the only non-empty
 		/// defaults. The setters called here set type 3 and zeros for the other numbers.
 		/// </summary>
 		internal int JE()
@@ -562,6 +562,11 @@ namespace calvirix
 			dnd.N();
 			dne = false;
 			v.N();
+			b.N();
+			dnf.N();
+			dng.N();
+			e.N();
+			z.N();
 
 			qp.k("0076");
 			qq.k("010C");
@@ -574,7 +579,7 @@ namespace calvirix
 			HN(0);
 			HG(0);
 
-			level2Data.A();
+			if (level2Data != null) level2Data.A();
 			card.x();
 			hotel.n();
 
