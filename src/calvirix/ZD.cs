@@ -284,6 +284,9 @@ namespace calvirix
 		{
 			int ret = 0;
 			
+			if (((WGG) this).W)
+				throw new ru(143, "Busy performing current action.");
+
 			//*** Reset total properties to ensure they are prepared for this request cycle ***
 			this.ResetTotals(); 
 			
@@ -311,7 +314,7 @@ namespace calvirix
 				ValidateDetailRecords();
 			}
 			// The busy flag keeps two requests from running at once on the same engine. It is
-			// checked only after totals are prepared, so a rejected call has still reset them.
+			// also checked before totals are prepared, so a rejected call leaves them as they were.
 			if (((WGG) this).W)
 				throw new ru(143, "Busy performing current action.");
 			((WGG) this).W = true;
@@ -577,9 +580,9 @@ namespace calvirix
 			rb numbers = new rb(); //*** Initalize collection of TransactionNums to inquire on
 			int i;
 			
-			// At most 10 numbers are sent, starting at startIndex. The bound is inclusive because
+			// At most 10 numbers are sent, starting at startIndex. The bound stops at the last slot;
 			// the lists are sized creditRecordCount + 1 and indexed from 1.
-			for (i = startIndex; numbers.j() < 10 && !(i > revisionList.j()); i++)
+			for (i = startIndex; numbers.j() < 10 && i < revisionList.j(); i++)
 			{
 				numbers.J(revisionList.o(i));
 			}
@@ -1183,6 +1186,11 @@ namespace calvirix
 
 			//*** A negative amount has to be treated differently ***
 			//*** Prepend zeros so that there is at least one dollar digit ***
+			if (stringBuff2.A("-"))
+			{
+			    result.p("-");
+			    stringBuff2.qm(1);
+			}
 			for (int i = stringBuff2.J(); i < 3; i++)
 			{
 				if (stringBuff2.A("-") && i == stringBuff2.J())
