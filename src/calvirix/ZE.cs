@@ -252,7 +252,7 @@ namespace calvirix
 				reader.h(document, "/FDMSDetailAggregate/TransactionType", value);
 				if (value.C() == 5)
 				{
-					if (m.J() > 0)
+					if (m.J() > 0 && m.C() != 0)
 					{
 						currentTransactionType = 13;
 						lastTransactionType = 13;
