@@ -1598,7 +1598,7 @@ namespace calvirix
                     responseA0DS.k(field.o());
                     field.qm(4);
                     field.qm(3);
-                    subTokenizer.g(responseA0DS.o(), subSeparators);
+                    subTokenizer.g(field.o(), subSeparators);
                     while (subTokenizer.u()) {
                         field.k(subTokenizer.L());
                         if (field.A("04")) {
