@@ -342,6 +342,8 @@ namespace calvirix
 			{
 				functionCode.k("D");
 				keyData.N();
+				pendingData.N();
+				keys = new Wbm();
 				fileOffset = 0;
 				blockSequence = 1;
 			}
@@ -349,9 +351,10 @@ namespace calvirix
 			{
 				functionCode.k("R");
 			}
-			// Loops until response code 000, then acts on the function code: U restarts at offset
-			// 0, N means no update, L ends the download, E throws with the error data.
-			while (!responseCode.i("000"))
+			// Loops over the blocks and acts on the function code: U restarts at offset 0, N means
+			// no update, L ends the download, E throws with the error data. A response code other
+			// than 000 throws with the error data.
+			while (true)
 			{
 				if (functionCode.i("U"))
 				{
@@ -387,6 +390,13 @@ namespace calvirix
 				}
 				request.h();
 				vH();
+				if (!responseCode.i("000"))
+				{
+					rE rE2 = new rE();
+					rE2.k("Error while downloading the key. ");
+					rE2.p(errorData.o());
+					throw new ru(801, rE2.o());
+				}
 				// An update check sends one request and reports only whether U came back.
 				if (!fullDownload)
 				{
