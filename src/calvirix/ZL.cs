@@ -297,9 +297,6 @@ namespace calvirix
 					B("Y");
 				}
 			}
-			// G is set to "M" again after the branch, so on every path it is "M" by the time the
-			// request is sent.
-			G.k("M");
 			vE();
 			((ZK)this).n.w(firstSaved.o());
 			((ZK)this).n.s(secondSaved.o());
