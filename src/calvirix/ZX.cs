@@ -466,6 +466,10 @@ namespace calvirix
 			C(reader.L(parser, "/FDMSModuleAggregate/Level2Addendum/DutyAmount"));
 			h(reader.L(parser, "/FDMSModuleAggregate/Level2Addendum/ShipFromZip"));
 			s(reader.L(parser, "/FDMSModuleAggregate/Level2Addendum/DestinationCountry"));
+			if (eF().Length == 0)
+			{
+				s(reader.L(parser, "/FDMSModuleAggregate/Level2Addendum/ShipToCountry"));
+			}
 			i(reader.L(parser, "/FDMSModuleAggregate/Level2Addendum/MerchantType"));
 			J(reader.L(parser, "/FDMSModuleAggregate/Level2Addendum/MerchantTaxId"));
 			Z(reader.L(parser, "/FDMSModuleAggregate/Level2Addendum/DestinationState"));
@@ -489,8 +493,8 @@ namespace calvirix
 			base.E.J(a, "FreightAmount", ee());
 			base.E.J(a, "DutyAmount", eN());
 			base.E.J(a, "ShipFromZip", eJ());
-			// The destinationCountry value is written under the tag "ShipToCountry", but Wb reads
-			// "DestinationCountry", so this value does not survive a write and read back.
+			// The destinationCountry value is written under the tag "ShipToCountry"; Wb reads
+			// "DestinationCountry" and falls back to "ShipToCountry", so this value survives a write and read back.
 			base.E.J(a, "ShipToCountry", eF());
 			base.E.J(a, "MerchantType", ex());
 			base.E.J(a, "MerchantTaxId", ev());
