@@ -418,7 +418,7 @@ namespace calvirix
 				{
 					if (this.F(this.u(field.qc(20), 1), "-") == 0)
 						amount.k("-");
-					amount.k(B(field.qc(4), 16, true));
+					amount.p(B(field.qc(4), 16, true));
 					this.F(amount, ",", "");
 					amount.F();
 					czu.d(amount.o());
