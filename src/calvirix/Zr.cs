@@ -1591,9 +1591,9 @@ namespace calvirix {
         if (!(Lb() == 8)) bitmap1 = (byte)(bitmap1 | 4);
       } else if (iy() == 0) bitmap1 = (byte)(bitmap1 | 16);
 
-      // The cash-back bit is set whenever the field is non-empty. The field itself is written only
-      // when the value is also positive, so the two tests must be kept in line.
-      if (cashBack.J() > 0) bitmap5 = (byte)(bitmap5 | 2);
+      // The cash-back bit is set only when the field is non-empty and the value is positive. The
+      // field itself is written under the same test, so the two tests must be kept in line.
+      if (cashBack.J() > 0 && cashBack.C() > 0) bitmap5 = (byte)(bitmap5 | 2);
 
       if (iy() != 0) bitmap3 = (byte)(bitmap3 | 8);
 
@@ -1893,7 +1893,7 @@ namespace calvirix {
           base.E.m(message, xP.o(), 6, '0', 2);
           base.E.m(message, xS.o(), 6, '0', 2);
           base.E.m(message, xU.o(), 9, '0', 2);
-          rE cardholderName = new rE();
+          rE cardholderName = xR;
           base.E.m(message, cardholderName.o(), 26, ' ', 1);
           base.E.u(message, cxb, 2);
           // Prestigious indicator 0–3 maps to blank, D, B or S. mL keeps r within 0–3.
