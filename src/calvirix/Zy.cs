@@ -231,6 +231,7 @@ namespace calvirix
             // after each reset.
             benefitType = FoodStamp;
             voucherAuthCode.N();
+            voucherNumber.N();
             X.g();
         }
 
