@@ -232,6 +232,8 @@ internal class WWq : System.ICloneable {
     value17.N();
     value18.N();
     value19.N();
+    value20.N();
+    value21.N();
     return 0;
   }
   
