@@ -2268,11 +2268,11 @@ namespace ibc160Q
             int result = 0;
 
             if (this.p) throw new bA(143, "Busy performing current action.");
-            this.p = true;
 
             // A token is requested only with a GenKey (OF) and a manually entered card.
             if (Y(OF()) == 0) throw new bA(593, "A GenKey value must be set to retrieve a token.");
             if (!card.C()) throw new bA(593, "The specified card must be manually entered to perform a RetrieveToken request.");
+            this.p = true;
 
             this.ClearResponse();
 
@@ -2292,7 +2292,7 @@ namespace ibc160Q
         }
 
         /// <summary>
-        /// responseEmvData and responseTokenStatus are not cleared here.
+        /// Clears the response fields before a reply is read.
         /// </summary>
         public virtual int ClearResponse()
         {
@@ -2322,6 +2322,8 @@ namespace ibc160Q
             this.responseSpendQualifiedIndicator.h();
             this.responseUcaf.h();
             this.responseTransactionIntegrityClass.h();
+            this.responseEmvData.h();
+            this.responseTokenStatus.h();
             return 0;
         }
 
@@ -2651,14 +2653,15 @@ namespace ibc160Q
                         // Group 022 holds repeated 25-byte amount entries. Amount type "10" is the
                         // approved amount and "80" is cash-over. The offsets add up as 3 + 7 + 2
                         // to reach the 12-digit amount, then 13 more skip it. Any other amount
-                        // type skips 22 bytes. A separator seen at the top still lets that last
-                        // entry be processed before the loop ends.
+                        // type skips 22 bytes. A separator or ETX at the top ends the group; the
+                        // position steps back so the outer loop sees it.
                         do
                         {
-                            if (response.Gv(position) == 28 || response.Gv(position) == 29)
+                            if (response.Gv(position) == 28 || response.Gv(position) == 29 || response.Gv(position) == 3)
                             {
                                 more = false;
-                                // We want to finish the last part before we get out of here
+                                position--;
+                                break;
                             }
 
                             position += 3;
@@ -2776,7 +2779,7 @@ namespace ibc160Q
                             {
                                 end = response.Y((byte) 29, position);
                             }
-                            else if (end < 0 || response.Y((byte) 3, position) > 0 && response.Y((byte) 3, position) < end)
+                            if (response.Y((byte) 3, position) > 0 && (end < 0 || response.Y((byte) 3, position) < end))
                             {
                                 end = response.Y((byte) 3, position);
                             }
@@ -2836,7 +2839,7 @@ namespace ibc160Q
                             {
                                 end = response.Y((byte) 29, position);
                             }
-                            else if (end < 0 || response.Y((byte) 3, position) > 0 && response.Y((byte) 3, position) < end)
+                            if (response.Y((byte) 3, position) > 0 && (end < 0 || response.Y((byte) 3, position) < end))
                             {
                                 end = response.Y((byte) 3, position);
                             }
@@ -2871,7 +2874,7 @@ namespace ibc160Q
                             {
                                 end = response.Y((byte) 29, position);
                             }
-                            else if (end < 0 || response.Y((byte) 3, position) > 0 && response.Y((byte) 3, position) < end)
+                            if (response.Y((byte) 3, position) > 0 && (end < 0 || response.Y((byte) 3, position) < end))
                             {
                                 end = response.Y((byte) 3, position);
                             }
@@ -3192,14 +3195,14 @@ namespace ibc160Q
             {
                 if (r() == "840")
                 {
-                    if (transactionType == 2)
+                    if (transactionType == 2 || transactionType == 3)
                         messageType = "6B\0";
                     else
                         messageType = "5B\0";
                 }
                 else
                 {
-                    if (transactionType == 2)
+                    if (transactionType == 2 || transactionType == 3)
                         messageType = "66\0";
                     else
                         messageType = "56\0";
@@ -3664,6 +3667,11 @@ namespace ibc160Q
             if (Ox() == 1 && Y(this.GetHeartlandDeviceId()) > 0)
             {
                 if (Y(this.GetHeartlandDeviceId()) > 4) throw new bA(593, "HeartlandDeviceId must be 4 characters or less.");
+                if (flag == false)
+                {
+                    bwt.l(this.request, (byte) 29);
+                }
+
                 this.request.G("062");
                 this.request.G("002");
                 bwt.v(this.request, this.GetHeartlandDeviceId(), 4);
@@ -4598,6 +4606,10 @@ namespace ibc160Q
                         this.y(this.responseTransactionNumber.U(), this.responseCode.U(), this.responseText.U(), this.responseApprovalCode.U());
 
                         this.RemovePending(this.responseTransactionNumber.Y());
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
             }
