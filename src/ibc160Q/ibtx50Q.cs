@@ -405,8 +405,8 @@ namespace ibc160Q
             throw new bA(502, "Invalid IndustryType.");
         }
         /// <summary>
-        /// This sets the defaults. JJ(true) leaves healthcare mode on by default, so the healthcare
-        /// checks in Dg apply unless it is turned off.
+        /// This sets the defaults. JJ(true) leaves healthcare mode on by default, so aE picks the
+        /// healthcare modes and indicator unless it is turned off.
         /// </summary>
         public override void Ly()
         {
@@ -429,8 +429,8 @@ namespace ibc160Q
             this.Ax("");
             this.Af("0");
             this.S(0);
-            this.J(0);
             this.JJ(true);
+            this.J(0);
         }
         public override int aE()
         {
