@@ -164,6 +164,7 @@ internal sealed class pUA : psK
         if (bxp.P("P"))
             AM("Y");
         this.AY("@");
+        bool baseFlag = base.V;
         if (base.V)
         {
             Ap(3);
@@ -196,7 +197,7 @@ internal sealed class pUA : psK
             {
                 if (Oe() == 1 || Oe() == 5 || Oe() == 2)
                     Ae("1");
-                if (base.V)
+                if (baseFlag)
                     Ap(2);
                 else if (bxa)
                 {
