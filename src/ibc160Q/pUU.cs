@@ -908,6 +908,9 @@ namespace ibc160Q
 		public int Reset()
 		{
 			SetRecordCode("");
+			SetExtensionData("");
+			SetTrailingData("");
+			SetRawData("");
 			SetTotalAuthorizedAmount("");
 			SetPurchaseIdentifier("");
 			SetLocalTax("");
