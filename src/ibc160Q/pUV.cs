@@ -638,6 +638,7 @@ namespace ibc160Q
                 // Drop the last two bytes of the parameter record. Its ETB and its closing byte
                 // are added back when the block is closed.
                 record.b(0, record.W() - 2);
+                aggregateBuffer.W();
                 return aggregateBuffer.d(record.U(), record.W());
             }
 
@@ -697,7 +698,7 @@ namespace ibc160Q
             bwt.l(record, (byte)23); // ETB
             bwt.x(record);			 // sent next
 
-            return output.o(record.F());
+            return AddRecord(record.F(), output);
         }
 
         int AddDetailRecord(int index, Lq output)
