@@ -339,6 +339,10 @@ namespace ibc160Q
             t("");
             U(false);
             S("");
+            C(0);
+            h(0);
+            Z(0);
+            pY("");
             pp("");
             // The two developer defaults must stay paired, because DeveloperInfo always writes
             // both together.
@@ -869,9 +873,9 @@ namespace ibc160Q
 
 
         /// <summary>
-        /// Appends a one-character flag, then a 4-wide padded code. The flag is "1" only when the
-        /// mapped value for T.o() equals "1", and is "0" otherwise. The code is blanked unless
-        /// T.o() is 1, so other modes still emit four pad characters.
+        /// Sets the buffer to the CVV presence digit mapped from T.o(), then appends a one-character
+        /// flag ("1" only when that digit is "1", "0" otherwise) and a 4-wide padded code. The code
+        /// is blanked unless T.o() is 1, so other modes still emit four pad characters.
         /// </summary>
         protected internal int f(Lt buffer, string code)
         {
