@@ -51,7 +51,7 @@ public psq U()
 pst source=this.J();
 psq result=new psq();
 result.U(source.af());
-result.l(source.aR());
+((psG)result).l(source.aR());
 ((psG)result).d(source.aQ());
 result.b(source.az());
 result.n(source.DB());
