@@ -724,7 +724,7 @@ namespace ibc160Q
                                                         {
                                                             // DeveloperInfo can only be written. A read falls
                                                             // through to the base class.
-                                                            flag = (!setting.o("DeveloperInfo") || setting.A());
+                                                            flag = (!setting.o("DeveloperInfo") || !setting.A());
                                                             if (!flag)
                                                             {
                                                                 this.ny(setting.x());
