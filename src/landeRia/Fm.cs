@@ -586,14 +586,14 @@ namespace landeRia
             {
                 if (packet is mh)
                 {
-                    this.chc = new xb(this);
-                    mh retry = (mh) packet;
-                    this.cha.b(retry.P());
                     if (this.H != StateInitial)
                     {
                         this.C(1002, "Ignore duplicated RETRY packet.");
                         return;
                     }
+                    this.chc = new xb(this);
+                    mh retry = (mh) packet;
+                    this.cha.b(retry.P());
                     byte[] retryData = retry.K();
                     byte[] receivedTag = retry.m();
                     byte[] connectionId = this.cha.x();
@@ -779,7 +779,10 @@ namespace landeRia
                     case FrameCode.MAX_STREAM_DATA:
                         var maxStreamData = (mD) frame;
                         var targetStream = chb.C(maxStreamData.w);
-                        targetStream.g().P(maxStreamData.B);
+                        if (targetStream != null)
+                        {
+                            targetStream.g().P(maxStreamData.B);
+                        }
                         break;
                     case FrameCode.MAX_STREAMS_ID:
                         var maxStreams = (mL) frame;
@@ -1647,8 +1650,11 @@ namespace landeRia
 								{
 									var streamFrame = (mS)frame;
 									mx stream = this.chb.C(streamFrame.J);
-									stream.N(streamFrame);
-									this.QueueStream(stream);
+									if (stream != null)
+									{
+										stream.N(streamFrame);
+										this.QueueStream(stream);
+									}
 								}
 								else
 								{
