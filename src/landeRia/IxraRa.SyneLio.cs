@@ -1007,8 +1007,7 @@ namespace landeRia {
             try {
                 if (this.longPath != null) {
                     this.longPath.Delete();
-                    this.fileInfo.Refresh();
-                    return !this.fileInfo.Exists;
+                    return !this.longPath.Exists;
                 }
                 if (this.V()) {
                     Directory.Delete(this.fileInfo.FullName);
