@@ -362,9 +362,9 @@ namespace landeRia
 				BuildRevisionIndex();
 			}
 			vt revisions = new vt();
-			// At most 10 revision counts go into one inquiry. The loop condition tests Count, not
-			// i, so it ends only when 10 entries have been added.
-			for(int i = Count; revisions.P()<10 && Count<=revisionCounts.P(); i++) {
+			// At most 10 revision counts go into one inquiry. The loop ends when 10 entries have
+			// been added or the end of the list is reached.
+			for(int i = Count; revisions.P()<10 && i<revisionCounts.P(); i++) {
 				revisions.t(revisionCounts.s(i));
 			}
 			Tf(Count,revisions);
