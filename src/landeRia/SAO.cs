@@ -181,7 +181,7 @@ internal sealed class SAO : System.ICloneable {
     return pnRef.TI(value);
   }
   /// <summary>
-  /// Resets every filter except pnRef, which keeps its value across resets.
+  /// Resets every filter, including pnRef.
   /// </summary>
   public int fT() {
     beginDate.A();
@@ -208,6 +208,7 @@ internal sealed class SAO : System.ICloneable {
     resultCode.A();
     extraCriterion7.A();
     transactionType.A();
+    pnRef.A();
     return 0;
   }
   /// <summary>
