@@ -221,6 +221,8 @@ namespace landeRia
 			this.value17.A();
 			this.value18.A();
 			this.value19.A();
+			this.value20.A();
+			this.value21.A();
 			return 0;
 		}
 		private bool flag;
@@ -653,7 +655,7 @@ namespace landeRia
 			}
 			this.l.z();
 			this.h(extData, "TermType", BZ());
-			// The mapping is inverted: T set to true sends "F", false sends "T".
+			// T is the DuplicateChecking setting, so "On" sends Force=F and "Off" sends Force=T.
 			this.h(extData, "Force", this.T?"F":"T");
 			this.h(extData, "KeySerialNumber", this.s());
 			this.h(extData, "EMVEnabled", this.A?"True":"False");
