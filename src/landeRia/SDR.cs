@@ -2809,7 +2809,7 @@ namespace landeRia
             _Time_Local.A();
             _bintype.A();
             _totalsRespCode.A();
-            _CAVVIndicator.A();
+            _cavvRespCode.A();
             _EMVOnlinePINResp.A();
             _BatchNum.A();
             _NetAmount.A();
