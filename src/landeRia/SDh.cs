@@ -2792,6 +2792,8 @@ namespace landeRia
 			this.LA.A();
 			responseCashOverAmount.A();
 			responseReservedFlag.A();
+			responseEmvData.A();
+			IG.A();
 			IL.A();
 			II.A();
 			IB.A();
@@ -3144,11 +3146,19 @@ namespace landeRia
 						var more = true;
 					    do
 					    {
-					        // The check is made before the entry is read, so the entry that starts
-					        // on a separator is still decoded and only then does the loop stop.
+					        // ETX or end of data ends the group; pos steps back so the outer loop
+					        // sees it.
+					        if (response.PP(pos) == 3 || response.PP(pos) == 0)
+					        {
+					            pos--;
+					            break;
+					        }
+					        // A separator ends the group the same way.
 					        if (response.PP(pos) == 28 || response.PP(pos) == 29)
 					        {
 					            more = false;
+					            pos--;
+					            break;
 					        }
 
 					        // Skips the account type and its separator (3 bytes) to reach the
@@ -3260,7 +3270,7 @@ namespace landeRia
 							{
 								end = response.Tf(29, pos);
 							}
-							else if (end < 0 || response.Tf(3, pos) > 0 && response.Tf(3, pos) < end)
+							if (response.Tf(3, pos) > 0 && (end < 0 || response.Tf(3, pos) < end))
 							{
 								end = response.Tf(3, pos);
 							}
@@ -3310,7 +3320,7 @@ namespace landeRia
 							{
 								end = response.Tf(29, pos);
 							}
-							else if (end < 0 || response.Tf(3, pos) > 0 && response.Tf(3, pos) < end)
+							if (response.Tf(3, pos) > 0 && (end < 0 || response.Tf(3, pos) < end))
 							{
 								end = response.Tf(3, pos);
 							}
@@ -3341,7 +3351,7 @@ namespace landeRia
 							{
 								end = response.Tf(29, pos);
 							}
-							else if (end < 0 || response.Tf(3, pos) > 0 && response.Tf(3, pos) < end)
+							if (response.Tf(3, pos) > 0 && (end < 0 || response.Tf(3, pos) < end))
 							{
 								end = response.Tf(3, pos);
 							}
@@ -3406,7 +3416,6 @@ namespace landeRia
 										IX.Y(response.PL(pos), 1);
 										pos++;
 									}
-									pos++;
 								}
 							}
 						}
@@ -3686,11 +3695,11 @@ namespace landeRia
 				// other cases fall back to 56/66.
 				if (base.D(base.K(), "840") == 0 && (cardType == 1 || cardType == 7))
 				{
-					code = dgi == 2 ? "6B\0" : "5B\0";
+					code = dgi == 2 || dgi == 3 ? "6B\0" : "5B\0";
 				}
 				else
 				{
-					code = dgi == 2 ? "66\0" : "56\0";
+					code = dgi == 2 || dgi == 3 ? "66\0" : "56\0";
 				}
 			}
 			if (LP() || jw())
@@ -4218,6 +4227,11 @@ namespace landeRia
             {
                 if (TL(UA()) > 4)
                     throw new vC(593, "HeartlandDeviceId must be 4 characters or less.");
+                if (!firstGroup)
+                {
+                    dhn.Tr(dgd, 29);
+                }
+
                 dgd.P("062");
                 dgd.P("002");
                 dhn.P(dgd, UA(), 4);
@@ -5150,8 +5164,8 @@ namespace landeRia
             // The deadline is in milliseconds: the default dhd of 60 gives now + 60000.
             pending.P(now + dhd * 1000);
             // The detail aggregate is built before mo() because mo() clears the fields it reads.
-            // Types 4 and 5 store no aggregate.
-            if (dgi == 4 || dgi == 5)
+            // Types 4, 5, 8 and 9 store no aggregate.
+            if (dgi == 4 || dgi == 5 || dgi == 8 || dgi == 9)
                 pending.d("");
             else
             {
@@ -5246,6 +5260,12 @@ namespace landeRia
                 lock (((vU)this).L)
                 {
                     int start = base.M.V(130);
+                    // Without a start byte none of the buffered data can begin a response.
+                    if (start < 0)
+                    {
+                        base.M.BX();
+                        return;
+                    }
                     int next = -1;
                     if (start >= 0)
                     {
