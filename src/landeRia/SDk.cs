@@ -79,9 +79,15 @@ namespace landeRia
         /// <include file='ECR.jdoc' path='ECR/ECR[@id="CardPIN"]/Method[@id="clone()"]/*'/>
         public object Clone()
         {
-            // The clone shares dgc with the original, so setting the PIN on either one changes
-            // both.
-            return this.MemberwiseClone();	    
+            // The clone gets its own PIN holder carrying a copy of the PIN.
+            SDk copy = (SDk)this.MemberwiseClone();
+            copy.dgc = new vj();
+            string pin = dgc.K();
+            if (!string.IsNullOrEmpty(pin))
+            {
+                copy.dgc.TI(pin);
+            }
+            return copy;
         }
 	}
 }
