@@ -115,8 +115,7 @@ namespace landeRia
 		{
 			base.TB();
 			Xo("Q");
-			// This sets industry type 1, yet the reset ends with P(0). That later call throws 502,
-			// and the constructor's catch swallows it.
+			// This sets industry type 1.
 			this.P(1);
 			this.Pb("Y");
 			PN(1);
@@ -134,7 +133,7 @@ namespace landeRia
 			R("");
 			e("0");
 			XS(0);
-			this.P(0);
+			this.P(1);
 			d(true);
 		}
 
