@@ -45,6 +45,7 @@ protected internal override int XG()
 {
 vj response = new vj();
 vj field = new vj();
+bool stateSeen = false;
 
 response.TI(deq.BI());
 responseLog.A(deq.BI());
@@ -89,10 +90,12 @@ else if(record.TH("DS")) {
 // moves to 3, which ends the loop in P.
 if(D(record.TW(2), "M") == 0 )
 {
+stateSeen = true;
 downloadState = 1;
 break;
 } else if(D(record.TW(2), "F") == 0 )
 {
+stateSeen = true;
 if(downloadState == 2)
 {
 downloadState = 3;
@@ -141,6 +144,10 @@ field.Y(record.TW(offset), thirdLength);
 packet.Bc(field.K());
 packets.Add(packet);
 }
+}
+if(!stateSeen)
+{
+downloadState = 3;
 }
 return 0;
 }
