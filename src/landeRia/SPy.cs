@@ -16,7 +16,18 @@ protected internal bool dog;
 protected internal int I;
 public object Clone()
 {
-return MemberwiseClone();
+SPy copy = (SPy)MemberwiseClone();
+copy.J = new vj();
+copy.J.TI(J.K());
+copy.trackData = new vj();
+copy.trackData.TI(trackData.K());
+copy.G = new vj();
+copy.G.TI(G.K());
+copy.doh = new vj();
+copy.doh.TI(doh.K());
+copy.doi = new vj();
+copy.doi.TI(doi.K());
+return copy;
 }
 public SPy() : this("", 1, 0)
 {
