@@ -408,13 +408,23 @@ namespace landeRia
 			this.Ab(1000);
 			lock (((vU)this).L)
 			{
-				base.H(this.Mx(), this.Mb());
-				base.AQ(true);
-				this.C((byte)5);
-				this.Tv(message, 6);
-				GF endOfTransmission = new GF();
-				endOfTransmission.b(4);
-				this.Tv(endOfTransmission, 3);
+				try
+				{
+					base.H(this.Mx(), this.Mb());
+					base.AQ(true);
+					this.C((byte)5);
+					this.Tv(message, 6);
+					GF endOfTransmission = new GF();
+					endOfTransmission.b(4);
+					this.Tv(endOfTransmission, 3);
+				}
+				catch
+				{
+					base.D(false, false);
+					base.Tr(false);
+					this.AO(false);
+					throw;
+				}
 				this.Y();
 				this.C();
 			}
