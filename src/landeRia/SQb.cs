@@ -446,13 +446,13 @@ namespace landeRia
 			{
 				if (field.g() > 0)
 				{
-					// Here amount is assigned rather than cleared and appended, so the later TI
-					// replaces the "-" written just before it.
+					// Here amount starts empty, so the value is appended after any "-" written
+					// just before it.
 					if (this.n(this.TE(field.TW(20), 1), "-") == 0)
 					{
 						amount.TI("-");
 					}
-					amount.TI(this.h(field.TW(4), 16, true));
+					amount.A(this.h(field.TW(4), 16, true));
 					this.N(amount, ",", "");
 					amount.w();
 					this.L.R(amount.K());
