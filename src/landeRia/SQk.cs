@@ -432,12 +432,30 @@ namespace landeRia
 
 		#region ICloneable methods 
 		/// <summary>
-		/// A shallow copy: the vj fields and the validator are shared with the source, so changing
-		/// them through one object affects the other.
+		/// The vj fields are copied, so changing them through one object does not affect the other;
+		/// only the validator is shared with the source.
 		/// </summary>
 		public System.Object Clone()
 		{
-			return this.MemberwiseClone();
+			SQk copy = (SQk)this.MemberwiseClone();
+			copy.merchantTransactionNumber = CopyField(merchantTransactionNumber);
+			copy.investmentAccount = CopyField(investmentAccount);
+			copy.accountFamily = CopyField(accountFamily);
+			copy.clearingHouseCode = CopyField(clearingHouseCode);
+			copy.initialInstallmentAmount = CopyField(initialInstallmentAmount);
+			copy.subsequentInstallmentAmount = CopyField(subsequentInstallmentAmount);
+			copy.uniqueId = CopyField(uniqueId);
+			copy.currencyCode = CopyField(currencyCode);
+			copy.cycleId = CopyField(cycleId);
+			copy.additionalAmountDescription = CopyField(additionalAmountDescription);
+			return copy;
+		}
+
+		private static vj CopyField(vj source)
+		{
+			vj copy = new vj();
+			copy.TI(source.K());
+			return copy;
 		}
 		#endregion
 	}
