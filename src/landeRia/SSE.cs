@@ -254,6 +254,7 @@ namespace landeRia
 			this.SendRequest("GlobalPay/transact.asmx/ProcessCreditCard");
 
 			ParseBatchSummary();
+			this.CheckResult();
 
 			return i;
 		}
@@ -390,9 +391,9 @@ namespace landeRia
 			int int1 = this.U.IE();
 			int i = 0;
 
-			// Starts at 1 and stops before the last child, so the final child is never copied.
+			// Starts at 1 and runs through the last child.
 			// Only leaf children become settings.
-			for (i = 1; i < int1; i++) {
+			for (i = 1; i <= int1; i++) {
 				this.U.Wk("/ExtData/[" + i.ToString() + "]");
 				if (this.U.IE() == 0) {
 					this.setupResults.Y(this.U.IH(), this.U.ID());
