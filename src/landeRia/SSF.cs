@@ -553,8 +553,12 @@ namespace landeRia
 			this.customerStreet.A();
 			this.customerZip.A();
 			this.serverId.A();
-			// Only the customer street and zip and the server id are cleared here. Customer id,
-			// tip, tax and PO number keep their values across a reset.
+			this.customerId.A();
+			this.tipAmount.A();
+			this.taxAmount.A();
+			this.poNumber.A();
+			// The customer street, zip and id, the server id, tip, tax and PO number are cleared
+			// here.
 			this.transactionResult.Bk();
 			this.cardPresent = 0;
 			base.TB();
