@@ -214,6 +214,7 @@ namespace landeRia
 			}
 			this.m_iBatchCount = 0;
 			this.m_lBatchAmount = 0L;
+			this.m_iDetailErrorIndex = 0;
 			this.m_bClosingBatch = false;
 			((Wj)this).z(true);
 			this.Tr(true);
