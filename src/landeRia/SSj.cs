@@ -306,6 +306,7 @@ namespace landeRia
 			posEntryMode.A();
 			issuerProgramIndicator.A();
 			arrivalDate.A();
+			cardholderName.A();
 			departureDate.A();
 			extraCharges.A();
 			folioNumber.A();
