@@ -184,6 +184,7 @@ namespace landeRia
 			this.L.A();
 			this.dab.A();
 			this.daa.A();
+			this.dac = 0;
 			this.A = false;
 			this.W = false;
 			this.dad = false;
