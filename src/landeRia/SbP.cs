@@ -433,8 +433,8 @@ namespace landeRia {
                 this.dgd.P(amount.K());
             }
             this.dgd.b(28);
-            // For processor 1, industry type 5 and Visa cards, the reversal code maps 1 to D, 2 to
-            // B and 3 to S, and anything else sends a blank. H and two digits follow.
+            // For processor 1, industry type 5 and Visa cards, the prestigious indicator maps 1 to D,
+            // 2 to B and 3 to S, and anything else sends a blank. H and two digits follow.
             if (this.fv() == 1 && this.fx() == 5 && (cardType == 1 || cardType == 7)) {
                 switch (q()) {
                 case 1:
@@ -587,10 +587,10 @@ namespace landeRia {
                 this.dgd.P("056");
                 dhn.d(this.dgd, this.co(), 4, '0', 2);
             }
-            // For processor 1 the device id is at most 4 characters and is written without a
-            // leading 29.
+            // For processor 1 the device id is at most 4 characters.
             if (this.fv() == 1 && this.TL(this.UA()) > 0) {
                 if (this.TL(this.UA()) > 4) throw new vC(593, "HeartlandDeviceId must be 4 characters or less.");
+                this.dgd.b(29);
                 this.dgd.P("062");
                 this.dgd.P("002");
                 dhn.P(this.dgd, this.UA(), 4);
