@@ -16,7 +16,31 @@ private int numericValue;
 
 public object Clone()
 {
-	return this.MemberwiseClone();
+	SbR copy = (SbR)this.MemberwiseClone();
+	copy.value1 = CopyOf( value1 );
+	copy.value2 = CopyOf( value2 );
+	copy.value3 = CopyOf( value3 );
+	copy.value4 = CopyOf( value4 );
+	copy.value5 = CopyOf( value5 );
+	copy.value6 = CopyOf( value6 );
+	copy.value7 = CopyOf( value7 );
+	copy.value8 = CopyOf( value8 );
+	copy.value9 = CopyOf( value9 );
+	copy.value10 = CopyOf( value10 );
+	copy.value11 = CopyOf( value11 );
+	copy.value12 = CopyOf( value12 );
+	copy.value13 = CopyOf( value13 );
+	copy.value14 = CopyOf( value14 );
+	copy.value15 = CopyOf( value15 );
+	copy.value16 = CopyOf( value16 );
+	return copy;
+}
+
+private static vj CopyOf( vj source )
+{
+	vj result = new vj();
+	result.TI( source.K() );
+	return result;
 }
 
 private vj value1 = new vj();
