@@ -945,6 +945,10 @@ public int fG()
 	// Resets every field through its own setter, so the same length rules apply. The card type
 	// goes back to Visa, the line items to none, and dli and processor to their defaults.
 	K( "" );
+	Al( "" );
+	AA( "" );
+	AM( "" );
+	AY( "" );
 	l( "" );
 	Y( "" );
 	this.x( "" );
