@@ -626,6 +626,11 @@ namespace landeRia
 
 			dcq = false;
 			dcr.A();
+			dcs.A();
+			dct.A();
+			dcu.A();
+			F.A();
+			dcv.A();
 			AT.TI("0076");
 			AA.TI("010C");
 			AW.A();
@@ -637,7 +642,8 @@ namespace landeRia
 			cG(0);
 			co(0);
 
-			level2Data.Y();
+			if (level2Data != null)
+				level2Data.Y();
 			cardData.Bw();
 			hotelData.Y();
 
