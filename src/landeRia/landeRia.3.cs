@@ -149,13 +149,13 @@ namespace landeRia
       if (!(base.s.h() > 0))
         throw new vC(593, "You must send a TransactionAmount that is greater than 0.");
       // dkf must be set before b() runs, because b() reads it for A11, A22 and A32. It is cleared
-      // again if XA throws, so a failed attempt cannot leave later requests marked as dkf. On
-      // success it stays set.
+      // again if validation, building or XA throws, so a failed attempt cannot leave later requests
+      // marked as dkf. On success it stays set.
       dkf = true;
-      Xk(false);
-      b(request, "10", "C");
       try
       {
+        Xk(false);
+        b(request, "10", "C");
         XA(request);
       }
       catch (vC error)
@@ -1077,11 +1077,38 @@ namespace landeRia
     private bool fieldA62;
     private bool fieldA65;
     /// <summary>
-    /// MemberwiseClone is shallow, so a clone shares its vj fields with the original.
+    /// base.Clone copies the SLD part, and the vj fields here are copied into new buffers.
     /// </summary>
     public override object Clone()
     {
-      return MemberwiseClone();
+      SLF clone = (SLF) base.Clone();
+      clone.fieldA84 = CopyBuffer(fieldA84);
+      clone.fieldA97 = CopyBuffer(fieldA97);
+      clone.fieldA302 = CopyBuffer(fieldA302);
+      clone.fieldA303 = CopyBuffer(fieldA303);
+      clone.fieldA301 = CopyBuffer(fieldA301);
+      clone.fieldA92 = CopyBuffer(fieldA92);
+      clone.fieldA83 = CopyBuffer(fieldA83);
+      clone.fieldA88 = CopyBuffer(fieldA88);
+      clone.fieldA32 = CopyBuffer(fieldA32);
+      clone.fieldA60 = CopyBuffer(fieldA60);
+      clone.fieldA66 = CopyBuffer(fieldA66);
+      clone.fieldA96 = CopyBuffer(fieldA96);
+      clone.fieldA63 = CopyBuffer(fieldA63);
+      clone.fieldA94 = CopyBuffer(fieldA94);
+      clone.fieldA95 = CopyBuffer(fieldA95);
+      clone.fieldA61 = CopyBuffer(fieldA61);
+      clone.fieldA89 = CopyBuffer(fieldA89);
+      clone.fieldA81 = CopyBuffer(fieldA81);
+      clone.fieldA69 = CopyBuffer(fieldA69);
+      clone.fieldA82 = CopyBuffer(fieldA82);
+      return clone;
+    }
+    private static vj CopyBuffer(vj source)
+    {
+      vj copy = new vj();
+      copy.TI(source.K());
+      return copy;
     }
     private vj fieldA84 = new vj();
     private vj fieldA97 = new vj();
