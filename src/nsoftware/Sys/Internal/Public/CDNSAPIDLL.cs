@@ -346,7 +346,12 @@ namespace nsoftware.Sys.Internal.Public
 					Data = (DNS_MX_DATA)Marshal.PtrToStructure(pRecord, typeof(DNS_MX_DATA));
 					break;
 				case DNSTypes.DNS_TYPE_NULL:
-					Data = (DNS_NULL_DATA)Marshal.PtrToStructure(pRecord, typeof(DNS_NULL_DATA));
+					DNS_NULL_DATA nullData = new DNS_NULL_DATA();
+					nullData.dwByteCount = (uint) Marshal.ReadInt32(pRecord);
+					byte[] nullBytes = new byte[nullData.dwByteCount];
+					Marshal.Copy(new IntPtr(pRecord.ToInt64() + 4), nullBytes, 0, nullBytes.Length);
+					nullData.pData = BitConverter.ToString(nullBytes);
+					Data = nullData;
 					break;
 				case DNSTypes.DNS_TYPE_SOA:
 					Data = (DNS_SOA_DATA)Marshal.PtrToStructure(pRecord, typeof(DNS_SOA_DATA));
@@ -486,27 +491,28 @@ namespace nsoftware.Sys.Internal.Public
                     fields.Add(((DNS_WKS_DATA) Data).BitMask);
 					break;
 				case DNSTypes.DNS_TYPE_AAAA:
-					// Builds the 16-byte address one word at a time, taking the high byte of each
-					// word first. For example, an IP6Word1 of 0x2001 produces ip[0] = 0x20 and
+					// Builds the 16-byte address one word at a time. The words hold bytes in network
+					// order in memory, so on a little-endian machine the low byte of each word comes
+					// first. For example, an IP6Word1 read as 0x0120 produces ip[0] = 0x20 and
 					// ip[1] = 0x01.
 					DNS_IP6_ADDRESS ip6 = ((DNS_AAAA_DATA) Data).Ip6Address;
 					byte[] ip = new byte[16];
-					ip[0] = (byte) ((ip6.IP6Word1 >> 0x08) & 0xFF);
-					ip[1] = (byte) ((ip6.IP6Word1 >> 0x00) & 0xFF);
-					ip[2] = (byte) ((ip6.IP6Word2 >> 0x08) & 0xFF);
-					ip[3] = (byte) ((ip6.IP6Word2 >> 0x00) & 0xFF);
-					ip[4] = (byte) ((ip6.IP6Word3 >> 0x08) & 0xFF);
-					ip[5] = (byte) ((ip6.IP6Word3 >> 0x00) & 0xFF);
-					ip[6] = (byte) ((ip6.IP6Word4 >> 0x08) & 0xFF);
-					ip[7] = (byte) ((ip6.IP6Word4 >> 0x00) & 0xFF);
-					ip[8] = (byte) ((ip6.IP6Word5 >> 0x08) & 0xFF);
-					ip[9] = (byte) ((ip6.IP6Word5 >> 0x00) & 0xFF);
-					ip[10] = (byte) ((ip6.IP6Word6 >> 0x08) & 0xFF);
-					ip[11] = (byte) ((ip6.IP6Word6 >> 0x00) & 0xFF);
-					ip[12] = (byte) ((ip6.IP6Word7 >> 0x08) & 0xFF);
-					ip[13] = (byte) ((ip6.IP6Word7 >> 0x00) & 0xFF);
-					ip[14] = (byte) ((ip6.IP6Word8 >> 0x08) & 0xFF);
-					ip[15] = (byte) ((ip6.IP6Word8 >> 0x00) & 0xFF);
+					ip[0] = (byte) ((ip6.IP6Word1 >> 0x00) & 0xFF);
+					ip[1] = (byte) ((ip6.IP6Word1 >> 0x08) & 0xFF);
+					ip[2] = (byte) ((ip6.IP6Word2 >> 0x00) & 0xFF);
+					ip[3] = (byte) ((ip6.IP6Word2 >> 0x08) & 0xFF);
+					ip[4] = (byte) ((ip6.IP6Word3 >> 0x00) & 0xFF);
+					ip[5] = (byte) ((ip6.IP6Word3 >> 0x08) & 0xFF);
+					ip[6] = (byte) ((ip6.IP6Word4 >> 0x00) & 0xFF);
+					ip[7] = (byte) ((ip6.IP6Word4 >> 0x08) & 0xFF);
+					ip[8] = (byte) ((ip6.IP6Word5 >> 0x00) & 0xFF);
+					ip[9] = (byte) ((ip6.IP6Word5 >> 0x08) & 0xFF);
+					ip[10] = (byte) ((ip6.IP6Word6 >> 0x00) & 0xFF);
+					ip[11] = (byte) ((ip6.IP6Word6 >> 0x08) & 0xFF);
+					ip[12] = (byte) ((ip6.IP6Word7 >> 0x00) & 0xFF);
+					ip[13] = (byte) ((ip6.IP6Word7 >> 0x08) & 0xFF);
+					ip[14] = (byte) ((ip6.IP6Word8 >> 0x00) & 0xFF);
+					ip[15] = (byte) ((ip6.IP6Word8 >> 0x08) & 0xFF);
 					fields.Add(new IPAddress(ip).ToString());
 					break;
 				case DNSTypes.DNS_TYPE_ATMA:
