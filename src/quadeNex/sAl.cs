@@ -2463,9 +2463,8 @@ namespace quadeNex
             {
                 throw new Nl(143, "Busy performing current action.");
             }
-            cfm = true;
-            // The token request needs a GenKey and a hand-keyed card. The checks run after cfm is
-            // set, so a failure here leaves cfm still true.
+            // The token request needs a GenKey and a hand-keyed card. The checks run before cfm is
+            // set, so a failure here leaves cfm clear.
             if (((NK)this).s(xU()) == 0)
             {
                 throw new Nl(593, "A GenKey value must be set to retrieve a token.");
@@ -2474,6 +2473,7 @@ namespace quadeNex
             {
                 throw new Nl(593, "The specified card must be manually entered to perform a RetrieveToken request.");
             }
+            cfm = true;
             Lu();
             try
             {
@@ -2526,6 +2526,8 @@ namespace quadeNex
             responseUcaf.u();
             responseTokenAssuranceLevel.u();
             responseTransactionIntegrityClass.u();
+            responseTokenStatus.u();
+            responseEmvData.u();
             return 0;
         }
         public override int LC()
@@ -2849,11 +2851,13 @@ namespace quadeNex
                         // not listed skip 22 bytes.
                         do
                         {
-                            // Seeing a separator here ends the group after this pass. The current
-                            // entry is still read before the loop exits.
-                            if (response.yr(position) == 28 || response.yr(position) == 29)
+                            // A separator or ETX here ends the group; the position steps back so
+                            // the outer loop sees it.
+                            if (response.yr(position) == 28 || response.yr(position) == 29 || response.yr(position) == 3)
                             {
                                 more = false;
+                                position--;
+                                break;
                             }
                             position += 3;
                             Nq amountType = new Nq();
@@ -2952,7 +2956,7 @@ namespace quadeNex
                             {
                                 end = response.A((byte)29, position);
                             }
-                            else if (!(end >= 0 && (response.A((byte)3, position) <= 0 || response.A((byte)3, position) >= end)))
+                            if (response.A((byte)3, position) > 0 && (end < 0 || response.A((byte)3, position) < end))
                             {
                                 end = response.A((byte)3, position);
                             }
@@ -2988,7 +2992,7 @@ namespace quadeNex
                             {
                                 end = response.A((byte)29, position);
                             }
-                            else if (!(end >= 0 && (response.A((byte)3, position) <= 0 || response.A((byte)3, position) >= end)))
+                            if (response.A((byte)3, position) > 0 && (end < 0 || response.A((byte)3, position) < end))
                             {
                                 end = response.A((byte)3, position);
                             }
@@ -3010,7 +3014,7 @@ namespace quadeNex
                             {
                                 end = response.A((byte)29, position);
                             }
-                            else if (!(end >= 0 && (response.A((byte)3, position) <= 0 || response.A((byte)3, position) >= end)))
+                            if (response.A((byte)3, position) > 0 && (end < 0 || response.A((byte)3, position) < end))
                             {
                                 end = response.A((byte)3, position);
                             }
@@ -3063,7 +3067,6 @@ namespace quadeNex
                                         responseAccountStatus.Y(response.yG(position), 1);
                                         position++;
                                     }
-                                    position++;
                                 }
                             }
                         }
@@ -3332,11 +3335,11 @@ namespace quadeNex
             {
                 if (w(U(), "840") == 0 && (cardType == 1 || cardType == 7))
                 {
-                    text = (transactionType == 2) ? "6B\0" : "5B\0";
+                    text = (transactionType == 2 || transactionType == 3) ? "6B\0" : "5B\0";
                 }
                 else
                 {
-                    text = (transactionType == 2) ? "66\0" : "56\0";
+                    text = (transactionType == 2 || transactionType == 3) ? "66\0" : "56\0";
                 }
             }
             // Debt recovery is checked last, so it overrides both the bill-payment code and the
@@ -3761,6 +3764,10 @@ namespace quadeNex
                 if (((NK)this).s(uI()) > 4)
                 {
                     throw new Nl(593, "HeartlandDeviceId must be 4 characters or less.");
+                }
+                if (!firstGroup)
+                {
+                    C.Q(request, (byte)29);
                 }
                 request.y("062");
                 request.y("002");
@@ -4656,8 +4663,8 @@ namespace quadeNex
             // The deadline is in milliseconds since the Unix epoch. For example, with a 60-second
             // timeout it is now + 60000.
             pending.d(now + interleavedTimeout * 1000);
-            // Types 4 and 5 store no detail aggregate with the pending entry.
-            if (transactionType == 4 || transactionType == 5)
+            // Types 4, 5, 8 and 9 store no detail aggregate with the pending entry.
+            if (transactionType == 4 || transactionType == 5 || transactionType == 8 || transactionType == 9)
             {
                 pending.m("");
             }
@@ -4802,6 +4809,10 @@ namespace quadeNex
                         currentPendingResponses--;
                         e(responseTransactionNumber.H(), responseCode.H(), responseText.H(), responseApprovalCode.H());
                         gO(responseTransactionNumber.v());
+                    }
+                    else
+                    {
+                        cfl.R();
                     }
                 }
                 finally
