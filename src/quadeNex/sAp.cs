@@ -113,7 +113,7 @@ if(totalCents < 0 &&totalCents / 100L == 0 )
 else
  P.l(totalCents / 100L);
 P.U('.');
-int remainder = (int)totalCents % 100;
+int remainder = (int)(totalCents % 100L);
 // The remainder keeps the sign of the total; it is made positive and zero-padded to two digits, so
 // 5 becomes "05".
 if(remainder < (int)0 )
