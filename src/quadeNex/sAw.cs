@@ -769,7 +769,7 @@ namespace quadeNex
 				if (!aa)
 					throw new Nl(593, "You must send a non-zero TransactionAmount for this transaction type.");
 			}
-			aa = xx() != 4 && (xx() != 6 || (xx() != 5 || xC() == 1));
+			aa = xx() != 4 && xx() != 6 && (xx() != 5 || xC() == 1);
 			if (!aa)
 				throw new Nl(593, "Debit cards are not supported for this IndustryType.");
 			aa = !(xi() == 0);
