@@ -97,7 +97,7 @@ namespace quadeNex
 			this.z("");
 			this.qV("0");
 			this.d(0);
-			this.l(0);
+			this.l(1);
 			this.g(true);
 			this.cardholderId.u();
 		}
