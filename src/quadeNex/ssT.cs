@@ -634,6 +634,14 @@ namespace quadeNex
 
             this.sR("");
 
+            this.ss(0);
+
+            this.sh(0);
+
+            this.sW(0);
+
+            this.sM("");
+
             sE("");
 
             this.sT("002850");
