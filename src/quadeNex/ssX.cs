@@ -3190,6 +3190,10 @@ internal sealed class ssX : sse
           hasExtensions = true;
           }
         bitmap1 = 64;
+        if (HasACHData ())
+          {
+          bitmap1 |= 66;
+          }
         // Card type 3 off processor 1 gets bitmap 68 and the requester group (name, tax amount and
         // a fixed "056") instead of card-level results.
         if (cardType == 3 && get_Processor () != 1)
