@@ -280,6 +280,32 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
+        public void AfterAResetTheNextSaleSendsNoTipTaxPONumberOrCustomerIdOfTheSaleBefore()
+        {
+            var charge = NewCharge("reset", "10.00", "4111111111111111");
+            charge.GratuityAmount = "3.33";
+            charge.TaxAmount = "4.44";
+            charge.PurchaseOrderNum = "PO777";
+            charge.CustomerId = "CUST9";
+            var engine = EngineOf(charge);
+            engine.II();
+            Assert.Contains("PO777", engine.j("RawRequest"));
+
+            engine.z();
+            charge.Server = Server;
+            charge.UserId = "reset";
+            charge.Password = "secret";
+            charge.Card = Keyed("4111111111111111");
+            charge.TransactionAmount = "10.00";
+            engine.II();
+
+            Assert.Equal("0", charge.Response.Result);
+            string sent = engine.j("RawRequest");
+            foreach (string stale in new[] { "3.33", "4.44", "PO777", "CUST9" })
+                Assert.DoesNotContain(stale, sent);
+        }
+
+        [Fact]
         public void MissingUserIdIsRefusedBeforeSending()
         {
             var charge = NewCharge("", "10.00", "4111111111111111");

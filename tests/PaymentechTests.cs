@@ -399,6 +399,34 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal("", charge.Response.Text);
         }
 
+        // Runs each posted callback on a thread of its own, as a UI thread would, and keeps what escapes it.
+        private sealed class OtherThreadContext : System.Threading.SynchronizationContext
+        {
+            public Exception Escaped;
+
+            public override void Post(System.Threading.SendOrPostCallback d, object state)
+            {
+                new System.Threading.Thread(() => { try { d(state); } catch (Exception e) { Escaped = e; } }).Start();
+            }
+        }
+
+        [Fact]
+        public void HandlerErrorThroughInvokeThroughIsReportedAsOnError()
+        {
+            var context = new OtherThreadContext();
+            var charge = NewCharge("10.00", "4111111111111111");
+            charge.InvokeThrough = context;
+            var errors = new List<string>();
+            charge.OnError += (s, e) => errors.Add(e.Description);
+            charge.OnDataPacketOut += (s, e) => { throw new InvalidOperationException("handler failed"); };
+
+            var ex = Assert.Throws<calvirix.ru>(() => ((calvirix.Wyb)Engine.Of(charge)).Rb());
+
+            Assert.Contains("handler failed", ex.F());
+            Assert.Null(context.Escaped);
+            Assert.Contains(errors, d => d.Contains("handler failed"));
+        }
+
         private Ptechmanualsettle NewSettle(int batch)
         {
             var settle = OnHost<Ptechmanualsettle>();

@@ -29,7 +29,11 @@ namespace IxraRa.SyneLio.Tests
         // its public properties (the components share no base type that declares them).
         private T NewOnHost<T>(string genKey) where T : new()
         {
-            var component = new T();
+            return OnHost(new T(), genKey);
+        }
+
+        private T OnHost<T>(T component, string genKey)
+        {
             PointAtHost(component);
             typeof(T).GetProperty("MerchantId").SetValue(component, Merchant, null);
             typeof(T).GetProperty("RoutingId").SetValue(component, Routing, null);
@@ -281,6 +285,43 @@ namespace IxraRa.SyneLio.Tests
 
             Assert.Equal("200", debit.Response.ResponseCode);
             Assert.Equal("1000", debit.Response.AdditionalAmount);
+        }
+
+        [Fact]
+        public void AfterAResetTheNextSaleSendsNoTipOrInvoiceOfTheSaleBefore()
+        {
+            string genKey = NewGenKey();
+            var debit = NewOnHost<Tsyshcdebit>(genKey);
+            var engine = (calvirix.WFn)Engine.Of(debit);
+            Func<int, string> debitSale = number =>
+            {
+                debit.CardTrack2Data = "4761739001010010=25121011000012345678";
+                debit.DebitPIN = "1234567890ABCDEF";
+                debit.DebitKSN = "FFFF9876543210E00001";
+                debit.TransactionAmount = "1000";
+                debit.TransactionNumber = number;
+                engine.n();
+                Assert.Equal("200", debit.Response.ResponseCode);
+                return ((calvirix.WFy)engine).h();
+            };
+            debit.GratuityAmount = "150";
+            Assert.Contains("<A60>150</A60>", debitSale(91));
+            engine.z();
+            OnHost(debit, genKey);
+            Assert.Contains("<A60></A60>", debitSale(92));
+
+            var ecommerce = NewEcommerce(genKey, "2500", 93);
+            ecommerce.InvoiceNumber = "INV93";
+            var shop = (calvirix.WFK)Engine.Of(ecommerce);
+            shop.n();
+            shop.z();
+            OnHost(ecommerce, genKey);
+            ecommerce.Card = new CCCard("4111111111111111", 12, 2030);
+            ecommerce.TransactionAmount = "2500";
+            ecommerce.TransactionNumber = 94;
+            shop.n();
+            Assert.Equal("200", ecommerce.Response.ResponseCode);
+            Assert.Contains("<A66></A66>", ((calvirix.WFy)shop).h());
         }
 
         [Fact]
