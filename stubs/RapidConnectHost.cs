@@ -26,9 +26,8 @@
 //     batch closed last; the password must be given;
 //   * the key file download (AdminRequest, FileDLGrp, FileType EMV2KEY): FunCode R compares the terminal's file date,
 //     size and CRC16 with the host's file (U: update, N: none); FunCode D answers the block at ReqFileOffset of at
-//     most ReqFBMaxSize bytes, C when more follows, L with the file's date, size and CRC16 for the last one. ZG loops
-//     while the RespCode is not 000, so only the answer that ends the exchange (L, U, N) carries RespGrp 000; a block
-//     with more to come (C) carries none; a fault is FunCode E with RespCode 109 and ErrorData.
+//     most ReqFBMaxSize bytes, C when more follows, L with the file's date, size and CRC16 for the last one. Every
+//     answer carries RespGrp 000 and ZG loops on the FunCode; a fault is FunCode E with RespCode 109 and ErrorData.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -363,7 +362,6 @@ namespace Stubs
             string crc = Crc16(file).ToString("X4");
             var dl = new StringBuilder("<FileDLGrp>").Append(El("FileType", "EMV2KEY"));
             string terminal = Terminal(common);
-            bool ends = true;
             if (fault == null && function == "R")
             {
                 bool same = Text(group, "CurrFileCreationDt") == KeyFileDate && Text(group, "FileSize") == file.Length.ToString()
@@ -388,7 +386,7 @@ namespace Stubs
                     else
                     {
                         int length = Math.Min(size, file.Length - offset);
-                        ends = offset + length >= file.Length;
+                        bool ends = offset + length >= file.Length;
                         nextOffsets[terminal] = offset + length;
                         dl.Append(El("FunCode", ends ? "L" : "C"));
                         dl.Append(El("FBSeq", sequence)).Append(El("NextFileDLOffset", (offset + length).ToString()));
@@ -400,17 +398,13 @@ namespace Stubs
             if (fault != null)
             {
                 dl = new StringBuilder("<FileDLGrp>").Append(El("FunCode", "E"));
-                ends = true;
             }
             dl.Append("</FileDLGrp>");
             var sb = Open("AdminResponse");
             sb.Append(Echo(common)).Append(dl);
-            if (ends)
-            {
-                sb.Append("<RespGrp>").Append(El("RespCode", fault == null ? Approved : Rejected));
-                if (fault != null) sb.Append(El("ErrorData", fault));
-                sb.Append("</RespGrp>");
-            }
+            sb.Append("<RespGrp>").Append(El("RespCode", fault == null ? Approved : Rejected));
+            if (fault != null) sb.Append(El("ErrorData", fault));
+            sb.Append("</RespGrp>");
             return sb.Append(Close("AdminResponse")).ToString();
         }
 
