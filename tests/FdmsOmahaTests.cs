@@ -196,6 +196,26 @@ namespace IxraRa.SyneLio.Tests
         }
 
         [Fact]
+        public void BatchCloseSendsANegativeTotalUnderADollarWithItsDollarDigit()
+        {
+            var batch = OnHost<Fdmsomahabatchmgr>();
+            batch.MerchantNumber = "123456789096";
+            var credit = new Fdmsomahadetailrecord();
+            credit.Card = new CCCard("5454545454545454", 12, 2030);
+            credit.TransactionNumber = 1;
+            credit.SettlementAmount = "0.50";
+            credit.TransactionType = FdmsomahadetailrecordTransactionTypes.ottCredit;
+            batch.DetailRecords.Add(new FDMSOmahaRecordType { DetailAggregate = ((calvirix.WGy)Engine.Of(credit)).F() });
+            batch.TransactionNumber = 2;
+            string sent = "";
+            batch.OnDataPacketOut += (sender, e) => sent += e.DataPacket;
+
+            ((calvirix.ZD)Engine.Of(batch)).V();
+
+            Assert.Contains("@00[FS]-0.50[FS]", sent);
+        }
+
+        [Fact]
         public void RestaurantTipRevisionGoesOutAsARevision()
         {
             var batch = OnHost<Fdmsomahabatchmgr>();
