@@ -215,6 +215,11 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal(RapidConnectPayloadHandler.KeyFileDate, keys.KeyFileDate);
             Assert.Equal(RapidConnectPayloadHandler.KeyFile.Length, keys.KeyFileSize);
             Assert.Equal(RapidConnectPayloadHandler.KeyFile, engine.j("KeyData"));
+
+            // A second download replaces the keys of the first.
+            keys.STAN = "000702";
+            engine.Z();
+            Assert.Equal(3, keys.KeyDetails.Count);
         }
 
         // ---- rules ----------------------------------------------------------------------------------------------------
@@ -333,6 +338,24 @@ namespace IxraRa.SyneLio.Tests
 
             Assert.Equal(801, e.u());
             Assert.Contains("TPPID", e.F());
+
+            // Platform 1 (Paymentech): a reply without a more-data or final status record (the stand-in answers it like
+            // an authorization) ends the download instead of resending the request forever.
+            using (var paymentech = Listener.Start("paymentech", 0))
+            {
+                keys = new Emvkeymgr();
+                keys.URL = "http://127.0.0.1:" + paymentech.Port + "/NetConnect/controller";
+                keys.MerchantId = "700000001234";
+                keys.MerchantTerminalNumber = "001";
+                keys.ClientNumber = "0002";
+                keys.UserId = "user";
+                keys.Password = "secret";
+                var engine = (calvirix.ZG)Engine.Of(keys);
+                engine.u(1);
+
+                Assert.True(System.Threading.Tasks.Task.Run(() => engine.Z()).Wait(10000));
+                Assert.Empty(keys.KeyDetails);
+            }
         }
     }
 }
