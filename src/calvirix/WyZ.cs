@@ -2955,7 +2955,7 @@ namespace calvirix
 			dpi.N();
 			dpc.N();
 			dpb.N();
-			dox.N();
+			drj.N();
 			dpo.N();
 			fResponseBatchOpen.N();
 			fResponseBatchClose.N();
