@@ -435,9 +435,19 @@ namespace calvirix
 
             lock (bga)
             {
-                Y(bh(), bX());
-                p(5/*ENQ*/);
-                d(ac, 3/*ETX*/);
+                try
+                {
+                    Y(bh(), bX());
+                    p(5/*ENQ*/);
+                    d(ac, 3/*ETX*/);
+                }
+                catch
+                {
+                    i(false, false);
+                    Uf(false);
+                    Bo(false);
+                    throw;
+                }
                 cP();
             }
             return 0;

@@ -867,13 +867,23 @@ namespace calvirix
 			BF(1000);
 			lock (bga)
 			{
-				base.Y(this.mm(), this.mr());
-				base.vW(true);
-				p(5);
-				this.L(request, 6);
-				Ju eot = new Ju();
-				eot.E(4);
-				this.L(eot, 3);
+				try
+				{
+					base.Y(this.mm(), this.mr());
+					base.vW(true);
+					p(5);
+					this.L(request, 6);
+					Ju eot = new Ju();
+					eot.E(4);
+					this.L(eot, 3);
+				}
+				catch
+				{
+					base.i(false, false);
+					base.Uf(false);
+					Bo(false);
+					throw;
+				}
 				g();
 				w();
 			}
