@@ -210,7 +210,8 @@ namespace calvirix
 	
 		/// <summary>
 		/// Sale flagged by dyl. The flag changes A11, A22 and A32 inside T(). It is cleared again
-		/// if sending throws, so a later request is not marked. On success it stays set.
+		/// if validation, building or sending throws, so a later request is not marked. On success it
+		/// stays set.
 		/// </summary>
 		public int J()
 		{
@@ -224,10 +225,10 @@ namespace calvirix
 	        
 			// Set before T() is called, because T() reads it while building the fields.
 			dyl = true;
-			h(false);
-			T(request, "10", "C");
 			try
 			{
+				h(false);
+				T(request, "10", "C");
 				M(request);
 			}
 			catch (ru ex)
