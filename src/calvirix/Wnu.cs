@@ -899,7 +899,7 @@ namespace calvirix
                 if (cF() != 7 && cF() != 11 && cF() != 14 && cF() != 20 && !(cF() == 24)) throw new ru(593, "You must send a non-zero TransactionAmount for this transaction type.");
             }
 
-            if (bg() == 4 || bg() == 6 && (bg() == 5 && !(br() == 1))) throw new ru(593, "Debit cards are not supported for this IndustryType.");
+            if (bg() == 4 || bg() == 6 || (bg() == 5 && !(br() == 1))) throw new ru(593, "Debit cards are not supported for this IndustryType.");
             if (bi() == 0) throw new ru(593, "The TransactionNumber cannot be 0.");
             // The first character must be 'Y' or 'N'.
             if (dtm.qt(0) != 'Y' && !(dtm.qt(0) == 'N')) throw new ru(593, "Invalid ACI.");
