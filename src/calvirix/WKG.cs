@@ -67,7 +67,7 @@ namespace calvirix
       R("");
       Y("0");
       ((Wnm) this).E(0);
-      F(0);
+      F(1);
       n(true);
       cardholderId.N();
     }
