@@ -285,9 +285,19 @@ namespace ibc160Q
             System.Threading.Monitor.Enter(lockObject = aal);
             try
             {
-                base.J(this.OJ(), this.Or());
-                this.nn((byte)5);
-                this.t(packet, (byte)3);
+                try
+                {
+                    base.J(this.OJ(), this.Or());
+                    this.nn((byte)5);
+                    this.t(packet, (byte)3);
+                }
+                catch
+                {
+                    R(false, false);
+                    this.dw(false);
+                    this.dH(false);
+                    throw;
+                }
                 this.aN();
                 return 0;
             }
