@@ -4,14 +4,27 @@ using AX;
 namespace landeRia
 {
     /// <summary>
-    /// Holds five text values and two numbers. Clone is shallow: the copy shares the same vj
-    /// holders, so setting text through one object changes the other.
+    /// Holds five text values and two numbers. Clone copies the five texts into new vj holders,
+    /// so setting text through one object leaves the other unchanged.
     /// </summary>
     internal class SLD : ICloneable
     {
         public virtual object Clone()
         {
-            return this.MemberwiseClone();
+            SLD copy = (SLD)this.MemberwiseClone();
+            copy.firstText = CopyOf(this.firstText);
+            copy.secondText = CopyOf(this.secondText);
+            copy.thirdText = CopyOf(this.thirdText);
+            copy.fourthText = CopyOf(this.fourthText);
+            copy.fifthText = CopyOf(this.fifthText);
+            return copy;
+        }
+
+        private static vj CopyOf(vj source)
+        {
+            vj result = new vj();
+            result.TI(source.K());
+            return result;
         }
 
         private vj firstText = new vj();
