@@ -14,7 +14,7 @@ internal class SbR : System.ICloneable
 /// </summary>
 private int numericValue;
 
-public object Clone()
+public virtual object Clone()
 {
 	SbR copy = (SbR)this.MemberwiseClone();
 	copy.value1 = CopyOf( value1 );
