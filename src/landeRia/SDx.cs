@@ -15,6 +15,24 @@ namespace landeRia
             this.e();
         }
 
+        public override object Clone()
+        {
+            SDx copy = (SDx)base.Clone();
+            copy.responseDetail = CopyOf(this.responseDetail);
+            copy.referenceNumber = CopyOf(this.referenceNumber);
+            copy.status = CopyOf(this.status);
+            copy.terminalCode = CopyOf(this.terminalCode);
+            copy.sequenceNumber = CopyOf(this.sequenceNumber);
+            return copy;
+        }
+
+        private static vj CopyOf(vj source)
+        {
+            vj result = new vj();
+            result.TI(source.K());
+            return result;
+        }
+
         public string K()
         {
             return responseDetail.K();
