@@ -897,6 +897,10 @@ namespace quadeNex
 		public int XL()
 		{ // Clear or reset member variables
 			d("");
+			m("");
+			z("");
+			yq("");
+			yy("");
 			y("");
 			o("");
 			f("");
