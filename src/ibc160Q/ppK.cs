@@ -194,18 +194,18 @@ namespace ibc160Q
 
             // Build Parameters
             this.cbz = true;
-            ValidateRequest(false);
-            this.v(request, "10", "C");
 
             // SendRequest
             try
             {
+                ValidateRequest(false);
+                this.v(request, "10", "C");
                 A(request);
             }
             catch (bA ex)
             {
-                // cbz is cleared when sending throws, so a failed attempt does not leave later
-                // requests marked with these fields. On success it stays set.
+                // cbz is cleared when validation, building or sending throws, so a failed attempt
+                // does not leave later requests marked with these fields. On success it stays set.
                 this.cbz = false;
                 throw ex;
             }
