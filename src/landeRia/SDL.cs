@@ -98,7 +98,7 @@ if ( totalCents < 0L && totalCents/100L == 0L ) Y.TI( "-0" ); else Y.TL( totalCe
 Y.TX( '.' );
 // The remainder keeps the sign of the total, so it is made positive and padded to two digits after
 // the point.
-cents = ( int )totalCents%100;
+cents = ( int )( totalCents%100L );
 if ( cents < 0 ) cents *= -1;
 if ( cents < 10 ) Y.TX( '0' );
 Y.TJ( cents );
