@@ -565,7 +565,7 @@ namespace ibc160Q
             bwo.R('.');
             // The remainder takes the sign of total, so it is negated before formatting; e.g.
             // -1205 gives -5, written as "05", making "-12.05".
-            int fraction = (int)total % 100;
+            int fraction = (int)(total % 100);
             if (fraction < 0)
             {
                 fraction *= -1;
