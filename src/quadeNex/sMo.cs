@@ -614,6 +614,7 @@ internal sealed class sMo : sAr {
       // The last two characters are dropped. The packet is closed again with byte 23 and E when it
       // is flushed.
       tempBuilder.d(0, tempBuilder.m() - 2);
+      combinedPacket.R();
       return combinedPacket.i(tempBuilder.H(), tempBuilder.m());
     }
 
