@@ -690,6 +690,7 @@ namespace landeRia
             if (record.TA(5) == 'P')
             {
                 record.K(0, record.g() - 2);
+                this.combinedRecord.BX();
                 return this.combinedRecord.TI(record.K(), record.g());
             }
             if (this.combinedRecord.Bv() > 0)
