@@ -47,7 +47,7 @@ namespace landeRia {
         }
         /// <summary>
         /// Resets every field to its default, and the order matters. XS(1) runs early so the
-        /// setters after it see a valid industry type, and XS(0) comes after base.XS(0) so the
+        /// setters after it see a valid industry type, and XS(1) comes after base.XS(0) so the
         /// final value also goes through the type 4 check.
         /// </summary>
         public override void TB() {
@@ -73,7 +73,7 @@ namespace landeRia {
             this.R("");
             this.e("0");
             base.XS(0);
-            XS(0);
+            XS(1);
             XM(true);
             cardholderId.A();
         }
