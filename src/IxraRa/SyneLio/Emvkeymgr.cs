@@ -507,11 +507,16 @@ using System.Threading;
 			lock (syncObj)
 			{
 				bool finished = false;
+				Exception error = null;
 				invoker.Post((obj) =>
 				{
 					try
 					{
 						onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+					}
+					catch (Exception ex)
+					{
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					}
 					finally
 					{
@@ -523,6 +528,7 @@ using System.Threading;
 				{
 					calvirix.rL.L(syncObj, 10);
 				}
+				if (error != null) throw error;
 			}
 		}
 

@@ -540,11 +540,16 @@ obj = new WWy(this, syncObj);
             lock (syncObj)
             {
             bool finished = false;
+            Exception error = null;
             invoker.Post(delegate
             {
                 try
                 {
                     onEventDelegate.DynamicInvoke(this, onEventArgs);
+                }
+                catch (Exception ex)
+                {
+                    error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                 }
                 finally
                 {
@@ -556,6 +561,7 @@ obj = new WWy(this, syncObj);
             {
                 rL.L(syncObj, 10);
             }
+            if (error != null) throw error;
             }
         }
 		

@@ -394,14 +394,18 @@ namespace IxraRa.SyneLio {
     {
 				lock (syncObj) {
           bool finished = false;
+          Exception error = null;
           invoker.Post(delegate(object obj) {
             try {
               onEventDelegate.DynamicInvoke(new Object[] {this, onEventArgs});
+            } catch (Exception ex) {
+              error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
             } finally {
               finished = true;
             }
           }, null);
           while (!finished) calvirix.rL.L(syncObj, 10);
+          if (error != null) throw error;
 				}
     }
     

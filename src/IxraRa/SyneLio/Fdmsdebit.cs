@@ -761,13 +761,16 @@ obj.hO("https://staging1.datawire.net/sd/");
 			lock (syncObj)
 			{
             bool finished = false;
+            Exception error = null;
             invoker.Post((onEventObj) => {
     		      try
     		      {onEventDelegate.DynamicInvoke(new object[2] {this, onEventArgs});}
+    		      catch(Exception ex) {error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;}
     		      finally {finished = true;}
             }, null);
 
 		    while(!finished) { calvirix.rL.L(syncObj, 10);}
+		    if(error != null) throw error;
 			}
         }
 

@@ -240,17 +240,21 @@ e._Description = ce.F();
     {
         lock (syncObj) {
             bool finished = false; // keep track of when invoking of a delegate is finished
+            Exception error = null;
 
             invoker.Post(obj =>
                 {
                     try {
                         onEventDelegate.DynamicInvoke(this, onEventArgs);
+                    } catch(Exception ex) {
+                        error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                     } finally {
                         finished = true;
                     }
                 }, null);
             while(!finished)
                 rL.L(syncObj,10);
+            if(error != null) throw error;
         }
     }
     

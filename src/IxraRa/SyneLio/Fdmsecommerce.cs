@@ -419,12 +419,14 @@ this.obj.HB("");
 		private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 			lock(this.syncObj) {
 				bool finished = false;
+				Exception error = null;
 				this.invoker.Post(delegate(object obj)  {
 					try {
 						onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});	
-					} finally { finished = true; }
+					} catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; } finally { finished = true; }
 				}, null);
 				while (!finished) { rL.L(this.syncObj, 10); }
+				if (error != null) throw error;
 			}
 		}
 		

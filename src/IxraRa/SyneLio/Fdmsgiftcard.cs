@@ -472,12 +472,17 @@ namespace IxraRa.SyneLio {
 			lock (syncObj)
 			{
 				bool finished = false;
+				Exception error = null;
 				invoker.Post(
 					new SendOrPostCallback(
 						(obj) => {
 							try
 							{
 								onEventDelegate.DynamicInvoke(new object[]{this,onEventArgs});
+							}
+							catch (Exception ex)
+							{
+								error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 							}
 							finally
 							{
@@ -488,6 +493,7 @@ namespace IxraRa.SyneLio {
 					null
 				);
 				while (!finished) calvirix.rL.L(syncObj, 10);
+				if (error != null) throw error;
 			}
 		}
 		[Browsable(false)]

@@ -462,12 +462,17 @@ namespace IxraRa.SyneLio {
 			lock (this.syncObj)
 			{
 				bool finished = false;
+				Exception error = null;
 	
 				this.invoker.Post(o =>
 				{
 					try
 					{
 						onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});
+					}
+					catch (Exception ex)
+					{
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					}
 					finally
 					{
@@ -481,6 +486,7 @@ namespace IxraRa.SyneLio {
 					// and wait until the target method finishes.
 					rL.L(syncObj, 10);
 				}
+				if (error != null) throw error;
 			}
 		}
 		

@@ -488,12 +488,17 @@ namespace IxraRa.SyneLio {
     {
       lock (syncObj){
         bool finished = false;
+        Exception error = null;
         invoker.Post(
          delegate(object obj) 
          {
           try
           {
             onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs}); 
+          }
+          catch (Exception ex)
+          {
+            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
           }
           finally
           {
@@ -504,6 +509,7 @@ namespace IxraRa.SyneLio {
          while (!finished) {
            calvirix.rL.L(syncObj, 10);
          }
+         if (error != null) throw error;
       }
     }
 

@@ -306,6 +306,7 @@ namespace IxraRa.SyneLio
 			lock(syncObj)
 			{
 				bool finished = false;
+				Exception error = null;
 				// finished is set in finally, so the wait also ends when a handler throws.
 				invoker.Post(new SendOrPostCallback(delegate(object obj)
 				{
@@ -313,10 +314,12 @@ namespace IxraRa.SyneLio
 					{
 						onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
 					}
+					catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; }
 					finally { finished = true; }
 				}), null);
 
 				while (!finished) calvirix.rL.L(syncObj, 10);
+				if (error != null) throw error;
 			}
 		}
 		

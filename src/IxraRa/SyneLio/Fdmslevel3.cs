@@ -265,15 +265,17 @@ namespace IxraRa.SyneLio {
             // held for the whole wait.
             lock (syncObj) {
                 bool finished = false;
+                Exception error = null;
                 this.invoker.Post((arg) => {
                                    try {
                                          onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
-                                   } finally { finished = true; }
+                                   } catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; } finally { finished = true; }
                                  }, null);
                 // Polls in 10 ms steps until the posted delegate has run on the invoker's thread.
                 while (!finished) {
                     calvirix.rL.L(syncObj, 10);
                 }
+                if (error != null) throw error;
             }
         }
 

@@ -745,9 +745,13 @@ namespace IxraRa.SyneLio
 			lock (syncObj)
 			{
 				bool finished = false;
+				Exception error = null;
 				invoker.Post(new System.Threading.SendOrPostCallback((object state) => {
 					try {
 						onEventDelegate.DynamicInvoke(new object[2] {this, onEventArgs});
+					}
+					catch (Exception ex) {
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					}
 					finally {
 						finished = true;
@@ -755,6 +759,7 @@ namespace IxraRa.SyneLio
 				}), null);
 				while (!finished)
 					rL.L(syncObj, 10);
+				if (error != null) throw error;
 			}
 		}
 		

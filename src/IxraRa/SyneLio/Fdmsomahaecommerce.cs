@@ -348,9 +348,12 @@ namespace IxraRa.SyneLio
     private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
       lock (syncObj) {
         bool finished = false;
+        Exception error = null;
         invoker.Post(new System.Threading.SendOrPostCallback(state => {
           try {
             onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+          } catch (Exception ex) {
+            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
           } finally {
             finished = true;
           }
@@ -358,6 +361,7 @@ namespace IxraRa.SyneLio
         while (!finished) {
           calvirix.rL.L(syncObj, 10);
         }
+        if (error != null) throw error;
       }
     }
 

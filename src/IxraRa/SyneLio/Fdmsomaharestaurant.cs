@@ -559,15 +559,20 @@ namespace IxraRa.SyneLio
 		void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 			lock (syncObj) {
 				bool finished = false;
+				Exception error = null;
 				invoker.Post(delegate(object state) {
 					try {
 						onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+					}
+					catch (Exception ex) {
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					}
 					finally {
 						finished = true;
 					}
 				}, null);
 				while (!finished) rL.L(syncObj, 10);
+				if (error != null) throw error;
 			}
 		}
 		#endregion

@@ -1985,9 +1985,12 @@ namespace IxraRa.SyneLio
   private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
     lock (syncObj) {
       bool finished = false;
+      Exception error = null;
       invoker.Post(new SendOrPostCallback((object obj) => {
         try {
           onEventDelegate.DynamicInvoke(new Object[] {(Object) this, (Object) onEventArgs});
+      } catch (Exception ex) {
+          error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
       } finally {
           finished = true;
       }
@@ -1995,6 +1998,7 @@ namespace IxraRa.SyneLio
       while (!finished) {
         calvirix.rL.L(syncObj, 10);
       }
+      if (error != null) throw error;
     }
   }
 

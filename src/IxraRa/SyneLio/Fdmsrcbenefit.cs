@@ -369,13 +369,16 @@ namespace IxraRa.SyneLio {
     private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
       lock (syncObj) {
         bool finished = false;
+        Exception error = null;
         invoker.Post((obj) => {
           try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); }
+          catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; }
           finally { finished = true; }
         }, null);
 
         while (!finished)
           rL.L(syncObj, 10);
+        if (error != null) throw error;
       }
     }
 

@@ -475,9 +475,13 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
     lock (syncObj)   //  must ensure that no one else tries to use the fdmsrcdebit object while this event handler fires
     {
       bool finished = false;
+      Exception error = null;
       invoker.Post(delegate (object obj) {
         try {
           onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+        }
+        catch (Exception ex) {
+          error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
         }
         finally {
           finished = true;
@@ -487,6 +491,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
       {
         calvirix.rL.L(syncObj, 10);  //wait until the posted callback has run
       }
+      if (error != null) throw error;
     }
   }
   

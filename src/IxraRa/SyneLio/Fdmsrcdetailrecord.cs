@@ -343,11 +343,15 @@ namespace IxraRa.SyneLio
 			lock (syncObj)
 			{
 				bool finished = false;
+				Exception error = null;
 				invoker.Post(delegate(object obj)
 				{
 					try
 					{
 						onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+					}
+					catch (Exception ex) {
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					}
 					finally {
 						finished = true;
@@ -357,6 +361,7 @@ namespace IxraRa.SyneLio
 				{
 					calvirix.rL.L(syncObj, 10);
 				}
+				if (error != null) throw error;
 			}
 		}
 

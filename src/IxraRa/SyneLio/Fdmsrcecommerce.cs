@@ -730,9 +730,12 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
   private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
     lock (syncObj) {
       bool finished = false;
+      Exception error = null;
       invoker.Post(delegate {
         try {
           onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+        } catch (Exception ex) {
+          error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
         } finally {
           finished = true;
         }
@@ -741,6 +744,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
       while (!finished) {
         calvirix.rL.L(syncObj, 10);
       }
+      if (error != null) throw error;
     }
   }
 

@@ -474,11 +474,13 @@ namespace IxraRa.SyneLio {
 		private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 			lock (syncObj) {
 				bool finished = false;
+				Exception error = null;
 				invoker.Post(new SendOrPostCallback(delegate(object obj) {
-					try { onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});} finally { finished = true; }
+					try { onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});} catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; } finally { finished = true; }
 				}), null);
 
 				while (!finished) { calvirix.rL.L(syncObj,10); }
+				if (error != null) throw error;
 			}
 		}
 		

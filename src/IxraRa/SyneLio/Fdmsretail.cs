@@ -645,15 +645,20 @@ namespace IxraRa.SyneLio {
         private void InvokeEvent(Delegate onEventDelegate, Object onEventArgs) {
             lock (syncObj) {
                 bool finished = false;
+                Exception error = null;
                 invoker.Post(new SendOrPostCallback(delegate(object obj) {
                     try {
                         onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+                    }
+                    catch (Exception ex) {
+                        error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                     }
                     finally {
                         finished = true;
                     }
                 }), null);
                 while (!finished) calvirix.rL.L(syncObj, 10);
+                if (error != null) throw error;
             }
         }
 

@@ -356,12 +356,14 @@ namespace IxraRa.SyneLio {
 	    private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 		    lock (this.syncObj) {
                 bool finished = false;
+                Exception error = null;
                 invoker.Post(
-                    delegate(object obj) { try { onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs}); } finally { finished = true; } }
+                    delegate(object obj) { try { onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs}); } catch(Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; } finally { finished = true; } }
                     , null);
                 while(!finished) {
                     rL.L(syncObj, 10);
                 }
+                if(error != null) throw error;
 		    }
 	    }
 

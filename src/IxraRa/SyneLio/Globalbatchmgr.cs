@@ -320,17 +320,19 @@ namespace IxraRa.SyneLio {
         /// <summary>
         /// Posts the call to the InvokeThrough context and blocks until it has run, so events
         /// behave synchronously for the caller. finished is set in finally, so a throwing handler
-        /// still releases the wait. The handler's exception stays on the posting context and does
-        /// not reach the catch in the Fire methods.
+        /// still releases the wait. The handler's exception is rethrown on the calling thread and
+        /// reaches the catch in the Fire methods.
         /// </summary>
         private void InvokeEvent(Delegate onEventDelegate, object onEventArgs)
         {
             lock (syncObj)
             {
                 bool finished = false;
+                Exception error = null;
                 invoker.Post(delegate
                 {
                     try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); }
+                    catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; }
                     finally { finished = true; }
                 }, null);
 
@@ -338,6 +340,7 @@ namespace IxraRa.SyneLio {
                 // that context never runs posted work, this loop does not end.
                 while (!finished)
                     rL.L(syncObj, 10);
+                if (error != null) throw error;
             }
         }
         

@@ -428,14 +428,17 @@ namespace IxraRa.SyneLio {
             // completed. That keeps the handlers in order, one at a time.
             lock (syncObj) {
                 bool finished = false;
+                Exception error = null;
                 invoker.Post(delegate (object state){
                     try {
                         onEventDelegate.DynamicInvoke(new object[]{this, onEventArgs});
+                    } catch (Exception ex) {
+                        error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                     } finally {
                         // This is set in finally, so the wait loop ends even when the handler
                         // throws. DynamicInvoke wraps such an exception in
-                        // TargetInvocationException on the posting context's thread, not on this
-                        // one.
+                        // TargetInvocationException on the posting context's thread; it is rethrown
+                        // on this one.
                         finished = true;
                     }
                 }, null);
@@ -444,6 +447,7 @@ namespace IxraRa.SyneLio {
                 while (!finished) {
                     calvirix.rL.L(syncObj, 10);
                 }
+                if (error != null) throw error;
             }
         }
         

@@ -519,11 +519,15 @@ using System.Threading;
 	private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 		lock (syncObj) {
 			bool finished = false;
+			Exception error = null;
 			
 			invoker.Post(new System.Threading.SendOrPostCallback(
 			delegate(object state) {
 				try {
 					onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+				}
+				catch (Exception ex) {
+					error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 				}
 				finally {
 					finished = true;
@@ -534,6 +538,7 @@ using System.Threading;
 			// finally block sets finished. It stops even when the handler throws.
 			while (!finished)
 				rL.L(syncObj, 10);
+			if (error != null) throw error;
 		}
 	}
 	/// <summary>

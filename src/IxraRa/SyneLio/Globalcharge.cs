@@ -409,14 +409,17 @@ public class Globalcharge : System.ComponentModel.Component
 		// this component at a time.
 		lock (syncObj) {
 			bool finished = false;
+			Exception error = null;
 			// The callback runs on the context's thread while this thread polls, waking on syncObj
 			// every 10 ms until the flag is set, so the event still behaves synchronously and
 			// handlers can change the event args before the caller reads them back.
 			invoker.Post(delegate(object obj) {
 				try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); }
+				catch(Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; }
 				finally { finished = true; }
 			}, null);
 			while(!finished) calvirix.rL.L(syncObj, 10);
+			if(error != null) throw error;
 		}
 	}
 

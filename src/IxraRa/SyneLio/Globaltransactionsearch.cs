@@ -257,9 +257,12 @@ using calvirix;
 		private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 			lock (syncObj) {
 				bool finished = false;
+				Exception error = null;
 				invoker.Post(new System.Threading.SendOrPostCallback(delegate(object obj) { 
 						try {
 							onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});
+						} catch (Exception ex) {
+							error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 						}finally{
 							finished = true;
 						} 
@@ -267,6 +270,7 @@ using calvirix;
 				while (!finished) {
 					rL.L(syncObj, 10);
 				}
+				if (error != null) throw error;
 			}
 
 		}

@@ -339,14 +339,17 @@ public class Ptechdetailrecord : System.ComponentModel.Component, calvirix.WaC
 		{			
 			lock(syncObj) {
 				bool finished = false;
+				Exception error = null;
 				// The callback runs on the invoker's context. The caller waits under syncObj until
 				// the callback sets finished, which makes a posted event behave like a synchronous
 				// call.
 				invoker.Post(delegate(object obj) {
 					try { onEventDelegate.DynamicInvoke(new System.Object[] { this, onEventArgs }); }
+					catch(Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; }
 					finally { finished = true; }
 				}, null);
 				while(!finished) calvirix.rL.L(syncObj, 10);
+				if(error != null) throw error;
 			}
 		}
         

@@ -213,12 +213,16 @@ namespace IxraRa.SyneLio {
     void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
       lock(syncObj) {
         bool finished = false;
+        Exception error = null;
 
         // The parameter named obj here is the unused Post state and hides the field of the same
         // name inside the lambda.
         invoker.Post(obj => {
           try {
             onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+          }
+          catch(Exception ex) {
+            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
           }
           finally {
             finished = true;
@@ -231,6 +235,7 @@ namespace IxraRa.SyneLio {
         while(!finished) {
           rL.L(syncObj, 10);
         }
+        if(error != null) throw error;
       }
     }
     #region SyncRoot

@@ -409,18 +409,23 @@ namespace IxraRa.SyneLio {
 		private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 			lock (this.syncObj) {
 				bool finished = false;
+				Exception error = null;
 				invoker.Post(delegate {
 					try {
 						onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});
 					}
+					catch (Exception ex) {
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
+					}
 					finally {
 						// finished is set in finally, so a throwing handler still releases the
-						// waiting loop. Its exception then surfaces from DynamicInvoke on the
-						// context thread, not in the caller's catch.
+						// waiting loop. Its exception is then rethrown on the calling thread, in
+						// the caller's catch.
 						finished = true;
 					}
 				}, null);
 				while (!finished) calvirix.rL.L(syncObj, 10);
+				if (error != null) throw error;
 			}
 		}
 

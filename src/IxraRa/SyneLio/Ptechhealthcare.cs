@@ -412,22 +412,26 @@ public class Ptechhealthcare : System.ComponentModel.Component, calvirix.WaO, ca
 	/// Runs a handler on the InvokeThrough context and blocks the raising thread until it has
 	/// finished, so handler changes to the event args are in place before the raising code reads
 	/// them back. finished is set in a finally block, so a handler that throws still ends the wait
-	/// instead of leaving this thread polling forever. Such an exception is raised on the context's
-	/// thread, not here, so the catch blocks in the Fire methods never see it.
+	/// instead of leaving this thread polling forever. Such an exception is rethrown on the calling
+	/// thread, so the catch blocks in the Fire methods see it.
 	/// </summary>
 	private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 		// Holding syncObj serialises posted events, so only one handler per component is waiting
 		// on the context at a time.
 		lock(syncObj) {
 			bool finished = false;
+			Exception error = null;
 			invoker.Post((object obj) => {
 				try {
 					onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});
+				} catch (Exception ex) {
+					error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 				} finally {
 					finished = true;
 				}
 			}, null);
 			while (!finished) calvirix.rL.L(syncObj, 10);
+			if (error != null) throw error;
 		}
 	}
 

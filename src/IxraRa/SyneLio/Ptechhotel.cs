@@ -358,18 +358,23 @@ namespace IxraRa.SyneLio {
       // they were fired.
       lock(syncObj) {
         bool finished = false;
+        Exception error = null;
         invoker.Post(delegate(object state) {
           try {
             onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});
           }
+          catch(Exception ex) {
+            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
+          }
           finally {
             // Set in finally, so a handler that throws still ends the wait loop. An exception
-            // thrown by DynamicInvoke surfaces on the context's thread, not in the Fire method's
+            // thrown by DynamicInvoke is rethrown on the calling thread, into the Fire method's
             // catch.
             finished = true;
           }
         }, null);
         while(!finished) rL.L(syncObj, 10);
+        if(error != null) throw error;
       }
     }
     #endregion

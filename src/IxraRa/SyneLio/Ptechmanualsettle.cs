@@ -358,9 +358,12 @@ namespace IxraRa.SyneLio {
         private void InvokeEvent(System.Delegate onEventDelegate, object onEventArgs) {
             lock (syncObj) {
                 bool finished = false;
+                System.Exception error = null;
                 invoker.Post(new System.Threading.SendOrPostCallback((object state) => {
                     try {
                         onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+                    } catch (System.Exception ex) {
+                        error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                     } finally {
                         finished = true;
                     }
@@ -369,6 +372,7 @@ namespace IxraRa.SyneLio {
                 while (!finished) {
                     calvirix.rL.L(syncObj, 10);
                 }
+                if (error != null) throw error;
             }
         }
 

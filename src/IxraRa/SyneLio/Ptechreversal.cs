@@ -483,11 +483,16 @@ namespace IxraRa.SyneLio
       lock (syncObj)
       {
         bool complete = false;
+        Exception error = null;
         invoker.Post(state =>
         {
           try
           {
             onEventDelegate.DynamicInvoke(this, onEventArgs);
+          }
+          catch (Exception ex)
+          {
+            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
           }
           finally
           {
@@ -502,6 +507,7 @@ namespace IxraRa.SyneLio
         {
           rL.L(syncObj, 10);
         }
+        if (error != null) throw error;
       }
     }
 

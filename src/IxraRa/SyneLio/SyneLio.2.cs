@@ -317,12 +317,17 @@ namespace IxraRa.SyneLio
 			lock (this.syncObj)
 			{
 				bool finished = false;
+				Exception error = null;
 				this.invoker.Post((object obj) => {
 					try
 					{
 						// DynamicInvoke runs on the posting context's thread, so an exception from
-						// the handler is raised there and does not reach the catch in FireError.
+						// the handler is rethrown on the calling thread to reach the catch in FireError.
 						onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+					}
+					catch (Exception ex)
+					{
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					}
 					finally
 					{
@@ -333,6 +338,7 @@ namespace IxraRa.SyneLio
 				}, null);
 				while (!finished)
 					calvirix.rL.L(this.syncObj, 10);
+				if (error != null) throw error;
 			}
 		}
 		/// <summary>Gets or sets an object that can be used to synchronize access to this component.</summary>

@@ -217,8 +217,10 @@ namespace IxraRa.SyneLio{
       // caller; the finally sets the flag even if the handler throws.
       lock (syncObj) {
         bool finished = false;
-        invoker.Post((obj) => { try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); } finally { finished = true; } }, null);
+        Exception error = null;
+        invoker.Post((obj) => { try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); } catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; } finally { finished = true; } }, null);
         while (!finished) calvirix.rL.L(syncObj, 10);
+        if (error != null) throw error;
       }
     }
 

@@ -633,11 +633,13 @@ namespace IxraRa.SyneLio
                 // below. The finally block sets it even when the handler throws, so the loop
                 // always ends.
                 bool finished = false;
+                Exception error = null;
                 // DynamicInvoke wraps a handler exception in TargetInvocationException on the
-                // invoker's thread. That exception does not reach this method, so the caller's
-                // catch block won't see it.
+                // invoker's thread. The handler's exception is rethrown on the calling thread, so
+                // the caller's catch block sees it.
                 invoker.Post((object obj) => {
 			        try { onEventDelegate.DynamicInvoke(new object[]{this, onEventArgs}); }
+			        catch (Exception ex) {error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;}
 			        finally {finished = true;}
                 }, null);
 
@@ -648,6 +650,7 @@ namespace IxraRa.SyneLio
                 {
                     calvirix.rL.L(syncObj, 10);
                 }
+                if (error != null) throw error;
             }
         }
 

@@ -406,12 +406,15 @@ namespace IxraRa.SyneLio {
 		private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 			lock(syncObj) {
 				bool finished = false;
+				Exception error = null;
 				// Post is asynchronous, so completion is tracked by the finished flag, which is
 				// set in a finally block so that a throwing handler still releases the wait loop
-				// below.
+				// below; the handler's exception is then rethrown on this thread.
 				invoker.Post(state => {
 					try {
 						onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+					} catch(Exception ex) {
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					} finally {
 						finished = true;
 					}
@@ -422,6 +425,7 @@ namespace IxraRa.SyneLio {
 				while(!finished) {
 					calvirix.rL.L(syncObj, 10);
 				}
+				if(error != null) throw error;
 			}
 		}
 

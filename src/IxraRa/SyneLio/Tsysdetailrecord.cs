@@ -348,12 +348,14 @@ namespace IxraRa.SyneLio {
 		private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
 			lock(syncObj) {
 				bool finished = false;
+				Exception error = null;
 				// The lambda parameter obj shadows the wrapper field. Inside the callback it is
 				// the unused Post state, which is null.
 				invoker.Post((object obj) => {
 					try {
 						onEventDelegate.DynamicInvoke(this, onEventArgs);
 					}
+					catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; }
 					finally { finished = true; }
 				}, null);
 				// The flag is polled in 10-unit waits on syncObj rather than signalled, so a
@@ -362,6 +364,7 @@ namespace IxraRa.SyneLio {
 				while (!finished) {
 					calvirix.rL.L(syncObj, 10);
 				}
+				if (error != null) throw error;
 			}
 		}
 

@@ -673,12 +673,16 @@ namespace IxraRa.SyneLio {
         private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
             lock (syncObj) {
                 bool finished = false;
+                Exception error = null;
                 invoker.Post(delegate {
                     try {
                         // DynamicInvoke wraps any exception from the handler. That exception is
-                        // raised on the context's thread, not on the thread that called
+                        // rethrown on the thread that called
                         // InvokeEvent.
                         onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+                    }
+                    catch (Exception ex) {
+                        error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                     }
                     finally {
                         // Set in finally so an exception thrown by the handler still ends the wait
@@ -693,6 +697,7 @@ namespace IxraRa.SyneLio {
                 while (!finished) {
                     rL.L(syncObj, 10);
                 }
+                if (error != null) throw error;
             }
         }
 

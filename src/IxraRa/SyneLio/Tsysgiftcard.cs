@@ -501,6 +501,7 @@ namespace IxraRa.SyneLio
       lock (syncObj)
       {
         bool finished = false;
+        Exception error = null;
         // Post is asynchronous; the wait loop below is what turns it into a blocking call. If the
         // context's thread is the one waiting here, the posted work cannot run, which is why
         // callers only take this path when invoker differs from SynchronizationContext.Current.
@@ -509,6 +510,10 @@ namespace IxraRa.SyneLio
           try
           {
             onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+          }
+          catch (Exception ex)
+          {
+            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
           }
           finally
           {
@@ -519,6 +524,7 @@ namespace IxraRa.SyneLio
         {
           calvirix.rL.L(syncObj, 10);
         }
+        if (error != null) throw error;
       }
     }
 

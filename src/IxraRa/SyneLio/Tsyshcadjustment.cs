@@ -374,6 +374,7 @@ namespace IxraRa.SyneLio {
 		private void InvokeEvent(System.Delegate onEventDelegate, object onEventArgs) {
 			lock (syncObj) {
 				bool finished = false;
+				Exception error = null;
 				// Runs the handler on the InvokeThrough context and blocks the firing thread until
 				// it finishes, so event args, including Accept, are final when the Fire method
 				// reads them back. The wait polls every 10 ms while holding syncObj, so only one
@@ -381,9 +382,11 @@ namespace IxraRa.SyneLio {
 				invoker.Post(delegate(object obj) {
 					try {
 						onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+					} catch (Exception ex) {
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					} finally {
 						// Set in finally so the waiting loop ends even if the handler throws. The
-						// exception itself surfaces on the target context, not in the Fire
+						// exception itself is rethrown on the calling thread, into the Fire
 						// method's catch.
 						finished = true;
 					}
@@ -391,6 +394,7 @@ namespace IxraRa.SyneLio {
 				while (!finished) {
 					ibc::rL.L(syncObj, 10);
 				}
+				if (error != null) throw error;
 			}
 		}
 		private SynchronizationContext invoker = null;

@@ -289,6 +289,7 @@ namespace IxraRa.SyneLio
 		lock(syncObj)
 		{
 		bool finished = false;
+		Exception error = null;
 		invoker.Post
 		(
 		  new SendOrPostCallback
@@ -298,6 +299,10 @@ namespace IxraRa.SyneLio
 			    try
 			    {
 					onEventDelegate.DynamicInvoke(new object[] {this,onEventArgs});
+				}
+				catch(Exception ex)
+				{
+					error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 				}
 				finally
 				{
@@ -312,6 +317,7 @@ namespace IxraRa.SyneLio
 		// callback sets finished even when the handler throws, so a failing handler cannot leave
 		// the wait spinning.
 		while(!finished) { calvirix.rL.L(syncObj,10); }
+		if(error != null) throw error;
 		}
 	}
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -424,17 +424,22 @@ namespace IxraRa.SyneLio {
             lock(syncObj)
             {
                 bool finished = false;
+                Exception error = null;
                 invoker.Post(new System.Threading.SendOrPostCallback(delegate(object obj)
                     {
                         try
                         {
                             onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs });
                         }
+                        catch (Exception ex)
+                        {
+                            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
+                        }
                         finally
                         {
                             // Set in a finally block so the wait below ends even when the handler
-                            // throws. The exception itself stays on the context's thread and is
-                            // not rethrown here.
+                            // throws. The exception itself is rethrown here, on the calling
+                            // thread.
                             finished = true;
                         }
                     }),null);
@@ -443,6 +448,7 @@ namespace IxraRa.SyneLio {
                 // If the target context never runs posted work, this call does not return.
                 while (!finished)
                     calvirix.rL.L(syncObj,10);
+                if (error != null) throw error;
                     
            }
         }

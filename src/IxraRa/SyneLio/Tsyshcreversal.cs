@@ -411,11 +411,15 @@ public class Tsyshcreversal : System.ComponentModel.Component, WEm, vi
             // between polls of finished.
             lock(syncObj) {
                 bool finished = false;
+                Exception error = null;
                 // The lambda parameter named obj shadows the field obj inside the callback and is
                 // always null here.
                 invoker.Post(delegate(object obj) {
 				    try {
                         onEventDelegate.DynamicInvoke(this, onEventArgs);
+			        }
+			        catch (Exception ex) {
+                        error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 			        }
 			        finally {
         				finished = true;
@@ -426,6 +430,7 @@ public class Tsyshcreversal : System.ComponentModel.Component, WEm, vi
                 while (!finished) {
                     rL.L(syncObj, 10);
                 }
+                if (error != null) throw error;
             }
         }
         #region System.Windows.Forms compatibility

@@ -448,11 +448,16 @@ namespace IxraRa.SyneLio
             lock (syncObj)
             {
                 bool finished = false;
+                Exception error = null;
                 invoker.Post((object obj) =>
                 {
                     try
                     {
                         onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+                    }
+                    catch (Exception ex)
+                    {
+                        error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                     }
                     finally
                     {
@@ -461,6 +466,7 @@ namespace IxraRa.SyneLio
                 }, null);
                 while (!finished)
                     rL.L(syncObj, 10);
+                if (error != null) throw error;
             }
         }
         #endregion

@@ -367,12 +367,14 @@ namespace IxraRa.SyneLio
 			lock (syncObj)
 			{
 				bool finished = false;
+				Exception error = null;
 				invoker.Post(delegate(object state) {
-					try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); } finally { finished = true; }
+					try { onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs }); } catch(Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; } finally { finished = true; }
 				}, null);
 				// Waits in 10 ms steps while holding syncObj; the finally sets finished even when
 				// the handler throws.
 				while(!finished) { calvirix.rL.L(syncObj, 10); }
+				if(error != null) throw error;
 			}
 		}
 

@@ -472,18 +472,21 @@ namespace IxraRa.SyneLio {
     /// <summary>
     /// The caller holds syncObj while it polls every 10 ms for the posted delegate to finish.
     /// finally sets finished even when the handler throws, so the loop always ends once the
-    /// delegate has run. DynamicInvoke wraps handler exceptions in TargetInvocationException. That
-    /// exception surfaces on the context's thread, not here.
+    /// delegate has run. DynamicInvoke wraps handler exceptions in TargetInvocationException. The
+    /// handler's exception is rethrown on the calling thread.
     /// </summary>
     private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
       lock(syncObj) {
         bool finished = false;
+        Exception error = null;
         invoker.Post(delegate (object state) {
           try {
             onEventDelegate.DynamicInvoke(new object[] {
               this,
               onEventArgs
             });
+          } catch(Exception ex) {
+            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
           } finally {
             finished = true;
           }
@@ -492,6 +495,7 @@ namespace IxraRa.SyneLio {
       while(!finished) {
         calvirix.rL.L(syncObj, 10);
       }
+      if(error != null) throw error;
     }
     }
 

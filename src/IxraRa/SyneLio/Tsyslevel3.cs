@@ -217,10 +217,13 @@ public class Tsyslevel3 : Component, calvirix.WEC {
     private void InvokeEvent(System.Delegate onEventDelegate, object onEventArgs) {
         lock(syncObj) {
             bool finished = false;
+            Exception error = null;
             
             invoker.Post((object obj) => {
                 try {
                     onEventDelegate.DynamicInvoke(new object[] {this, onEventArgs});
+                } catch (Exception ex) {
+                    error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                 } finally {
                     finished = true;
                 }
@@ -229,6 +232,7 @@ public class Tsyslevel3 : Component, calvirix.WEC {
             while (!finished) {
                 calvirix.rL.L(syncObj, 10);
             }
+            if (error != null) throw error;
         }
     }
     

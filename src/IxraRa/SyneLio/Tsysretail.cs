@@ -548,12 +548,15 @@ public class Tsysretail : System.ComponentModel.Component, calvirix.WEX, calviri
     lock(syncObj) {
     	
   		bool finished = false;
+  		Exception error = null;
   		// finished is set in finally, so a handler that throws still releases the wait. The
-  		// handler's exception stays on the target context and does not reach the Fire* catch
+  		// handler's exception is rethrown on the calling thread and reaches the Fire* catch
   		// blocks.
   		invoker.Post((newobj) => {
   			try {
   				OnEventDelegate.DynamicInvoke(this, OnEventArgs);
+  			} catch (Exception ex) {
+  				error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
   			} finally {
 				finished = true;
 			}
@@ -564,6 +567,7 @@ public class Tsysretail : System.ComponentModel.Component, calvirix.WEX, calviri
   		while (!finished) {
   			calvirix.rL.L(syncObj, 10);
 		}
+  		if (error != null) throw error;
 	}	
   	
   }

@@ -473,11 +473,16 @@ namespace IxraRa.SyneLio
             lock (syncObj)
             {
                 bool finished = false;
+                Exception error = null;
                 invoker.Post(new SendOrPostCallback(state =>
                 {
                     try
                     {
                         onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+                    }
+                    catch (Exception ex)
+                    {
+                        error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
                     }
                     finally
                     {
@@ -492,6 +497,7 @@ namespace IxraRa.SyneLio
                 {
                     calvirix.rL.L(syncObj, 10);
                 }
+                if (error != null) throw error;
             }
         }
 

@@ -567,12 +567,15 @@ protected override void Dispose(bool disposing) {
 	private void InvokeEvent(Delegate onEventDelegate, Object onEventArgs) {
 		lock(syncObj) {
 			bool finished = false;
+			Exception error = null;
 			invoker.Post(new SendOrPostCallback((Object state) => {
 				try {
 					onEventDelegate.DynamicInvoke(new Object[]{this, onEventArgs});
+				} catch (Exception ex) {
+					error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 				} finally {
 					// Set in finally so the wait loop also ends when a handler throws. The
-					// exception itself stays on the invoker context and is not seen by the caller.
+					// exception itself is rethrown on the calling thread and seen by the caller.
 					finished = true;
 				}
 			}), null);
@@ -581,6 +584,7 @@ protected override void Dispose(bool disposing) {
 			while (!finished) {
 				calvirix.rL.L(syncObj, 10);
 			}
+			if (error != null) throw error;
 		}
 	}
 

@@ -435,19 +435,21 @@ public object SyncRoot{
   private void InvokeEvent(Delegate onEventDelegate, object onEventArgs) {
     lock(syncObj) {
       bool finished = false;
+      Exception error = null;
       // finished is set in a finally block so the wait loop below ends even when the handler
-      // throws on the target context. An exception thrown there is raised on that context's
-      // thread, not on the thread waiting here.
+      // throws on the target context. An exception thrown there is rethrown on the
+      // thread waiting here.
       invoker.Post(delegate(object obj) {
         try {
         onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
-        } finally { finished = true; }
+        } catch (Exception ex) { error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex; } finally { finished = true; }
       },null);
       // Polls in 10 ms steps through rL.L on syncObj rather than waiting with no limit, so the
       // flag set from the other thread is checked again at least that often.
       while (!finished) {
         rL.L(syncObj,10);
       }
+      if (error != null) throw error;
     }
   }
   

@@ -316,6 +316,7 @@ namespace IxraRa.SyneLio
 		private void InvokeEvent(Delegate onEventDelegate, Object onEventArgs){
 			lock(syncObj){
 				bool finished = false;
+				Exception error = null;
 				// Post is asynchronous, so the handler runs later on the invoker's context. The
 				// finished flag is the only signal back to this thread, and it is set in a finally
 				// block so an exception thrown by the handler still ends the wait.
@@ -323,6 +324,9 @@ namespace IxraRa.SyneLio
 				{
 					try{
 						onEventDelegate.DynamicInvoke(this, onEventArgs);
+					}
+					catch(Exception ex) {
+						error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
 					}
 					finally{
 						finished = true;
@@ -336,6 +340,7 @@ namespace IxraRa.SyneLio
 				while(!finished){
 					rL.L(syncObj,10);
 				}
+				if(error != null) throw error;
 			}
 		}
 		

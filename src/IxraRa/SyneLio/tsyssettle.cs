@@ -524,6 +524,7 @@ namespace IxraRa.SyneLio {
       // construction.
       lock (syncObj) {
         bool finished = false;
+        Exception error = null;
         // Post only queues the handler on the target context, so this thread spins until the
         // handler's finally sets the flag, which makes every event synchronous with the caller
         // whatever context it is raised on. If the posting thread is the context's own thread, the
@@ -532,6 +533,8 @@ namespace IxraRa.SyneLio {
         invoker.Post((obj) => {
           try {
             onEventDelegate.DynamicInvoke(new object[] { this, onEventArgs });
+          } catch (Exception ex) {
+            error = (ex is System.Reflection.TargetInvocationException && ex.InnerException != null) ? ex.InnerException : ex;
           } finally {
             finished = true;
           }
@@ -541,6 +544,7 @@ namespace IxraRa.SyneLio {
         while (!finished) {
           calvirix.rL.L(syncObj, 10);
         }
+        if (error != null) throw error;
       }
     }
 
