@@ -397,7 +397,7 @@ public sealed class FDMSRecordTypeList
 		calvirix.Wbm retVal = new calvirix.Wbm();
 		for (int idx = 0; idx < this.Count; idx++)
 		{
-			retVal.Add(this[idx].Clone());
+			retVal.Add(UnwrapHelper(this[idx].Clone()));
 		}
 		return new FDMSRecordTypeList(retVal, readOnly);
 	}

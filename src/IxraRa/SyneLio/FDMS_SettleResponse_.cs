@@ -387,7 +387,7 @@ public sealed class FDMSSettleResponseList
 		calvirix.Wbm retVal = new calvirix.Wbm();
 		for (int idx = 0; idx < this.Count; idx++)
 		{
-			retVal.Add(this[idx].Clone());
+			retVal.Add(UnwrapHelper(this[idx].Clone()));
 		}
 		return new FDMSSettleResponseList(retVal, readOnly);
 	}

@@ -520,7 +520,7 @@ public sealed class KeyDetailsList
 		calvirix.Wbm retVal = new calvirix.Wbm();
 		for (int idx = 0; idx < this.Count; idx++)
 		{
-			retVal.Add(this[idx].Clone());
+			retVal.Add(UnwrapHelper(this[idx].Clone()));
 		}
 		return new KeyDetailsList(retVal, readOnly);
 	}

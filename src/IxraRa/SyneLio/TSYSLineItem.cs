@@ -417,7 +417,7 @@ public sealed class TSYSLineItemList
 		calvirix.Wbm retVal = new calvirix.Wbm();
 		for (int idx = 0; idx < this.Count; idx++)
 		{
-			retVal.Add(this[idx].Clone());
+			retVal.Add(UnwrapHelper(this[idx].Clone()));
 		}
 		return new TSYSLineItemList(retVal, readOnly);
 	}
