@@ -377,6 +377,64 @@ namespace IxraRa.SyneLio.Tests
         // ---- rules ----
 
         [Fact]
+        public void RefusedTokenRequestLeavesTheComponentFree()
+        {
+            var ecommerce = Ecommerce("1000");
+            var engine = (calvirix.WnX)Engine.Of(ecommerce);
+
+            Assert.Equal(593, Fails(() => engine.j("RetrieveToken")).u());
+            engine.T();
+
+            Assert.Equal("00", ecommerce.Response.ResponseCode);
+        }
+
+        [Fact]
+        public void HeartlandDeviceIdGoesInItsOwnGroup()
+        {
+            var ecommerce = Ecommerce("1000");
+            var engine = (calvirix.WnX)Engine.Of(ecommerce);
+            var reversal = new Tsysreversal();
+            reversal.Merchant = Merchant();
+            reversal.Card = new CCCard(Visa, 12, 2030);
+            reversal.TransactionNumber = 43;
+            var reversalEngine = (calvirix.WKW)Engine.Of(reversal);
+            var sent = new List<string>();
+            foreach (calvirix.Wnt one in new calvirix.Wnt[] { engine, reversalEngine })
+            {
+                // The processor setting picks its own host, so the stand-in is set after it.
+                one.j("Processor=1");
+                PointAtHost(one).j("FriendlyEvents=true");
+                one.j("HeartlandDeviceId=D123");
+            }
+            ecommerce.OnDataPacketOut += (s, e) => sent.Add(e.DataPacket);
+            reversal.OnDataPacketOut += (s, e) => sent.Add(e.DataPacket);
+
+            engine.T();
+            reversalEngine.x(engine.ct());
+            reversalEngine.vs();
+
+            Assert.Equal(2, sent.FindAll(packet => packet.Contains("[GS]062002D123")).Count);
+        }
+
+        [Fact]
+        public void ReplyGroupsAreReadUpToTheirEnd()
+        {
+            var engine = (calvirix.WnX)Engine.Of(Ecommerce("1000"));
+            string head = new string('0', 68) + "TID\u001cVC\u001c";
+            string entry = "00\u001c10\u001c840\u001cC\u001c000000001000\u001c";
+
+            // Group 022 followed by another group, and group 055 ended by ETX alone.
+            engine.cK(Reply(head + "022" + entry + "\u001d055E1\u0003L"));
+            Assert.Equal("E1", engine.MZ());
+            // Group 062 with all three sub-fields followed by another group, then group 022 ended by ETX.
+            engine.cK(Reply(head + "062AB\u001c1234\u001cX\u001c\u001d055E2\u001d022" + entry + "\u0003L"));
+            Assert.Equal("E2", engine.MZ());
+            // The next transaction's reply has no group 055.
+            engine.T();
+            Assert.Equal("", engine.MZ());
+        }
+
+        [Fact]
         public void AmountEndingIn51IsDeclined()
         {
             var ecommerce = Ecommerce("1051");
@@ -458,6 +516,13 @@ namespace IxraRa.SyneLio.Tests
         }
 
         // ---- helpers ----
+
+        private static calvirix.Ju Reply(string text)
+        {
+            var reply = new calvirix.Ju();
+            reply.x(text);
+            return reply;
+        }
 
         /// <summary>The detail aggregate of an approved authorization (the stand-in declines amounts ending in 51,
         /// so those are made from a detail record instead).</summary>
