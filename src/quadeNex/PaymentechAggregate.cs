@@ -517,6 +517,11 @@ cavvCode.u();
 cardLevelResult.u();
 creditPrepaid=false;
 deviceId.u();
+posEntryModeCof.u();
+mitTransactionId.u();
+messageReasonCode.u();
+posEnvironmentCode.u();
+unattendedIndicator.u();
 vendorId.i("0076");
 softwareId.i("010C");
 hardwareSerialNum.u();
@@ -528,7 +533,8 @@ SetTransactionType(3);
 SetAmountStatus(0);
 SetGoodsIndicator(0);
 SetSequenceNumber(0);
-level2Data.k();
+if (level2Data != null)
+	level2Data.k();
 cardInfo.z();
 hotelInfo.o();
 
