@@ -245,6 +245,7 @@ namespace calvirix
 			posEntryMode.N();
 			posConditionCode.N();
 			arrivalDate.N();
+			cardholderName.N();
 			departureDate.N();
 			extraCharges.N();
 			invoiceNumber.N();
