@@ -166,8 +166,8 @@ namespace landeRia
 		}
 
 		/// <summary>
-		/// Loads the aggregate temporarily to void a sale. The card, the previous aggregate and
-		/// RevisionNumber 0 are restored whether it succeeds or fails.
+		/// Loads the aggregate to void a sale. The card and RevisionNumber 0 are restored whether it
+		/// succeeds or fails; the previous aggregate only when it fails.
 		/// </summary>
 		public int i(string aggregate)
 		{

@@ -34,7 +34,7 @@ namespace quadeNex
         }
 
         /// <summary>
-        /// Transaction types 2 and 3 are rejected.
+        /// Only transaction types whose category (bq) is 2 or 3 are accepted.
         /// </summary>
         public int l(int value)
         {
