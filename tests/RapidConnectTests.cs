@@ -61,13 +61,25 @@ namespace IxraRa.SyneLio.Tests
             return retail;
         }
 
+        // The number with its Luhn check digit appended, so any terminal number gives a valid card.
+        private static string WithCheckDigit(string number)
+        {
+            int sum = 0;
+            for (int i = 0; i < number.Length; i++)
+            {
+                int d = number[number.Length - 1 - i] - '0';
+                sum += i % 2 == 0 ? (d * 2 > 9 ? d * 2 - 9 : d * 2) : d;
+            }
+            return number + (10 - sum % 10) % 10;
+        }
+
         // A benefit component on a card of this test's terminal, with its PIN.
         private Fdmsrcbenefit NewBenefit(FdmsrcbenefitBenefitTypes type, string amount, string stan)
         {
             var benefit = OnHost<Fdmsrcbenefit>(stan);
             benefit.BenefitType = type;
             benefit.MerchantFNSNumber = "1234567";
-            benefit.Card = new CCCard("5077" + terminal + "0006=30121011000012345678", 1);
+            benefit.Card = new CCCard(WithCheckDigit("5077" + terminal + "000") + "=30121011000012345678", 1);
             benefit.EncryptedPIN = "1234567890ABCDEF";
             benefit.KSN = "FFFF9876543210E00001";
             benefit.TransactionAmount = amount;
