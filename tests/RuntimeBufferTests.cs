@@ -8,9 +8,9 @@ namespace IxraRa.SyneLio.Tests
     /// </summary>
     public class TextBufferTests
     {
-        private static rE Of(string text)
+        private static BitPad Of(string text)
         {
-            var b = new rE();
+            var b = new BitPad();
             b.k(text);
             return b;
         }
@@ -52,7 +52,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void SetFirstCharactersAndPadAppend()
         {
-            var b = new rE();
+            var b = new BitPad();
             b.a("ABCDEF", 3);
             Assert.Equal("ABC", b.o());
             b.a("AB", 5);
@@ -64,7 +64,7 @@ namespace IxraRa.SyneLio.Tests
             code.L("12345", 2);
             Assert.Equal("A12   12", code.o());
 
-            var id = new rE();
+            var id = new BitPad();
             id.p(3, '0');
             Assert.Equal("000", id.o());
         }
@@ -102,7 +102,7 @@ namespace IxraRa.SyneLio.Tests
         public void BytesRoundTripAsLatin1()
         {
             var data = new byte[] { 0x02, 0x41, 0xFF, 0x80, 0x03 };
-            var b = new rE();
+            var b = new BitPad();
             b.j(data);
             Assert.Equal(5, b.J());
             Assert.Equal((char)0xFF, b.qt(2));
@@ -212,7 +212,7 @@ namespace IxraRa.SyneLio.Tests
         public void CheckedSettersRefuseLongOrWrongValuesAndAcceptEmpty()
         {
             var f = new Wbn();
-            var target = new rE();
+            var target = new BitPad();
             Assert.Equal(0, f.m(target, "1234", 4));
             Assert.Equal("1234", target.o());
             Assert.Throws<ru>(() => f.m(target, "12345", 4));
@@ -258,7 +258,7 @@ namespace IxraRa.SyneLio.Tests
         public void ElementsAreEscapedAndEmptyOnesSkippedOnRequest()
         {
             var f = new Wbn();
-            var xml = new rE();
+            var xml = new BitPad();
             f.J(xml, "Name", "A&B");
             f.J(xml, "DID", "");
             Assert.Equal("<Name>A&amp;B</Name>\n<DID></DID>\n", xml.o());
@@ -276,7 +276,7 @@ namespace IxraRa.SyneLio.Tests
         public void TrackDataLosesItsSentinels()
         {
             var f = new Wbn();
-            var track = new rE();
+            var track = new BitPad();
             f.s("%B4111111111111111^DOE/J^2512101?7", track);
             Assert.Equal("B4111111111111111^DOE/J^2512101", track.o());
             f.J(";4111111111111111=2512101?", track);
@@ -286,7 +286,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void RemovesListedCharacters()
         {
-            var digits = new rE();
+            var digits = new BitPad();
             Wbn.Z(digits, "555-123 4567", " -");
             Assert.Equal("5551234567", digits.o());
         }
@@ -300,7 +300,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void TagWriterWritesEscapedElements()
         {
-            var request = new rE();
+            var request = new BitPad();
             WbK.q(request, "A1", "M<1>");
             WbK.h(request, "A17", 42);
             WbK.q(request, "A79", "");

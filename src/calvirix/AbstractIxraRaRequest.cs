@@ -11,14 +11,14 @@ namespace calvirix
       
       public WED n = new WED();
       
-      public rE transactionNumber = new rE();
+      public BitPad transactionNumber = new BitPad();
       
       protected internal bool i = false;
       
       /// <summary>
       /// The Datawire StatusCode of the last response.
       /// </summary>
-      protected internal rE S
+      protected internal BitPad S
       {
          get { return statusCode; }
       }
@@ -26,7 +26,7 @@ namespace calvirix
       /// <summary>
       /// The TransactionNumber (ClientRef) buffer.
       /// </summary>
-      protected internal rE K
+      protected internal BitPad K
       {
          get { return transactionNumber; }
       }
@@ -108,7 +108,7 @@ namespace calvirix
          {
             if (setting.e())
             {
-               rE rawRequest = new rE();
+               BitPad rawRequest = new BitPad();
                rawRequest.j(cif);
                rawRequest.p(oI());
                return rawRequest.o();
@@ -118,7 +118,7 @@ namespace calvirix
          {
             if (setting.e())
             {
-               rE rawResponse = new rE();
+               BitPad rawResponse = new BitPad();
                rawResponse.k(oz());
                rawResponse.q(rP.i);
                rawResponse.p(this.Wt());
@@ -279,7 +279,7 @@ namespace calvirix
                // For Visa cards (card type 1), each processor ID needs a non-zero Visa identifier
                // in the same slot.
                if (cardType == 1 && visaIdentifiers.g(index) == 0) throw new ru(593, "TPPID requires matching VisaIdentifier for Visa card transactions.");
-               rE identifier = new rE();
+               BitPad identifier = new BitPad();
                if (cardType == 1)
                {
                   // A 19-length Visa identifier is written as-is. Otherwise "0B" is prefixed
@@ -435,12 +435,12 @@ namespace calvirix
          // for A0SP.
          reader.F(false);
          reader.F();
-         rE field = new rE();
+         BitPad field = new BitPad();
          field.k(reader.F());
          reader.F();
          reader.F();
          reader.F(true);
-         rE entry = new rE();
+         BitPad entry = new BitPad();
          while (reader.u())
          {
             entry.k(reader.L());
@@ -449,11 +449,11 @@ namespace calvirix
          return result;
       }
       
-      protected internal int C(rE cardNumber, rE expYear, rE expMonth, string trackData)
+      protected internal int C(BitPad cardNumber, BitPad expYear, BitPad expMonth, string trackData)
       {
          int result = 0;
-         rE track = new rE();
-         rE buffer = new rE();
+         BitPad track = new BitPad();
+         BitPad buffer = new BitPad();
          buffer.k(trackData);
          // Track data containing '^' is parsed as track 1: the PAN is taken after the first
          // character, up to the first '^', and YYMM follows the second '^'. Otherwise the data is
@@ -505,23 +505,23 @@ namespace calvirix
       
       private int fdmsPlatform;
       
-      protected internal rE applicationId = new rE();
+      protected internal BitPad applicationId = new BitPad();
       
-      public rE datawireId = new rE();
+      public BitPad datawireId = new BitPad();
 
-      public rE merchantNumber = new rE();
+      public BitPad merchantNumber = new BitPad();
       
-      public rE terminalId = new rE();
+      public BitPad terminalId = new BitPad();
       
-      public rE serviceId = new rE();
+      public BitPad serviceId = new BitPad();
       
-      public rE groupId = new rE();
+      public BitPad groupId = new BitPad();
       
-      public rE statusCode = new rE();
+      public BitPad statusCode = new BitPad();
       
-      public rE returnCode = new rE();
+      public BitPad returnCode = new BitPad();
       
-      public rE sessionContext = new rE();
+      public BitPad sessionContext = new BitPad();
       
       public Ju responseData = new Ju();
       
@@ -532,11 +532,11 @@ namespace calvirix
       public Wbn cwf = new Wbn();
       
       // The short names by which the engines read the buffers above.
-      protected internal rE q { get { return merchantNumber; } }
-      protected internal rE cvy { get { return datawireId; } }
-      protected internal rE cwa { get { return terminalId; } }
-      protected internal rE cwb { get { return serviceId; } }
-      protected internal rE cwc { get { return returnCode; } }
+      protected internal BitPad q { get { return merchantNumber; } }
+      protected internal BitPad cvy { get { return datawireId; } }
+      protected internal BitPad cwa { get { return terminalId; } }
+      protected internal BitPad cwb { get { return serviceId; } }
+      protected internal BitPad cwc { get { return returnCode; } }
       protected internal Ju cwe { get { return responseData; } }
       
       public WEJ cwg = new WEJ();
@@ -796,7 +796,7 @@ namespace calvirix
          base.j(new rr("PreserveConnection=" + (value ? "True" : "False")));
       }
       
-      public void J(rE body)
+      public void J(BitPad body)
       {
          this.hw(body.e());
       }
@@ -840,10 +840,10 @@ namespace calvirix
       /// trailing entity is written back as '&amp;' plus its text. A second '&amp;' inside a name
       /// just restarts collection without flushing the text gathered so far.
       /// </summary>
-      public int DecodeEntities(string text, rE output)
+      public int DecodeEntities(string text, BitPad output)
       {
-         rE target = null;
-         rE entity = new rE();
+         BitPad target = null;
+         BitPad entity = new BitPad();
          target = output;
          for (int index = 0; index < q(text); index++)
          {
@@ -875,7 +875,7 @@ namespace calvirix
       /// unchanged as &amp;name;. The entity buffer is always cleared so the next entity starts
       /// empty.
       /// </summary>
-      public int AppendEntity(rE entity, rE output)
+      public int AppendEntity(BitPad entity, BitPad output)
       {
          if (entity.x("quot"))
          {
@@ -925,7 +925,7 @@ namespace calvirix
       
       public int PostSession(int sessionType)
       {
-         rE message = new rE();
+         BitPad message = new BitPad();
          message.k("Posting data to ");
          message.p(this.ot());
          this.Dq(message.o());
@@ -959,7 +959,7 @@ namespace calvirix
          b.h();
          o.d(payload, (int) length);
          this.SD(o);
-         rE request = new rE();
+         BitPad request = new BitPad();
          cwf.h(true);
          this.Dq("Building Transaction packet.");
          this.UU(request, "\'http://www.datawire.net/xmldtd/dwxmlapi3.dtd\'");
@@ -980,7 +980,7 @@ namespace calvirix
             this.Dq(request.o());         
          this.Dz(request.e());
          this.J(request);
-         rE message = new rE();
+         BitPad message = new BitPad();
          message.k("Posting data to ");
          message.p(this.ot());
          this.Dq(message.o());
@@ -1010,7 +1010,7 @@ namespace calvirix
       
       public int B(string payload, int length, int sessionType)
       {
-         rE request = new rE();
+         BitPad request = new BitPad();
          o.h();
          b.h();
          cwf.h(true);
@@ -1113,7 +1113,7 @@ namespace calvirix
          }
          catch (ru error)
          {
-            rE message = new rE();
+            BitPad message = new BitPad();
             message.k(error.F());
             throw new ru(530, message.o());
          }
@@ -1195,7 +1195,7 @@ namespace calvirix
          if (statusCode.i("OK") || statusCode.i("Retry")) return 0;
          else
          {
-            rE message = new rE();
+            BitPad message = new BitPad();
             message.k("\'");
             message.p(statusCode.o());
             message.p("\' StatusCode returned by server: ");
@@ -1223,7 +1223,7 @@ namespace calvirix
          return "Unknown Datawire Return Code.";
       }
       
-      public virtual int UU(rE request, string dtdLocation)
+      public virtual int UU(BitPad request, string dtdLocation)
       {
          this.ha("text/xml");
          request.k("<?xml version=\'1.0\' encoding=\'UTF-8\'?>\n");
@@ -1234,7 +1234,7 @@ namespace calvirix
          request.w(this.R());
          request.p("\'>\n");
          request.p("<ReqClientID>\n");         
-         rE auth = new rE();
+         BitPad auth = new BitPad();
          Ju paddedTerminalId = new Ju();
          // Platform 3 prefixes the Auth value with the GroupId and sends the terminal ID padded
          // with '0' to 8 characters. Other platforms send MerchantNumber|TerminalId as stored.

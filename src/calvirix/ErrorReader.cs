@@ -22,7 +22,7 @@ namespace calvirix
     /// <summary>
     /// This is the working data store used to utilize the data retrieved from the internal data.
     /// </summary>
-    private rE _workingData = new rE();
+    private BitPad _workingData = new BitPad();
 
     /// <summary>
     /// Creates an error reader with empty error lists.
@@ -64,7 +64,7 @@ namespace calvirix
         //if results are not null, see if error code matches any found in results
         if (results != null)
         {
-          rE keywordCheck = new rE();
+          BitPad keywordCheck = new BitPad();
           //iterate through results and search for matching codes
           for (int j = 0; j < results.j(); j++)
           {
@@ -124,7 +124,7 @@ namespace calvirix
     public int ParseInternalReferenceErrors(string riskMessage)
     {
       int idx = 0;
-      rE sKeyword = new rE(), sResponse = new rE();
+      BitPad sKeyword = new BitPad(), sResponse = new BitPad();
       DecodeB64String(riskMessage, sResponse);
 
       int cnt = 0;
@@ -133,7 +133,7 @@ namespace calvirix
       while (cnt < sResponse.J())
       {
         bool keyFound = false;
-        rE key = new rE();
+        BitPad key = new BitPad();
         key.m(sResponse.qt(cnt));
 
         // Need to handle keywords that take more than a single character, however, we have not
@@ -234,7 +234,7 @@ namespace calvirix
     /// <param name="rawData">The bytes to convert from.</param>
     /// <param name="size">The number of bytes.</param>
     /// <param name="output">The data store the converted text is appended to.</param>
-    private static void GetRawKeyword(byte[] rawData, int size, rE output)
+    private static void GetRawKeyword(byte[] rawData, int size, BitPad output)
     {
       String tc = rm.bc(rm.I(8, rawData));
       output.p(tc);
@@ -245,7 +245,7 @@ namespace calvirix
     /// </summary>
     /// <param name="code">The Base64 format string to decode.</param>
     /// <param name="response">The data store that receives the decoded data.</param>
-    private static void DecodeB64String(String code, rE response)
+    private static void DecodeB64String(String code, BitPad response)
     {
       response.q(rm.b(8, rm.bv(code)));
     }

@@ -238,33 +238,33 @@ internal class WWq : System.ICloneable {
   }
   
   /// <summary>
-  /// MemberwiseClone is shallow, so the copy shares every rE field object with the original.
+  /// MemberwiseClone is shallow, so the copy shares every BitPad field object with the original.
   /// </summary>
   public object Clone() {
     return MemberwiseClone();
   }
-  private rE value01 = new rE();
-  private rE value02 = new rE();
-  private rE value03 = new rE();
-  private rE value04 = new rE();
-  private rE value05 = new rE();
-  private rE value06 = new rE();
-  private rE value07 = new rE();
-  private rE value08 = new rE();
-  private rE value09 = new rE();
-  private rE value10 = new rE();
-  private rE value11 = new rE();
-  private rE value12 = new rE();
-  private rE value13 = new rE();
-  private rE value14 = new rE();
-  private rE value15 = new rE();
-  private rE value16 = new rE();
+  private BitPad value01 = new BitPad();
+  private BitPad value02 = new BitPad();
+  private BitPad value03 = new BitPad();
+  private BitPad value04 = new BitPad();
+  private BitPad value05 = new BitPad();
+  private BitPad value06 = new BitPad();
+  private BitPad value07 = new BitPad();
+  private BitPad value08 = new BitPad();
+  private BitPad value09 = new BitPad();
+  private BitPad value10 = new BitPad();
+  private BitPad value11 = new BitPad();
+  private BitPad value12 = new BitPad();
+  private BitPad value13 = new BitPad();
+  private BitPad value14 = new BitPad();
+  private BitPad value15 = new BitPad();
+  private BitPad value16 = new BitPad();
   private bool flag;
-  private rE value17 = new rE();
-  private rE value18 = new rE();
-  private rE value19 = new rE();
-  private rE value20 = new rE();
-  private rE value21 = new rE();
+  private BitPad value17 = new BitPad();
+  private BitPad value18 = new BitPad();
+  private BitPad value19 = new BitPad();
+  private BitPad value20 = new BitPad();
+  private BitPad value21 = new BitPad();
 }
 internal class WWC : Jq {
   
@@ -322,7 +322,7 @@ internal class WWC : Jq {
   
   protected internal int o(string path) {
     int result = 0;
-    rE url = new rE();
+    BitPad url = new BitPad();
     // An empty Server fails here, before any request is made.
     if (this.n.J() == 0)
       throw new ru(-1, "You must specify the URL to a Global Payments transaction server in the Server property.");
@@ -369,11 +369,11 @@ internal class WWC : Jq {
     this.hr(true);
   }
   
-  protected internal int B(rE output, string name, string value) {
+  protected internal int B(BitPad output, string name, string value) {
     return WbK.q(output, name, value);
   }
   
-  protected internal int F(rE output, string name, int value) {
+  protected internal int F(BitPad output, string name, int value) {
     return WbK.h(output, name, value);
   }
   
@@ -383,7 +383,7 @@ internal class WWC : Jq {
   /// </summary>
   protected internal static bool E(string value) {
     if (value != null) {
-      rE text = new rE();
+      BitPad text = new BitPad();
       text.k(value);
       text.q();
       if (text.A("t") || text.x("1")) {
@@ -426,7 +426,7 @@ internal class WWC : Jq {
   protected internal int T() {
     X.i();
     int result = 0;
-    rE inner = new rE();
+    BitPad inner = new BitPad();
     X.vD(true);
     try {
       X.vW(G.o());
@@ -448,7 +448,7 @@ internal class WWC : Jq {
       throw new ru(-1, X.cW());
     }
     if (!X.vY("/")) {
-      rE message = new rE();
+      BitPad message = new BitPad();
       message.p("Error parsing String response: ");
       message.p(inner.o());
       throw new ru(-1, message.o());
@@ -478,13 +478,13 @@ internal class WWC : Jq {
       return base.j(setting);
   }
   protected internal bool djs;
-  protected internal rE G = new rE();
-  protected internal rE W = new rE();
-  protected internal rE y = new rE();
-  protected internal rE n = new rE();
+  protected internal BitPad G = new BitPad();
+  protected internal BitPad W = new BitPad();
+  protected internal BitPad y = new BitPad();
+  protected internal BitPad n = new BitPad();
   protected internal Cu X = new Cu(null, new object());
   protected internal WEJ djr = new WEJ();
-  protected internal rE djt = new rE();
+  protected internal BitPad djt = new BitPad();
 }
 internal sealed class WWX : WWL {
   
@@ -579,7 +579,7 @@ internal sealed class WWX : WWL {
     G.N();
     response.SN();
     ((WWC)this).X.i();
-    rE extData = new rE();
+    BitPad extData = new BitPad();
     // Only entry sources 0 and 1 get past this check. Any other value is treated as manual entry
     // and rejected before djd.h() runs.
     if (djd.g() != 0 && !(djd.g() == 1))
@@ -646,9 +646,9 @@ internal sealed class WWX : WWL {
     return result;
   }
   private WWh response = new WWh();
-  private rE keySerialNumber = new rE();
-  private rE pin = new rE();
-  private rE cashBackAmount = new rE();
+  private BitPad keySerialNumber = new BitPad();
+  private BitPad pin = new BitPad();
+  private BitPad cashBackAmount = new BitPad();
 }
 internal sealed class WWh : WWq {
   
@@ -736,11 +736,11 @@ internal sealed class WWO : System.ICloneable {
   public object Clone() {
     return MemberwiseClone();
   }
-  private rE first = new rE();
-  private rE second = new rE();
-  private rE fourth = new rE();
-  private rE fifth = new rE();
-  private rE third = new rE();
+  private BitPad first = new BitPad();
+  private BitPad second = new BitPad();
+  private BitPad fourth = new BitPad();
+  private BitPad fifth = new BitPad();
+  private BitPad third = new BitPad();
   private bool enabled;
 }
 internal sealed class WWs {
@@ -761,8 +761,8 @@ internal sealed class WWs {
       return 0;
     else {
       JL tokenizer = new JL();
-      rE name = new rE();
-      rE value = new rE();
+      BitPad name = new BitPad();
+      BitPad value = new BitPad();
       tokenizer.T(pairs, ",");
       while (tokenizer.u()) {
         value.N();
@@ -1093,7 +1093,7 @@ internal sealed class WWi : System.ICloneable {
   /// including empty, is 0.
   /// </summary>
   public int cq(string value) {
-    rE mode = new rE();
+    BitPad mode = new BitPad();
     mode.k(value);
     if (mode.i("Manual"))
       entryMode = 1;
@@ -1167,49 +1167,49 @@ internal sealed class WWi : System.ICloneable {
   public WWi() {
     As();
   }
-  private rE approvalCode = new rE();
-  private rE authAmount = new rE();
-  private rE spare1 = new rE();
-  private rE avsResponse = new rE();
-  private rE spare2 = new rE();
-  private rE spare3 = new rE();
-  private rE batchNumber = new rE();
-  private rE expDate = new rE();
-  private rE cardNumber = new rE();
-  private rE cardType = new rE();
-  private rE cashBackAmount = new rE();
-  private rE spare4 = new rE();
-  private rE customerId = new rE();
-  private rE street = new rE();
-  private rE postalCode = new rE();
-  private rE cvResponse = new rE();
-  private rE spare5 = new rE();
-  private rE tipAmount = new rE();
-  private rE hostRefNum = new rE();
-  private rE spare6 = new rE();
-  private rE spare7 = new rE();
-  private rE invoice = new rE();
-  private rE lastModifiedDate = new rE();
-  private rE name = new rE();
-  private rE originalPnRef = new rE();
-  private rE spare8 = new rE();
-  private rE pnRef = new rE();
-  private rE spare9 = new rE();
-  private rE register = new rE();
-  private rE spare10 = new rE();
-  private rE resultCode = new rE();
-  private rE result = new rE();
-  private rE spare11 = new rE();
-  private rE spare12 = new rE();
-  private rE spare13 = new rE();
-  private rE amount = new rE();
-  private rE createDate = new rE();
-  private rE spare14 = new rE();
-  private rE transactionType = new rE();
-  private rE userName = new rE();
-  private rE rpNum = new rE();
-  private rE spare15 = new rE();
-  private rE tranId = new rE();
+  private BitPad approvalCode = new BitPad();
+  private BitPad authAmount = new BitPad();
+  private BitPad spare1 = new BitPad();
+  private BitPad avsResponse = new BitPad();
+  private BitPad spare2 = new BitPad();
+  private BitPad spare3 = new BitPad();
+  private BitPad batchNumber = new BitPad();
+  private BitPad expDate = new BitPad();
+  private BitPad cardNumber = new BitPad();
+  private BitPad cardType = new BitPad();
+  private BitPad cashBackAmount = new BitPad();
+  private BitPad spare4 = new BitPad();
+  private BitPad customerId = new BitPad();
+  private BitPad street = new BitPad();
+  private BitPad postalCode = new BitPad();
+  private BitPad cvResponse = new BitPad();
+  private BitPad spare5 = new BitPad();
+  private BitPad tipAmount = new BitPad();
+  private BitPad hostRefNum = new BitPad();
+  private BitPad spare6 = new BitPad();
+  private BitPad spare7 = new BitPad();
+  private BitPad invoice = new BitPad();
+  private BitPad lastModifiedDate = new BitPad();
+  private BitPad name = new BitPad();
+  private BitPad originalPnRef = new BitPad();
+  private BitPad spare8 = new BitPad();
+  private BitPad pnRef = new BitPad();
+  private BitPad spare9 = new BitPad();
+  private BitPad register = new BitPad();
+  private BitPad spare10 = new BitPad();
+  private BitPad resultCode = new BitPad();
+  private BitPad result = new BitPad();
+  private BitPad spare11 = new BitPad();
+  private BitPad spare12 = new BitPad();
+  private BitPad spare13 = new BitPad();
+  private BitPad amount = new BitPad();
+  private BitPad createDate = new BitPad();
+  private BitPad spare14 = new BitPad();
+  private BitPad transactionType = new BitPad();
+  private BitPad userName = new BitPad();
+  private BitPad rpNum = new BitPad();
+  private BitPad spare15 = new BitPad();
+  private BitPad tranId = new BitPad();
   private bool settled;
   private bool voided;
   private int entryMode;
@@ -1372,18 +1372,18 @@ internal sealed class WWJ : System.ICloneable {
     transactionCount = 0;
     return 0;
   }
-  private rE label = new rE();
-  private rE authAmount = new rE();
-  private rE settleAmount = new rE();
-  private rE spare1 = new rE();
-  private rE spare2 = new rE();
-  private rE spare3 = new rE();
-  private rE spare4 = new rE();
-  private rE spare5 = new rE();
-  private rE spare6 = new rE();
-  private rE spare7 = new rE();
-  private rE spare8 = new rE();
-  private rE spare9 = new rE();
+  private BitPad label = new BitPad();
+  private BitPad authAmount = new BitPad();
+  private BitPad settleAmount = new BitPad();
+  private BitPad spare1 = new BitPad();
+  private BitPad spare2 = new BitPad();
+  private BitPad spare3 = new BitPad();
+  private BitPad spare4 = new BitPad();
+  private BitPad spare5 = new BitPad();
+  private BitPad spare6 = new BitPad();
+  private BitPad spare7 = new BitPad();
+  private BitPad spare8 = new BitPad();
+  private BitPad spare9 = new BitPad();
   private int spareCount1;
   private int settleCount;
   private int spareCount2;
@@ -1405,10 +1405,10 @@ internal sealed class WWZ : WWC {
   private Wbm transactionRows = new Wbm();
   private bool cardBreakdown;
   private bool includeCustomFields;
-  private rE extraCriteria = new rE();
-  private rE batchNumber = new rE();
-  private rE customerId = new rE();
-  private rE poNumber = new rE();
+  private BitPad extraCriteria = new BitPad();
+  private BitPad batchNumber = new BitPad();
+  private BitPad customerId = new BitPad();
+  private BitPad poNumber = new BitPad();
   /// <summary>
   /// Errors and status reach the owner only when it is a Wam; with any other owner they are
   /// dropped.
@@ -1621,7 +1621,7 @@ internal sealed class WWZ : WWC {
   public int s() {
     int result = 0;
     vj(0);
-    rE cardTypes = new rE();
+    BitPad cardTypes = new BitPad();
     // The quoted card types are built into cardTypes but are not sent with the summary request.
     this.F(cardTypes, searchCriteria.h());
     this.u("GlobalUserName", this.L());
@@ -1669,7 +1669,7 @@ internal sealed class WWZ : WWC {
   
   protected internal int n(string name, string list) {
     int result = 0;
-    rE quoted = new rE();
+    BitPad quoted = new BitPad();
     this.F(quoted, list);
     this.u(name, quoted.o());
     return result;
@@ -1680,9 +1680,9 @@ internal sealed class WWZ : WWC {
   /// For example, "Sale, Return" becomes 'Sale','Return'. Existing quotes in the input never double
   /// up, because they count as delimiters. An empty list appends nothing.
   /// </summary>
-  private int F(rE output, string list) {
+  private int F(BitPad output, string list) {
     JL tokenizer = new JL();
-    rE token = new rE();
+    BitPad token = new BitPad();
     tokenizer.T(list, ",'\" ");
     tokenizer.F(true);
     while (tokenizer.u()) {
@@ -1707,7 +1707,7 @@ internal sealed class WWZ : WWC {
     X.vH("/Reporting");
     for (int count = X.cl(), i = 0; i < count; i++) {
       WWJ row = new WWJ();
-      rE label = new rE();
+      BitPad label = new BitPad();
       if (this.J()) {
         label.k(djr.F(X, "/Reporting/[%i]/CardType", i));
         label.p(" - ");

@@ -14,20 +14,20 @@ namespace calvirix
         /// </summary>
         public bool dut = false;
         private int dur = 0;
-        public rE duo = new rE();
-        public rE dup = new rE();
-        public rE v = new rE();
+        public BitPad duo = new BitPad();
+        public BitPad dup = new BitPad();
+        public BitPad v = new BitPad();
         public Ju duq = new Ju();
         public Ju e = new Ju();
         public bool W;
         public bool y;
-        private rE duw = new rE();
+        private BitPad duw = new BitPad();
         /// <summary>
         /// Internal variable. Do not modify.
         /// </summary>
-        protected internal rE dux = new rE();
-        public rE duy = new rE();
-        public rE X = new rE();
+        protected internal BitPad dux = new BitPad();
+        public BitPad duy = new BitPad();
+        public BitPad X = new BitPad();
         /// <summary>
         /// Internal variable. Do not modify.
         /// </summary>
@@ -285,8 +285,8 @@ namespace calvirix
         /// </summary>
         public void o(string ac)
         {
-            rE ad = new rE();
-            rE ae = new rE();
+            BitPad ad = new BitPad();
+            BitPad ae = new BitPad();
 
             if (!WKK.F(ac, ad, ae))
             {
@@ -610,14 +610,14 @@ namespace calvirix
         {
             return 0;
         }
-        public int B(rE ac, string ad, int ae)
+        public int B(BitPad ac, string ad, int ae)
         {
             return O(ac, ad, ae, 0);
         }
         /// <summary>
         /// Internal method. Do not modify.
         /// </summary>
-        public int O(rE ac, string ad, int ae, int af)
+        public int O(BitPad ac, string ad, int ae, int af)
         {
             return duA.F(ac, ad, ae, af);
         }

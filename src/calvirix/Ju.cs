@@ -50,7 +50,7 @@ namespace calvirix
 
         public string u()
         {
-            return rE.Text(d0.ToArray(), 0, d0.Count);
+            return BitPad.Text(d0.ToArray(), 0, d0.Count);
         }
 
         /// <summary>The text from index on ("" past the end).</summary>
@@ -58,7 +58,7 @@ namespace calvirix
         {
             if (index < 0)
                 index = 0;
-            return rE.Text(d0.ToArray(), index, d0.Count - index);
+            return BitPad.Text(d0.ToArray(), index, d0.Count - index);
         }
 
         public byte[] F()
@@ -75,7 +75,7 @@ namespace calvirix
         /// <summary>The content parsed as an int (leading digits, 0 when none).</summary>
         public int s()
         {
-            rE t = new rE();
+            BitPad t = new BitPad();
             t.k(u());
             return t.C();
         }
@@ -132,7 +132,7 @@ namespace calvirix
                 d0.Add(value);
         }
 
-        public void F(rE text)
+        public void F(BitPad text)
         {
             V(text == null ? "" : text.o());
         }

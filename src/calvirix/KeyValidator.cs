@@ -14,11 +14,11 @@ namespace calvirix
       }
 
     /// <doc-ignore />
-    public static bool authorize(string keyBlock, rE merchantBankID, rE binNo)
+    public static bool authorize(string keyBlock, BitPad merchantBankID, BitPad binNo)
       {
 
-      rE serialNumber = new rE();
-      rE encryptedChecksum = new rE();
+      BitPad serialNumber = new BitPad();
+      BitPad encryptedChecksum = new BitPad();
 
       serialNumber.j(rm.b(8, rm.bv(keyBlock)));
 

@@ -484,7 +484,7 @@ namespace calvirix
 			string pacProxy = "";
 			bool bypassProxy;
 			if ((cil.o() || base.q.u()) && this.useProxyAutoConfigURL) {
-				rE pacLog = new rE();
+				BitPad pacLog = new BitPad();
 				pacProxy = tC.B(url, pacLog);
 				string[] lines = rm.s(pacLog.o(), "\r\n");
 				for (int i = 0; i < lines.Length; i++) d(lines[i], "Info");
@@ -2678,7 +2678,7 @@ namespace calvirix
 
 		private string MaskPassword(string secret)
 		{
-			rE masked = new rE();
+			BitPad masked = new BitPad();
 			masked.p(secret.Length, 'x');
 			return masked.o();
 		}

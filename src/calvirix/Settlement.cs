@@ -23,29 +23,29 @@ namespace calvirix
     private bool _preParseAggregate;
     private bool _combineRecords;
     internal Wbm settlementRecords = new Wbm(); // Contains Settlement detail records.
-    private rE _agentBankNumber = new rE();
-    private rE _agentChainNumber = new rE();
-    private rE _batchDate = new rE();
-    private rE _merchantLocalPhone = new rE();
-    private rE _travelAgencyCode = new rE();
-    private rE _travelAgencyName = new rE();
-    private rE _amexAggregatorName = new rE();
-    private rE _merchantLocationNumber = new rE();
-    private rE _terminalId = new rE();
+    private BitPad _agentBankNumber = new BitPad();
+    private BitPad _agentChainNumber = new BitPad();
+    private BitPad _batchDate = new BitPad();
+    private BitPad _merchantLocalPhone = new BitPad();
+    private BitPad _travelAgencyCode = new BitPad();
+    private BitPad _travelAgencyName = new BitPad();
+    private BitPad _amexAggregatorName = new BitPad();
+    private BitPad _merchantLocationNumber = new BitPad();
+    private BitPad _terminalId = new BitPad();
     private Ju _hashingTotalText = new Ju();
     private Ju _netDepositText = new Ju();
     private Ju _cashBackTotalText = new Ju();
 
-    private rE _originalDate = new rE();
-    private rE _responseNetDeposit = new rE();
-    private rE _responseCode = new rE();
-    private rE _responseText = new rE();
-    private rE _errorType = new rE();
-    private rE _errorRecordNumber = new rE();
-    private rE _errorDataType = new rE();
-    private rE _errorFieldNumber = new rE();
-    private rE _errorText = new rE();
-    private rE _lastExtensionData = new rE();
+    private BitPad _originalDate = new BitPad();
+    private BitPad _responseNetDeposit = new BitPad();
+    private BitPad _responseCode = new BitPad();
+    private BitPad _responseText = new BitPad();
+    private BitPad _errorType = new BitPad();
+    private BitPad _errorRecordNumber = new BitPad();
+    private BitPad _errorDataType = new BitPad();
+    private BitPad _errorFieldNumber = new BitPad();
+    private BitPad _errorText = new BitPad();
+    private BitPad _lastExtensionData = new BitPad();
     private Ju _combinedRecords = new Ju();
 
     /// <summary>
@@ -735,7 +735,7 @@ namespace calvirix
     private int addRecord(string record, rb buffer)
     {
       int ret_code = 0;
-      rE work = new rE();
+      BitPad work = new BitPad();
       work.k(record);
 
       if (work.qt(5) == 'H')
@@ -820,14 +820,14 @@ namespace calvirix
       int ret_code = 0;
       Wnq txn = new Wnq();
       this.checkIndex(index);
-      rE cashBack;
+      BitPad cashBack;
       rb records;
 
       // A detail slot that is missing, empty or of the wrong type stops the whole batch before
       // anything is sent.
       if ((object)getaccount(index) == null || q(getaccount(index)) == 0)
       {
-        rE message = new rE();
+        BitPad message = new BitPad();
         message.k("Detail Record at index ");
         message.w(index);
         message.p(" is null/empty.");
@@ -848,7 +848,7 @@ namespace calvirix
       if (this._hashingTotal + this.n(txn.wq()) < 0L)
         throw new ru(525, "Field would wrap (BatchHashingTotal).");
 
-      cashBack = new rE();
+      cashBack = new BitPad();
       // A nonzero ws() counts as the cash back; otherwise w() is used.
       if (this.n(txn.ws()) > 0)
         cashBack.k(txn.ws());
@@ -887,7 +887,7 @@ namespace calvirix
       }
       catch (ru ex)
       {
-        rE message = new rE();
+        BitPad message = new BitPad();
         message.k("Error Building Detail Record ");
         message.w(index);
         message.p(": ");
@@ -1023,8 +1023,8 @@ namespace calvirix
 
     private int parseSMPResponse()
     {
-      rE foo = new rE();
-      rE bar = new rE();
+      BitPad foo = new BitPad();
+      BitPad bar = new BitPad();
 
       // Move important data from the buffer to internal properties.
 
@@ -1074,7 +1074,7 @@ namespace calvirix
         // message.
         this._responseText.a(duq.Z(42), 4);
 
-        rE str = new rE();
+        BitPad str = new BitPad();
         str.k("Duplicate BatchNumber. Previous batch was settled on ");
         str.L(this._responseText.o(), 2);
         str.m('/');
@@ -1091,7 +1091,7 @@ namespace calvirix
 
     private int parseSMPResponseError()
     {
-      rE to_string = new rE();
+      BitPad to_string = new BitPad();
 
       // Record 0 cannot be tied to any record, so only a general rejection is reported.
       if (this.errorRecordNumber() == 0)
@@ -1306,7 +1306,7 @@ namespace calvirix
       else if (bg() == 7)
         retval |= 65;
 
-      rE conv_util = new rE();
+      BitPad conv_util = new BitPad();
       conv_util.s(retval);
 
       return conv_util.qt(0);

@@ -19,15 +19,15 @@ namespace calvirix
 		
 		private Wbn formatter = new Wbn();
 		
-		private rE transArmorKey = new rE();
+		private BitPad transArmorKey = new BitPad();
 		
-		private rE transArmorKeyId = new rE();
+		private BitPad transArmorKeyId = new BitPad();
 		
-		private rE transArmorToken = new rE();
+		private BitPad transArmorToken = new BitPad();
 		
-		private rE providerId = new rE();
+		private BitPad providerId = new BitPad();
 		
-		private rE tag06Value = new rE();
+		private BitPad tag06Value = new BitPad();
 		
         public WED():base(new Object())
 		{
@@ -239,7 +239,7 @@ namespace calvirix
 			
 			int result = 0;
 			
-            rE data = new rE();
+            BitPad data = new BitPad();
 
             // Both branches write the same tags; only the leading "SP" or "A0SP" differs. On
             // platform 2 the "SP" is part of the counted data, so the length covers it.
@@ -385,7 +385,7 @@ namespace calvirix
 			
 			int result = 0;
 			
-			rE text = new rE();
+			BitPad text = new BitPad();
 
 			text.w(length);
 			for (int i = text.J(); i < 3; i++) packet.x("0");
@@ -406,9 +406,9 @@ namespace calvirix
 			
 			int pos;
 			
-			rE data = new rE();
+			BitPad data = new BitPad();
 			
-			rE field = new rE();
+			BitPad field = new BitPad();
 			
 			data.k(response);
 			
@@ -437,7 +437,7 @@ namespace calvirix
             while (pos - offset < length)
 			{
 				
-				rE tag = new rE();
+				BitPad tag = new BitPad();
 				
 				tag.k(data.qc(pos));
 				
@@ -636,7 +636,7 @@ namespace calvirix
 			
 			int result = 0;
 			
-			rE paddedPrefix = new rE();
+			BitPad paddedPrefix = new BitPad();
 			
             // The prefix is made exactly 8 characters: longer ones are cut, shorter ones get
             // leading zeros. For example, "123" becomes "00000123".
@@ -652,13 +652,13 @@ namespace calvirix
 				paddedPrefix.p(prefix);
 			}
 			
-			rE plain = new rE();
+			BitPad plain = new BitPad();
 			
 			plain.k(paddedPrefix.o());
 			
 			plain.p(data);
 			
-			rE keyText = new rE();
+			BitPad keyText = new BitPad();
 			
 			keyText.k(o());
 			
@@ -678,7 +678,7 @@ namespace calvirix
 			
 			System.Byte[] encrypted;
 			
-			rE line;
+			BitPad line;
 			
 			int start, end;
 			try 
@@ -699,7 +699,7 @@ namespace calvirix
 			
 			plain.w(encrypted, (int) encrypted.Length);
 			
-			line = new rE();
+			line = new BitPad();
 			
 			start = 0;
 			

@@ -90,7 +90,7 @@ namespace calvirix
         /// <summary>
         /// Copies the value at the given path into the given buffer.
         /// </summary>
-        public int h(Cu doc, string path, rE buffer)
+        public int h(Cu doc, string path, BitPad buffer)
         {
 
             doc.vH(path);

@@ -15,9 +15,9 @@ namespace calvirix
 		
 		private bool statusSeen;
 		
-		private rE sequenceNumber = new rE();
+		private BitPad sequenceNumber = new BitPad();
 		
-		private rE responseLog = new rE();
+		private BitPad responseLog = new BitPad();
 		
 		private Wbm publicKeys = new Wbm();
 		
@@ -69,9 +69,9 @@ namespace calvirix
 		protected internal override int Sm()
 		{
 			
-			rE response = new rE();
+			BitPad response = new BitPad();
 			
-			rE field = new rE();
+			BitPad field = new BitPad();
 			
 			// The response header is read at fixed offsets: 1, 6, 8, 6 and 32 characters starting
 			// at 1, 2, 8, 16 and 22.
@@ -106,7 +106,7 @@ namespace calvirix
 			
 			parser.F(true);
 			
-			rE record = new rE();
+			BitPad record = new BitPad();
 			
 			while (parser.u())
 			{

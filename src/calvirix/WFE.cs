@@ -27,7 +27,7 @@ namespace calvirix
 		private int cardType = 0;
 		private WFO details = new WFO();
 		private Wns response = new Wns();
-		private rE retrievalNumber = new rE();
+		private BitPad retrievalNumber = new BitPad();
 
 		/// <summary>
 		/// Errors from the initial reset are swallowed. An owner of any other type leaves errors
@@ -350,8 +350,8 @@ namespace calvirix
 				throw new ru(593, "You must specify the OriginalAmount of the transaction you want to adjust.");
 			}
 
-			rE firstLog = new rE();
-			rE secondLog = new rE();
+			BitPad firstLog = new BitPad();
+			BitPad secondLog = new BitPad();
 			for (int index = 0; index < wt(); index++)
 			{
 				// The response is cleared before each send so a result from an earlier send cannot
@@ -376,7 +376,7 @@ namespace calvirix
 				// sent, and the enhanced data and logs are never sent or stored.
 				if (this.F(response.u(), "200") != 0)
 				{
-					rE message = new rE();
+					BitPad message = new BitPad();
 					message.k("LineItem Index: ");
 					message.w(index);
 					message.p(". Check ResponseCode and ResponseText for further details.");
@@ -432,7 +432,7 @@ namespace calvirix
 		{
 			int result = 0;
 
-			rE request = new rE();
+			BitPad request = new BitPad();
 
 			if (p() != 0 && p() != 1) throw new ru(605, "Invalid CardType.");
 
@@ -442,7 +442,7 @@ namespace calvirix
 			WbK.q(request, "A15", wK());
 			WbK.q(request, "A19", T());
 			WbK.q(request, "A86", this.Z());
-			rE indicator = new rE();
+			BitPad indicator = new BitPad();
 			// B16 is "N" when the value is empty or equal to "0", otherwise "Y".
 			if (q(ce(index)) == 0 || B(ce(index), "0") == 0)
 			{
@@ -485,7 +485,7 @@ namespace calvirix
 		{
 			int result = 0;
 
-			rE request = new rE();
+			BitPad request = new BitPad();
 
 			WbK.q(request, "A1", g());
 			WbK.q(request, "A3", base.x());

@@ -19,12 +19,12 @@ namespace calvirix
 	{
 		private WEP owner = null;
 		private int transactionType = 0;
-		private rE eci = new rE();
-		private rE cavv = new rE();
-		private rE xid = new rE();
-		private rE posEnvironmentIndicator = new rE();
-		private rE ucafSecurityLevel = new rE();
-		private rE ucafData = new rE();
+		private BitPad eci = new BitPad();
+		private BitPad cavv = new BitPad();
+		private BitPad xid = new BitPad();
+		private BitPad posEnvironmentIndicator = new BitPad();
+		private BitPad ucafSecurityLevel = new BitPad();
+		private BitPad ucafData = new BitPad();
 
 		/// <summary>
 		/// Errors from the initial reset are swallowed so construction never fails; an owner of any
@@ -276,7 +276,7 @@ namespace calvirix
 		{
 			int result = 0;
 
-			rE request = new rE();
+			BitPad request = new BitPad();
 
 			// The amount is checked first, so a zero amount fails before the GenKey and card
 			// checks run.
@@ -369,7 +369,7 @@ namespace calvirix
 		{
 			int result = 0;
 
-			rE request = new rE();
+			BitPad request = new BitPad();
 
 			ValidateTransaction(false);
 
@@ -433,7 +433,7 @@ namespace calvirix
 		{
 			int result = 0;
 
-			rE request = new rE();
+			BitPad request = new BitPad();
 
 			if (!(dxo.C() > 0)) throw new ru(593, "You must send a TransactionAmount that is greater than 0.");
 
@@ -533,7 +533,7 @@ namespace calvirix
 		{
 			int result = 0;
 
-			rE request = new rE();
+			BitPad request = new BitPad();
 
 			if (!(dxo.C() > 0)) throw new ru(593, "You must send a TransactionAmount that is greater than 0.");
 
@@ -580,7 +580,7 @@ namespace calvirix
 		{
 			int result = 0;
 
-			rE request = new rE();
+			BitPad request = new BitPad();
 
 			if (!(dxo.C() > 0)) throw new ru(593, "You must send a TransactionAmount that is greater than 0.");
 
@@ -628,9 +628,9 @@ namespace calvirix
 		/// </summary>
 		public int L(string retrievalNumber, string amount)
 		{
-			rE request = new rE();
+			BitPad request = new BitPad();
 
-			rE amountValue = new rE();
+			BitPad amountValue = new BitPad();
 			amountValue.k(amount);
 			if (amountValue.J() == 0 || !(amountValue.C() > 0)) throw new ru(593, "You must send a TransactionAmount that is greater than 0.");
 			if (q(retrievalNumber) == 0 && base.R() == 0) throw new ru(593, "You must specify either a RetrievalNumber or TransactionNumber.");
@@ -652,7 +652,7 @@ namespace calvirix
 		{
 			int result = 0;
 
-			rE request = new rE();
+			BitPad request = new BitPad();
 
 			ValidateTransaction(false);
 
@@ -680,7 +680,7 @@ namespace calvirix
 		/// default is used. B3 defaults to "1" or "S" for card kind 4 (by type 1 or not), or "0"
 		/// otherwise, and any token forces "1".
 		/// </summary>
-		protected internal int B(rE request)
+		protected internal int B(BitPad request)
 		{
 			int result = 0;
 
@@ -725,7 +725,7 @@ namespace calvirix
 			return result;
 		}
 
-		public override int cv(rE request)
+		public override int cv(BitPad request)
 		{
 			return B(request);
 		}
@@ -734,11 +734,11 @@ namespace calvirix
 		/// With a token, only an A110 block of the token and expiry is written, and card-number
 		/// checks are skipped. Without one, a card number and expiry are required.
 		/// </summary>
-		protected internal int o(rE request)
+		protected internal int o(BitPad request)
 		{
 			int result = 0;
 
-			rE formatted = new rE();
+			BitPad formatted = new BitPad();
 
 			if (q(this.ii()) > 0)
 			{

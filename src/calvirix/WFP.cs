@@ -8,11 +8,11 @@ namespace calvirix
 	{
 		private WEt component;
 	
-		protected internal rE cashOverAmount = new rE();
+		protected internal BitPad cashOverAmount = new BitPad();
 	
-		protected internal rE responseCashOverAmount = new rE();
+		protected internal BitPad responseCashOverAmount = new BitPad();
 	
-		protected internal rE cashOverCurrency = new rE();
+		protected internal BitPad cashOverCurrency = new BitPad();
 	
 		public WFP(object owner, object context)
 			: base(owner, context)
@@ -172,14 +172,14 @@ namespace calvirix
 		public int o(string retrievalNumber, string originalAmount, string a60Value)
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (q(retrievalNumber) == 0 && R() == 0)
 			{
 				ru error = new ru(593, "You must specify either a RetrievalNumber or TransactionNumber.");
 				throw error;
 			}
 	        
-			rE amount = new rE();
+			BitPad amount = new BitPad();
 			amount.k(originalAmount);
 			if (amount.C() <= 0)
 			{
@@ -216,7 +216,7 @@ namespace calvirix
 		public int J()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (dxo.C() <= 0)
 			{
 				ru error = new ru(593, "You must send a TransactionAmount that is greater than 0.");
@@ -243,7 +243,7 @@ namespace calvirix
 		public int g()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (dxo.C() <= 0)
 			{
 				ru error = new ru(593, "You must send a TransactionAmount that is greater than 0.");
@@ -259,7 +259,7 @@ namespace calvirix
 		public int n()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			h(false);
 			T(request, "20", "C");
 			M(request);
@@ -269,7 +269,7 @@ namespace calvirix
 		public int p()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (dxo.C() <= 0)
 			{
 				ru error = new ru(593, "You must send a TransactionAmount that is greater than 0.");
@@ -290,8 +290,8 @@ namespace calvirix
 		public int s(string approvalCode, string transactionDate, string transactionTime)
 		{
 			int result = 0;
-			rE request = new rE();
-			rE code = new rE();
+			BitPad request = new BitPad();
+			BitPad code = new BitPad();
 			code.k(approvalCode);
 			if (code.J() == 0 || code.J() > 6)
 			{
@@ -354,8 +354,8 @@ namespace calvirix
 		public int h(string retrievalNumber, string amount)
 		{
 			int result = 0;
-			rE request = new rE();
-			rE amountValue = new rE();
+			BitPad request = new BitPad();
+			BitPad amountValue = new BitPad();
 			amountValue.k(amount);
 			if (amountValue.J() == 0 || amountValue.C() <= 0)
 			{
@@ -381,7 +381,7 @@ namespace calvirix
 		public int F()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			h(false);
 			WbK.q(request, "A1", ((WFy)this).g());
 			WbK.q(request, "A3", x());
@@ -402,7 +402,7 @@ namespace calvirix
 		/// Common body for sale and authorization requests. Field order follows the order of the
 		/// calls, so new fields should go in their existing position.
 		/// </summary>
-		protected internal int T(rE request, string transactionCode, string category)
+		protected internal int T(BitPad request, string transactionCode, string category)
 		{
 			int result = 0;
 			WbK.q(request, "A1", ((WFy)this).g());
@@ -503,7 +503,7 @@ namespace calvirix
 		/// Refund body, type "13". A28 and A29 are sent only when both values are non-empty and
 		/// iR() holds.
 		/// </summary>
-		protected internal int F(rE request, string category)
+		protected internal int F(BitPad request, string category)
 		{
 			int result = 0;
 			WbK.q(request, "A1", ((WFy)this).g());
@@ -542,7 +542,7 @@ namespace calvirix
 		/// Writes the A21 block. Defaults depend on the entry source t.g(), and a token replaces
 		/// all of them. Any value set explicitly overrides its default field by field.
 		/// </summary>
-		protected internal int A(rE request)
+		protected internal int A(BitPad request)
 		{
 			int result = 0;
 			WbF cardInfo = new WbF();
@@ -634,7 +634,7 @@ namespace calvirix
 	
 	
 	
-		public override int cv(rE request)
+		public override int cv(BitPad request)
 		{
 			return A(request);
 		}
@@ -643,10 +643,10 @@ namespace calvirix
 		/// Writes card data. A token sends only A110 and returns early. When iC() is set, the A106
 		/// block is sent and the card fields move to tags A107, A108 or A109.
 		/// </summary>
-		protected internal int d(rE request)
+		protected internal int d(BitPad request)
 		{
 			int result = 0;
-			rE buffer = new rE();
+			BitPad buffer = new BitPad();
 			if (q(ii()) > 0)
 			{
 				request.m('<');
@@ -758,7 +758,7 @@ namespace calvirix
 		protected internal override int cy()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			base.T(request, "30", "80");
 			o(request.o());
 			return base.cy();

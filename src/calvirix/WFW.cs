@@ -15,11 +15,11 @@ namespace calvirix
 
         protected internal WFa dxm = new WFa();
 
-        protected internal rE dxn = new rE();
+        protected internal BitPad dxn = new BitPad();
 
-        protected internal rE b = new rE();
+        protected internal BitPad b = new BitPad();
 
-        protected internal rE dxo = new rE();
+        protected internal BitPad dxo = new BitPad();
 
         protected internal int dxp;
 
@@ -27,11 +27,11 @@ namespace calvirix
 
         protected internal bool flag;
 
-        protected internal rE dxr = new rE();
+        protected internal BitPad dxr = new BitPad();
 
         protected internal bool dxs;
 
-        protected internal rE dxt = new rE();
+        protected internal BitPad dxt = new BitPad();
 
         private int auxiliaryNumber1;
 
@@ -43,66 +43,66 @@ namespace calvirix
 
         protected internal bool S;
 
-        private rE auxiliaryText = new rE();
-        protected internal rE A = new rE();
+        private BitPad auxiliaryText = new BitPad();
+        protected internal BitPad A = new BitPad();
 
-        protected internal rE c = new rE();
+        protected internal BitPad c = new BitPad();
 
-        protected internal rE dxx = new rE();
+        protected internal BitPad dxx = new BitPad();
 
-        protected internal rE m = new rE();
+        protected internal BitPad m = new BitPad();
 
-        protected internal rE dxy = new rE();
+        protected internal BitPad dxy = new BitPad();
 
-        protected internal rE v = new rE();
+        protected internal BitPad v = new BitPad();
 
-        protected internal rE dxz = new rE();
+        protected internal BitPad dxz = new BitPad();
 
-        protected internal rE dya = new rE();
+        protected internal BitPad dya = new BitPad();
 
-        protected internal rE dyb = new rE();
+        protected internal BitPad dyb = new BitPad();
 
-        protected internal rE dyc = new rE();
+        protected internal BitPad dyc = new BitPad();
 
-        protected internal rE dyd = new rE();
+        protected internal BitPad dyd = new BitPad();
 
-        protected internal rE X = new rE();
+        protected internal BitPad X = new BitPad();
 
-        protected internal rE dye = new rE();
+        protected internal BitPad dye = new BitPad();
 
-        protected internal rE dyf = new rE();
+        protected internal BitPad dyf = new BitPad();
 
-        protected internal rE dyg = new rE();
+        protected internal BitPad dyg = new BitPad();
 
-        protected internal rE dyh = new rE();
+        protected internal BitPad dyh = new BitPad();
 
-        protected internal rE dyi = new rE();
+        protected internal BitPad dyi = new BitPad();
 
-        protected internal rE U = new rE();
+        protected internal BitPad U = new BitPad();
 
-        protected internal rE emvData = new rE();
+        protected internal BitPad emvData = new BitPad();
 
         protected internal bool dyk;
 
-        protected internal rE dyj = new rE();
+        protected internal BitPad dyj = new BitPad();
 
-        protected internal rE bn = new rE();
+        protected internal BitPad bn = new BitPad();
 
-        protected internal rE bb = new rE();
+        protected internal BitPad bb = new BitPad();
 
-        protected internal rE bo = new rE();
+        protected internal BitPad bo = new BitPad();
 
-        protected internal rE bj = new rE();
+        protected internal BitPad bj = new BitPad();
 
-        protected internal rE bE = new rE();
+        protected internal BitPad bE = new BitPad();
 
-        private rE tsysEtb = new rE();
+        private BitPad tsysEtb = new BitPad();
 
-        protected internal rE bA = new rE();
+        protected internal BitPad bA = new BitPad();
 
         protected internal bool dyl;
 
-        protected internal rE bc = new rE();
+        protected internal BitPad bc = new BitPad();
         public string C()
         {
             return dxn.o();
@@ -592,8 +592,8 @@ namespace calvirix
         /// </summary>
         public void dM(string value)
         {
-            rE developerId = new rE();
-            rE developerVersion = new rE();
+            BitPad developerId = new BitPad();
+            BitPad developerVersion = new BitPad();
 
             if (!WKK.F(value, developerId, developerVersion))
             {
@@ -1011,7 +1011,7 @@ namespace calvirix
             response.lO(V("A96"));
             // Writes the raw field directly, so the value is not passed through a setter.
             bo.k(V("A111"));
-            rE amountText = new rE();
+            BitPad amountText = new BitPad();
             ct(amountText);
             response.ll(amountText.o());
             return (result);
@@ -1021,7 +1021,7 @@ namespace calvirix
         /// Fills in the amount found in the additional-amounts list under code "40"/"01".
         /// Subclasses can override this to choose a different entry.
         /// </summary>
-        protected internal virtual int ct(rE output)
+        protected internal virtual int ct(BitPad output)
         {
             int result = 0;
             T(output, "40", "01");
@@ -1032,7 +1032,7 @@ namespace calvirix
         /// Writes the shared header. The transaction number goes in A17 only when no alternate
         /// reference is given; otherwise the reference goes in A86 and no number is sent.
         /// </summary>
-        protected internal int g(rE request, string alternateReference, string amount)
+        protected internal int g(BitPad request, string alternateReference, string amount)
         {
             int result = 0;
             WbK.q(request, "A1", base.g());
@@ -1074,7 +1074,7 @@ namespace calvirix
         /// The A30 block is left out only when both values are empty. If either one is set, both B1
         /// and B2 are written.
         /// </summary>
-        protected internal int di(rE request)
+        protected internal int di(BitPad request)
         {
             int result = 0;
             if (dxn.J() == 0 && b.J() == 0)
@@ -1097,7 +1097,7 @@ namespace calvirix
         /// the card, parsed from track data (sources 0 to 1) or from the number (sources 2 to 4),
         /// is of type 3. Other sources never count as type 3.
         /// </summary>
-        protected internal int dd(rE request)
+        protected internal int dd(BitPad request)
         {
             int result = 0;
             WbF parser = new WbF();
@@ -1147,7 +1147,7 @@ namespace calvirix
             {
                 if (this.q(this.dxm.s()) > 0 || this.q(this.dxm.g()) > 0)
                 {
-                    rE bf = new rE();
+                    BitPad bf = new BitPad();
                     // Indicator: "2" when the flag is set, "0" when A61 is empty, otherwise "1".
                     if (this.dxm.L() == true)
                     {
@@ -1196,7 +1196,7 @@ namespace calvirix
             return (cardType);
         }
 
-        public virtual int cv(rE request)
+        public virtual int cv(BitPad request)
         {
             return (0);
         }
@@ -1230,7 +1230,7 @@ namespace calvirix
         /// characters, but the code is kept only when the mode equals 1; otherwise four spaces are
         /// added.
         /// </summary>
-        protected internal int k(rE output, string code)
+        protected internal int k(BitPad output, string code)
         {
             output.k(Wbn.lf(this.t.d()));
             if (this.F(output.o(), "1") == 0)
@@ -1249,7 +1249,7 @@ namespace calvirix
         /// Normalizes a surcharge to 9 characters in the form sign plus 8 digits. For example,
         /// "150" becomes "D00000150". An empty input leaves the target empty.
         /// </summary>
-        private int o(rE target, string amount)
+        private int o(BitPad target, string amount)
         {
             int result = 0;
 
@@ -1321,11 +1321,11 @@ namespace calvirix
         /// both code and subcode is appended, with a "-" prefix when B4 is "D". When nothing
         /// matches, nothing is written.
         /// </summary>
-        protected internal int T(rE output, string code, string subCode)
+        protected internal int T(BitPad output, string code, string subCode)
         {
             int result = 0;
             int index = 1;
-            rE itemPath = new rE();
+            BitPad itemPath = new BitPad();
             itemPath.k("A43");
             itemPath.p("[");
             itemPath.w(index);
@@ -1333,7 +1333,7 @@ namespace calvirix
             while (this.oe(itemPath.o()))
             {
 
-                rE fieldPath = new rE();
+                BitPad fieldPath = new BitPad();
                 fieldPath.k(itemPath.o());
                 fieldPath.p("/");
                 fieldPath.p("B1");
@@ -1344,7 +1344,7 @@ namespace calvirix
                     fieldPath.p("B2");
                     if (this.F(V(fieldPath.o()), subCode) == 0)
                     {
-                        rE amountText = new rE();
+                        BitPad amountText = new BitPad();
                         fieldPath.k(itemPath.o());
                         fieldPath.p("/");
                         fieldPath.p("B4");

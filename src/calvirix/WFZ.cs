@@ -6,22 +6,22 @@ namespace calvirix
     /// </summary>
     internal class WFZ
     {
-        private rE approvalCode = new rE();
-        private rE authorizedAmount = new rE();
-        private rE authSource = new rE();
-        private rE avsResult = new rE();
-        private rE group034 = new rE();
-        private rE responseCode = new rE();
-        private rE cvvResult = new rE();
-        private rE retrievalNumber = new rE();
-        private rE returnedACI = new rE();
-        private rE responseText = new rE();
-        private rE transactionDate = new rE();
-        private rE transactionId = new rE();
-        private rE transactionNumber = new rE();
-        private rE transactionTime = new rE();
-        private rE validationCode = new rE();
-        private rE group061 = new rE();
+        private BitPad approvalCode = new BitPad();
+        private BitPad authorizedAmount = new BitPad();
+        private BitPad authSource = new BitPad();
+        private BitPad avsResult = new BitPad();
+        private BitPad group034 = new BitPad();
+        private BitPad responseCode = new BitPad();
+        private BitPad cvvResult = new BitPad();
+        private BitPad retrievalNumber = new BitPad();
+        private BitPad returnedACI = new BitPad();
+        private BitPad responseText = new BitPad();
+        private BitPad transactionDate = new BitPad();
+        private BitPad transactionId = new BitPad();
+        private BitPad transactionNumber = new BitPad();
+        private BitPad transactionTime = new BitPad();
+        private BitPad validationCode = new BitPad();
+        private BitPad group061 = new BitPad();
         private int commercialCardType;
 
         public WFZ()

@@ -27,14 +27,14 @@ namespace calvirix
 			return MemberwiseClone();
 		}
 
-		private rE value1 = new rE();
-		private rE value2 = new rE();
-		private rE value3 = new rE();
-		private rE value4 = new rE();
-		private rE value5 = new rE();
-		private rE value6 = new rE();
-		private rE value7 = new rE();
-		private rE value8 = new rE();
+		private BitPad value1 = new BitPad();
+		private BitPad value2 = new BitPad();
+		private BitPad value3 = new BitPad();
+		private BitPad value4 = new BitPad();
+		private BitPad value5 = new BitPad();
+		private BitPad value6 = new BitPad();
+		private BitPad value7 = new BitPad();
+		private BitPad value8 = new BitPad();
 		private bool flag = false;
 
 		public WFa()

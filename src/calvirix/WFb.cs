@@ -30,23 +30,23 @@ namespace calvirix
 			return MemberwiseClone();
 		}
 
-		private rE text1 = new rE();
+		private BitPad text1 = new BitPad();
 		private int number1;
-		private rE text2 = new rE();
-		private rE text3 = new rE();
-		private rE text4 = new rE();
-		private rE text5 = new rE();
-		private rE text6 = new rE();
-		private rE text7 = new rE();
-		private rE text8 = new rE();
-		private rE text9 = new rE();
-		private rE text10 = new rE();
-		private rE text11 = new rE();
+		private BitPad text2 = new BitPad();
+		private BitPad text3 = new BitPad();
+		private BitPad text4 = new BitPad();
+		private BitPad text5 = new BitPad();
+		private BitPad text6 = new BitPad();
+		private BitPad text7 = new BitPad();
+		private BitPad text8 = new BitPad();
+		private BitPad text9 = new BitPad();
+		private BitPad text10 = new BitPad();
+		private BitPad text11 = new BitPad();
 		private int number2;
 		private int number3;
-		private rE text12 = new rE();
-		private rE text13 = new rE();
-		private rE text14 = new rE();
+		private BitPad text12 = new BitPad();
+		private BitPad text13 = new BitPad();
+		private BitPad text14 = new BitPad();
 
 		public WFb()
 		{

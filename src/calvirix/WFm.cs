@@ -5,7 +5,7 @@ namespace calvirix
 	/// </summary>
 	internal sealed class WFm : WFb
 	{
-		private rE genKey = new rE();
+		private BitPad genKey = new BitPad();
 	
 		public WFm()
 		{

@@ -10,9 +10,9 @@ namespace calvirix
     {
         private WEb component;
 
-        private rE a29Value = new rE();
+        private BitPad a29Value = new BitPad();
 
-        private rE a28Value = new rE();
+        private BitPad a28Value = new BitPad();
 
         /// <summary>
         /// Errors raised by the reset during construction are swallowed, so the object is always
@@ -98,7 +98,7 @@ namespace calvirix
         public int n()
         {
             int result = 0;
-            rE request = new rE();
+            BitPad request = new BitPad();
             if (!(this.dxo.C() > 0))
             {
                 throw (new ru(593, "You must send a TransactionAmount that is greater than 0."));
@@ -154,7 +154,7 @@ namespace calvirix
         public int p()
         {
             int result = 0;
-            rE request = new rE();
+            BitPad request = new BitPad();
 
             this.Y(false);
             WbK.q(request, "A1", ((WFy)this).g());
@@ -184,7 +184,7 @@ namespace calvirix
         public int C()
         {
             int result = 0;
-            rE request = new rE();
+            BitPad request = new BitPad();
             if (!(this.dxo.C() > 0))
             {
                 throw (new ru(593, "You must send a TransactionAmount that is greater than 0."));
@@ -218,7 +218,7 @@ namespace calvirix
         /// Writes the A21 point-of-sale block. Empty inputs fall back to fixed defaults, and some
         /// elements stay empty.
         /// </summary>
-        protected internal int V(rE request)
+        protected internal int V(BitPad request)
         {
             int result = 0;
             request.m('<');
@@ -247,7 +247,7 @@ namespace calvirix
         /// When the A106 value is present, the track data goes in A108 after the A106 block.
         /// Otherwise it goes in A24.
         /// </summary>
-        protected internal int E(rE request)
+        protected internal int E(BitPad request)
         {
             int result = 0;
             if (this.q(this.iC()) > 0)

@@ -9,9 +9,9 @@ namespace calvirix
 	
 		private int transactionType;
 	
-		private rE retrievalNumber = new rE();
+		private BitPad retrievalNumber = new BitPad();
 	
-		private rE settleAmount = new rE();
+		private BitPad settleAmount = new BitPad();
 	
 		public WFr(object owner, object context)
 			: base(owner, context)
@@ -97,7 +97,7 @@ namespace calvirix
 		public int n()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (q(x()) == 0)
 			{
 				ru error = new ru(593, "A GenKey value must be specified.");
@@ -261,7 +261,7 @@ namespace calvirix
 			}
 		}
 	
-		protected internal int V(rE request)
+		protected internal int V(BitPad request)
 		{
 			int result = 0;
 			string valueB1 = "0";

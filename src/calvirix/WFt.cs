@@ -7,11 +7,11 @@ namespace calvirix
 	{
 		private WEv component;
 	
-		private rE merchantPhone = new rE();
+		private BitPad merchantPhone = new BitPad();
 	
-		private rE merchantZip = new rE();
+		private BitPad merchantZip = new BitPad();
 	
-		private rE authenticationCode = new rE();
+		private BitPad authenticationCode = new BitPad();
 	
 		private WFm activation = new WFm();
 	
@@ -83,7 +83,7 @@ namespace calvirix
 		public int o()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (q(L()) == 0)
 			{
 				ru error = new ru(593, "You must specify an AuthenticationCode.");
@@ -104,7 +104,7 @@ namespace calvirix
 		public int u(string genKey)
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (q(genKey) == 0)
 			{
 				ru error = new ru(593, "You must specify the GenKey parameter in order to deactivate a device.");
@@ -143,7 +143,7 @@ namespace calvirix
 			return result;
 		}
 	
-		private int L(rE request)
+		private int L(BitPad request)
 		{
 			int result = 0;
 			if (q(k()) == 0 && q(Y()) == 0)

@@ -1,7 +1,7 @@
 namespace calvirix
 {
 	/// <summary>
-	/// Holds parsed transaction detail fields. Clone is shallow, so a copy shares the rE instances
+	/// Holds parsed transaction detail fields. Clone is shallow, so a copy shares the BitPad instances
 	/// with the original.
 	/// </summary>
 	internal sealed class WFu : Wni
@@ -11,25 +11,25 @@ namespace calvirix
 			return MemberwiseClone();
 		}
 	
-		private rE respA84 = new rE();
+		private BitPad respA84 = new BitPad();
 
-		private rE respA97 = new rE();
+		private BitPad respA97 = new BitPad();
 
-		private rE respA302 = new rE();
+		private BitPad respA302 = new BitPad();
 
-		private rE respA303 = new rE();
+		private BitPad respA303 = new BitPad();
 
-		private rE respA301 = new rE();
+		private BitPad respA301 = new BitPad();
 
-		private rE respA92 = new rE();
+		private BitPad respA92 = new BitPad();
 
-		private rE respA83 = new rE();
+		private BitPad respA83 = new BitPad();
 
-		private rE respA88 = new rE();
+		private BitPad respA88 = new BitPad();
 
-		private rE respA32 = new rE();
+		private BitPad respA32 = new BitPad();
 
-		private rE respA60 = new rE();
+		private BitPad respA60 = new BitPad();
 
 		private int respA91;
 
@@ -41,25 +41,25 @@ namespace calvirix
 
 		private bool respA65;
 
-		private rE respA66 = new rE();
+		private BitPad respA66 = new BitPad();
 
-		private rE respA96 = new rE();
+		private BitPad respA96 = new BitPad();
 
-		private rE respA63 = new rE();
+		private BitPad respA63 = new BitPad();
 
-		private rE respA94 = new rE();
+		private BitPad respA94 = new BitPad();
 
-		private rE respA95 = new rE();
+		private BitPad respA95 = new BitPad();
 
-		private rE respA61 = new rE();
+		private BitPad respA61 = new BitPad();
 
-		private rE respA89 = new rE();
+		private BitPad respA89 = new BitPad();
 
-		private rE respA81 = new rE();
+		private BitPad respA81 = new BitPad();
 
-		private rE respA69 = new rE();
+		private BitPad respA69 = new BitPad();
 
-		private rE respA82 = new rE();
+		private BitPad respA82 = new BitPad();
 	
 		public WFu()
 		{

@@ -7,7 +7,7 @@ namespace calvirix
 	{
 		private WFu transactionDetails = new WFu();
 	
-		private rE retrievalNumber = new rE();
+		private BitPad retrievalNumber = new BitPad();
 	
 		private WEu component;
 	
@@ -78,7 +78,7 @@ namespace calvirix
 		public int u()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (q(x()) == 0)
 			{
 				ru error = new ru(593, "A GenKey value must be specified.");
@@ -164,7 +164,7 @@ namespace calvirix
 			transactionDetails.oh(V("A82"));
 			// Nested values are read by path, for example "A330/B2". The builder is reset with k()
 			// before each path.
-			rE path = new rE();
+			BitPad path = new BitPad();
 			path.k("A330");
 			path.p("/");
 			path.p("B1");

@@ -8,27 +8,27 @@ namespace calvirix
     internal class WFy : OF
 #pragma warning restore CL4040
     {
-        private rE genKey = new rE();
+        private BitPad genKey = new BitPad();
 
-        private rE a60Value = new rE();
+        private BitPad a60Value = new BitPad();
 
-        private rE merchantId = new rE();
+        private BitPad merchantId = new BitPad();
 
-        private rE a18Value = new rE();
+        private BitPad a18Value = new BitPad();
 
-        private rE routingId = new rE();
+        private BitPad routingId = new BitPad();
 
         private Cu responseParser = new Cu(null, new object());
 
-        private rE serverUrl = new rE();
+        private BitPad serverUrl = new BitPad();
 
         internal Wbn dyo = new Wbn();
 
-        private rE rawRequest = new rE();
+        private BitPad rawRequest = new BitPad();
 
-        private rE rawResponse = new rE();
+        private BitPad rawResponse = new BitPad();
 
-        private rE language = new rE();
+        private BitPad language = new BitPad();
 
         public WFy(object owner, object context) : base(owner, context) { }
 
@@ -189,7 +189,7 @@ namespace calvirix
         /// The message is framed with control characters 2 and 3 around "H4." + routing ID +
         /// &lt;SGREQ&gt;. The raw request and response are stored before cy() runs.
         /// </summary>
-        protected internal int M(rE request)
+        protected internal int M(BitPad request)
         {
             int result = 0;
             Ju message = new Ju();
@@ -238,7 +238,7 @@ namespace calvirix
         /// </summary>
         protected internal string V(string path)
         {
-            rE fullPath = new rE();
+            BitPad fullPath = new BitPad();
             fullPath.k("/SGRSP/");
             fullPath.p(path);
             if (!this.responseParser.vY(fullPath.o()))
@@ -249,7 +249,7 @@ namespace calvirix
 
         protected internal bool oe(string path)
         {
-            rE fullPath = new rE();
+            BitPad fullPath = new BitPad();
             fullPath.k("/SGRSP/");
             fullPath.p(path);
             if (this.responseParser.vY(fullPath.o()))

@@ -7,15 +7,15 @@ namespace calvirix {
   internal sealed class WGC : calvirix.WGt {
     private int industryType;
     protected internal bool isDebit = false;
-    protected internal calvirix.rE totalMedicalAmount = new calvirix.rE();
-    protected internal calvirix.rE prescriptionAmount = new calvirix.rE();
-    protected internal calvirix.rE visionAmount = new calvirix.rE();
-    protected internal calvirix.rE clinicAmount = new calvirix.rE();
-    protected internal calvirix.rE dentalAmount = new calvirix.rE();
-    protected internal calvirix.rE copayAmount = new calvirix.rE();
-    protected internal calvirix.rE ecommUrl = new calvirix.rE();
-    protected internal calvirix.rE custServicePhone = new calvirix.rE();
-    private calvirix.rE eci = new calvirix.rE();
+    protected internal calvirix.BitPad totalMedicalAmount = new calvirix.BitPad();
+    protected internal calvirix.BitPad prescriptionAmount = new calvirix.BitPad();
+    protected internal calvirix.BitPad visionAmount = new calvirix.BitPad();
+    protected internal calvirix.BitPad clinicAmount = new calvirix.BitPad();
+    protected internal calvirix.BitPad dentalAmount = new calvirix.BitPad();
+    protected internal calvirix.BitPad copayAmount = new calvirix.BitPad();
+    protected internal calvirix.BitPad ecommUrl = new calvirix.BitPad();
+    protected internal calvirix.BitPad custServicePhone = new calvirix.BitPad();
+    private calvirix.BitPad eci = new calvirix.BitPad();
     private calvirix.WaG eventHandler = null;
     /// <summary>
     /// Constructor which sets parameters.
@@ -270,15 +270,15 @@ namespace calvirix {
       SU(0);
       Ql(true);
       isDebit = false;
-      totalMedicalAmount = new calvirix.rE();
-      prescriptionAmount = new calvirix.rE();
-      visionAmount = new calvirix.rE();
-      clinicAmount = new calvirix.rE();
-      dentalAmount = new calvirix.rE();
-      copayAmount = new calvirix.rE();
-      ecommUrl = new calvirix.rE();
-      custServicePhone = new calvirix.rE();
-      eci = new calvirix.rE();
+      totalMedicalAmount = new calvirix.BitPad();
+      prescriptionAmount = new calvirix.BitPad();
+      visionAmount = new calvirix.BitPad();
+      clinicAmount = new calvirix.BitPad();
+      dentalAmount = new calvirix.BitPad();
+      copayAmount = new calvirix.BitPad();
+      ecommUrl = new calvirix.BitPad();
+      custServicePhone = new calvirix.BitPad();
+      eci = new calvirix.BitPad();
     }
 
     /// <summary>
@@ -314,7 +314,7 @@ namespace calvirix {
     /// "Credit". Changing the order changes the request layout.
     /// </summary>
     public override int Dr(calvirix.Ju ju) {
-      calvirix.rE xml = new calvirix.rE();
+      calvirix.BitPad xml = new calvirix.BitPad();
       Dj(xml);
       QT(xml);
       QG(xml);
@@ -421,11 +421,11 @@ namespace calvirix {
       }
     }
 
-    protected internal override void Sv(calvirix.rE xmlBuilder) {
+    protected internal override void Sv(calvirix.BitPad xmlBuilder) {
       // PIN data is sent for debit, or for credit when kw() holds. Only U values 1, 3, 5 or 6 fill
       // the group; for other U values an empty group is passed to F.
       if ((F(RH(), "Credit") == 0 && kw()) || (F(RH(), "Debit") == 0)) {
-        calvirix.rE xml = new calvirix.rE();
+        calvirix.BitPad xml = new calvirix.BitPad();
         if (!(U != 1 && U != 3 && U != 5) || U == 6) {
           xml.p("<PINGrp>");
           cwf.J(xml, "PINData", RC());
@@ -436,8 +436,8 @@ namespace calvirix {
       }
     }
 
-    protected internal void i(calvirix.rE xmlBuilder) {
-      calvirix.rE xml = new calvirix.rE();
+    protected internal void i(calvirix.BitPad xmlBuilder) {
+      calvirix.BitPad xml = new calvirix.BitPad();
       bool flag = false;
       // U of 1, 3 or 5, or U of 7 with base.p() not 1, sends every non-empty healthcare amount. U
       // of 2, or U of 7 with base.p() of 1, sends only the total.
@@ -526,11 +526,11 @@ namespace calvirix {
       QK(xmlBuilder);
     }
 
-    protected internal override void SP(calvirix.rE xmlBuilder) {
+    protected internal override void SP(calvirix.BitPad xmlBuilder) {
       // E-commerce data applies only to industry 2 or 3. EcommTxnInd and EcommURL are written only
       // for industry 2.
       if(SS() == 2 || SS() == 3) {
-        calvirix.rE xml = new calvirix.rE();
+        calvirix.BitPad xml = new calvirix.BitPad();
         xml.p("<EcommGrp>");
         if (!(U != 1 && U != 2 && U != 3 && U != 5 && U != 6 && U != 7) ||
             U == 4) {

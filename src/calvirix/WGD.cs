@@ -3,7 +3,7 @@ using System;
 namespace calvirix
 {
     /// <summary>
-    /// Seven rE slots with no shown meaning. Clone is shallow, so copies share the slots.
+    /// Seven BitPad slots with no shown meaning. Clone is shallow, so copies share the slots.
     /// </summary>
     internal class WGD : ICloneable
     {
@@ -12,19 +12,19 @@ namespace calvirix
             return MemberwiseClone();
         }
 
-        private rE firstValue = new rE();
+        private BitPad firstValue = new BitPad();
 
-        private rE secondValue = new rE();
+        private BitPad secondValue = new BitPad();
 
-        private rE thirdValue = new rE();
+        private BitPad thirdValue = new BitPad();
 
-        private rE fourthValue = new rE();
+        private BitPad fourthValue = new BitPad();
 
-        private rE fifthValue = new rE();
+        private BitPad fifthValue = new BitPad();
 
-        private rE sixthValue = new rE();
+        private BitPad sixthValue = new BitPad();
 
-        private rE seventhValue = new rE();
+        private BitPad seventhValue = new BitPad();
 
         /// <summary>
         /// B() runs here so every slot starts non-null and cleared.
@@ -112,31 +112,31 @@ namespace calvirix
         {
             if (firstValue == null)
             {
-                firstValue = new rE();
+                firstValue = new BitPad();
             }
             if (secondValue == null)
             {
-                secondValue = new rE();
+                secondValue = new BitPad();
             }
             if (thirdValue == null)
             {
-                thirdValue = new rE();
+                thirdValue = new BitPad();
             }
             if (fourthValue == null)
             {
-                fourthValue = new rE();
+                fourthValue = new BitPad();
             }
             if (fifthValue == null)
             {
-                fifthValue = new rE();
+                fifthValue = new BitPad();
             }
             if (sixthValue == null)
             {
-                sixthValue = new rE();
+                sixthValue = new BitPad();
             }
             if (seventhValue == null)
             {
-                seventhValue = new rE();
+                seventhValue = new BitPad();
             }
             firstValue.N();
             secondValue.N();

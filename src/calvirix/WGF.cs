@@ -13,7 +13,7 @@ namespace calvirix
     #region ICloneable Members
 
     /// <summary>
-    /// MemberwiseClone is shallow, so a clone shares the same rE XML buffer with this object.
+    /// MemberwiseClone is shallow, so a clone shares the same BitPad XML buffer with this object.
     /// </summary>
     public object Clone()
     {
@@ -27,7 +27,7 @@ namespace calvirix
         // --------------------------------------------------------------------------
         // Private Data 
         // --------------------------------------------------------------------------
-        private rE gXml = new rE();
+        private BitPad gXml = new BitPad();
         #endregion
         
         #region  "Constructors"

@@ -6,7 +6,7 @@ namespace calvirix
     {
         private int industryType = 0;
 
-        private rE hotelReferenceNumber = new rE();
+        private BitPad hotelReferenceNumber = new BitPad();
 
         private WaW eventInterface = null;
 
@@ -191,7 +191,7 @@ namespace calvirix
         /// </summary>
         public override int Dr(Ju message)
         {
-            rE xml = new rE();
+            BitPad xml = new BitPad();
 
             Dj(xml);
             lo(xml);
@@ -299,11 +299,11 @@ namespace calvirix
         /// The PIN group is filled only when U is 1, 3, 5 or 6. For other U values an empty group
         /// is still passed to F.
         /// </summary>
-        protected internal override void Sv(rE xml)
+        protected internal override void Sv(BitPad xml)
         {
             if (kw())
             {
-                rE pinGroup = new rE();
+                BitPad pinGroup = new BitPad();
 
                 if (!(U != 1 && U != 3 && U != 5) || U == 6)
                 {
@@ -322,11 +322,11 @@ namespace calvirix
         /// base.p() equal to 0. ProgramInd is added for vm() 1, 7 or 3, or for vm() 4, 5, 6 or 9
         /// when the indicator is 2 or 4. ExtraChrgs is added only for vm() 1 or 7.
         /// </summary>
-        protected internal void s(rE xml)
+        protected internal void s(BitPad xml)
         {
             if (SS() == 2)
             {
-                rE lodgingGroup = new rE();
+                BitPad lodgingGroup = new BitPad();
                 if (U == 1 || (kS() && base.p() == 0))
                 {
                     lodgingGroup.p("<LodgingGrp>");

@@ -17,16 +17,16 @@ namespace calvirix
         private Int32 m_responseCode;
         private Int32 m_cardLevel;
         private Int32 m_balanceIndicator;
-        private rE m_replyText = new rE();
-        private rE m_approvalCode = new rE();
-        private rE m_aci = new rE();
-        private rE m_transactionId = new rE();
-        private rE m_authorizedAmount = new rE();
-        private rE m_availableBalance = new rE();
-        private rE m_cashBackAmount = new rE();
-        private rE m_networkCode = new rE();
-        private rE m_networkName = new rE();
-        private rE m_debitResponseCode = new rE();
+        private BitPad m_replyText = new BitPad();
+        private BitPad m_approvalCode = new BitPad();
+        private BitPad m_aci = new BitPad();
+        private BitPad m_transactionId = new BitPad();
+        private BitPad m_authorizedAmount = new BitPad();
+        private BitPad m_availableBalance = new BitPad();
+        private BitPad m_cashBackAmount = new BitPad();
+        private BitPad m_networkCode = new BitPad();
+        private BitPad m_networkName = new BitPad();
+        private BitPad m_debitResponseCode = new BitPad();
 
         /// <summary>Clears the reply fields before a reply is parsed.</summary>
         public Int32 QQ()

@@ -22,25 +22,25 @@ namespace calvirix    {
         private Int32 m_extendedType;
 
         /// <summary>
-        /// The clone is shallow, so all rE fields are shared with the original object.
+        /// The clone is shallow, so all BitPad fields are shared with the original object.
         /// </summary>
         public object Clone()
         {
             return this.MemberwiseClone();
         }
 
-        private rE m_pairingToken  = new rE();
-        private rE m_paResStatus   = new rE();      
-        private rE m_cavv    = new rE();
-        private rE m_eci      = new rE();
-        private rE m_card    = new rE();
-        private rE m_xid     = new rE();
-        private rE m_eciFlag = new rE();
-        private rE m_avsResponseCode = new rE();
-        private rE m_verificationResult = new rE();
-        private rE m_eCommCrypto = new rE();
-        private rE m_extendedData = new rE();
-        private rE m_extendedInfo = new rE();
+        private BitPad m_pairingToken  = new BitPad();
+        private BitPad m_paResStatus   = new BitPad();      
+        private BitPad m_cavv    = new BitPad();
+        private BitPad m_eci      = new BitPad();
+        private BitPad m_card    = new BitPad();
+        private BitPad m_xid     = new BitPad();
+        private BitPad m_eciFlag = new BitPad();
+        private BitPad m_avsResponseCode = new BitPad();
+        private BitPad m_verificationResult = new BitPad();
+        private BitPad m_eCommCrypto = new BitPad();
+        private BitPad m_extendedData = new BitPad();
+        private BitPad m_extendedInfo = new BitPad();
         #endregion
         
         #region "Constructors"

@@ -4,9 +4,9 @@ internal class WGL : System.ICloneable {
 	public Object Clone() {
 		return this.MemberwiseClone();
 	}
-	private rE firstValue = new rE();
-	private rE secondValue = new rE();
-	private rE thirdValue = new rE();
+	private BitPad firstValue = new BitPad();
+	private BitPad secondValue = new BitPad();
+	private BitPad thirdValue = new BitPad();
 	public WGL() {
 		i();
 	}
@@ -38,15 +38,15 @@ internal class WGL : System.ICloneable {
 	{
 	if (firstValue == null)
 	{
-		firstValue = new rE();
+		firstValue = new BitPad();
 	}
 	if (secondValue == null)
 	{
-		secondValue = new rE();
+		secondValue = new BitPad();
 	}
 	if (thirdValue == null)
 	{
-		thirdValue = new rE();
+		thirdValue = new BitPad();
 	}
 	firstValue.N();
 	secondValue.N();

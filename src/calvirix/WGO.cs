@@ -6,130 +6,130 @@ namespace calvirix
     internal sealed class WGO : rP, ICloneable
     {
         private int industry;
-        private rE paymentType = new rE(); // payment type (as string)
+        private BitPad paymentType = new BitPad(); // payment type (as string)
         private int transactionType;
         private int settleTransactionType;
         private int installmentCount;
         private int installmentNumber;
-        private rE referenceNumber = new rE(); // reference number (pass-through)
-        private rE orderNumber = new rE();
-        private rE transactionAmount = new rE();
-        private rE settlementAmount = new rE();
-        private rE merchantCategoryCode = new rE();
-        private rE transactionCurrency = new rE();
-        private rE posEntryMode = new rE();
-        private rE posConditionCode = new rE();
-        private rE terminalCategoryCode = new rE();
-        private rE terminalEntryCapability = new rE(); // TermEntryCapablt
-        private rE terminalLocationIndicator = new rE();
+        private BitPad referenceNumber = new BitPad(); // reference number (pass-through)
+        private BitPad orderNumber = new BitPad();
+        private BitPad transactionAmount = new BitPad();
+        private BitPad settlementAmount = new BitPad();
+        private BitPad merchantCategoryCode = new BitPad();
+        private BitPad transactionCurrency = new BitPad();
+        private BitPad posEntryMode = new BitPad();
+        private BitPad posConditionCode = new BitPad();
+        private BitPad terminalCategoryCode = new BitPad();
+        private BitPad terminalEntryCapability = new BitPad(); // TermEntryCapablt
+        private BitPad terminalLocationIndicator = new BitPad();
         private int cardCaptureCapability;
-        private rE posId = new rE();
+        private BitPad posId = new BitPad();
         private int privateLabelPosDebitFlag; // PLPOSDebitFlg
-        private rE cardInputMode = new rE();
-        private rE terminalPinCapability = new rE();
+        private BitPad cardInputMode = new BitPad();
+        private BitPad terminalPinCapability = new BitPad();
         private int transactionInitiator; // TranInit [1=merchant, 2=terminal, 3=customer]
-        private rE refundType = new rE();
-        private rE authorizationId = new rE();
-        private rE authorizationNetworkId = new rE();
-        private rE localDateTime = new rE();
-        private rE stan = new rE(); // system trace audit number (STAN)
-        private rE batchDetailStan = new rE();
-        private rE transactionDateTime = new rE();
-        private rE responseCode = new rE();
-        private rE accountNumber = new rE(); // account number (card number)
+        private BitPad refundType = new BitPad();
+        private BitPad authorizationId = new BitPad();
+        private BitPad authorizationNetworkId = new BitPad();
+        private BitPad localDateTime = new BitPad();
+        private BitPad stan = new BitPad(); // system trace audit number (STAN)
+        private BitPad batchDetailStan = new BitPad();
+        private BitPad transactionDateTime = new BitPad();
+        private BitPad responseCode = new BitPad();
+        private BitPad accountNumber = new BitPad(); // account number (card number)
         private int expiryYear;
         private int expiryMonth;
         private int cardEntryDataSource;
-        private rE cvvResultCode = new rE();
-        private rE avsResultCode = new rE();
-        private rE cardType = new rE();
-        private rE merchantName = new rE();
-        private rE merchantAddress = new rE();
-        private rE merchantCity = new rE();
-        private rE merchantState = new rE();
-        private rE merchantCounty = new rE();
-        private rE merchantPostalCode = new rE();
-        private rE merchantCountry = new rE();
-        private rE merchantEmail = new rE();
-        private rE cashbackAmount = new rE();
-        private rE cashbackCurrency = new rE();
-        private rE clinicAmount = new rE();
-        private rE copayAmount = new rE();
-        private rE dentalAmount = new rE();
-        private rE healthcareAmount = new rE();
-        private rE prescriptionAmount = new rE();
-        private rE visionAmount = new rE();
-        private rE totalAuthorizedAmount = new rE();
+        private BitPad cvvResultCode = new BitPad();
+        private BitPad avsResultCode = new BitPad();
+        private BitPad cardType = new BitPad();
+        private BitPad merchantName = new BitPad();
+        private BitPad merchantAddress = new BitPad();
+        private BitPad merchantCity = new BitPad();
+        private BitPad merchantState = new BitPad();
+        private BitPad merchantCounty = new BitPad();
+        private BitPad merchantPostalCode = new BitPad();
+        private BitPad merchantCountry = new BitPad();
+        private BitPad merchantEmail = new BitPad();
+        private BitPad cashbackAmount = new BitPad();
+        private BitPad cashbackCurrency = new BitPad();
+        private BitPad clinicAmount = new BitPad();
+        private BitPad copayAmount = new BitPad();
+        private BitPad dentalAmount = new BitPad();
+        private BitPad healthcareAmount = new BitPad();
+        private BitPad prescriptionAmount = new BitPad();
+        private BitPad visionAmount = new BitPad();
+        private BitPad totalAuthorizedAmount = new BitPad();
         private int partialAuthorizationCapability;
-        private rE avsBillingAddress = new rE();
-        private rE avsBillingPostalCode = new rE();
+        private BitPad avsBillingAddress = new BitPad();
+        private BitPad avsBillingPostalCode = new BitPad();
         private int billPaymentIndicator;
         private int installmentType;
-        private rE securityLevel = new rE(); // security level indicator for token processing
-        private rE tokenType = new rE();
-        private rE token = new rE();
-        private rE encryptedBlock = new rE();
-        private rE encryptedTarget = new rE();
-        private rE tokenRequestorId = new rE();
-        private rE emvData = new rE();
-        private rE xCodeResponse = new rE();
-        private rE emvServiceCode = new rE();
-        private rE eci = new rE();
-        private rE ecommerceUrl = new rE();
-        private rE customerServicePhone = new rE();
-        private rE mastercardCommerceSolutionsId = new rE();
-        private rE mastercardCommerceSolutionsComment = new rE();
+        private BitPad securityLevel = new BitPad(); // security level indicator for token processing
+        private BitPad tokenType = new BitPad();
+        private BitPad token = new BitPad();
+        private BitPad encryptedBlock = new BitPad();
+        private BitPad encryptedTarget = new BitPad();
+        private BitPad tokenRequestorId = new BitPad();
+        private BitPad emvData = new BitPad();
+        private BitPad xCodeResponse = new BitPad();
+        private BitPad emvServiceCode = new BitPad();
+        private BitPad eci = new BitPad();
+        private BitPad ecommerceUrl = new BitPad();
+        private BitPad customerServicePhone = new BitPad();
+        private BitPad mastercardCommerceSolutionsId = new BitPad();
+        private BitPad mastercardCommerceSolutionsComment = new BitPad();
         private int motoIndicator; // [1=mail, 2=telephone]
-        private rE aci = new rE();
-        private rE msdIndicator = new rE();
-        private rE cardLevelResult = new rE();
-        private rE transactionId = new rE();
+        private BitPad aci = new BitPad();
+        private BitPad msdIndicator = new BitPad();
+        private BitPad cardLevelResult = new BitPad();
+        private BitPad transactionId = new BitPad();
         private int taxAmountCapability; // [-1=not set]
         private int authorizationIndicator;
-        private rE storedCredentialIndicator = new rE();
+        private BitPad storedCredentialIndicator = new BitPad();
         private bool cofScheduled; // CofSchedInd
-        private rE ccvErrorCode = new rE();
-        private rE posEntryModeChange = new rE();
-        private rE mastercardAdditionalData = new rE();
-        private rE financialAuthIndicator = new rE();
-        private rE deviceTypeIndicator = new rE();
-        private rE citMitFrameworkIndicator = new rE();
-        private rE validationCode = new rE();
-        private rE discoverPosEntry = new rE();
-        private rE discoverResponseCode = new rE();
-        private rE discoverTransactionQualifier = new rE();
-        private rE posData = new rE(); // pos data code (MC, Discover, Diners)
-        private rE goodsSoldCode = new rE(); // GdSoldCd
-        private rE xid = new rE();
-        private rE cavv = new rE();
-        private rE ucafCollectIndicator = new rE();
-        private rE safeKey = new rE();
-        private rE cavvResultCode = new rE();
-        private rE programProtocol = new rE();
+        private BitPad ccvErrorCode = new BitPad();
+        private BitPad posEntryModeChange = new BitPad();
+        private BitPad mastercardAdditionalData = new BitPad();
+        private BitPad financialAuthIndicator = new BitPad();
+        private BitPad deviceTypeIndicator = new BitPad();
+        private BitPad citMitFrameworkIndicator = new BitPad();
+        private BitPad validationCode = new BitPad();
+        private BitPad discoverPosEntry = new BitPad();
+        private BitPad discoverResponseCode = new BitPad();
+        private BitPad discoverTransactionQualifier = new BitPad();
+        private BitPad posData = new BitPad(); // pos data code (MC, Discover, Diners)
+        private BitPad goodsSoldCode = new BitPad(); // GdSoldCd
+        private BitPad xid = new BitPad();
+        private BitPad cavv = new BitPad();
+        private BitPad ucafCollectIndicator = new BitPad();
+        private BitPad safeKey = new BitPad();
+        private BitPad cavvResultCode = new BitPad();
+        private BitPad programProtocol = new BitPad();
         private int ebtType;
-        private rE merchantFnsNumber = new rE();
-        private rE ewicDetails = new rE();
-        private rE pinData = new rE();
-        private rE keySerialNumberData = new rE();
-        private rE cardSequenceNumber = new rE();
-        private rE payeePhoneNumber = new rE();
-        private rE payeeAccountNumber = new rE();
-        private rE payeeId = new rE();
-        private rE level2Data = new rE();
-        private rE groupId = new rE();
+        private BitPad merchantFnsNumber = new BitPad();
+        private BitPad ewicDetails = new BitPad();
+        private BitPad pinData = new BitPad();
+        private BitPad keySerialNumberData = new BitPad();
+        private BitPad cardSequenceNumber = new BitPad();
+        private BitPad payeePhoneNumber = new BitPad();
+        private BitPad payeeAccountNumber = new BitPad();
+        private BitPad payeeId = new BitPad();
+        private BitPad level2Data = new BitPad();
+        private BitPad groupId = new BitPad();
         private bool noShow;
-        private rE folioNumber = new rE();
-        private rE roomNumber = new rE();
-        private rE lodgingReferenceNumber = new rE();
-        private rE roomRate = new rE();
-        private rE extraCharges = new rE();
+        private BitPad folioNumber = new BitPad();
+        private BitPad roomNumber = new BitPad();
+        private BitPad lodgingReferenceNumber = new BitPad();
+        private BitPad roomRate = new BitPad();
+        private BitPad extraCharges = new BitPad();
         private int programIndicator;
         private int duration;
-        private rE roomTax = new rE();
-        private rE arrivalDate = new rE();
-        private rE departureDate = new rE();
-        private rE cardholderName = new rE();
-        private rE lodgingPhoneNumber = new rE();
+        private BitPad roomTax = new BitPad();
+        private BitPad arrivalDate = new BitPad();
+        private BitPad departureDate = new BitPad();
+        private BitPad cardholderName = new BitPad();
+        private BitPad lodgingPhoneNumber = new BitPad();
         private bool hotelNoShow;
         private int lodgingChargeType; // [0=lodging, 1=restaurant, 2=gift shop]
         private Wby expiryFormatter = new Wby();
@@ -676,7 +676,7 @@ namespace calvirix
         public int tG(Wby bc)
         {
             int result = 0;
-            rE track = new rE();
+            BitPad track = new BitPad();
             lt(bc.g());
             if (bc.u())
             {
@@ -690,7 +690,7 @@ namespace calvirix
                 cleaner.L(accountNumber.o());
                 cleaner.h();
                 accountNumber.k(cleaner.R());
-                rE datePart = new rE();
+                BitPad datePart = new BitPad();
                 datePart.a(track.qc(secondSeparator + 1), 2);
                 lh(datePart.C());
                 datePart.a(track.qc(secondSeparator + 3), 2);
@@ -707,7 +707,7 @@ namespace calvirix
                 cleaner.L(accountNumber.o());
                 cleaner.h();
                 accountNumber.k(cleaner.R());
-                rE datePart = new rE();
+                BitPad datePart = new BitPad();
                 datePart.a(track.qc(separator + 1), 2);
                 lh(datePart.C());
                 datePart.a(track.qc(separator + 3), 2);
@@ -723,7 +723,7 @@ namespace calvirix
             return result;
         }
 
-        public void tk(rE bc)
+        public void tk(BitPad bc)
         {
             bc.k("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             bc.p("<");
@@ -893,8 +893,8 @@ namespace calvirix
         {
             Cu parser = new Cu(null, new object());
             WEJ reader = new WEJ();
-            rE path = new rE();
-            rE subPath = new rE();
+            BitPad path = new BitPad();
+            BitPad subPath = new BitPad();
             YO();
             parser.vD(true);
             parser.vG(bc);
@@ -1062,14 +1062,14 @@ namespace calvirix
             }
         }
 
-        private static void AppendIntElement(rE bc, string name, int value)
+        private static void AppendIntElement(BitPad bc, string name, int value)
         {
-            rE text = new rE();
+            BitPad text = new BitPad();
             text.w(value);
             AppendElement(bc, name, text.o());
         }
 
-        private static void AppendElement(rE bc, string name, string value)
+        private static void AppendElement(BitPad bc, string name, string value)
         {
             if (value != null && value.Length > 0)
             {
@@ -1083,7 +1083,7 @@ namespace calvirix
             }
         }
 
-        public int F(rE bc, string bd)
+        public int F(BitPad bc, string bd)
         {
             AppendCommonGroup(bc, bd);
             AppendBillPayGroup(bc);
@@ -1104,10 +1104,10 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendCommonGroup(rE bc, string merchantData)
+        private int AppendCommonGroup(BitPad bc, string merchantData)
         {
-            rE localTime = new rE();
-            rE transmissionTime = new rE();
+            BitPad localTime = new BitPad();
+            BitPad transmissionTime = new BitPad();
             BuildLocalDateTime(localTime);
             FormatCurrentDateTime(true, transmissionTime);
             bc.p("<CommonGrp>");
@@ -1138,9 +1138,9 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendBillPayGroup(rE bc)
+        private int AppendBillPayGroup(BitPad bc)
         {
-            rE group = new rE();
+            BitPad group = new BitPad();
             group.p("<BillPayGrp>");
             fieldHelper.J(group, "BillPymtTxnInd", BillPaymentIndicatorText());
             fieldHelper.J(group, "InstallmentType", InstallmentTypeText());
@@ -1149,7 +1149,7 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendCardGroup(rE bc)
+        private int AppendCardGroup(BitPad bc)
         {
             bc.p("<CardGrp>");
             fieldHelper.J(bc, "AcctNum", LL());
@@ -1161,7 +1161,7 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendAdditionalAmountGroup(rE bc)
+        private int AppendAdditionalAmountGroup(BitPad bc)
         {
             bc.p("<AddtlAmtGrp>");
             fieldHelper.J(bc, "AddAmt", q(JF()) > 0 ? JF() : T());
@@ -1171,7 +1171,7 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendEmvGroup(rE bc)
+        private int AppendEmvGroup(BitPad bc)
         {
             if (emvData.J() > 0 && L() != 6)
             {
@@ -1188,9 +1188,9 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendEcommerceGroup(rE bc)
+        private int AppendEcommerceGroup(BitPad bc)
         {
-            rE group = new rE();
+            BitPad group = new BitPad();
             group.p("<EcommGrp>");
             if (L() == 4 || L() == 5)
             {
@@ -1218,9 +1218,9 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendSecureTransactionGroup(rE bc)
+        private int AppendSecureTransactionGroup(BitPad bc)
         {
-            rE group = new rE();
+            BitPad group = new BitPad();
             group.p("");
             fieldHelper.J(group, "CAVVResultCode", LO());
             fieldHelper.J(group, "Safekey", LG());
@@ -1232,9 +1232,9 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendVisaGroup(rE bc)
+        private int AppendVisaGroup(BitPad bc)
         {
-            rE group = new rE();
+            BitPad group = new BitPad();
             if (F(LE(), "Visa") == 0)
             {
                 group.p("<VisaGrp>");
@@ -1251,9 +1251,9 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendMastercardGroup(rE bc)
+        private int AppendMastercardGroup(BitPad bc)
         {
-            rE group = new rE();
+            BitPad group = new BitPad();
             if (F(LE(), "MasterCard") == 0)
             {
                 group.p("");
@@ -1275,9 +1275,9 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendDiscoverGroup(rE bc)
+        private int AppendDiscoverGroup(BitPad bc)
         {
-            rE group = new rE();
+            BitPad group = new BitPad();
             if (F(LE(), "Discover") == 0 || F(LE(), "JCB") == 0 || F(LE(), "Diners") == 0)
             {
                 group.p("");
@@ -1297,9 +1297,9 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendAmexGroup(rE bc)
+        private int AppendAmexGroup(BitPad bc)
         {
-            rE group = new rE();
+            BitPad group = new BitPad();
             if (F(LE(), "Amex") == 0)
             {
                 group.p("<AmexGrp>");
@@ -1313,9 +1313,9 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendOriginalAuthorizationGroup(rE bc)
+        private int AppendOriginalAuthorizationGroup(BitPad bc)
         {
-            rE group = new rE();
+            BitPad group = new BitPad();
             group.p("<OrigAuthGrp>");
             fieldHelper.J(group, "OrigAuthID", J());
             fieldHelper.J(group, "OrigLocalDateTime", i());
@@ -1327,7 +1327,7 @@ namespace calvirix
             return 0;
         }
 
-        private int AppendLodgingGroup(rE bc)
+        private int AppendLodgingGroup(BitPad bc)
         {
             if (L() == 5)
             {
@@ -1389,7 +1389,7 @@ namespace calvirix
             return dq(storedCredentialIndicator);
         }
 
-        public static string dq(rE bc)
+        public static string dq(BitPad bc)
         {
             if (bc.x("I")) return "Initial";
             if (bc.x("S")) return "Subsequent";
@@ -1481,10 +1481,10 @@ namespace calvirix
             }
         }
 
-        private void BuildLocalDateTime(rE bc)
+        private void BuildLocalDateTime(BitPad bc)
         {
-            rE monthDay = new rE();
-            rE year = new rE();
+            BitPad monthDay = new BitPad();
+            BitPad year = new BitPad();
             if (L() == 5 && pz() == 1 && q(Yi()) > 0)
             {
                 year.k(departureDate.o());
@@ -1502,7 +1502,7 @@ namespace calvirix
             }
         }
 
-        private void FormatCurrentDateTime(bool universal, rE bd)
+        private void FormatCurrentDateTime(bool universal, BitPad bd)
         {
             mq clock = new mq();
             string formatted = "";
@@ -1517,7 +1517,7 @@ namespace calvirix
             bd.k(formatted);
         }
 
-        protected internal void w(rE bc, rE bd, string be)
+        protected internal void w(BitPad bc, BitPad bd, string be)
         {
             if (bd.J() > q(be) * 2 + 1)
             {

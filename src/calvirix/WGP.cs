@@ -263,7 +263,7 @@ namespace calvirix
 
 		public override int Dr(Ju ac)
 		{
-			rE request = new rE();
+			BitPad request = new BitPad();
 			this.Dj(request);
 			this.Y(request);
 			this.QG(request);
@@ -382,7 +382,7 @@ namespace calvirix
 			this.QY(base.k().pm());
 		}
 
-		protected internal void Y(rE ac)
+		protected internal void Y(BitPad ac)
 		{
 			if (this.U != 6)
 			{
@@ -390,7 +390,7 @@ namespace calvirix
 			}
 		}
 
-		protected internal override void Sv(rE ac)
+		protected internal override void Sv(BitPad ac)
 		{
 			ac.p("<PINGrp>");
 			cwf.J(ac, "PINData", this.RC());
@@ -398,7 +398,7 @@ namespace calvirix
 			ac.p("</PINGrp>");
 		}
 
-		protected internal void J(rE ac)
+		protected internal void J(BitPad ac)
 		{
 			if (this.U != 2 && this.U != 6)
 			{
@@ -406,7 +406,7 @@ namespace calvirix
 			}
 		}
 
-		protected internal void d(rE ac)
+		protected internal void d(BitPad ac)
 		{
 			ac.p("<EbtGrp>");
 			cwf.J(ac, "EBTType", this.GetEbtTypeName());
@@ -430,13 +430,13 @@ namespace calvirix
 			ac.p("</EbtGrp>");
 		}
 
-		protected internal void u(rE ac)
+		protected internal void u(BitPad ac)
 		{
 			// Item details go out only for eWIC on codes 2, 3, 19, or code 7 under the listed base
 			// settings; at most 50 items.
 			if (this.benefitType == 2 && (this.U == 2 || this.U == 3 || this.U == 19 || (this.U == 7 && base.n() == 1 && (base.p() == 1 || base.p() == 3))))
 			{
-				rE details = new rE();
+				BitPad details = new BitPad();
 				for (int i = 0; i < this.L() && i < 50; i++)
 				{
 					// Called only for its range check; throws ru 432 on a bad index.
@@ -452,13 +452,13 @@ namespace calvirix
 			}
 		}
 
-		protected internal override void Sb(rE ac)
+		protected internal override void Sb(BitPad ac)
 		{
 			// Code 19 sends the stored voucher auth code as the original authorization instead of
 			// the base group.
 			if (this.U == 19)
 			{
-				rE authGroup = new rE();
+				BitPad authGroup = new BitPad();
 				authGroup.p("<OrigAuthGrp>");
 				cwf.J(authGroup, "OrigAuthID", this.voucherAuthCode.o());
 				authGroup.p("</OrigAuthGrp>");
@@ -474,7 +474,7 @@ namespace calvirix
 		/// </summary>
 		public string u()
 		{
-			rE details = new rE();
+			BitPad details = new BitPad();
 			for (int i = 0; i < this.L() && i < 50; i++)
 			{
 				this.n(i);
@@ -497,7 +497,7 @@ namespace calvirix
 			Cu parser = new Cu(null, new object());
 			parser.vD(true);
 			parser.vG(ac);
-			rE path = new rE();
+			BitPad path = new BitPad();
 			path.k("/EWICDetails/EWICDetail/");
 			if (parser.vY(path.o()))
 			{
@@ -544,7 +544,7 @@ namespace calvirix
 			Cu parser = new Cu(null, new object());
 			parser.vD(true);
 			parser.vG(ac);
-			rE path = new rE();
+			BitPad path = new BitPad();
 			path.k("/GMF/EBTResponse/EWICGrp");
 			if (parser.vY(path.o()))
 			{
@@ -659,21 +659,21 @@ namespace calvirix
 
 		private int benefitType;
 
-		private rE merchantFnsNumber = new rE();
+		private BitPad merchantFnsNumber = new BitPad();
 
-		private rE voucherNumber = new rE();
+		private BitPad voucherNumber = new BitPad();
 
-		private rE voucherAuthCode = new rE();
+		private BitPad voucherAuthCode = new BitPad();
 
-		private rE cardSequenceNumber = new rE();
+		private BitPad cardSequenceNumber = new BitPad();
 
-		private rE extraData1 = new rE();
+		private BitPad extraData1 = new BitPad();
 
-		private rE extraData2 = new rE();
+		private BitPad extraData2 = new BitPad();
 
-		private rE extraData3 = new rE();
+		private BitPad extraData3 = new BitPad();
 
-		private rE extraData4 = new rE();
+		private BitPad extraData4 = new BitPad();
 
 		private WGr balanceResponse = new WGr();
 

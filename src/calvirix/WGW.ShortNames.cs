@@ -13,7 +13,7 @@ namespace calvirix
         public Wby czy { get { return m_debit; } }
 
         /// <summary>The transaction code of the current revision (m_txnCode).</summary>
-        public rE dam { get { return m_txnCode; } }
+        public BitPad dam { get { return m_txnCode; } }
 
         public Int32 E() { return GetBatchNumber(); }
         public Int32 k() { return GetTransactionNumber(); }
@@ -84,10 +84,10 @@ namespace calvirix
         public Int32 SE() { return Reset(); }
         public Int32 SC() { return ResetRevisionData(); }
         public Int32 co(String ocdXml) { return SetupXml(ocdXml); }
-        public Int32 cD(rE xmlBuffer) { return GetXml(xmlBuffer); }
+        public Int32 cD(BitPad xmlBuffer) { return GetXml(xmlBuffer); }
         public Int32 cx(String cXml) { return SetDetailAggregateXml(cXml); }
         public Int32 M(String cXml, Int32 revIndx) { return ParseMasterDetailData(cXml, revIndx); }
-        public Int32 C(rE toSet, String document, String path) { return GetXmlValue(toSet, document, path); }
+        public Int32 C(BitPad toSet, String document, String path) { return GetXmlValue(toSet, document, path); }
         public Int32 ch(Wby cCpy) { return CopyDebit(cCpy); }
         public Int32 cr(Wby cDeb) { return RestoreDebit(cDeb); }
     }

@@ -36,32 +36,32 @@ namespace calvirix
 		
 		// Object attached to this effort
         protected internal Wby m_debit          = new Wby();
-        private rE m_custCode                   = new rE();
-        private rE m_invNo                      = new rE();
-        private rE m_termCap                    = new rE();
-        private rE m_termCapCode                = new rE();
-        private rE m_operatorId                 = new rE();
-        private rE m_orderNo                    = new rE();
-        private rE m_shipToZip                  = new rE();
-        private rE m_taxAmt                     = new rE();
-        private rE m_TPPID                      = new rE();
-        private rE m_settleAmt                  = new rE();
-        private rE m_visaIden                   = new rE();
-        private rE m_authInd                    = new rE();
-        private rE m_mitInd                     = new rE();
-        public rE m_authCode                    = new rE();
-        public rE m_authAmt                     = new rE();
-        public rE m_avsRslt                     = new rE();
-        public rE m_txnId                       = new rE();
-        protected internal rE m_foodAmt         = new rE();
-        protected internal rE m_beverageAmt     = new rE();
-        protected internal rE m_tipAmt          = new rE();
-        private rE m_aci                        = new rE();
-        private rE m_eci                        = new rE();
-        public rE m_txnCode                     = new rE();
-        public rE m_cardType                    = new rE();
-        public rE m_allXml                      = new rE();
-        public rE m_cardIssuer                  = new rE();
+        private BitPad m_custCode                   = new BitPad();
+        private BitPad m_invNo                      = new BitPad();
+        private BitPad m_termCap                    = new BitPad();
+        private BitPad m_termCapCode                = new BitPad();
+        private BitPad m_operatorId                 = new BitPad();
+        private BitPad m_orderNo                    = new BitPad();
+        private BitPad m_shipToZip                  = new BitPad();
+        private BitPad m_taxAmt                     = new BitPad();
+        private BitPad m_TPPID                      = new BitPad();
+        private BitPad m_settleAmt                  = new BitPad();
+        private BitPad m_visaIden                   = new BitPad();
+        private BitPad m_authInd                    = new BitPad();
+        private BitPad m_mitInd                     = new BitPad();
+        public BitPad m_authCode                    = new BitPad();
+        public BitPad m_authAmt                     = new BitPad();
+        public BitPad m_avsRslt                     = new BitPad();
+        public BitPad m_txnId                       = new BitPad();
+        protected internal BitPad m_foodAmt         = new BitPad();
+        protected internal BitPad m_beverageAmt     = new BitPad();
+        protected internal BitPad m_tipAmt          = new BitPad();
+        private BitPad m_aci                        = new BitPad();
+        private BitPad m_eci                        = new BitPad();
+        public BitPad m_txnCode                     = new BitPad();
+        public BitPad m_cardType                    = new BitPad();
+        public BitPad m_allXml                      = new BitPad();
+        public BitPad m_cardIssuer                  = new BitPad();
         public Wbn m_util                       = new Wbn();
         #endregion
         
@@ -546,7 +546,7 @@ namespace calvirix
         {
             Int32 status = 0;
             Cu tmpCfg = new Cu(this, new Object());
-            rE tmpStr = new rE();
+            BitPad tmpStr = new BitPad();
             WEJ tmpParser = new WEJ();
             
             // -----------------------------------------
@@ -664,7 +664,7 @@ namespace calvirix
                     SetRevisionIndex(tmpCfg.cl());
                 }
                 
-                rE tmpPath = new rE();
+                BitPad tmpPath = new BitPad();
                 
                 // When both revIndx and the stored revision count are above zero, the per-revision
                 // fields are read from Revision[revIndx]; otherwise they are read from the top
@@ -681,7 +681,7 @@ namespace calvirix
                     tmpPath.k("/OmahaDetailAggregate/");
                 }
                 
-                rE xmlPath = new rE();
+                BitPad xmlPath = new BitPad();
                 
                 // OperatorID
                 xmlPath.k(tmpPath.o());
@@ -749,7 +749,7 @@ namespace calvirix
         // Method: GetXml
         // Purpose: Creates new or adds revision detail xml.
         // ---------------------------------------------------------------------
-        public Int32 GetXml(rE xmlBuffer)
+        public Int32 GetXml(BitPad xmlBuffer)
         {
             Int32 status = 0;
 
@@ -844,7 +844,7 @@ namespace calvirix
         // ---------------------------------------------------------------------
         // Method: AppendXml
         // ---------------------------------------------------------------------
-        private Int32 AppendXml(rE xmlBuffer)
+        private Int32 AppendXml(BitPad xmlBuffer)
         {
             Int32 status = 0;
             Int32 endIndx = 0;
@@ -878,7 +878,7 @@ namespace calvirix
         // ---------------------------------------------------------------------
         // Method: SetRevisionXml
         // ---------------------------------------------------------------------
-        private Int32 SetRevisionXml(rE xmlBuffer)
+        private Int32 SetRevisionXml(BitPad xmlBuffer)
         {
             Int32 status = 0;
 
@@ -913,7 +913,7 @@ namespace calvirix
             // carries the transaction and batch numbers, and carries the card fields when the card
             // number differs from the one stored in the record.
             if (m_revIndex == 0) {
-                rE tmpTxnCode = new rE();
+                BitPad tmpTxnCode = new BitPad();
                 GetXmlValue(tmpTxnCode, m_allXml.o(), "/OmahaDetailAggregate/TransactionCode");
 
                 if (tmpTxnCode.x("4") && m_txnCode.x("3")) {
@@ -969,7 +969,7 @@ namespace calvirix
         // ---------------------------------------------------------------------
         // Method: GetXmlValue
         // ---------------------------------------------------------------------
-        public Int32 GetXmlValue(rE toSet, String document, String path)
+        public Int32 GetXmlValue(BitPad toSet, String document, String path)
         {
             Int32 status = 0;
             Cu tmpCfg = new Cu(this, new Object());
@@ -997,12 +997,12 @@ namespace calvirix
         // Methods
         // --------------------------------------------------------------------------
         // 
-        public Int32 SetFixedField(rE lhs, String value, Int32 length)
+        public Int32 SetFixedField(BitPad lhs, String value, Int32 length)
         {
             return SetFixedField(lhs, value, length, 0);
         }
 
-        public Int32 SetFixedField(rE lhs, String value, Int32 length, Int32 justify)
+        public Int32 SetFixedField(BitPad lhs, String value, Int32 length, Int32 justify)
         {
             return m_util.F(lhs, value, length, justify);
         }

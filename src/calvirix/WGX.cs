@@ -14,18 +14,18 @@ namespace calvirix {
     /// </summary>
     private int cardType;
 
-    private calvirix.rE orderNumber = new calvirix.rE();
-    private calvirix.rE destinationCountry = new calvirix.rE();
-    private calvirix.rE destinationZip = new calvirix.rE();
-    private calvirix.rE additionalAmount1 = new calvirix.rE();
-    private calvirix.rE additionalAmount2 = new calvirix.rE();
-    private calvirix.rE additionalAmount3 = new calvirix.rE();
-    private calvirix.rE merchantTaxId = new calvirix.rE();
-    private calvirix.rE extraCode = new calvirix.rE();
-    private calvirix.rE productDescription = new calvirix.rE();
-    private calvirix.rE purchaseIdentifier = new calvirix.rE();
-    private calvirix.rE extraPostalCode = new calvirix.rE();
-    private calvirix.rE taxAmount = new calvirix.rE();
+    private calvirix.BitPad orderNumber = new calvirix.BitPad();
+    private calvirix.BitPad destinationCountry = new calvirix.BitPad();
+    private calvirix.BitPad destinationZip = new calvirix.BitPad();
+    private calvirix.BitPad additionalAmount1 = new calvirix.BitPad();
+    private calvirix.BitPad additionalAmount2 = new calvirix.BitPad();
+    private calvirix.BitPad additionalAmount3 = new calvirix.BitPad();
+    private calvirix.BitPad merchantTaxId = new calvirix.BitPad();
+    private calvirix.BitPad extraCode = new calvirix.BitPad();
+    private calvirix.BitPad productDescription = new calvirix.BitPad();
+    private calvirix.BitPad purchaseIdentifier = new calvirix.BitPad();
+    private calvirix.BitPad extraPostalCode = new calvirix.BitPad();
+    private calvirix.BitPad taxAmount = new calvirix.BitPad();
     private calvirix.Wbn validator = new calvirix.Wbn();
 
     public WGX() : base(new object()) {
@@ -166,7 +166,7 @@ namespace calvirix {
     /// description, type 2 adds the merchant tax ID, and type 0 gives an empty result.
     /// </summary>
     public string qy() {
-       calvirix.rE xml = new calvirix.rE();
+       calvirix.BitPad xml = new calvirix.BitPad();
        int num = qU();
        if(!qn()) {
           return "";
@@ -243,7 +243,7 @@ namespace calvirix {
        return false;
     }
     public object Clone() {
-       // MemberwiseClone copies only the field references, so a clone shares its rE objects and
+       // MemberwiseClone copies only the field references, so a clone shares its BitPad objects and
        // validator with the source.
        return (MemberwiseClone());
     }

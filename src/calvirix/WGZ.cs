@@ -14,23 +14,23 @@ namespace calvirix
 		
 		private int detailErrorIndex = 0;
 		
-		private rE openBatchStan = new rE();
+		private BitPad openBatchStan = new BitPad();
 		
-		private rE closeBatchStan = new rE();
+		private BitPad closeBatchStan = new BitPad();
 		
 		private int referenceSequence;
 		
 		private bool closingBatch = false;
 		
-		private rE referenceNumber = new rE();
+		private BitPad referenceNumber = new BitPad();
 		
-		private rE batchTicketNumber = new rE();
+		private BitPad batchTicketNumber = new BitPad();
 		
-		private rE responseCode = new rE();
+		private BitPad responseCode = new BitPad();
 
-		private rE responseData = new rE();
+		private BitPad responseData = new BitPad();
 
-		private rE batchId = new rE();
+		private BitPad batchId = new BitPad();
         
 		private int settleTransactionType = 0;
 		
@@ -291,9 +291,9 @@ namespace calvirix
 		{
 			base.U = 20;
 			Ju message = new Ju();
-			rE xml = new rE();
-			rE localTime = new rE();
-			rE transmissionTime = new rE();
+			BitPad xml = new BitPad();
+			BitPad localTime = new BitPad();
+			BitPad transmissionTime = new BitPad();
 			g(false, localTime);
 			g(true, transmissionTime);
 
@@ -319,9 +319,9 @@ namespace calvirix
 		{
 			base.U = 22;
 			Ju message = new Ju();
-			rE xml = new rE();
-			rE localTime = new rE();
-			rE transmissionTime = new rE();
+			BitPad xml = new BitPad();
+			BitPad localTime = new BitPad();
+			BitPad transmissionTime = new BitPad();
 			g(false, localTime);
 			g(true, transmissionTime);
 			
@@ -354,10 +354,10 @@ namespace calvirix
             base.U = 21;
 
             Ju message = new Ju();
-            rE detailXml = new rE();
+            BitPad detailXml = new BitPad();
             WGO detail = new WGO();
 
-            rE commonTags = new rE();
+            BitPad commonTags = new BitPad();
             this.AddCommonTags(commonTags);
 
             long amount = 0;
@@ -369,8 +369,8 @@ namespace calvirix
                 message.h();
                 detailXml.N();
 
-                rE error = new rE();
-                rE record = new rE();
+                BitPad error = new BitPad();
+                BitPad record = new BitPad();
                 record.k(DetailRecordAt(index));
                 if (q(record.o()) != 0)
                 {
@@ -445,7 +445,7 @@ namespace calvirix
             return 0;
         }
 
-		private int AddCommonTags(rE xml)
+		private int AddCommonTags(BitPad xml)
 		{
 			cwf.J(xml, "TPPID", RY());
 			cwf.J(xml, "TermID", s());
@@ -471,7 +471,7 @@ namespace calvirix
 				// Only the first failing record number is kept. Example: if records 3 and 5 fail,
 				// it stays 3.
 				if (detailErrorIndex == 0) detailErrorIndex = recordNumber;
-				rE error = new rE();
+				BitPad error = new BitPad();
 				error.k("FDMS indicated error in record " + recordNumber.ToString() + ": " + e.F());
 				m(new ru(e.u(), closingBatch ? "Batch Failed: " + e.F() : error.o()));
 			}
@@ -504,7 +504,7 @@ namespace calvirix
 			Cu parser = new Cu(null, new Object());
 			parser.vD(true);
 			parser.vG(response);
-			rE path = new rE();
+			BitPad path = new BitPad();
 			if (parser.vY("/GMF/BatchResponse"))
             {
                 path.k("/GMF/BatchResponse");
@@ -540,7 +540,7 @@ namespace calvirix
 		/// <summary>
 		/// The installment tags are written only for values above 0, so 0 means omit.
 		/// </summary>
-		public int F(rE xml, string ticketNumber, int sequenceNumber)
+		public int F(BitPad xml, string ticketNumber, int sequenceNumber)
 		{
 			xml.p("<BatchGrp>");
 			cwf.Q(xml, "SettleTxnType", settleTransactionType);
@@ -585,8 +585,8 @@ namespace calvirix
         {
             if (detail.LX() == 0)
             {
-                rE originalAmount = new rE();
-                rE totalAmount = new rE();
+                BitPad originalAmount = new BitPad();
+                BitPad totalAmount = new BitPad();
     
                 originalAmount.k(detail.JX());
                 totalAmount.k(detail.T());

@@ -208,7 +208,7 @@ namespace calvirix
       int retVal = 0;
 
       Wby savedSettings = new Wby();
-      rE savedVoidInfo = new rE();
+      BitPad savedVoidInfo = new BitPad();
       
       // Settings and the current void info are saved before voidInfo is loaded, so every exit path
       // can restore them and the caller's configuration is left unchanged.
@@ -252,7 +252,7 @@ namespace calvirix
       int retVal = 0;
 
       Wby savedSettings = new Wby();
-      rE savedVoidInfo = new rE();
+      BitPad savedVoidInfo = new BitPad();
       
       try
       {
@@ -478,7 +478,7 @@ namespace calvirix
       int tr = 0;
 
       Wby savedSettings = new Wby();
-      rE savedVoidInfo = new rE();
+      BitPad savedVoidInfo = new BitPad();
       
       // Settings and the current void info are saved before voidInfo is loaded, so every exit path
       // can restore them and the caller's configuration is left unchanged.
@@ -520,7 +520,7 @@ namespace calvirix
       int tr = 0;
 
       Wby savedSettings = new Wby();
-      rE savedVoidInfo = new rE();
+      BitPad savedVoidInfo = new BitPad();
       
       try
       {

@@ -11,32 +11,32 @@ namespace calvirix {
   internal class WGb : WGG
   {
     protected internal WGW                     G                   = new WGW();
-    private            rE                      clientRef           = new rE();
-    private            rE                      ebtVoucherCode      = new rE();
-    private            rE                      ebtVoucherNumber    = new rE();
-    private            rE                      surchargeAmount     = new rE();
+    private            BitPad                      clientRef           = new BitPad();
+    private            BitPad                      ebtVoucherCode      = new BitPad();
+    private            BitPad                      ebtVoucherNumber    = new BitPad();
+    private            BitPad                      surchargeAmount     = new BitPad();
     private            int                     ebtPaymentType      = 0;
-    private            rE                      mitTransactionId    = new rE();
+    private            BitPad                      mitTransactionId    = new BitPad();
     private            bool                    optionEnabled;
     private            int                     optionLevel;
     private            int                     giftCardIndicator   = 0;
-    private            rE                      customerAddress     = new rE();
-    private            rE                      customerZipCode     = new rE();
+    private            BitPad                      customerAddress     = new BitPad();
+    private            BitPad                      customerZipCode     = new BitPad();
     protected internal bool                    dax                 = false;
-    protected internal rE                      day                 = new rE();
-    protected internal rE                      r                   = new rE();
-    protected internal rE                      daz                 = new rE();
-    protected internal rE                      y                   = new rE();
+    protected internal BitPad                      day                 = new BitPad();
+    protected internal BitPad                      r                   = new BitPad();
+    protected internal BitPad                      daz                 = new BitPad();
+    protected internal BitPad                      y                   = new BitPad();
     protected internal int                     dba;
-    protected internal rE                      dbb                 = new rE();
-    protected internal rE                      A                   = new rE();
-    protected internal rE                      W                   = new rE();
+    protected internal BitPad                      dbb                 = new BitPad();
+    protected internal BitPad                      A                   = new BitPad();
+    protected internal BitPad                      W                   = new BitPad();
     public             Ju                      dbc                 = new Ju();
-    public             rE                      I                   = new rE();
+    public             BitPad                      I                   = new BitPad();
     public             bool                    dbd                 = false;
-    protected internal rE                      Q                   = new rE();
-    protected internal rE                      dgD                   = new rE();
-    protected internal rE                      dbe                 = new rE();
+    protected internal BitPad                      Q                   = new BitPad();
+    protected internal BitPad                      dgD                   = new BitPad();
+    protected internal BitPad                      dbe                 = new BitPad();
 
     /// <summary>
     /// Card-detail collector built on WGG; G holds the card and transaction fields, and the build
@@ -306,8 +306,8 @@ namespace calvirix {
       else
       {
         Ju packed = new Ju();
-        rE revision = new rE();
-        rE prefix = new rE();
+        BitPad revision = new BitPad();
+        BitPad prefix = new BitPad();
         revision.k(value);
         // The split point is the position of 'V' in the value; the 'V' stays at the start of the
         // revision part.
@@ -428,8 +428,8 @@ namespace calvirix {
       }
       else
       {
-        rE amount = new rE();
-        rE signedAmount = new rE();
+        BitPad amount = new BitPad();
+        BitPad signedAmount = new BitPad();
         amount.k(value);
         // Only the text after a leading sign is checked as a numeric dollar amount; the stored
         // value keeps the sign.
@@ -831,7 +831,7 @@ namespace calvirix {
       Ju buffer)
     {
       int result = 0;
-      rE text = new rE();
+      BitPad text = new BitPad();
       int format = 1;
       if(this.F(I.o(), "2")==0||this.F(I.o(), "4")==0)
       {
@@ -1468,7 +1468,7 @@ namespace calvirix {
     /// </summary>
     protected internal int
     ij(
-      rE output)
+      BitPad output)
     {
       int result = 0;
       int position1 = 0;
@@ -1493,7 +1493,7 @@ namespace calvirix {
         JL parts = new JL();
         parts.F(false);
         parts.T(ew(), ";");
-        rE token = new rE();
+        BitPad token = new BitPad();
         if(!parts.u())
         throw new ru( 0x251, "Invalid TerminalCapabilities value.  Four values must be specified, separated by semi-colons.");
         token.k(parts.F());
@@ -1534,16 +1534,16 @@ namespace calvirix {
     /// </summary>
     protected internal int
     L(
-      rE output,
+      BitPad output,
       bool yearFirst)
     {
       int result = 0;
       output.N();
-      rE month = new rE();
+      BitPad month = new BitPad();
       if(G.czy.L()<10)
       month.p("0");
       month.w(G.czy.L());
-      rE year = new rE();
+      BitPad year = new BitPad();
       if(G.czy.Y()<10)
       year.p("0");
       year.w(G.czy.Y());
@@ -1648,7 +1648,7 @@ namespace calvirix {
     /// </summary>
     private int
     AppendHexDigit(
-      rE output,
+      BitPad output,
       int digit)
     {
       if(digit==10)

@@ -8,35 +8,35 @@ namespace calvirix {
     /// <summary>
     /// The address line 1.
     /// </summary>
-    private calvirix.rE addressLine1 = new calvirix.rE();
+    private calvirix.BitPad addressLine1 = new calvirix.BitPad();
     /// <summary>
     /// The ship-to contact name.
     /// </summary>
-    private calvirix.rE contactName = new calvirix.rE();
+    private calvirix.BitPad contactName = new calvirix.BitPad();
     /// <summary>
     /// The name of the Country the order is being shipped to.
     /// </summary>
-    private calvirix.rE country = new calvirix.rE();
+    private calvirix.BitPad country = new calvirix.BitPad();
     /// <summary>
     /// The ship-to zip code.
     /// </summary>
-    private calvirix.rE shipToZip = new calvirix.rE();
+    private calvirix.BitPad shipToZip = new calvirix.BitPad();
     /// <summary>
     /// The ship-to city.
     /// </summary>
-    private calvirix.rE city = new calvirix.rE();
+    private calvirix.BitPad city = new calvirix.BitPad();
     /// <summary>
     /// A two-letter code for the state or province.
     /// </summary>
-    private calvirix.rE state = new calvirix.rE();
+    private calvirix.BitPad state = new calvirix.BitPad();
     /// <summary>
     /// The destination zip code or country postal code.
     /// </summary>
-    private calvirix.rE postalCode = new calvirix.rE();
+    private calvirix.BitPad postalCode = new calvirix.BitPad();
     /// <summary>
     /// Indicates whether the ship-to contact name and address are the same as the billing name and address.
     /// </summary>
-    private calvirix.rE sameAsBilling = new calvirix.rE();
+    private calvirix.BitPad sameAsBilling = new calvirix.BitPad();
     private calvirix.Wbn validator = new calvirix.Wbn();
     #endregion
     #region Methods
@@ -180,7 +180,7 @@ namespace calvirix {
     }
 
     public object Clone() {
-       // A shallow copy, so the clone shares the same rE field objects as the source.
+       // A shallow copy, so the clone shares the same BitPad field objects as the source.
        return (MemberwiseClone());
     }
     #endregion

@@ -1,7 +1,7 @@
 namespace calvirix
 {
     /// <summary>
-    /// Holds one response's fields, each in its own rE. Clone is shallow, so clones share those rE
+    /// Holds one response's fields, each in its own BitPad. Clone is shallow, so clones share those BitPad
     /// instances.
     /// </summary>
     internal class WGi : WWn
@@ -11,33 +11,33 @@ namespace calvirix
             return MemberwiseClone();
         }
 
-        private rE transactionType = new rE();
+        private BitPad transactionType = new BitPad();
         
-        private rE acquirerReference = new rE();
+        private BitPad acquirerReference = new BitPad();
         
-        private rE approvalCode = new rE();
+        private BitPad approvalCode = new BitPad();
         
-        private rE bankResponseCode = new rE();
+        private BitPad bankResponseCode = new BitPad();
         
-        private rE processCode = new rE();
+        private BitPad processCode = new BitPad();
         
-        private rE responseCode = new rE();
+        private BitPad responseCode = new BitPad();
         
-        private rE avsResult = new rE();
+        private BitPad avsResult = new BitPad();
         
-        private rE availableBalance = new rE();
+        private BitPad availableBalance = new BitPad();
         
-        private rE ledgerBalance = new rE();
+        private BitPad ledgerBalance = new BitPad();
         
-        private rE postedLedgerBalance = new rE();
+        private BitPad postedLedgerBalance = new BitPad();
         
-        private rE posEntryMode = new rE();
+        private BitPad posEntryMode = new BitPad();
         
-        private rE posConditionCode = new rE();
+        private BitPad posConditionCode = new BitPad();
         
-        private rE cvv2Result = new rE();
+        private BitPad cvv2Result = new BitPad();
         
-        private rE additionalResponseData = new rE();
+        private BitPad additionalResponseData = new BitPad();
         
         public WGi()
 		{
@@ -201,59 +201,59 @@ namespace calvirix
 		{
 			if (transactionType == null)
 			{
-				transactionType = new rE();
+				transactionType = new BitPad();
 			}
 			if (acquirerReference == null)
 			{
-				acquirerReference = new rE();
+				acquirerReference = new BitPad();
 			}
 			if (approvalCode == null)
 			{
-				approvalCode = new rE();
+				approvalCode = new BitPad();
 			}
 			if (processCode == null)
 			{
-				processCode = new rE();
+				processCode = new BitPad();
 			}
 			if (bankResponseCode == null)
 			{
-				bankResponseCode = new rE();
+				bankResponseCode = new BitPad();
 			}
 			if (responseCode == null)
 			{
-				responseCode = new rE();
+				responseCode = new BitPad();
 			}
 			if (additionalResponseData == null)
 			{
-				additionalResponseData = new rE();
+				additionalResponseData = new BitPad();
 			}
 			if (avsResult == null)
 			{
-				avsResult = new rE();
+				avsResult = new BitPad();
 			}
 			if (availableBalance == null)
 			{
-				availableBalance = new rE();
+				availableBalance = new BitPad();
 			}
 			if (ledgerBalance == null)
 			{
-				ledgerBalance = new rE();
+				ledgerBalance = new BitPad();
 			}
 			if (postedLedgerBalance == null)
 			{
-				postedLedgerBalance = new rE();
+				postedLedgerBalance = new BitPad();
 			}
 			if (posEntryMode == null)
 			{
-				posEntryMode = new rE();
+				posEntryMode = new BitPad();
 			}
 			if (posConditionCode == null)
 			{
-				posConditionCode = new rE();
+				posConditionCode = new BitPad();
 			}
 			if (cvv2Result == null)
 			{
-				cvv2Result = new rE();
+				cvv2Result = new BitPad();
 			}
 			// Clearing must come after the null checks above, or N() would be called on a null
 			// field.

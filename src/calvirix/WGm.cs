@@ -2,9 +2,9 @@ using System;
 namespace calvirix {
 internal sealed class WGm : WGt {
     private int industryType;
-    private rE payeePhoneNumber = new rE();
-    private rE payeeAccountNumber = new rE();
-    private rE payeeId = new rE();
+    private BitPad payeePhoneNumber = new BitPad();
+    private BitPad payeeAccountNumber = new BitPad();
+    private BitPad payeeId = new BitPad();
     private WKD owner = null;
     public WGm(object o1, object o2) : base(o1, o2) {
         if (o1 is WKD) owner = (WKD)o1;
@@ -82,7 +82,7 @@ internal sealed class WGm : WGt {
     }
 
     public override int Dr(Ju output) {
-        rE request = new rE();
+        BitPad request = new BitPad();
         this.Dj(request);
         this.n(request);
         this.L(request);
@@ -147,15 +147,15 @@ internal sealed class WGm : WGt {
         return base.Sf();
     }
 
-    protected internal void L(rE request) {
+    protected internal void L(BitPad request) {
         if (this.U == 3 || this.U == 5 || this.U == 7) this.QT(request);
     }
 
-    protected internal void n(rE request) {
+    protected internal void n(BitPad request) {
         if (this.U != 2) this.lo(request);
     }
 
-    protected internal override void Sv(rE request) {
+    protected internal override void Sv(BitPad request) {
         if (this.U == 1 || this.U == 3 || this.U == 5 || this.U == 6) {
             request.p("<PINGrp>");
             cwf.J(request, "PINData", this.RC());
@@ -164,14 +164,14 @@ internal sealed class WGm : WGt {
         }
     }
 
-    protected internal override void SW(rE request) {
+    protected internal override void SW(BitPad request) {
         if (this.U == 1 || this.U == 3 || (this.U == 7 && this.n() == 1)) {
         }
     }
 
-    protected internal void T(rE request) {
+    protected internal void T(BitPad request) {
         if (this.U == 5 || this.U == 3 || this.n() == 0 || (this.n() == 1 && (base.p() == 3 || base.p() == 2)) ) {
-            rE group = new rE();
+            BitPad group = new BitPad();
 
             group.p("<DebitGrp>");
             cwf.J(group, "PayeePhoneNum", this.payeePhoneNumber.o());

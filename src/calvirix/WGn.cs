@@ -195,7 +195,7 @@ namespace calvirix
         {
             Int32 status = 0;
             Wby  saveDebit = new Wby();
-            rE tmpOcdXml = new rE();
+            BitPad tmpOcdXml = new BitPad();
 
             try
             {

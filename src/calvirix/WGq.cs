@@ -5,9 +5,9 @@ internal sealed class WGq : rP, System.ICloneable {
 	public Object Clone() {
 		return this.MemberwiseClone();
 	}
-	private rE upcValue = new rE();
-	private rE itemPrice = new rE();
-	private rE quantity = new rE();
+	private BitPad upcValue = new BitPad();
+	private BitPad itemPrice = new BitPad();
+	private BitPad quantity = new BitPad();
 	public Wbn d = new Wbn();
 	public WGq() : base(new Object()) {
 		o();

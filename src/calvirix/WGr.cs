@@ -102,18 +102,18 @@ namespace calvirix
 			return base.SO();
 		}
 
-		private rE snapAvailableBalance = new rE();
+		private BitPad snapAvailableBalance = new BitPad();
 
-		private rE snapBeginningBalance = new rE();
+		private BitPad snapBeginningBalance = new BitPad();
 
-		private rE snapEndingBalance = new rE();
+		private BitPad snapEndingBalance = new BitPad();
 
-		private rE cashAvailableBalance = new rE();
+		private BitPad cashAvailableBalance = new BitPad();
 
-		private rE cashBeginningBalance = new rE();
+		private BitPad cashBeginningBalance = new BitPad();
 
-		private rE cashEndingBalance = new rE();
+		private BitPad cashEndingBalance = new BitPad();
 
-		private rE benefitExpirationDate = new rE();
+		private BitPad benefitExpirationDate = new BitPad();
 	}
 }

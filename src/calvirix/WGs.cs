@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace calvirix
 {
 	/// <summary>
-	/// Clone is shallow, so a copy shares the same rE instance and a write through either copy
+	/// Clone is shallow, so a copy shares the same BitPad instance and a write through either copy
 	/// shows in both.
 	/// </summary>
 	internal sealed class WGs : ICloneable
@@ -14,7 +14,7 @@ namespace calvirix
             return MemberwiseClone();
         }
 
-		private rE value = new rE();
+		private BitPad value = new BitPad();
 		
 		public WGs()
 		{

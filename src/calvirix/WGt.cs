@@ -46,39 +46,39 @@ internal class WGt : ZK
 
 	protected internal int dcy;
 
-	private rE paymentType = new rE();
+	private BitPad paymentType = new BitPad();
 
-	private rE stan = new rE();
+	private BitPad stan = new BitPad();
 
-	private rE orderNumber = new rE();
+	private BitPad orderNumber = new BitPad();
 
-	private rE referenceNumber = new rE();
+	private BitPad referenceNumber = new BitPad();
 
-	private rE utcTransactionDate = new rE();
+	private BitPad utcTransactionDate = new BitPad();
 
-	private rE localTransactionDate = new rE();
+	private BitPad localTransactionDate = new BitPad();
 
-	private rE transArmorToken = new rE();
+	private BitPad transArmorToken = new BitPad();
 
-	private rE tokenRequestId = new rE();
+	private BitPad tokenRequestId = new BitPad();
 
-	private rE cashBack = new rE();
+	private BitPad cashBack = new BitPad();
 
-	private rE customerAddress = new rE();
+	private BitPad customerAddress = new BitPad();
 
-	private rE customerZip = new rE();
+	private BitPad customerZip = new BitPad();
 
-	private rE transactionAmount = new rE();
+	private BitPad transactionAmount = new BitPad();
 
 	private rb tppIds = new rb();
 
 	private rb visaIdentifiers = new rb();
 
-	private rE stateData = new rE();
+	private BitPad stateData = new BitPad();
 
-	private rE debitKsn = new rE();
+	private BitPad debitKsn = new BitPad();
 
-	private rE customValue = new rE();
+	private BitPad customValue = new BitPad();
 
 	private WGX purchaseCardData = new WGX();
 
@@ -88,101 +88,101 @@ internal class WGt : ZK
 
 	private WGi transactionResponse = new WGi();
 
-	private rE authSource = new rE();
+	private BitPad authSource = new BitPad();
 
-	private rE currencyCode = new rE();
+	private BitPad currencyCode = new BitPad();
 
-	private rE hostTotalsPassword = new rE();
+	private BitPad hostTotalsPassword = new BitPad();
 
-	private rE merchantCategoryCode = new rE();
+	private BitPad merchantCategoryCode = new BitPad();
 
-	private rE transArmorTokenType = new rE();
+	private BitPad transArmorTokenType = new BitPad();
 
-	private rE deviceTypeIndicator = new rE();
+	private BitPad deviceTypeIndicator = new BitPad();
 
-	private rE authorizationIndicator = new rE();
+	private BitPad authorizationIndicator = new BitPad();
 
-	private rE aci = new rE();
+	private BitPad aci = new BitPad();
 
-	private rE altMerchantId = new rE();
+	private BitPad altMerchantId = new BitPad();
 
-	private rE posConditionCode = new rE();
+	private BitPad posConditionCode = new BitPad();
 
-	private rE terminalLocationIndicator = new rE();
+	private BitPad terminalLocationIndicator = new BitPad();
 
-	private rE terminalCategoryCode = new rE();
+	private BitPad terminalCategoryCode = new BitPad();
 
-	private rE posId = new rE();
+	private BitPad posId = new BitPad();
 
-	private rE cardInputMode = new rE();
+	private BitPad cardInputMode = new BitPad();
 
-	private rE terminalPinCapability = new rE();
+	private BitPad terminalPinCapability = new BitPad();
 
-	private rE terminalEntryCapability = new rE();
+	private BitPad terminalEntryCapability = new BitPad();
 
-	private rE voiceApprovalCode = new rE();
+	private BitPad voiceApprovalCode = new BitPad();
 
 	private Ju requestPayload = new Ju();
 
-	private rE altMerchantAddress = new rE();
+	private BitPad altMerchantAddress = new BitPad();
 
-	private rE altMerchantCity = new rE();
+	private BitPad altMerchantCity = new BitPad();
 
-	private rE altMerchantCountryCode = new rE();
+	private BitPad altMerchantCountryCode = new BitPad();
 
-	private rE altMerchantCounty = new rE();
+	private BitPad altMerchantCounty = new BitPad();
 
-	private rE altMerchantName = new rE();
+	private BitPad altMerchantName = new BitPad();
 
-	private rE altMerchantState = new rE();
+	private BitPad altMerchantState = new BitPad();
 
-	private rE altMerchantZip = new rE();
+	private BitPad altMerchantZip = new BitPad();
 
-	private rE altMerchantEmail = new rE();
+	private BitPad altMerchantEmail = new BitPad();
 
-	private rE mitTransactionId = new rE();
+	private BitPad mitTransactionId = new BitPad();
 
-	private rE storedCredentialIndicator = new rE();
+	private BitPad storedCredentialIndicator = new BitPad();
 
-	private rE citMitFrameIndicator = new rE();
+	private BitPad citMitFrameIndicator = new BitPad();
 
-	private rE totalAuthorizedAmount = new rE();
+	private BitPad totalAuthorizedAmount = new BitPad();
 
-	private rE transArmorExpirationDate = new rE();
+	private BitPad transArmorExpirationDate = new BitPad();
 
-	protected internal rE qi = new rE();
+	protected internal BitPad qi = new BitPad();
 
-	protected internal rE qv = new rE();
+	protected internal BitPad qv = new BitPad();
 
-	protected internal rE qb = new rE();
+	protected internal BitPad qb = new BitPad();
 
-	protected internal rE qF = new rE();
+	protected internal BitPad qF = new BitPad();
 
-	private rE emvData = new rE();
+	private BitPad emvData = new BitPad();
 
-	private rE cardSequenceNumber = new rE();
+	private BitPad cardSequenceNumber = new BitPad();
 
-	private rE xCodeResponse = new rE();
+	private BitPad xCodeResponse = new BitPad();
 
-	private rE serviceCode = new rE();
+	private BitPad serviceCode = new BitPad();
 
-	private rE appExpirationDate = new rE();
+	private BitPad appExpirationDate = new BitPad();
 
-	private rE carc = new rE();
+	private BitPad carc = new BitPad();
 
-	private rE processingIndicator = new rE();
+	private BitPad processingIndicator = new BitPad();
 
-	private rE processingInfo = new rE();
+	private BitPad processingInfo = new BitPad();
 
-	private rE emvAccountNumber = new rE();
+	private BitPad emvAccountNumber = new BitPad();
 
-	private rE emvTrack2 = new rE();
+	private BitPad emvTrack2 = new BitPad();
 
-	private rE posEntryMode = new rE();
+	private BitPad posEntryMode = new BitPad();
 
-	private rE joinBuffer = new rE();
+	private BitPad joinBuffer = new BitPad();
 
-	private rE entryModeBuffer = new rE();
+	private BitPad entryModeBuffer = new BitPad();
 
 	public WGt(object owner, object context)
 		: base(owner, context)
@@ -607,7 +607,7 @@ internal class WGt : ZK
 
 	public void Qj(string value)
 	{
-		rE digits = new rE();
+		BitPad digits = new BitPad();
 		Wbn.Z(digits, value, "-");
 		cwf.m(customerZip, digits.o(), 9);
 	}
@@ -1619,7 +1619,7 @@ internal class WGt : ZK
 		return base.Sf();
 	}
 
-	protected internal virtual void Dj(rE request)
+	protected internal virtual void Dj(BitPad request)
 	{
 		request.p("<CommonGrp>");
 		if (U != 18)
@@ -1698,9 +1698,9 @@ internal class WGt : ZK
 		request.p("</CommonGrp>");
 	}
 
-	protected internal virtual void QT(rE request)
+	protected internal virtual void QT(BitPad request)
 	{
-		rE group = new rE();
+		BitPad group = new BitPad();
 		if (U == 1 || U == 2 || U == 19 || U == 3 || U == 5 || U == 7 || U == 6 || U == 4)
 		{
 			group.k("<AltMerchNameAndAddrGrp>");
@@ -1720,11 +1720,11 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal virtual void QG(rE request)
+	protected internal virtual void QG(BitPad request)
 	{
-		rE group = new rE();
+		BitPad group = new BitPad();
 		group.p("<CardGrp>");
-		rE track = new rE();
+		BitPad track = new BitPad();
 		if (!(base.n.w() == 1 || (base.n.w() == 2 && transArmorToken.J() > 0)) || transactionDetails.LH())
 		{
 			if (dbn.u() && paymentType.i("EBT"))
@@ -1776,7 +1776,7 @@ internal class WGt : ZK
 		}
 		if (paymentType.i("Credit"))
 		{
-			rE cardTypeName = new rE();
+			BitPad cardTypeName = new BitPad();
 			if (q(transactionDetails.LE()) > 0)
 			{
 				cardTypeName.k(transactionDetails.LE());
@@ -1807,9 +1807,9 @@ internal class WGt : ZK
 		F(request, group, "<CardGrp>");
 	}
 
-	protected internal void QK(rE request)
+	protected internal void QK(BitPad request)
 	{
-		rE group = new rE();
+		BitPad group = new BitPad();
 		if (U == 2 || (U == 7 && (reversalType == 3 || reversalType == 0)) || (U == 7 && reversalType == 1 && reversalTransactionType == 1) || aci.x("I"))
 		{
 			if (q(transactionDetails.T()) > 0)
@@ -1864,7 +1864,7 @@ internal class WGt : ZK
 		request.L(group.o(), group.J());
 	}
 
-	protected internal virtual void QH(rE request)
+	protected internal virtual void QH(BitPad request)
 	{
 		if (base.n.w() == 1 || base.n.w() == 2)
 		{
@@ -1903,7 +1903,7 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal virtual void Qa(rE request)
+	protected internal virtual void Qa(BitPad request)
 	{
 		if ((base.n.w() == 1 || base.n.w() == 2) && (U == 2 || (U == 7 && reversalType != 1)))
 		{
@@ -1916,9 +1916,9 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal virtual void SW(rE request)
+	protected internal virtual void SW(BitPad request)
 	{
-		rE group = new rE();
+		BitPad group = new BitPad();
 		if (vm() == 1 || vm() == 7)
 		{
 			group.k("<VisaGrp>");
@@ -1948,7 +1948,7 @@ internal class WGt : ZK
 			}
 			if (U == 4 || U == 6)
 			{
-				rE identifier = new rE();
+				BitPad identifier = new BitPad();
 				for (int index = 0; index < visaIdentifiers.j() && q(visaIdentifiers.o(index)) > 0; index++)
 				{
 					identifier.k(visaIdentifiers.o(index));
@@ -2000,9 +2000,9 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal void QC(rE request)
+	protected internal void QC(BitPad request)
 	{
-		rE group = new rE();
+		BitPad group = new BitPad();
 		if (vm() == 2 || vm() == 8)
 		{
 			group.k("<MCGrp>");
@@ -2075,12 +2075,12 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal void QZ(rE request)
+	protected internal void QZ(BitPad request)
 	{
 		int cardBrand = vm();
 		if (cardBrand == 4 || cardBrand == 9 || cardBrand == 6 || cardBrand == 5)
 		{
-			rE group = new rE();
+			BitPad group = new BitPad();
 			group.k("<DSGrp>");
 			if (U == 2 || U == 7)
 			{
@@ -2119,11 +2119,11 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal void lx(rE request)
+	protected internal void lx(BitPad request)
 	{
 		if (vm() == 3)
 		{
-			rE group = new rE();
+			BitPad group = new BitPad();
 			group.k("<AmexGrp>");
 			if (U == 2 || (U == 7 && reversalType == 0))
 			{
@@ -2143,7 +2143,7 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal void lQ(rE request)
+	protected internal void lQ(BitPad request)
 	{
 		int cardBrand = vm();
 		if ((U == 2 || U == 3 || (reversalType == 1 && (reversalTransactionType == 1 || reversalTransactionType == 3))) && (cardBrand == 1 || cardBrand == 2 || cardBrand == 3))
@@ -2152,7 +2152,7 @@ internal class WGt : ZK
 			{
 				return;
 			}
-			rE group = new rE();
+			BitPad group = new BitPad();
 			group.p("<PurchCardlvl2Grp>");
 			if (purchaseCardData.qq() == 2 || cardBrand == 3)
 			{
@@ -2181,7 +2181,7 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal void ll(rE request)
+	protected internal void ll(BitPad request)
 	{
 		if (U == 1 || U == 2 || U == 3 || U == 4 || U == 6 || (U == 7 && reversalTransactionType != 2 && reversalType == 1))
 		{
@@ -2195,9 +2195,9 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal virtual void Sb(rE request)
+	protected internal virtual void Sb(BitPad request)
 	{
-		rE group = new rE();
+		BitPad group = new BitPad();
 		group.p("<OrigAuthGrp>");
 		if (U == 2 || U == 16 || U == 7)
 		{
@@ -2221,11 +2221,11 @@ internal class WGt : ZK
 		F(request, group, "<OrigAuthGrp>");
 	}
 
-	protected internal void lo(rE request)
+	protected internal void lo(BitPad request)
 	{
 		if (base.SS() != 5 && (U == 1 || U == 2 || U == 3 || U == 5 || (U == 7 && reversalType != 3)))
 		{
-			rE group = new rE();
+			BitPad group = new BitPad();
 			group.p("<BillPayGrp>");
 			cwf.J(group, "BillPymtTxnInd", GetBillPaymentText());
 			if (vm() == 4 || vm() == 5 || vm() == 6)
@@ -2237,9 +2237,9 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal virtual void lV(rE request)
+	protected internal virtual void lV(BitPad request)
 	{
-		rE group = new rE();
+		BitPad group = new BitPad();
 		if (U == 18)
 		{
 			group.k("<HostTotGrp>");
@@ -2251,11 +2251,11 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal int M(rE body, Ju output)
+	protected internal int M(BitPad body, Ju output)
 	{
 		output.x("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 		output.x("<GMF xmlns=\"com/fiserv/Merchant/gmfV12.04\">");
-		rE requestName = new rE();
+		BitPad requestName = new BitPad();
 		if (U == 7)
 		{
 			requestName.k("ReversalRequest");
@@ -2315,7 +2315,7 @@ internal class WGt : ZK
 
 	private int BuildTransArmorRequest(Ju output, bool tokenRequest)
 	{
-		rE request = new rE();
+		BitPad request = new BitPad();
 		request.p("<CommonGrp>");
 		if (tokenRequest)
 		{
@@ -2333,7 +2333,7 @@ internal class WGt : ZK
 		request.p("</CommonGrp>");
 		if (tokenRequest && q(dbn.C()) > 0)
 		{
-			rE cardGroup = new rE();
+			BitPad cardGroup = new BitPad();
 			cardGroup.p("<CardGrp>");
 			if (base.n.w() == 2)
 			{
@@ -2375,9 +2375,9 @@ internal class WGt : ZK
 		return 0;
 	}
 
-	protected internal virtual void lj(rE request)
+	protected internal virtual void lj(BitPad request)
 	{
-		rE group = new rE();
+		BitPad group = new BitPad();
 		if ((F(RH(), "Credit") == 0 || F(RH(), "Debit") == 0) && (U == 1 || U == 2 || U == 3 || U == 4 || U == 5 || U == 6 || (U == 7 && n() != 3)))
 		{
 			group.p("<EMVGrp>");
@@ -2396,11 +2396,11 @@ internal class WGt : ZK
 		F(request, group, "<EMVGrp>");
 	}
 
-	protected internal virtual void Sv(rE request)
+	protected internal virtual void Sv(BitPad request)
 	{
 	}
 
-	protected internal virtual void SP(rE request)
+	protected internal virtual void SP(BitPad request)
 	{
 	}
 
@@ -2443,7 +2443,7 @@ internal class WGt : ZK
 
 	protected internal bool vl()
 	{
-		rE entryMode = new rE();
+		BitPad entryMode = new BitPad();
 		entryMode.k((q(posEntryMode.o()) > 0) ? Rw() : vu());
 		return entryMode.A("05") || entryMode.A("07") || entryMode.A("86") || entryMode.A("91") || entryMode.A("95");
 	}
@@ -2453,8 +2453,8 @@ internal class WGt : ZK
 		Cu document = new Cu(null, new object());
 		document.vD(true);
 		document.vG(responseText);
-		rE errorData = new rE();
-		rE root = new rE();
+		BitPad errorData = new BitPad();
+		BitPad root = new BitPad();
 		root.k("/GMF/");
 		if (paymentType.i("Credit"))
 		{
@@ -2543,7 +2543,7 @@ internal class WGt : ZK
 			tokenRequestId.k(cwg.n(document, root.o(), "/TknGrp/TknReqID"));
 			transactionDetails.lG(cwg.n(document, root.o(), "/SecrTxnGrp/CAVVResultCode"));
 			transactionDetails.lk(cwg.n(document, root.o(), "/SecrTxnGrp/Safekey"));
-			rE commercialCard = new rE();
+			BitPad commercialCard = new BitPad();
 			commercialCard.k(cwg.n(document, root.o(), "/VisaGrp/TaxAmtCapablt"));
 			if (commercialCard.i("VB"))
 			{
@@ -2656,7 +2656,7 @@ internal class WGt : ZK
 
 	protected internal override int SS(Ju payload)
 	{
-		rE text = new rE();
+		BitPad text = new BitPad();
 		text.a(payload.u(), payload.i());
 		text.G("&amp;", "&");
 		text.G("&lt;", "<");
@@ -2674,14 +2674,14 @@ internal class WGt : ZK
 		}
 		else
 		{
-			rE escaped = new rE();
+			BitPad escaped = new BitPad();
 			EscapeXml(payload.u(), escaped);
 			payload.d(escaped.o(), escaped.J());
 		}
 		return 0;
 	}
 
-	private void EscapeXml(string text, rE target)
+	private void EscapeXml(string text, BitPad target)
 	{
 		target.k(text);
 		target.G("&", "&amp;");
@@ -2691,7 +2691,7 @@ internal class WGt : ZK
 		target.G("'", "&apos;");
 	}
 
-	public override int UU(rE request, string action)
+	public override int UU(BitPad request, string action)
 	{
 		ha("text/xml");
 		request.k("<?xml version='1.0' encoding='UTF-8'?>\n");
@@ -2699,7 +2699,7 @@ internal class WGt : ZK
 		request.w(((Za)this).R());
 		request.p("'>\n");
 		request.p("<ReqClientID>\n");
-		rE auth = new rE();
+		BitPad auth = new BitPad();
 		auth.k(i());
 		auth.p(base.w());
 		auth.m('|');
@@ -2721,7 +2721,7 @@ internal class WGt : ZK
 		return cwf.w(dbn);
 	}
 
-	protected internal void g(bool utc, rE target)
+	protected internal void g(bool utc, BitPad target)
 	{
 		mq clock = new mq();
 		string value = utc ? clock.i("") : clock.h("");
@@ -3100,7 +3100,7 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal void L(string trackData, rE target)
+	protected internal void L(string trackData, BitPad target)
 	{
 		target.k(trackData);
 		target.qn(';');
@@ -3111,7 +3111,7 @@ internal class WGt : ZK
 
 	protected internal void Y(Ju encryptedBlock, Ju encryptTarget)
 	{
-		rE plainData = new rE();
+		BitPad plainData = new BitPad();
 		if (dbn.n())
 		{
 			plainData.k(dbn.C());
@@ -3221,7 +3221,7 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal void F(rE request, rE group, string openingTag)
+	protected internal void F(BitPad request, BitPad group, string openingTag)
 	{
 		if (group.J() > q(openingTag) * 2 + 1)
 		{
@@ -3244,7 +3244,7 @@ internal class WGt : ZK
 		return U == 7 && reversalType == 1;
 	}
 
-	protected internal void C(string value, int width, rE target)
+	protected internal void C(string value, int width, BitPad target)
 	{
 		int padding = width - q(value);
 		target.N();

@@ -3,22 +3,22 @@ namespace calvirix {
 internal sealed class WGu : WGt {
     private int industryType;
     private int motoIndicator;
-    private rE merchantUrl = new rE();
-    private rE merchantServicePhone = new rE();
+    private BitPad merchantUrl = new BitPad();
+    private BitPad merchantServicePhone = new BitPad();
     private WKZ owner = null;
-    private rE xid = new rE();
-    private rE cavv = new rE();
-    private rE mcsn = new rE();
-    private rE mcsc = new rE();
-    private rE ucafCollectInd = new rE();
-    private rE programProtocol = new rE();
-    private rE eci = new rE();
-    private rE accountUpdaterRequestIndicator = new rE();
-    private rE accountUpdaterCardStatus = new rE();
-    private rE accountUpdaterCardNumber = new rE();
-    private rE accountUpdaterExpirationDate = new rE();
-    private rE accountUpdaterResultCode = new rE();
-    private rE accountUpdaterToken = new rE();
+    private BitPad xid = new BitPad();
+    private BitPad cavv = new BitPad();
+    private BitPad mcsn = new BitPad();
+    private BitPad mcsc = new BitPad();
+    private BitPad ucafCollectInd = new BitPad();
+    private BitPad programProtocol = new BitPad();
+    private BitPad eci = new BitPad();
+    private BitPad accountUpdaterRequestIndicator = new BitPad();
+    private BitPad accountUpdaterCardStatus = new BitPad();
+    private BitPad accountUpdaterCardNumber = new BitPad();
+    private BitPad accountUpdaterExpirationDate = new BitPad();
+    private BitPad accountUpdaterResultCode = new BitPad();
+    private BitPad accountUpdaterToken = new BitPad();
 
     public WGu(object o1, object o2) : base(o1, o2) {
         if (o1 is WKZ) owner = (WKZ)o1;
@@ -218,7 +218,7 @@ internal sealed class WGu : WGt {
     }
 
     public override int Dr(Ju output) {
-        rE request = new rE();
+        BitPad request = new BitPad();
 
         Dj(request);
         lo(request);
@@ -248,7 +248,7 @@ internal sealed class WGu : WGt {
         parser.vD(true);
         parser.vG(response);
 
-        rE path = new rE();
+        BitPad path = new BitPad();
         path.k("/GMF/CreditResponse/RealTimeAcctUpdGrp");
         if (parser.vY(path.o())) {
             this.accountUpdaterCardStatus.k(cwg.n(parser, path.o(), "/AcctUpdCardStat"));
@@ -305,8 +305,8 @@ internal sealed class WGu : WGt {
         else this.p(base.k().im());
     }
 
-    protected internal void Y(rE request) {
-        rE group = new rE();
+    protected internal void Y(BitPad request) {
+        BitPad group = new BitPad();
 
         if ((U == 1) || (U == 3)) if (q(this.F()) > 0 && B(Rp(), "10") == 0)
             if (this.vm() == 1 || this.vm() == 7 || this.vm() == 2 || this.vm() == 8)
@@ -318,9 +318,9 @@ internal sealed class WGu : WGt {
             }
     }
 
-    protected internal override void SP(rE request) {
+    protected internal override void SP(BitPad request) {
         if (U == 1 || U == 2 || U == 3 || U == 4 || U == 5 || U == 6 || U == 7) {
-            rE group = new rE();
+            BitPad group = new BitPad();
 
             group.p("<EcommGrp>");
             if (this.SS() == 0) {
@@ -347,9 +347,9 @@ internal sealed class WGu : WGt {
         }
     }
 
-    protected internal void E(rE request) {
+    protected internal void E(BitPad request) {
         if (this.SS() == 0) {
-            rE group = new rE();
+            BitPad group = new BitPad();
 
             group.p("<SecrTxnGrp>");
             if (U == 1 || U == 3 || U == 4 || U == 6 || U == 2 || (this.kS() && !(base.p() == 2)) ) {

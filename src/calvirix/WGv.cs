@@ -3,7 +3,7 @@ namespace calvirix {
 internal sealed class WGv : ty {
     private WKJ owner;
     private WGO transaction = new WGO();
-    private rE data = new rE();
+    private BitPad data = new BitPad();
     public Wbn ddd = new Wbn();
     public WGv(object c, object v) : base(v) {
         if (c is WKJ) {
@@ -424,7 +424,7 @@ transaction.tk(data);
 	}
 	private String BuildPosEntryMode()
 	{
-		rE v = new rE();
+		BitPad v = new BitPad();
 		if (this.q(transaction.Ln()) > 0)
 		{
 			v.k(transaction.Ln());

@@ -177,7 +177,7 @@ namespace calvirix
 
         public String GetXml()
         {
-            rE tmpXml = new rE();
+            BitPad tmpXml = new BitPad();
             // AddRevision has to run before ValidateRevision, because validation reads the
             // revision number that AddRevision assigns.
             AddRevision();
@@ -203,7 +203,7 @@ namespace calvirix
 
             G.SetDetailAggregateXml(G.m_allXml.o());
             Int32 revIdx = G.GetRevisionIndex();
-        	rE authCode = new rE();
+        	BitPad authCode = new BitPad();
             G.GetXmlValue(authCode, G.m_allXml.o(), "/OmahaDetailAggregate/TransactionCode");
            	// An auth-only base record (code 4) adds one revision that is not counted, so the
            	// index is lowered by one before the next number is expected. For example, an
@@ -290,7 +290,7 @@ namespace calvirix
             Int32 status = 0;
             G.SetDetailAggregateXml(G.m_allXml.o());
             Int32 revIdx = G.GetRevisionIndex();
-            rE nextAuthCode = new rE();
+            BitPad nextAuthCode = new BitPad();
             G.GetXmlValue(nextAuthCode, G.m_allXml.o(), "/OmahaDetailAggregate/TransactionCode");
             
             // The same auth-only adjustment as in ValidateRevision, so both methods agree on the

@@ -6,7 +6,7 @@ namespace calvirix
   /// </summary>
   internal sealed class WKG : Wnt {
     private bool cardPresent;
-    private rE cardholderId = new rE();
+    private BitPad cardholderId = new BitPad();
     private WEX owner;
     public WKG(object ac, object ad)
 	:base(ac, ad) {

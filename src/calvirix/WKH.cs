@@ -11,12 +11,12 @@ namespace calvirix
   internal sealed class WKH : Wnt {
     private bool cardPresent;
     private WEd owner;
-    private rE clinicAmount = new rE();
-    private rE dentalAmount = new rE();
-    private rE prescriptionAmount = new rE();
-    private rE totalMedicalAmount = new rE();
-    private rE visionAmount = new rE();
-    private rE visaMVV = new rE();
+    private BitPad clinicAmount = new BitPad();
+    private BitPad dentalAmount = new BitPad();
+    private BitPad prescriptionAmount = new BitPad();
+    private BitPad totalMedicalAmount = new BitPad();
+    private BitPad visionAmount = new BitPad();
+    private BitPad visaMVV = new BitPad();
     private int substantiated;
 
     public WKH(object ac, object ad)
@@ -81,7 +81,7 @@ namespace calvirix
       substantiated = value;
       return 0;}
 
-    private int Amount(rE target, string value, string name){
+    private int Amount(BitPad target, string value, string name){
       if (q(value) > 12) throw new ru(502, name + " cannot be longer than 12 digits.");
       for (int k = 0; k < q(value); k++){
         if (value[k] < '0' || value[k] > '9') throw new ru(502, name + " must be numeric.");
@@ -134,7 +134,7 @@ namespace calvirix
       return 0;
     }
 
-    private static long Cents(rE amount){
+    private static long Cents(BitPad amount){
       long value;
       return long.TryParse(amount.o(), out value) ? value : 0;
     }

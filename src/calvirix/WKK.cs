@@ -10,7 +10,7 @@ namespace calvirix
         /// Fills ad with the id and ae with the version and returns true; returns false, leaving
         /// both untouched, when the value has no such two parts.
         /// </summary>
-        public static bool F(string ac, rE ad, rE ae)
+        public static bool F(string ac, BitPad ad, BitPad ae)
         {
             if (ac == null)
                 return false;

@@ -8,23 +8,23 @@ namespace calvirix
   /// </summary>
   internal sealed class WKW : Wnt{
     private bool treatDebitMasterCardAsVisa;
-    private rE approvalCode = new rE();
-    private rE retrievalNumber = new rE();
-    private rE authSource = new rE();
-    private rE authorizedAmount = new rE();
-    private rE reversalAmount = new rE();
-    private rE transactionDate = new rE();
-    private rE transactionTime = new rE();
-    private rE transactionId = new rE();
-    private rE originalReference = new rE();
-    private rE originalApprovalCode = new rE();
-    private rE originalAuthSource = new rE();
-    private rE reversalIndicator = new rE();
-    private rE reversalReference = new rE();
-    private rE reversalNetwork = new rE();
-    private rE originalDate = new rE();
-    private rE originalTime = new rE();
-    private rE validationCode = new rE();
+    private BitPad approvalCode = new BitPad();
+    private BitPad retrievalNumber = new BitPad();
+    private BitPad authSource = new BitPad();
+    private BitPad authorizedAmount = new BitPad();
+    private BitPad reversalAmount = new BitPad();
+    private BitPad transactionDate = new BitPad();
+    private BitPad transactionTime = new BitPad();
+    private BitPad transactionId = new BitPad();
+    private BitPad originalReference = new BitPad();
+    private BitPad originalApprovalCode = new BitPad();
+    private BitPad originalAuthSource = new BitPad();
+    private BitPad reversalIndicator = new BitPad();
+    private BitPad reversalReference = new BitPad();
+    private BitPad reversalNetwork = new BitPad();
+    private BitPad originalDate = new BitPad();
+    private BitPad originalTime = new BitPad();
+    private BitPad validationCode = new BitPad();
     private WEh owner;
     internal int ebr;
     internal int e;
@@ -125,7 +125,7 @@ namespace calvirix
       this.xU(parser.s());
       this.xt(parser.i());
       this.E(parser.qc());
-      rE list = new rE();
+      BitPad list = new BitPad();
       list.k(parser.yq());
       // Lists with more than 12 entries are skipped entirely; shorter lists are copied from the
       // last index down.
@@ -367,7 +367,7 @@ namespace calvirix
       dtc.x(vv());
       dtc.E(28);
       if (!isTimeoutReversal){
-        rE amount = new rE();
+        BitPad amount = new BitPad();
         amount.k(vj());
         // A missing authorized amount is sent as "0" so the field is never empty.
         if (q(vj()) == 0) amount.k("0");
@@ -575,7 +575,7 @@ namespace calvirix
       }
     }
 
-    int TrimLeadingZeros(rE value){
+    int TrimLeadingZeros(BitPad value){
       int result = 0;
       while (value.A("0")) value.qm(1);
       return result;}

@@ -8,10 +8,10 @@ namespace calvirix
 	/// </summary>
 	internal class WWE : ICloneable
 	{
-		private rE batchNumber = new rE();
-		private rE batchStatus = new rE();
-		private rE datawireReturnCode = new rE();
-		private rE datawireStatus = new rE();
+		private BitPad batchNumber = new BitPad();
+		private BitPad batchStatus = new BitPad();
+		private BitPad datawireReturnCode = new BitPad();
+		private BitPad datawireStatus = new BitPad();
 
 		public WWE()
 		{

@@ -4,7 +4,7 @@ namespace calvirix
     {
         internal static int[] UX;
         
-		private rE batchId = new rE();
+		private BitPad batchId = new BitPad();
 		
 		/// <summary>
 		/// SO here clears batchId first, then every inherited response field.

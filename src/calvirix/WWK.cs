@@ -8,37 +8,37 @@ namespace calvirix
 	{
 		private WaK owner = null;
 		public WWn dgw = new WWn();
-		private rE approvalCode = new rE();
-		private rE transactionAmount = new rE();
-		private rE aci = new rE();
-		private rE settlementAmount = new rE();
-		private rE transactionId = new rE();
-		private rE validationCode = new rE();
+		private BitPad approvalCode = new BitPad();
+		private BitPad transactionAmount = new BitPad();
+		private BitPad aci = new BitPad();
+		private BitPad settlementAmount = new BitPad();
+		private BitPad transactionId = new BitPad();
+		private BitPad validationCode = new BitPad();
 		private int directMarketingType;
-		private rE currencyCode = new rE();
-		private rE totalAuthorizedAmount = new rE();
+		private BitPad currencyCode = new BitPad();
+		private BitPad totalAuthorizedAmount = new BitPad();
 		private rb reservedFields = new rb();
 		private rb versionFields = new rb();
-		private rE avsResult = new rE();
-		private rE eci = new rE();
+		private BitPad avsResult = new BitPad();
+		private BitPad eci = new BitPad();
 		private bool isOnlineRefund;
 		private bool isCof;
-		protected internal rE pinCapability = new rE();
-		protected internal rE posEntryMode = new rE();
-		protected internal rE posConditionCode = new rE();
-		protected internal rE arrivalDate = new rE();
-		protected internal rE cardholderName = new rE();
-		protected internal rE departureDate = new rE();
-		protected internal rE extraCharges = new rE();
-		protected internal rE invoiceNumber = new rE();
+		protected internal BitPad pinCapability = new BitPad();
+		protected internal BitPad posEntryMode = new BitPad();
+		protected internal BitPad posConditionCode = new BitPad();
+		protected internal BitPad arrivalDate = new BitPad();
+		protected internal BitPad cardholderName = new BitPad();
+		protected internal BitPad departureDate = new BitPad();
+		protected internal BitPad extraCharges = new BitPad();
+		protected internal BitPad invoiceNumber = new BitPad();
 		protected internal bool noShow;
 		protected internal int prestigiousIndicator;
 		protected internal int programIndicator;
-		protected internal rE referenceNumber = new rE();
-		protected internal rE roomNumber = new rE();
-		protected internal rE roomRate = new rE();
+		protected internal BitPad referenceNumber = new BitPad();
+		protected internal BitPad roomNumber = new BitPad();
+		protected internal BitPad roomRate = new BitPad();
 		protected internal int stayDuration;
-		protected internal rE msdi = new rE();
+		protected internal BitPad msdi = new BitPad();
 		public WWK(object ac, object ad) : base(ac, ad)
 		{
 			if (ac is WaK)
@@ -269,7 +269,7 @@ namespace calvirix
 		{
 			int ad = 0;
 			Cu ae = new Cu(this, new object());
-			rE af = new rE();
+			BitPad af = new BitPad();
 			WEJ ag = new WEJ();
 			try
 			{
@@ -333,8 +333,8 @@ namespace calvirix
 		public override int Dr(Ju ac)
 		{
 			int ad = 0;
-			rE ae = new rE();
-			rE af = new rE();
+			BitPad ae = new BitPad();
+			BitPad af = new BitPad();
 			bool ag = true;
 			bool ak = base.SS() == 4 || base.SS() == 6;
 			// A SettlementAmount of 0 means a full reversal of TransactionAmount (flag '3'). A
@@ -373,12 +373,12 @@ namespace calvirix
 			cwf.u(ac, ae.o());
 			ac.E(28);
 			Ju al;
-			rE aw;
+			BitPad aw;
 			if (base.n.w() == 0)
 			{
-				rE bf = new rE();
-				rE bj = new rE();
-				rE bk = new rE();
+				BitPad bf = new BitPad();
+				BitPad bj = new BitPad();
+				BitPad bk = new BitPad();
 				bf.k(base.K.C());
 				bk.w(base.K.L());
 				bj.w(base.K.Y());
@@ -488,7 +488,7 @@ namespace calvirix
 			} //end if
 			cwf.p(ac, "A0SD", al.u());
 			ac.E(28);
-			aw = new rE();
+			aw = new BitPad();
 			aw.k(approvalCode.o());
 			// The two-character "AP"/"AL" prefix is removed before the length check, so "AL123456"
 			// is sent as "123456". After stripping, more than 6 characters is an error.
@@ -563,7 +563,7 @@ namespace calvirix
 			dgw.F(af.F());
 			dgw.i(af.F());
 			af.F(true);
-			rE ag = new rE();
+			BitPad ag = new BitPad();
 			while (af.u())
 			{
 				ag.k(af.L());

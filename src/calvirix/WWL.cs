@@ -46,27 +46,27 @@ namespace calvirix
         /// <summary>
         /// EMV data.
         /// </summary>
-        protected internal rE dix = new rE();
+        protected internal BitPad dix = new BitPad();
 
         /// <summary>
         /// EMV online PIN.
         /// </summary>
-        protected internal rE Y = new rE();
+        protected internal BitPad Y = new BitPad();
 
         /// <summary>
         /// EMV online KSN.
         /// </summary>
-        protected internal rE H = new rE();
+        protected internal BitPad H = new BitPad();
 
         /// <summary>
         /// PNRef.
         /// </summary>
-        protected internal rE a = new rE();
+        protected internal BitPad a = new BitPad();
 
         /// <summary>
         /// Response EMV data.
         /// </summary>
-        protected internal rE djc = new rE();
+        protected internal BitPad djc = new BitPad();
 
         /// <summary>
         /// Card.
@@ -79,22 +79,22 @@ namespace calvirix
         /// <summary>
         /// Name on card.
         /// </summary>
-        private rE cardholderName = new rE();
+        private BitPad cardholderName = new BitPad();
 
         /// <summary>
         /// Invoice number.
         /// </summary>
-        protected internal rE djf = new rE();
+        protected internal BitPad djf = new BitPad();
 
         /// <summary>
         /// Register number.
         /// </summary>
-        protected internal rE X = new rE();
+        protected internal BitPad X = new BitPad();
 
         /// <summary>
         /// Transaction amount.
         /// </summary>
-        protected internal rE djg = new rE();
+        protected internal BitPad djg = new BitPad();
 
         #endregion
         #region Public Constructors
@@ -363,7 +363,7 @@ namespace calvirix
             int result = 0;
 
             base.X.i();
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             Cu extDataParser = new Cu(null, new object());
             extDataParser.vD(true);

@@ -12,9 +12,9 @@ namespace calvirix
 	internal sealed class WWa : ZK
 	{
 		private Waa owner = null;
-		private rE apiVersion = new rE();
-		private rE batchSequenceNumber = new rE();
-		private rE merchantServiceNumber = new rE();
+		private BitPad apiVersion = new BitPad();
+		private BitPad batchSequenceNumber = new BitPad();
+		private BitPad merchantServiceNumber = new BitPad();
 		private Wbm detailRecords = new Wbm();
 		private WWE response = new WWE();
 		private int requestNumber;
@@ -156,7 +156,7 @@ namespace calvirix
 				Request(item, q(item), 1);
 				if (b.i() == 0 || b.F()[0] != 6) throw new ru(554, "Settlement record " + (i + 1) + " was not acknowledged by the host.");
 			}
-			rE trailer = new rE();
+			BitPad trailer = new BitPad();
 			trailer.k("G.96999");
 			trailer.p(batch.j().ToString().PadLeft(6, '0'));
 			trailer.m(total < 0 ? '-' : '0');

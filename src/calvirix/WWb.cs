@@ -35,11 +35,11 @@ namespace calvirix
         /// </summary>
         private int inquiryType;
 
-        private rE summaryBeginDate = new rE();
+        private BitPad summaryBeginDate = new BitPad();
 
-        private rE summaryEndDate = new rE();
+        private BitPad summaryEndDate = new BitPad();
 
-        private rE vendorNumber = new rE();
+        private BitPad vendorNumber = new BitPad();
 
         private Wbm setupFields = new Wbm();
 
@@ -211,7 +211,7 @@ namespace calvirix
         public int V()
         {
             int result = 0;
-            rE extData = new rE();
+            BitPad extData = new BitPad();
             ClearResults();
             vj(0);
             CheckCredentials();
@@ -236,7 +236,7 @@ namespace calvirix
         public int Ch()
         {
             int result = 0;
-            rE extData = new rE();
+            BitPad extData = new BitPad();
             ClearResults();
             vj(0);
             CheckCredentials();
@@ -272,7 +272,7 @@ namespace calvirix
         public int CF()
         {
             int result = 0;
-            rE extData = new rE();
+            BitPad extData = new BitPad();
             ClearResults();
             vj(0);
             CheckCredentials();
@@ -296,7 +296,7 @@ namespace calvirix
         public int CC()
         {
             int result = 0;
-            rE extData = new rE();
+            BitPad extData = new BitPad();
             ClearResults();
             vj(0);
             CheckCredentials();
@@ -344,7 +344,7 @@ namespace calvirix
             for (int count = X.cl(), i = 0; i < count; i++)
             {
                 WWJ row = new WWJ();
-                rE label = new rE();
+                BitPad label = new BitPad();
                 label.k(djr.F(X, "/Reporting/[%i]/PaymentType", i));
                 label.p(" - ");
                 label.p(djr.F(X, "/Reporting/[%i]/TransactionType", i));
@@ -418,7 +418,7 @@ namespace calvirix
             batchResponse.i(djr.L(X, "/Response/AuthCode"));
 
             Cu extDataParser = new Cu(null, new object());
-            rE extData = new rE();
+            BitPad extData = new BitPad();
             extDataParser.vD(true);
             extData.k("<ExtData>");
             extData.p(djr.L(X, "/Response/ExtData"));
@@ -454,14 +454,14 @@ namespace calvirix
     /// </summary>
     internal class WWP : System.ICloneable
     {
-        private rE approvalCode = new rE();
-        private rE batchNumber = new rE();
-        private rE code = new rE();
-        private rE message = new rE();
-        private rE messageDetail = new rE();
-        private rE netTransAmount = new rE();
+        private BitPad approvalCode = new BitPad();
+        private BitPad batchNumber = new BitPad();
+        private BitPad code = new BitPad();
+        private BitPad message = new BitPad();
+        private BitPad messageDetail = new BitPad();
+        private BitPad netTransAmount = new BitPad();
         private int netTransCount;
-        private rE settleDate = new rE();
+        private BitPad settleDate = new BitPad();
 
         public WWP()
         {
@@ -523,9 +523,9 @@ namespace calvirix
     internal sealed class WWr : System.ICloneable
     {
         private int saleCount;
-        private rE saleAmount = new rE();
+        private BitPad saleAmount = new BitPad();
         private int returnCount;
-        private rE returnAmount = new rE();
+        private BitPad returnAmount = new BitPad();
 
         public WWr()
         {

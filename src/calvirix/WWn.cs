@@ -8,26 +8,26 @@ namespace calvirix
 	internal class WWn: ICloneable
 	{
 		/// <summary>
-		/// MemberwiseClone copies the rE references, so a clone shares the same string buffers with
+		/// MemberwiseClone copies the BitPad references, so a clone shares the same string buffers with
 		/// its original; writing through one changes both.
 		/// </summary>
 		public virtual Object Clone()
 		{
 			return MemberwiseClone(); 
 		}
-		private rE aci = new rE();
-		private rE responseCode = new rE();
-		private rE approvalCode = new rE();
-		private rE extraField1 = new rE();
-		private rE extraField2 = new rE();
-		private rE extraField3 = new rE();
-		private rE responseText = new rE();
-		private rE transactionId = new rE();
-		private rE validationCode = new rE();
-		private rE approvedAmount = new rE();
-		private rE extraField4 = new rE();
-		private rE extraField5 = new rE();
-		private rE extraField6 = new rE();
+		private BitPad aci = new BitPad();
+		private BitPad responseCode = new BitPad();
+		private BitPad approvalCode = new BitPad();
+		private BitPad extraField1 = new BitPad();
+		private BitPad extraField2 = new BitPad();
+		private BitPad extraField3 = new BitPad();
+		private BitPad responseText = new BitPad();
+		private BitPad transactionId = new BitPad();
+		private BitPad validationCode = new BitPad();
+		private BitPad approvedAmount = new BitPad();
+		private BitPad extraField4 = new BitPad();
+		private BitPad extraField5 = new BitPad();
+		private BitPad extraField6 = new BitPad();
 		private int statusNumber;
 		private bool statusFlag = false;
 		public WWn()

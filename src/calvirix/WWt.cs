@@ -17,11 +17,11 @@ namespace calvirix
 
         private WWm response = new WWm();
 
-        private rE cashBackAmount = new rE();
+        private BitPad cashBackAmount = new BitPad();
 
-        private rE encryptedPin = new rE();
+        private BitPad encryptedPin = new BitPad();
 
-        private rE keySerialNumber = new rE();
+        private BitPad keySerialNumber = new BitPad();
 
         /// <summary>
         /// Errors and status reach the owner only when it is a Wab; with any other owner they are
@@ -184,7 +184,7 @@ namespace calvirix
             G.N();
             response.SN();
             ((WWC)this).X.i();
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             // Sale and Return need the card, Return and Sale also the amount. Inquiry needs the
             // card only, and a voucher sale is keyed from the voucher.

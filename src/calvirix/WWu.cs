@@ -23,21 +23,21 @@ namespace calvirix
         /// </summary>
         private int cardPresent;
 
-        private rE customerStreet = new rE();
+        private BitPad customerStreet = new BitPad();
 
-        private rE customerZip = new rE();
+        private BitPad customerZip = new BitPad();
 
-        private rE serverId = new rE();
+        private BitPad serverId = new BitPad();
 
         private WWq response = new WWq();
 
-        private rE tipAmount = new rE();
+        private BitPad tipAmount = new BitPad();
 
-        private rE customerId = new rE();
+        private BitPad customerId = new BitPad();
 
-        private rE taxAmount = new rE();
+        private BitPad taxAmount = new BitPad();
 
-        private rE poNumber = new rE();
+        private BitPad poNumber = new BitPad();
 
         #endregion
 
@@ -249,7 +249,7 @@ namespace calvirix
             int result = 0;
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             // Verify that a valid PNRef string has been specified, which is required for the capture.
             if (q(pnRef) == 0)
@@ -295,7 +295,7 @@ namespace calvirix
             int result = 0;
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
             this.vj(0);
 
             // Source 8 is rewritten to 4 on the card object itself, so every later read of the
@@ -363,7 +363,7 @@ namespace calvirix
             int result = 0;
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             vj(0);
 
@@ -408,7 +408,7 @@ namespace calvirix
             int result = 0;
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
             vj(0);
 
             if (djd == null)
@@ -528,7 +528,7 @@ namespace calvirix
             vj(0);
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             // The null test comes first so q never receives null.
             if ((pnRef == null) || (q(pnRef) == 0))
@@ -567,7 +567,7 @@ namespace calvirix
             this.vj(0);
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             if (djd == null)
                 throw new ru(593, "Card property cannot be null.");
@@ -621,7 +621,7 @@ namespace calvirix
         {
             int result = 0;
             this.vj(0);
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             if (djd == null)
                 throw new ru(593, "Card property cannot be null.");
@@ -663,7 +663,7 @@ namespace calvirix
             vj(0);
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             // The PNRef is checked before the gratuity, so with both missing the PNRef error is
             // the one thrown.
@@ -753,7 +753,7 @@ namespace calvirix
             int result = 0;
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
             vj(0);
 
             // The track is parsed once; h may throw on invalid data.
@@ -890,12 +890,12 @@ namespace calvirix
             vj(0);
 
             // Build the extended data value
-            rE extData = new rE();
+            BitPad extData = new BitPad();
 
             // Verify that a valid PNRef string has been specified.
             if (pnRef == null || q(pnRef) == 0)
             {
-                rE message = new rE();
+                BitPad message = new BitPad();
                 message.k("The PNRef parameter is required for ");
                 message.p(transType);
                 message.p(" transactions.");
@@ -927,7 +927,7 @@ namespace calvirix
         /// <summary>
         /// Appends the card present element to the extended data.
         /// </summary>
-        private int AppendPresentation(rE extData)
+        private int AppendPresentation(BitPad extData)
         {
             int result = 0;
 

@@ -42,7 +42,7 @@ namespace calvirix
 
         private WWO response = new WWO();
 
-        private rE cardTypeName = new rE();
+        private BitPad cardTypeName = new BitPad();
 
         #endregion
 
@@ -408,7 +408,7 @@ namespace calvirix
         /// </summary>
         public int qr()
         {
-            rE expiration = new rE();
+            BitPad expiration = new BitPad();
             int result = 0;
 
             this.vj(0);
@@ -442,7 +442,7 @@ namespace calvirix
         /// <summary>
         /// Writes the expiration date as MMYY.
         /// </summary>
-        private int FormatExpirationDate(int month, int year, rE target)
+        private int FormatExpirationDate(int month, int year, BitPad target)
         {
             // The month must be 1 to 12 before anything is written to target.
             if (month < 1 || month > 12)

@@ -11,13 +11,13 @@ namespace calvirix
 		private int numRetries;
 		private int retryInterval;
 		private Wan owner = null;
-		private rE primaryUrl = new rE();
-		private rE secondaryUrl = new rE();
-		private rE pingServiceId = new rE();
-		private rE transactionTimeMs = new rE();
+		private BitPad primaryUrl = new BitPad();
+		private BitPad secondaryUrl = new BitPad();
+		private BitPad pingServiceId = new BitPad();
+		private BitPad transactionTimeMs = new BitPad();
 		private rb serviceUrls = new rb();
-		public rE dgl = new rE();
-		private rE S { get { return statusCode; } }
+		public BitPad dgl = new BitPad();
+		private BitPad S { get { return statusCode; } }
 		/// <summary>
 		/// If the first argument is not a Wan, the callbacks below are dropped silently. Any ru
 		/// thrown while resetting defaults is swallowed, so construction always succeeds.
@@ -94,7 +94,7 @@ namespace calvirix
 		{
 			Sf();
 			this.Dq("Registering Merchant");
-			rE ac = new rE();
+			BitPad ac = new BitPad();
 			this.BuildRequest(ac, "Registration", "'http://www.datawire.net/xmldtd/srs.dtd'");
 			int ad = 0;
 			// With the defaults (20 tries, 2 s apart) a server that keeps answering Retry holds
@@ -108,7 +108,7 @@ namespace calvirix
 				this.Dq("Response received from server.");
 				if (base.k()) this.Dq(Y());
 				ad = ParseStatusCode();
-				rE af = new rE();
+				BitPad af = new BitPad();
 				switch (ad)
 				{
 				case 1:
@@ -168,9 +168,9 @@ namespace calvirix
 			this.Dq("Beginning Service Discovery.");
 			serviceUrls.e();
 			this.Dq("Checking url.");
-			rE ad = new rE();
+			BitPad ad = new BitPad();
 			ad.k(ac);
-			rE ae = new rE();
+			BitPad ae = new BitPad();
 			ae.k(base.V());
 			// For ServiceId "160" the URL is used unchanged. Otherwise the ServiceId is appended
 			// with exactly one '/', unless the URL already ends with it.
@@ -186,7 +186,7 @@ namespace calvirix
 					this.Dq("Appended ServiceId to url.");
 				} //end if
 			} //end if
-			rE af = new rE();
+			BitPad af = new BitPad();
 			af.k("Getting ");
 			af.p(ad.o());
 			this.Dq(af.o());
@@ -222,7 +222,7 @@ namespace calvirix
 		}
 		public int E(string ac)
 		{
-			rE ad = new rE();
+			BitPad ad = new BitPad();
 			ad.k("Pinging ");
 			ad.p(ac);
 			this.Dq(ad.o());
@@ -251,7 +251,7 @@ namespace calvirix
 		public int q(string ac, string ad, string ae)
 		{
 			Sf();
-			rE af = new rE();
+			BitPad af = new BitPad();
 			this.BuildRequest(af, ac, ae);
 			this.J(af);
 			this.Dq("Sending Request");
@@ -261,10 +261,10 @@ namespace calvirix
 			if (base.k()) this.Dq(Y());
 			return 0;
 		}
-		private int BuildRequest(rE ac, string ad, string ae)
+		private int BuildRequest(BitPad ac, string ad, string ae)
 		{
 			cwf.h(true);
-			rE af = new rE();
+			BitPad af = new BitPad();
 			af.k("Building ");
 			af.p(ad);
 			af.p(" packet.");
@@ -376,7 +376,7 @@ namespace calvirix
 				{
 					if (ac.e())
 					{
-						rE bc = new rE();
+						BitPad bc = new BitPad();
 						bc.j(cif);
 						bc.p(oI());
 						return bc.o();
@@ -386,7 +386,7 @@ namespace calvirix
 				{
 					if (ac.e())
 					{
-						rE bf = new rE();
+						BitPad bf = new BitPad();
 						bf.k(oz());
 						bf.q(rP.i);
 						bf.p(this.Wt());

@@ -8,7 +8,7 @@ namespace calvirix
     /// </summary>
     internal static class WbK
     {
-        public static int q(rE output, string tag, string value)
+        public static int q(BitPad output, string tag, string value)
         {
             output.p("<");
             output.p(tag);
@@ -20,7 +20,7 @@ namespace calvirix
             return 0;
         }
 
-        public static int h(rE output, string tag, int value)
+        public static int h(BitPad output, string tag, int value)
         {
             return q(output, tag, value.ToString(CultureInfo.InvariantCulture));
         }

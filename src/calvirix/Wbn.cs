@@ -40,7 +40,7 @@ namespace calvirix
         /// <summary>The value as an int (0 when it is empty or not a number).</summary>
         public int lq(string value)
         {
-            rE t = new rE();
+            BitPad t = new BitPad();
             t.k(value);
             return t.C();
         }
@@ -112,7 +112,7 @@ namespace calvirix
         // ---- checked setters ----
 
         /// <summary>Stores value in target after checking that it is at most max characters long.</summary>
-        public int m(rE target, string value, int max)
+        public int m(BitPad target, string value, int max)
         {
             value = value ?? "";
             Check(value, 0, max, 0);
@@ -120,7 +120,7 @@ namespace calvirix
         }
 
         /// <summary>Stores value after checking its length (at most max) and character class.</summary>
-        public int F(rE target, string value, int max, int kind)
+        public int F(BitPad target, string value, int max, int kind)
         {
             value = value ?? "";
             Check(value, 0, max, kind);
@@ -128,7 +128,7 @@ namespace calvirix
         }
 
         /// <summary>Stores value after checking its length (empty, or min to max) and character class.</summary>
-        public int n(rE target, string value, int min, int max, int kind)
+        public int n(BitPad target, string value, int min, int max, int kind)
         {
             value = value ?? "";
             Check(value, min, max, kind);
@@ -144,7 +144,7 @@ namespace calvirix
         }
 
         /// <summary>Stores the decimal text of value after checking that 0 &lt;= value &lt;= max.</summary>
-        public int V(rE target, int value, int max)
+        public int V(BitPad target, int value, int max)
         {
             if (value < 0 || value > max)
                 throw new ru(593, "Value out of range (0 to " + max + "): " + value);
@@ -152,13 +152,13 @@ namespace calvirix
         }
 
         /// <summary>Stores the decimal text of value after checking that it is at most max characters long.</summary>
-        public int i(rE target, long value, int max)
+        public int i(BitPad target, long value, int max)
         {
             return m(target, value.ToString(CultureInfo.InvariantCulture), max);
         }
 
         /// <summary>Stores the decimal text of value padded to width.</summary>
-        public int C(rE target, long value, int width, char pad, int mode)
+        public int C(BitPad target, long value, int width, char pad, int mode)
         {
             return target.k(Pad(value.ToString(CultureInfo.InvariantCulture), width, pad, mode));
         }
@@ -179,13 +179,13 @@ namespace calvirix
         }
 
         /// <summary>Stores value padded to width.</summary>
-        public int m(rE target, string value, int width, char pad, int mode)
+        public int m(BitPad target, string value, int width, char pad, int mode)
         {
             return target.k(Pad(value, width, pad, mode));
         }
 
         /// <summary>Copies value into target without the characters listed in remove.</summary>
-        public static int Z(rE target, string value, string remove)
+        public static int Z(BitPad target, string value, string remove)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char c in value ?? "")
@@ -273,7 +273,7 @@ namespace calvirix
         }
 
         /// <summary>Appends the buffer's text space-filled on the right to width.</summary>
-        public void w(Ju packet, rE value, int width)
+        public void w(Ju packet, BitPad value, int width)
         {
             packet.x(Pad(value.o(), width, ' ', 1));
         }
@@ -284,7 +284,7 @@ namespace calvirix
         }
 
         /// <summary>Appends an amount: '0'-filled on the left to width.</summary>
-        public void h(Ju packet, rE amount, int width)
+        public void h(Ju packet, BitPad amount, int width)
         {
             packet.x(Pad(amount.o(), width, '0', 2));
         }
@@ -294,12 +294,12 @@ namespace calvirix
             packet.x(Pad(value, width, pad, mode));
         }
 
-        public void h(Ju packet, rE value, int width, char pad, int mode)
+        public void h(Ju packet, BitPad value, int width, char pad, int mode)
         {
             packet.x(Pad(value.o(), width, pad, mode));
         }
 
-        public void h(Ju packet, rE value)
+        public void h(Ju packet, BitPad value)
         {
             packet.x(value.o());
         }
@@ -325,7 +325,7 @@ namespace calvirix
             string number = card.C() ?? "";
             if (number.Length == 0)
             {
-                rE track = new rE();
+                BitPad track = new BitPad();
                 J(card.p(), track);
                 int sep = track.qp('=');
                 if (sep < 0)
@@ -371,19 +371,19 @@ namespace calvirix
         }
 
         /// <summary>Track 1 data without its sentinels ('%' before, '?' and the LRC after).</summary>
-        public void s(string data, rE track)
+        public void s(string data, BitPad track)
         {
             track.k(StripTrack(data, '%'));
         }
 
         /// <summary>Track 2 data without its sentinels (';' before, '?' and the LRC after).</summary>
-        public void J(string data, rE track)
+        public void J(string data, BitPad track)
         {
             track.k(StripTrack(data, ';'));
         }
 
         /// <summary>The account number of track 1 data (between the format code and the first '^'), into number.</summary>
-        public void g(rE number, string data)
+        public void g(BitPad number, string data)
         {
             s(data, number);
             int sep = number.qp('^');
@@ -391,7 +391,7 @@ namespace calvirix
         }
 
         /// <summary>The account number of track 2 data (before the '='), into number.</summary>
-        public void w(rE number, string data)
+        public void w(BitPad number, string data)
         {
             J(data, number);
             int sep = number.qp('=');
@@ -411,7 +411,7 @@ namespace calvirix
         // ---- XML elements ----
 
         /// <summary>Appends &lt;tag&gt;value&lt;/tag&gt; and a line feed, the value XML-escaped.</summary>
-        public void J(rE output, string tag, string value)
+        public void J(BitPad output, string tag, string value)
         {
             value = value ?? "";
             if (skipEmpty && value.Length == 0)
@@ -426,7 +426,7 @@ namespace calvirix
         }
 
         /// <summary>Like J; with always set the element is written even when empty elements are skipped.</summary>
-        public void u(rE output, string tag, string value, bool always)
+        public void u(BitPad output, string tag, string value, bool always)
         {
             bool skip = skipEmpty;
             if (always)
@@ -435,12 +435,12 @@ namespace calvirix
             skipEmpty = skip;
         }
 
-        public void a(rE output, string tag, rE value)
+        public void a(BitPad output, string tag, BitPad value)
         {
             J(output, tag, value.o());
         }
 
-        public void Q(rE output, string tag, int value)
+        public void Q(BitPad output, string tag, int value)
         {
             J(output, tag, value.ToString(CultureInfo.InvariantCulture));
         }

@@ -27,11 +27,11 @@ namespace calvirix
 		{
 			
 			Wby copy = (Wby)this.MemberwiseClone();
-			copy.cvvData = new rE();
+			copy.cvvData = new BitPad();
 			copy.cvvData.k(cvvData.o());
-			copy.trackData = new rE();
+			copy.trackData = new BitPad();
 			copy.trackData.k(trackData.o());
-			copy.cardNumberData = new rE();
+			copy.cardNumberData = new BitPad();
 			copy.cardNumberData.k(cardNumberData.o());
 			return ((System.Object)copy);
 		}
@@ -41,15 +41,15 @@ namespace calvirix
 		{
 		}
 		
-		protected internal rE cvvData = new rE();
+		protected internal BitPad cvvData = new BitPad();
 		
-		private rE trackData = new rE();
+		private BitPad trackData = new BitPad();
 		
-		protected internal rE cardNumberData = new rE();
+		protected internal BitPad cardNumberData = new BitPad();
 		
-		internal rE dateBuffer = new rE();
+		internal BitPad dateBuffer = new BitPad();
 		
-		internal rE fullDateBuffer = new rE();
+		internal BitPad fullDateBuffer = new BitPad();
 		
         public Wby(string cardNumber, int month, int year):base(new object())
 		{
@@ -261,7 +261,7 @@ namespace calvirix
 			else
 			{
 				
-				rE data = new rE();
+				BitPad data = new BitPad();
 				
 				data.k(value);
 				
@@ -317,7 +317,7 @@ namespace calvirix
 						if (!(separator == - 1))
 						{
 							
-							rE trimmed = new rE();
+							BitPad trimmed = new BitPad();
 							
 							for (int i = 0; i < separator; i++)
 							{

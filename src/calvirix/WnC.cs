@@ -552,7 +552,7 @@ namespace calvirix
     /// </summary>
     public string oY()
     {
-      rE c = new rE();
+      BitPad c = new BitPad();
       data.tE(c);
       return c.o();
     }

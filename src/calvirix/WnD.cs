@@ -7,8 +7,8 @@ namespace calvirix
 		private WEa owner;
 		private int recordCount;
 		private int resultCount;
-		private rE requestFilter = new rE();
-		private rE requestedTransactionCount = new rE();
+		private BitPad requestFilter = new BitPad();
+		private BitPad requestedTransactionCount = new BitPad();
 		private WnJ batchSummary = new WnJ();
 		private Wbm summaryItems = new Wbm();
 		private Wbm transactionItems = new Wbm();
@@ -120,7 +120,7 @@ namespace calvirix
 		public int C()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			// Each batch request throws 593 when GenKey is empty, before any field is written.
 			if (q(x()) == 0) throw new ru(593, "A GenKey value must be specified.");
 			WbK.q(request, "A1", base.g());
@@ -140,7 +140,7 @@ namespace calvirix
 		public int k()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (q(x()) == 0) throw new ru(593, "A GenKey value must be specified.");
 			WbK.q(request, "A1", base.g());
 			WbK.q(request, "A3", x());
@@ -164,7 +164,7 @@ namespace calvirix
 		public int n()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (q(x()) == 0) throw new ru(593, "A GenKey value must be specified.");
 			WbK.q(request, "A1", base.g());
 			WbK.q(request, "A3", x());
@@ -201,7 +201,7 @@ namespace calvirix
 		{
 			int result = 0;
 			int index = 1;
-			rE path = new rE();
+			BitPad path = new BitPad();
 			path.k("A330");
 			path.p("[");
 			path.w(index);
@@ -209,7 +209,7 @@ namespace calvirix
 			while (oe(path.o()))
 			{
 				Wni item = new Wni();
-				rE fieldPath = new rE();
+				BitPad fieldPath = new BitPad();
 				fieldPath.k(path.o());
 				fieldPath.p("/");
 				fieldPath.p("B1");
@@ -258,7 +258,7 @@ namespace calvirix
 		{
 			int result = 0;
 			int index = 1;
-			rE path = new rE();
+			BitPad path = new BitPad();
 			path.k("A325");
 			path.p("[");
 			path.w(index);
@@ -266,7 +266,7 @@ namespace calvirix
 			while (oe(path.o()))
 			{
 				WnZ item = new WnZ();
-				rE fieldPath = new rE();
+				BitPad fieldPath = new BitPad();
 				fieldPath.k(path.o());
 				fieldPath.p("/");
 				fieldPath.p("B1");
@@ -296,9 +296,9 @@ namespace calvirix
 
 	sealed class WnJ : WFb
 	{
-		private rE summaryText = new rE();
-		private rE detailText = new rE();
-		private rE statusText = new rE();
+		private BitPad summaryText = new BitPad();
+		private BitPad detailText = new BitPad();
+		private BitPad statusText = new BitPad();
 
 		/// <summary>
 		/// A new summary starts with its three text fields and the base fields cleared.
@@ -358,8 +358,8 @@ namespace calvirix
 			return MemberwiseClone();
 		}
 
-		private rE description = new rE();
-		private rE type = new rE();
+		private BitPad description = new BitPad();
+		private BitPad type = new BitPad();
 		private int count = 0;
 		private int amount = 0;
 
@@ -424,10 +424,10 @@ namespace calvirix
 	{
 		private WEE owner;
 		private int transactionType;
-		private rE secondaryReferenceId = new rE();
-		private rE referenceId = new rE();
-		private rE voucherApprovalCode = new rE();
-		private rE voucherNumber = new rE();
+		private BitPad secondaryReferenceId = new BitPad();
+		private BitPad referenceId = new BitPad();
+		private BitPad voucherApprovalCode = new BitPad();
+		private BitPad voucherNumber = new BitPad();
 
 		public WFG(object owner, object context) : base(owner, context)
 		{
@@ -531,7 +531,7 @@ namespace calvirix
 		public int g()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (!(dxo.C() > 0)) throw new ru(593, "You must send a TransactionAmount that is greater than 0.");
 			p(false);
 			this.L(request, "10");
@@ -542,7 +542,7 @@ namespace calvirix
 		public int L()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			p(false);
 			this.L(request, "14");
 			M(request);
@@ -552,7 +552,7 @@ namespace calvirix
 		public int R()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			// Withdrawals are rejected unless TransactionType is 1, and the amount check follows
 			// that test.
 			if (B() != 1) throw new ru(593, "Withdrawals are only available for the CashBenefit PaymentType.");
@@ -566,7 +566,7 @@ namespace calvirix
 		public int d()
 		{
 			int result = 0;
-			rE request = new rE();
+			BitPad request = new BitPad();
 			if (!(dxo.C() > 0)) throw new ru(593, "You must send a TransactionAmount that is greater than 0.");
 			p(false);
 			this.L(request, "13");
@@ -574,7 +574,7 @@ namespace calvirix
 			return result;
 		}
 
-		protected internal int L(rE request, string transactionCode)
+		protected internal int L(BitPad request, string transactionCode)
 		{
 			int result = 0;
 			WbK.q(request, "A1", ((WFy)this).g());
@@ -613,7 +613,7 @@ namespace calvirix
 			return result;
 		}
 
-		protected internal int E(rE request)
+		protected internal int E(BitPad request)
 		{
 			int result = 0;
 			WbF cardInfo = new WbF();
@@ -660,7 +660,7 @@ namespace calvirix
 			return result;
 		}
 
-		protected internal int T(rE request)
+		protected internal int T(BitPad request)
 		{
 			int result = 0;
 			// When iC() is non-empty it is wrapped in "A106" and the card data moves to the
@@ -700,7 +700,7 @@ namespace calvirix
 					WbK.q(request, "A26", t.F());
 				}
 				break;
-			// Entry sources other than 1, 2 or 3 throw here, whereas E(rE) falls back to entry
+			// Entry sources other than 1, 2 or 3 throw here, whereas E(BitPad) falls back to entry
 			// mode "0" for them, so E must not be relied on to reject them.
 			default:
 				throw new ru(593, "Unsupported EntryDataSource.");
@@ -723,7 +723,7 @@ namespace calvirix
 			return "F";
 		}
 
-		protected internal override int ct(rE request)
+		protected internal override int ct(BitPad request)
 		{
 			int result = 0;
 			// Type 0 passes "98" and any other type passes "96", always with "01".

@@ -11,7 +11,7 @@ namespace calvirix
 /// </summary>
 internal class WnF : WyZ
    {
-    private rE batchCode = new rE();    
+    private BitPad batchCode = new BitPad();    
     private int inquiryType;
         
     internal Wbm G = new Wbm();
@@ -234,7 +234,7 @@ internal class WnF : WyZ
         if (data == null || data.Length == 0) 
             return 0;
         
-        rE response = new rE();
+        BitPad response = new BitPad();
         
         response.k(data);
         

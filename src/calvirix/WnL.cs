@@ -6,15 +6,15 @@ namespace calvirix
     /// </summary>
     internal class WnL : WFZ
     {
-        private rE balance = new rE();
+        private BitPad balance = new BitPad();
 
-        private rE reference = new rE();
+        private BitPad reference = new BitPad();
 
-        private rE indicator = new rE();
+        private BitPad indicator = new BitPad();
 
-        private rE network = new rE();
+        private BitPad network = new BitPad();
 
-        private rE approval = new rE();
+        private BitPad approval = new BitPad();
 
         /// <summary>
         /// Y runs in the constructor, so every field starts empty before Wnu.V fills it.

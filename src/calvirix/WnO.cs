@@ -7,9 +7,9 @@ namespace calvirix
   internal sealed class WnO : WFW
   {
     private WEK owner;
-    private rE originalAmount = new rE();
-    private rE a68Value = new rE();
-    private rE retrievalNumber = new rE();
+    private BitPad originalAmount = new BitPad();
+    private BitPad a68Value = new BitPad();
+    private BitPad retrievalNumber = new BitPad();
 
     // The start values Tsyshcadjustment gives the engine's capture mode, goods indicator and SSL
     // provider.
@@ -81,7 +81,7 @@ namespace calvirix
     /// </summary>
     public int x()
     {
-      rE request = new rE();
+      BitPad request = new BitPad();
       if (q(M()) == 0 && R() == 0)
       {
         throw new ru(593, "You must specify the RetrievalNumber or TransactionNumber of the transaction you want to adjust.");

@@ -12,10 +12,10 @@ namespace calvirix
 /// </summary>
 internal sealed class WnP : WnL
    {
-    private rE account96Amount01 = new rE();
-    private rE account96Amount02 = new rE();
-    private rE account98Amount01 = new rE();
-    private rE account98Amount02 = new rE();
+    private BitPad account96Amount01 = new BitPad();
+    private BitPad account96Amount02 = new BitPad();
+    private BitPad account98Amount01 = new BitPad();
+    private BitPad account98Amount02 = new BitPad();
     
     public WnP()
        {this.n();}

@@ -14,14 +14,14 @@ internal sealed class WnW : System.ICloneable
    {
     
     /// <summary>
-    /// The shallow copy shares the inner rE with the source.
+    /// The shallow copy shares the inner BitPad with the source.
     /// </summary>
     public object Clone()
        {
         return MemberwiseClone();
        }
     
-    private rE text = new rE();
+    private BitPad text = new BitPad();
     
     public WnW() {}
     

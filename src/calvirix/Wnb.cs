@@ -15,22 +15,22 @@ internal sealed class Wnb : Wnu
    {
     private WEG eventSink;
     
-    private rE debitData1 = new rE();
-    private rE debitData2 = new rE();
-    private rE debitData3 = new rE();
-    private rE debitData4 = new rE();
-    private rE debitData5 = new rE();
-    private rE primaryAmount = new rE();
-    private rE secondaryAmount = new rE();
+    private BitPad debitData1 = new BitPad();
+    private BitPad debitData2 = new BitPad();
+    private BitPad debitData3 = new BitPad();
+    private BitPad debitData4 = new BitPad();
+    private BitPad debitData5 = new BitPad();
+    private BitPad primaryAmount = new BitPad();
+    private BitPad secondaryAmount = new BitPad();
     
     private rb amountTypes = new rb();
     private rb accountTypes = new rb();
     private rb amounts = new rb();
     
-    private rE account96Amount01 = new rE();
-    private rE account96Amount02 = new rE();
-    private rE account98Amount01 = new rE();
-    private rE account98Amount02 = new rE();
+    private BitPad account96Amount01 = new BitPad();
+    private BitPad account96Amount02 = new BitPad();
+    private BitPad account98Amount01 = new BitPad();
+    private BitPad account98Amount02 = new BitPad();
     
     public Wnb(object owner, object context) : base(owner, context)
        {
@@ -388,7 +388,7 @@ internal sealed class Wnb : Wnu
                 // A "022" block holds four entries; after each amount type comes one skipped
                 // field, then an optional sign field, then the amount, then the next entry's
                 // account type.
-                rE amount = new rE();
+                BitPad amount = new BitPad();
                 
                 accountTypes.C(0, field.Z(3));
                 

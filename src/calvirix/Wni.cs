@@ -5,15 +5,15 @@ namespace calvirix
   /// </summary>
   internal class Wni : System.ICloneable
   {
-    private rE text1 = new rE();
+    private BitPad text1 = new BitPad();
 
-    private rE text2 = new rE();
+    private BitPad text2 = new BitPad();
 
-    private rE text3 = new rE();
+    private BitPad text3 = new BitPad();
 
-    private rE text4 = new rE();
+    private BitPad text4 = new BitPad();
 
-    private rE text5 = new rE();
+    private BitPad text5 = new BitPad();
 
     private int number1;
 
@@ -109,7 +109,7 @@ namespace calvirix
     }
 
     /// <summary>
-    /// Shallow copy: the rE fields are shared with the clone, so a setter on either copy changes
+    /// Shallow copy: the BitPad fields are shared with the clone, so a setter on either copy changes
     /// both.
     /// </summary>
     public virtual object Clone()

@@ -1197,7 +1197,7 @@ namespace calvirix
         /// <summary>
         /// Writes the detail aggregate into ac.
         /// </summary>
-        public int tE(rE ac)
+        public int tE(BitPad ac)
         {
             StringBuilder text = new StringBuilder();
             foreach (KeyValuePair<string, string> field in f)
@@ -1394,7 +1394,7 @@ namespace calvirix
         /// <summary>
         /// Special condition "C": cash disbursement.
         /// </summary>
-        public static bool tz(rE ac)
+        public static bool tz(BitPad ac)
         {
             return ac.o() == "C";
         }
@@ -1402,7 +1402,7 @@ namespace calvirix
         /// <summary>
         /// Special condition "Q": quasi-cash.
         /// </summary>
-        public static bool JY(rE ac)
+        public static bool JY(BitPad ac)
         {
             return ac.o() == "Q";
         }
@@ -1410,7 +1410,7 @@ namespace calvirix
         /// <summary>
         /// Any special condition that is not cash or quasi-cash is sent in group 018.
         /// </summary>
-        public static bool Jh(rE ac)
+        public static bool Jh(BitPad ac)
         {
             return ac.o().Length > 0 && !tz(ac) && !JY(ac);
         }

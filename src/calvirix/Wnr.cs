@@ -16,7 +16,7 @@ internal sealed class Wnr : System.ICloneable
     
     internal int dsy;
     internal long dsz;
-    public rE dta = new rE();
+    public BitPad dta = new BitPad();
     
     internal Wnr()
        {

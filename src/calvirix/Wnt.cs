@@ -29,121 +29,121 @@ namespace calvirix
 		private bool dun;
 		protected internal Wby dtb = new Wby();
 		public Ju dtc = new Ju();
-		protected internal rE dtf = new rE();
-		protected internal rE C = new rE();
-		protected internal rE m = new rE();
-		protected internal rE dtg = new rE();
-		protected internal rE r = new rE();
-		protected internal rE dth = new rE();
-		protected internal rE dti = new rE();
-		protected internal rE dtj = new rE();
-		protected internal rE e = new rE();
-		public rE P = new rE();
-		public rE dtk = new rE();
-		public rE dtl = new rE();
-		public rE dtm = new rE();
-		public rE dtD = new rE();
-		public rE dtn = new rE();
-		public rE Q = new rE();
-		public rE U = new rE();
-		public rE dtB = new rE();
-		public rE dto = new rE();
-		public rE dtp = new rE();
-		private rE K = new rE();
-		private rE V = new rE();
-		private rE dtv = new rE();
-		private rE S = new rE();
-		private rE dtw = new rE();
-		private rE dtx = new rE();
-		private rE CF = new rE();
-		private rE CC = new rE();
-		private rE Cm = new rE();
-		private rE Ch = new rE();
-		private rE Cr = new rE();
-		private rE CL = new rE();
-		private rE Cn = new rE();
-		private rE CT = new rE();
-		private rE Ce = new rE();
-		protected internal rE CP = new rE();
-		protected internal rE CI = new rE();
-		protected internal rE CJ = new rE();
-		protected internal rE Cg = new rE();
-		protected internal rE CD = new rE();
-		protected internal rE CY = new rE();
-		protected internal rE CQ = new rE();
-		protected internal rE CU = new rE();
-		protected internal rE Cb = new rE();
-		protected internal rE Cw = new rE();
-		protected internal rE Cx = new rE();
-		protected internal rE CK = new rE();
-		protected internal rE CV = new rE();
-		protected internal rE Co = new rE();
-		protected internal rE CS = new rE();
-		protected internal rE CA = new rE();
-		protected internal rE Cz = new rE();
-		protected internal rE mF = new rE();
-		protected internal rE mC = new rE();
-		protected internal rE mm = new rE();
-		protected internal rE mh = new rE();
-		protected internal rE mr = new rE();
-		protected internal rE mL = new rE();
-		protected internal rE mn = new rE();
-		protected internal rE mT = new rE();
-		protected internal rE me = new rE();
-		protected internal rE mP = new rE();
-		protected internal rE mI = new rE();
-		protected internal rE mJ = new rE();
-		protected internal rE mg = new rE();
-		protected internal rE mD = new rE();
-		protected internal rE mY = new rE();
-		protected internal rE mQ = new rE();
+		protected internal BitPad dtf = new BitPad();
+		protected internal BitPad C = new BitPad();
+		protected internal BitPad m = new BitPad();
+		protected internal BitPad dtg = new BitPad();
+		protected internal BitPad r = new BitPad();
+		protected internal BitPad dth = new BitPad();
+		protected internal BitPad dti = new BitPad();
+		protected internal BitPad dtj = new BitPad();
+		protected internal BitPad e = new BitPad();
+		public BitPad P = new BitPad();
+		public BitPad dtk = new BitPad();
+		public BitPad dtl = new BitPad();
+		public BitPad dtm = new BitPad();
+		public BitPad dtD = new BitPad();
+		public BitPad dtn = new BitPad();
+		public BitPad Q = new BitPad();
+		public BitPad U = new BitPad();
+		public BitPad dtB = new BitPad();
+		public BitPad dto = new BitPad();
+		public BitPad dtp = new BitPad();
+		private BitPad K = new BitPad();
+		private BitPad V = new BitPad();
+		private BitPad dtv = new BitPad();
+		private BitPad S = new BitPad();
+		private BitPad dtw = new BitPad();
+		private BitPad dtx = new BitPad();
+		private BitPad CF = new BitPad();
+		private BitPad CC = new BitPad();
+		private BitPad Cm = new BitPad();
+		private BitPad Ch = new BitPad();
+		private BitPad Cr = new BitPad();
+		private BitPad CL = new BitPad();
+		private BitPad Cn = new BitPad();
+		private BitPad CT = new BitPad();
+		private BitPad Ce = new BitPad();
+		protected internal BitPad CP = new BitPad();
+		protected internal BitPad CI = new BitPad();
+		protected internal BitPad CJ = new BitPad();
+		protected internal BitPad Cg = new BitPad();
+		protected internal BitPad CD = new BitPad();
+		protected internal BitPad CY = new BitPad();
+		protected internal BitPad CQ = new BitPad();
+		protected internal BitPad CU = new BitPad();
+		protected internal BitPad Cb = new BitPad();
+		protected internal BitPad Cw = new BitPad();
+		protected internal BitPad Cx = new BitPad();
+		protected internal BitPad CK = new BitPad();
+		protected internal BitPad CV = new BitPad();
+		protected internal BitPad Co = new BitPad();
+		protected internal BitPad CS = new BitPad();
+		protected internal BitPad CA = new BitPad();
+		protected internal BitPad Cz = new BitPad();
+		protected internal BitPad mF = new BitPad();
+		protected internal BitPad mC = new BitPad();
+		protected internal BitPad mm = new BitPad();
+		protected internal BitPad mh = new BitPad();
+		protected internal BitPad mr = new BitPad();
+		protected internal BitPad mL = new BitPad();
+		protected internal BitPad mn = new BitPad();
+		protected internal BitPad mT = new BitPad();
+		protected internal BitPad me = new BitPad();
+		protected internal BitPad mP = new BitPad();
+		protected internal BitPad mI = new BitPad();
+		protected internal BitPad mJ = new BitPad();
+		protected internal BitPad mg = new BitPad();
+		protected internal BitPad mD = new BitPad();
+		protected internal BitPad mY = new BitPad();
+		protected internal BitPad mQ = new BitPad();
 		protected internal Wbm duf = new Wbm();
-		protected internal rE mU = new rE();
-		protected internal rE mb = new rE();
-		protected internal rE mw = new rE();
-		protected internal rE mx = new rE();
-		protected internal rE mK = new rE();
-		protected internal rE mV = new rE();
+		protected internal BitPad mU = new BitPad();
+		protected internal BitPad mb = new BitPad();
+		protected internal BitPad mw = new BitPad();
+		protected internal BitPad mx = new BitPad();
+		protected internal BitPad mK = new BitPad();
+		protected internal BitPad mV = new BitPad();
 		private rb dug = new rb();
 		private rb duh = new rb();
 		private rb dui = new rb();
 		private rb duj = new rb();
 		private Ju duk = new Ju();
-		private rE mo = new rE();
-		protected internal rE mS = new rE();
-		protected internal rE mA = new rE();
-		private rE mz = new rE();
-		private rE hF = new rE();
-		private rE hC = new rE();
-		private rE hm = new rE();
-		private rE hh = new rE();
-		private rE hr = new rE();
-		private rE hL = new rE();
-		private rE hn = new rE();
-		private rE hT = new rE();
-		private rE he = new rE();
-		private rE hP = new rE();
-		private rE hI = new rE();
-		private rE hJ = new rE();
-		private rE hg = new rE();
-		private rE hD = new rE();
-		private rE hY = new rE();
-		private rE hQ = new rE();
-		private rE hU = new rE();
-		protected internal rE hb = new rE();
-		protected internal rE hw = new rE();
-		protected internal rE hx = new rE();
-		private rE hK = new rE();
-		private rE hV = new rE();
-		private rE ho = new rE();
-		protected internal rE hS = new rE();
-		protected internal rE hA = new rE();
-		protected internal rE hz = new rE();
-		protected internal rE rF = new rE();
-		protected internal rE rC = new rE();
-		protected internal rE rm = new rE();
-		protected internal rE rh = new rE();
-		protected internal rE rr = new rE();
+		private BitPad mo = new BitPad();
+		protected internal BitPad mS = new BitPad();
+		protected internal BitPad mA = new BitPad();
+		private BitPad mz = new BitPad();
+		private BitPad hF = new BitPad();
+		private BitPad hC = new BitPad();
+		private BitPad hm = new BitPad();
+		private BitPad hh = new BitPad();
+		private BitPad hr = new BitPad();
+		private BitPad hL = new BitPad();
+		private BitPad hn = new BitPad();
+		private BitPad hT = new BitPad();
+		private BitPad he = new BitPad();
+		private BitPad hP = new BitPad();
+		private BitPad hI = new BitPad();
+		private BitPad hJ = new BitPad();
+		private BitPad hg = new BitPad();
+		private BitPad hD = new BitPad();
+		private BitPad hY = new BitPad();
+		private BitPad hQ = new BitPad();
+		private BitPad hU = new BitPad();
+		protected internal BitPad hb = new BitPad();
+		protected internal BitPad hw = new BitPad();
+		protected internal BitPad hx = new BitPad();
+		private BitPad hK = new BitPad();
+		private BitPad hV = new BitPad();
+		private BitPad ho = new BitPad();
+		protected internal BitPad hS = new BitPad();
+		protected internal BitPad hA = new BitPad();
+		protected internal BitPad hz = new BitPad();
+		protected internal BitPad rF = new BitPad();
+		protected internal BitPad rC = new BitPad();
+		protected internal BitPad rm = new BitPad();
+		protected internal BitPad rh = new BitPad();
+		protected internal BitPad rr = new BitPad();
 		public Wnt(object ac, object ad) : base(ac, ad)
 		{
 			dus = false;
@@ -316,7 +316,7 @@ namespace calvirix
 		/// </summary>
 		public int R(string ac)
 		{
-			rE ad = new rE();
+			BitPad ad = new BitPad();
 			WbF ae = new WbF();
 			Wbn.Z(ad, ac, " -");
 			return O(dtk, ad.o(), 9, 1);
@@ -970,7 +970,7 @@ namespace calvirix
 		public int g(int ac, string ad, int ae, int af)
 		{
 			int ag = 0;
-			rE ak = new rE();
+			BitPad ak = new BitPad();
 			Ju al = new Ju();
 			Wbn aw = new Wbn();
 			JL ax = new JL();
@@ -1595,7 +1595,7 @@ namespace calvirix
 			mS.N();
 			mA.N();
 			Wnq ad = new Wnq();
-			rE ae = new rE();
+			BitPad ae = new BitPad();
 			if (q(Mv()) > 0)
 			{
 				ae.p("ADT=");
@@ -1827,7 +1827,7 @@ namespace calvirix
 				
 			}
 			
-			rE dr = new rE();
+			BitPad dr = new BitPad();
 			dr.k(cS());
 			if (dr.J() == 0)
 			{
@@ -1953,10 +1953,10 @@ namespace calvirix
 			// manual (case 2).
 			if (br() != 1 || bw() <= 0)
 			{
-				rE es = new rE();
-				rE et = new rE();
-				rE eu = new rE();
-				rE ev = new rE();
+				BitPad es = new BitPad();
+				BitPad et = new BitPad();
+				BitPad eu = new BitPad();
+				BitPad ev = new BitPad();
 				et.k(dtb.p());
 				int ew = dtb.g();
 				switch (ew)
@@ -2912,13 +2912,13 @@ namespace calvirix
 								break;
 							}
 							ad += 3;
-							rE cq = new rE();
+							BitPad cq = new BitPad();
 							cq.k(ac.Z(ad));
 							cq.E(0, 2);
 							if (cq.o() == "01" || cq.o() == "02" || cq.o() == "10" || cq.o() == "80")
 							{
 								ad += 7;
-								rE cx = new rE();
+								BitPad cx = new BitPad();
 								cx.k("");
 								int cy = 12;
 								ad += 2;
@@ -3169,7 +3169,7 @@ namespace calvirix
 			return 0;
 		}
 		
-		public int F(rE ac, string ad, int ae)
+		public int F(BitPad ac, string ad, int ae)
 		{
 			int af = 0;
 			ac.N();
@@ -3585,7 +3585,7 @@ namespace calvirix
 				bool cx = (bg() == 4 && vv() == "N" && (vo() == "2" || vo() == "3")) || ((ad == 1 || ad == 7) && dul && BH().Length <= 0);
 				if (!cx)
 				{
-					rE cz = new rE();
+					BitPad cz = new BitPad();
 					if (br() == 0 && BH().Length > 0)
 						cz.k("   ");
 					else
@@ -3980,7 +3980,7 @@ namespace calvirix
 					throw new ru(593, "LocationDetailRegion cannot be greater than 3 bytes long.");
 				if (FH().Length != 3)
 					throw new ru(593, "LocationDetailCountry must be 3 bytes long.");
-				rE ie = new rE();
+				BitPad ie = new BitPad();
 				dtc.x("063");
 				duA.u(dtc, FR());
 				duA.i(dtc, (byte) (28));
@@ -4312,7 +4312,7 @@ namespace calvirix
 		protected internal int od()
 		{
 			int ac = 0;
-			rE ad = new rE();
+			BitPad ad = new BitPad();
 			dug.e();
 			dug.F(12);
 			if (jZ(0).Length == 0)
@@ -4346,8 +4346,8 @@ namespace calvirix
 			{
 				JL cj = new JL();
 				cj.T(ae.F(), "=");
-				rE cm = new rE();
-				rE co = new rE();
+				BitPad cm = new BitPad();
+				BitPad co = new BitPad();
 				cm.k(cj.F());
 				cm.F();
 				co.k(cj.F());
@@ -4431,7 +4431,7 @@ namespace calvirix
 		protected internal int oU()
 		{
 			int ac = 0;
-			rE ad = new rE();
+			BitPad ad = new BitPad();
 			JL ae = new JL();
 			ae.T(Cm.o(), "|");
 			ae.F(true);
@@ -4439,8 +4439,8 @@ namespace calvirix
 			{
 				JL af = new JL();
 				af.T(ae.F(), "=");
-				rE ag = new rE();
-				rE ak = new rE();
+				BitPad ag = new BitPad();
+				BitPad ak = new BitPad();
 				ag.k(af.F());
 				ag.F();
 				ak.k(af.F());
@@ -4501,7 +4501,7 @@ namespace calvirix
 		protected internal int oT()
 		{
 			int ac = 0;
-			rE ad = new rE();
+			BitPad ad = new BitPad();
 			JL ae = new JL();
 			ae.T(Ch.o(), "|");
 			ae.F(true);
@@ -4510,8 +4510,8 @@ namespace calvirix
 			{
 				JL ak = new JL();
 				ak.T(ae.F(), "=");
-				rE al = new rE();
-				rE aw = new rE();
+				BitPad al = new BitPad();
+				BitPad aw = new BitPad();
 				al.k(ak.F());
 				al.F();
 				aw.k(ak.F());
@@ -4614,7 +4614,7 @@ namespace calvirix
 		protected internal int oA()
 		{
 			int ac = 0;
-			rE ad = new rE();
+			BitPad ad = new BitPad();
 			JL ae = new JL();
 			ae.T(Cr.o(), "|");
 			ae.F(true);
@@ -4622,8 +4622,8 @@ namespace calvirix
 			{
 				JL af = new JL();
 				af.T(ae.F(), "=");
-				rE ag = new rE();
-				rE ak = new rE();
+				BitPad ag = new BitPad();
+				BitPad ak = new BitPad();
 				ag.k(af.F());
 				ag.F();
 				ak.k(af.F());
@@ -4649,7 +4649,7 @@ namespace calvirix
 		/// 9-character value is left empty. A shorter numeric value becomes D plus zero padding.
 		/// For example, "150" becomes "D00000150". More than 9 characters throws.
 		/// </summary>
-		protected internal int s(rE ac, string ad)
+		protected internal int s(BitPad ac, string ad)
 		{
 			int ae = 0;
 			ac.N();

@@ -18,53 +18,53 @@ namespace calvirix
 
         public bool dvi = false;
 
-        public rE dvT = new rE();
+        public BitPad dvT = new BitPad();
 
-        public rE dvB = new rE();
+        public BitPad dvB = new BitPad();
 
-        public rE duz = new rE();
+        public BitPad duz = new BitPad();
 
-        public rE dva = new rE();
+        public BitPad dva = new BitPad();
 
-        public rE dvb = new rE();
+        public BitPad dvb = new BitPad();
 
-        public rE X = new rE();
+        public BitPad X = new BitPad();
 
-        public rE dvc = new rE();
+        public BitPad dvc = new BitPad();
 
-        public rE dvd = new rE();
+        public BitPad dvd = new BitPad();
 
-        public rE dvD = new rE();
+        public BitPad dvD = new BitPad();
 
-        public rE r = new rE();
+        public BitPad r = new BitPad();
 
-        public rE dve = new rE();
+        public BitPad dve = new BitPad();
 
-        public rE c = new rE();
+        public BitPad c = new BitPad();
 
-        public rE dvg = new rE();
+        public BitPad dvg = new BitPad();
 
-        private rE localTransactionDate = new rE();
+        private BitPad localTransactionDate = new BitPad();
 
-        private rE localTransactionTime = new rE();
+        private BitPad localTransactionTime = new BitPad();
 
-        private rE localRetrievalNumber = new rE();
+        private BitPad localRetrievalNumber = new BitPad();
 
-        private rE hostData = new rE();
+        private BitPad hostData = new BitPad();
 
-        private rE responseTrace = new rE();
+        private BitPad responseTrace = new BitPad();
 
-        private rE responseReference = new rE();
+        private BitPad responseReference = new BitPad();
 
-        private rE responseApproval = new rE();
+        private BitPad responseApproval = new BitPad();
 
-        private rE responseIndicator = new rE();
+        private BitPad responseIndicator = new BitPad();
 
-        private rE responseNetwork = new rE();
+        private BitPad responseNetwork = new BitPad();
 
-        private rE responseBalance = new rE();
+        private BitPad responseBalance = new BitPad();
 
-        private rE responseAuthorizedAmount = new rE();
+        private BitPad responseAuthorizedAmount = new BitPad();
 
         private rb balanceTypes = new rb();
 
@@ -542,7 +542,7 @@ namespace calvirix
                 base.duA.g(this.dtc, "", 6);
                 base.duA.u(this.dtc, cA());
                 base.duA.u(this.dtc, cs());
-                rE retrievalNumber = new rE();
+                BitPad retrievalNumber = new BitPad();
                 retrievalNumber.k(cM());
                 base.duA.u(this.dtc, retrievalNumber.o());
                 dtc.E(28);
@@ -962,7 +962,7 @@ namespace calvirix
                 }
                 else if (field.p("022"))
                 {
-                    rE amount = new rE();
+                    BitPad amount = new BitPad();
                     balanceAccountTypes.C(0, field.Z(3));
                     // Field 022 holds up to four balances. An entry whose sign piece starts with
                     // 'D' gets a leading '-', so for example D and 1250 give "-1250". An empty
@@ -1082,7 +1082,7 @@ namespace calvirix
 
                     if (q(wnq.o()) == 0)
                     {
-                        rE retrievalNumber = new rE();
+                        BitPad retrievalNumber = new BitPad();
                         retrievalNumber.k(cM());
                         retrievalNumber.l(6);
                         wnq.n(retrievalNumber.o());
@@ -1142,7 +1142,7 @@ namespace calvirix
             return Wnq.ta(cF());
         }
 
-        private int buildLocalDate(rE target)
+        private int buildLocalDate(BitPad target)
         {
             int result = 0;
             mq clock = mq.F();
@@ -1159,7 +1159,7 @@ namespace calvirix
             return result;
         }
 
-        private int buildLocalTime(rE target)
+        private int buildLocalTime(BitPad target)
         {
             int result = 0;
             mq clock = mq.F();
@@ -1176,13 +1176,13 @@ namespace calvirix
             return result;
         }
 
-        private int buildRetrievalNumber(rE target)
+        private int buildRetrievalNumber(BitPad target)
         {
             int result = 0;
             System.DateTime now = System.DateTime.Now;
             long stamp = WbP.B(now.Ticks);
-            rE digits = new rE();
-            rE prefix = new rE();
+            BitPad digits = new BitPad();
+            BitPad prefix = new BitPad();
             digits.n(stamp);
             // Keeps the last 8 digits of the tick stamp; with the 4-digit year and day prefix this
             // gives the 12 characters ek allows.
@@ -1193,7 +1193,7 @@ namespace calvirix
             return result;
         }
 
-        private int buildRetrievalPrefix(rE target)
+        private int buildRetrievalPrefix(BitPad target)
         {
             int result = 0;
             mq clock = mq.F();

@@ -11,31 +11,31 @@ internal sealed class WyG: ICloneable
 {
 	#region RegistryVariables
 	/// <summary>
-	/// The two bool fields are plain values, while every other setting is held in an rE wrapper.
+	/// The two bool fields are plain values, while every other setting is held in a BitPad wrapper.
 	/// </summary>
 	private bool hasBalance;
 	private bool isManualPIN;
-	private rE sStl = new rE( );
-	private rE sReversal = new rE( );
-	private rE sProcessingCode = new rE( );
-	private rE sPINPadSerial = new rE( );
-	private rE sCardKSN = new rE( );
-	private rE sCardPAN = new rE( );
-	private rE sAcquirerID = new rE( );
-	private rE sTransactionQualifier = new rE( );
-	private rE sCardTrack2Data = new rE( );
-	private rE sPartialAuthIndicator = new rE( );
-	private rE sPaymentType = new rE( );
-	private rE sVoucherNumber = new rE( );
-	private rE sForwardingInstitutionID = new rE( );
-	private rE sMAC = new rE( );
-	private rE sPostalCode = new rE( );
-	private rE sRefundNumber = new rE( );
-	private rE sDepartmentCode = new rE( );
-	private rE sTaxExemptionAmount = new rE( );
-	private rE sTransactionAmount = new rE( );
-	private rE sTransactionDate = new rE( );
-	private rE sTransactionTime = new rE( );
+	private BitPad sStl = new BitPad( );
+	private BitPad sReversal = new BitPad( );
+	private BitPad sProcessingCode = new BitPad( );
+	private BitPad sPINPadSerial = new BitPad( );
+	private BitPad sCardKSN = new BitPad( );
+	private BitPad sCardPAN = new BitPad( );
+	private BitPad sAcquirerID = new BitPad( );
+	private BitPad sTransactionQualifier = new BitPad( );
+	private BitPad sCardTrack2Data = new BitPad( );
+	private BitPad sPartialAuthIndicator = new BitPad( );
+	private BitPad sPaymentType = new BitPad( );
+	private BitPad sVoucherNumber = new BitPad( );
+	private BitPad sForwardingInstitutionID = new BitPad( );
+	private BitPad sMAC = new BitPad( );
+	private BitPad sPostalCode = new BitPad( );
+	private BitPad sRefundNumber = new BitPad( );
+	private BitPad sDepartmentCode = new BitPad( );
+	private BitPad sTaxExemptionAmount = new BitPad( );
+	private BitPad sTransactionAmount = new BitPad( );
+	private BitPad sTransactionDate = new BitPad( );
+	private BitPad sTransactionTime = new BitPad( );
 	#endregion
 
 	// public methods for getting/putting properties
@@ -71,7 +71,7 @@ internal sealed class WyG: ICloneable
 	public string Wt() { return sTransactionTime.o(); }
 
 	/// <summary>
-	/// Each string setter hands its return code straight back from rE.k.
+	/// Each string setter hands its return code straight back from BitPad.k.
 	/// </summary>
 	public int Y(string sValue) { return sStl.k(sValue); } // set
 	public int i(string sValue) { return sPINPadSerial.k(sValue); } // set
@@ -102,7 +102,7 @@ internal sealed class WyG: ICloneable
 	{
 		// Don't allow anything except Credit, Debit or EBT.
 		sPaymentType.k(sValue);
-		// The comparisons go through rE.i, so whatever matching rule rE.i applies decides which
+		// The comparisons go through BitPad.i, so whatever matching rule BitPad.i applies decides which
 		// spellings pass.
 		if(sPaymentType.i("Credit") == false &&
 			sPaymentType.i("Debit") == false &&

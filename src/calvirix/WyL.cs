@@ -559,7 +559,7 @@ namespace calvirix
 
         public override int SI(string ac)
         {
-            rE ad = new rE();
+            BitPad ad = new BitPad();
 
             if (ac == null || ac.Length == 0)
                 return 0;
@@ -578,7 +578,7 @@ namespace calvirix
                 return responseB5.k(ad.qc(2));
             else if (ad.A("FB"))
             {
-                rE af = new rE();
+                BitPad af = new BitPad();
                 af.k("Block Activation Failed for Card number ");
                 af.p(ad.qc(2));
                 throw new ru(601, af.o());
@@ -654,17 +654,17 @@ namespace calvirix
         private Wah component;
         private int transactionType;
         private bool activationFlag;
-        private rE longIdentifier = new rE();
+        private BitPad longIdentifier = new BitPad();
         private int cardSequenceNumber;
         private int totalCardsActivated;
-        private rE shortIdentifier = new rE();
+        private BitPad shortIdentifier = new BitPad();
         private bool optionFlag;
-        private rE posRetrievalNumber = new rE();
-        private rE voiceAuthCode = new rE();
+        private BitPad posRetrievalNumber = new BitPad();
+        private BitPad voiceAuthCode = new BitPad();
 
-        private rE responseB4 = new rE();
-        private rE responseB1 = new rE();
-        private rE responseB5 = new rE();
-        private rE responseB3 = new rE();
+        private BitPad responseB4 = new BitPad();
+        private BitPad responseB1 = new BitPad();
+        private BitPad responseB5 = new BitPad();
+        private BitPad responseB3 = new BitPad();
     }
 }

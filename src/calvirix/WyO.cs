@@ -238,7 +238,7 @@ namespace calvirix
                         }
                         else
                         {
-                            rE bf = new rE();
+                            BitPad bf = new BitPad();
                             bf.qy(l);
                             bf.k();
                             bf.l();
@@ -267,7 +267,7 @@ namespace calvirix
 
                     if (dor.J() > 0 && ad == 1)
                     {
-                        rE cb = new rE();
+                        BitPad cb = new BitPad();
                         cb.qy(dor);
                         cb.k();
                         cb.l();

@@ -13,12 +13,12 @@ internal sealed class WyW: ICloneable
 	/// Encryption is off by default, and k() puts it back to off.
 	/// </summary>
 	private bool fEncryption;
-	private rE sPhase2KSN = new rE( );
-	private rE sDeviceID = new rE( );
-	private rE sSessionKSN = new rE( );
-	private rE sPublicKey = new rE( );
-	private rE sReturnAuthHostIndicator = new rE( );
-	private rE sReserved = new rE( );
+	private BitPad sPhase2KSN = new BitPad( );
+	private BitPad sDeviceID = new BitPad( );
+	private BitPad sSessionKSN = new BitPad( );
+	private BitPad sPublicKey = new BitPad( );
+	private BitPad sReturnAuthHostIndicator = new BitPad( );
+	private BitPad sReserved = new BitPad( );
 	#endregion
 
 	public WyW()

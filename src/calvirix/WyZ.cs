@@ -8,7 +8,6 @@ namespace calvirix
 	using Message=WbE;
 	using FieldList=Ju;
 	using ServerResponse=ru;
-	using BitPad=rE;
 	using CreditCard=WbF;
 	using StringList=rb;
 	using FunctionArguments=rr;

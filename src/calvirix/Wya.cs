@@ -17,13 +17,13 @@ internal sealed class Wya : WyZ
 	private bool mbCurrentKeysChanged;
 	internal WyE m_CurrentKeyData;
 
-	private rE sICCSerial = new rE( );
-	private rE sPINPadSerial = new rE( );
-	private rE sMACValue = new rE( );
-	private rE sHostDateTime = new rE( );
-	private rE sHostMACValue = new rE( );
-	private rE sPINKey = new rE( );
-	private rE sMACKey = new rE( );
+	private BitPad sICCSerial = new BitPad( );
+	private BitPad sPINPadSerial = new BitPad( );
+	private BitPad sMACValue = new BitPad( );
+	private BitPad sHostDateTime = new BitPad( );
+	private BitPad sHostMACValue = new BitPad( );
+	private BitPad sPINKey = new BitPad( );
+	private BitPad sMACKey = new BitPad( );
 	#endregion Instance Variables 
 
 	/// <summary>
@@ -620,7 +620,7 @@ internal sealed class Wya : WyZ
 		if(this.Q() != 56)
 			return base.Sm();
 
-		rE jTok = new rE( );
+		BitPad jTok = new BitPad( );
 
 		jTok.k( dpq.u() );
 		// The header is read at fixed offsets and ends at character 54; for example, the last
@@ -668,7 +668,7 @@ internal sealed class Wya : WyZ
 		if ( aToken == null || aToken.Length == 0 )
 			return 0;
 		
-		rE locToken = new rE();
+		BitPad locToken = new BitPad();
 		locToken.k( aToken );
 
 		if ( locToken.A( "DT" ) )

@@ -29,7 +29,7 @@ namespace calvirix
 
         new internal string o()
         {
-            rE c = new rE();
+            BitPad c = new BitPad();
             dns.kO(c);
             return c.o();
         }

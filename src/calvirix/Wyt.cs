@@ -12,37 +12,37 @@ namespace calvirix
 	internal sealed    class Wyt:WyJ
 	{
 
-		internal rE dna = new rE();
-		internal rE q = new rE();
-		internal rE w = new rE();
-		internal rE U = new rE();
-		internal rE y = new rE();
-		internal rE o = new rE();
-		internal rE dnb = new rE();
-		internal rE r = new rE();
-		internal rE c = new rE();
-		internal rE dnc = new rE();
-		internal rE t = new rE();
-		internal rE j = new rE();
-		internal rE m = new rE();
-		internal rE s = new rE();
-		internal rE l = new rE();
-		internal rE G = new rE();
-		internal rE D = new rE();
-		internal rE H = new rE();
-		internal rE x = new rE();
-		internal rE dnd = new rE();
+		internal BitPad dna = new BitPad();
+		internal BitPad q = new BitPad();
+		internal BitPad w = new BitPad();
+		internal BitPad U = new BitPad();
+		internal BitPad y = new BitPad();
+		internal BitPad o = new BitPad();
+		internal BitPad dnb = new BitPad();
+		internal BitPad r = new BitPad();
+		internal BitPad c = new BitPad();
+		internal BitPad dnc = new BitPad();
+		internal BitPad t = new BitPad();
+		internal BitPad j = new BitPad();
+		internal BitPad m = new BitPad();
+		internal BitPad s = new BitPad();
+		internal BitPad l = new BitPad();
+		internal BitPad G = new BitPad();
+		internal BitPad D = new BitPad();
+		internal BitPad H = new BitPad();
+		internal BitPad x = new BitPad();
+		internal BitPad dnd = new BitPad();
 		internal bool dne = false;
-		protected internal rE v = new rE();
-		protected internal rE b = new rE();
-		protected internal rE dnf = new rE();
-		protected internal rE dng = new rE();
-		protected internal rE e = new rE();
-		protected internal rE z = new rE();
+		protected internal BitPad v = new BitPad();
+		protected internal BitPad b = new BitPad();
+		protected internal BitPad dnf = new BitPad();
+		protected internal BitPad dng = new BitPad();
+		protected internal BitPad e = new BitPad();
+		protected internal BitPad z = new BitPad();
 
-		protected internal rE qp = new rE();
-		protected internal rE qq = new rE();
-		protected internal rE qw = new rE();
+		protected internal BitPad qp = new BitPad();
+		protected internal BitPad qq = new BitPad();
+		protected internal BitPad qw = new BitPad();
 		internal bool dnh = false;
 		internal int dni = 0;
 		internal int dnj = 0;
@@ -51,12 +51,12 @@ namespace calvirix
 		internal int dnm = 0;
 
 
-		protected internal rE qU = new rE();
-		protected internal rE qy = new rE();
-		protected internal rE qo = new rE();
-		protected internal rE qn = new rE();
-		protected internal rE qr = new rE();
-		protected internal rE qc = new rE();
+		protected internal BitPad qU = new BitPad();
+		protected internal BitPad qy = new BitPad();
+		protected internal BitPad qo = new BitPad();
+		protected internal BitPad qn = new BitPad();
+		protected internal BitPad qr = new BitPad();
+		protected internal BitPad qc = new BitPad();
 
 
 
@@ -685,7 +685,7 @@ namespace calvirix
 		/// Writes the fields in the same element names kt reads. HotelInfo is written only for
 		/// industry type 4.
 		/// </summary>
-		internal int kO(rE output)
+		internal int kO(BitPad output)
 		{
 			int result = 0;
 
@@ -1060,7 +1060,7 @@ namespace calvirix
 			WriteOptionalField(message, "CD", LA());
 			WriteOptionalField(message, "VB", LD());
 
-			rE cardLevelResult = new rE();
+			BitPad cardLevelResult = new BitPad();
 			cardLevelResult.k(Lm());
 			// A one-character card-level result is padded with a space to two characters.
 			if (cardLevelResult.J() == 1) cardLevelResult.m(' ');

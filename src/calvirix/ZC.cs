@@ -36,7 +36,7 @@ namespace calvirix
 		{
 			// A new buffer is filled on each call, so the aggregate always shows the current ZX
 			// values.
-			rE aggregate = new rE();
+			BitPad aggregate = new BitPad();
 			level2Data.WP(aggregate);
 			return aggregate.o();
 		}

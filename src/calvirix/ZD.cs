@@ -36,8 +36,8 @@ namespace calvirix
 		 */
 		
 		private Wbm detailRecords = new Wbm();
-		private rE creditBatchAmount = new rE();
-		private rE debitBatchAmount = new rE();
+		private BitPad creditBatchAmount = new BitPad();
+		private BitPad debitBatchAmount = new BitPad();
 		private rb revisionList = new rb();
 		private rb readyList = new rb();
 		
@@ -298,7 +298,7 @@ namespace calvirix
 				// from the records.
 				q = true;
 			
-				rE amountBuffer = new rE();
+				BitPad amountBuffer = new BitPad();
 				// Converts amounts to cents. For example, "12.34" becomes 1234, and an empty
 				// amount becomes 0.
 				this.ToCents(amountBuffer, creditBatchAmount.o());
@@ -480,7 +480,7 @@ namespace calvirix
 
 				// previousAmount carries the amount of the most recent revision whose code is not
 				// "4". TallyAmount receives it as the fee to deduct from a return or sale.
-				rE previousAmount = new rE(); //*** Last amount that was not an adjustment ***
+				BitPad previousAmount = new BitPad(); //*** Last amount that was not an adjustment ***
 				// The loop bound is inclusive, so it visits every revision from 0 through G.Eh().
 				for (int j = 0; j <= G.Eh(); j++)
 				{
@@ -758,7 +758,7 @@ namespace calvirix
 		{
 			int ret = 0;
 
-			rE stringBuff = new rE();
+			BitPad stringBuff = new BitPad();
 			
 			dbc.h();
 
@@ -941,19 +941,19 @@ namespace calvirix
 				b.Y(base.q);
 			}
 
-			rE responseType = new rE();
+			BitPad responseType = new BitPad();
 			JL tokenizer = new JL();
 			byte[] separators = {0x1c}; //*** Field separator ***
 			tokenizer.g(b.u(), separators);
 			tokenizer.F(false);
 
-			rE field = new rE();
+			BitPad field = new BitPad();
 			field.k(tokenizer.F()); //*** This result defines the response we got (and what we need to do next) ***
 			responseType.k(this.u(field.qc(1), 1));
 			if (responseType.x("1"))
 			{ //*** Specific detail record polling fields ***
-				rE index = new rE();
-				rE revision = new rE();
+				BitPad index = new BitPad();
+				BitPad revision = new BitPad();
 				index.k(this.u(field.qc(4), 3));
 				field.k(tokenizer.F());
 				revision.k(this.u(field.o(), 1));
@@ -974,7 +974,7 @@ namespace calvirix
 			}
 			else if (responseType.x("2"))
 			{ //*** Specific revision list polling ***
-				rE listIndex = new rE();
+				BitPad listIndex = new BitPad();
 				listIndex.k(this.u(field.qc(4), 3));
 
 				if (q)
@@ -1011,7 +1011,7 @@ namespace calvirix
 			tokenizer.g(response, separators);
 			tokenizer.F(false);
 
-			rE stringBuff = new rE();
+			BitPad stringBuff = new BitPad();
 			stringBuff.k(tokenizer.F()); //*** Result code was already processed as an enum ***
 			
 			// A status character of "0" sets the debit flag, and only then is the signed amount
@@ -1034,7 +1034,7 @@ namespace calvirix
 					stringBuff.F();
 					if (stringBuff.F("-"))
 					{
-						rE signedValue = new rE();
+						BitPad signedValue = new BitPad();
 						signedValue.k("-");
 						stringBuff.qj(stringBuff.J() - 1);
 						signedValue.p(stringBuff.o());
@@ -1065,7 +1065,7 @@ namespace calvirix
 					stringBuff.F();
 					if (stringBuff.F("-"))
 					{
-						rE signedValue = new rE();
+						BitPad signedValue = new BitPad();
 						signedValue.k("-");
 						stringBuff.qj(stringBuff.J() - 1);
 						signedValue.p(stringBuff.o());
@@ -1090,7 +1090,7 @@ namespace calvirix
 			if (q)
 				return 0; //*** /q set, ignore totaling results ***
 				
-			rE stringBuff = new rE();
+			BitPad stringBuff = new BitPad();
 			int i = 0; //*** Stores the conversion of the transaction amount for tally ***
 
 			this.ToCents(stringBuff, amount);
@@ -1150,7 +1150,7 @@ namespace calvirix
 
 
 		//*** Conversion of the decimal value to cents ***
-		private int ToCents(rE result, string amount)
+		private int ToCents(BitPad result, string amount)
 		{
 			int ret = 0;
 			
@@ -1166,7 +1166,7 @@ namespace calvirix
 		
 			//*** Keep the dollar amount ***
 			result.E(0, result.z("."));
-			rE stringBuff2 = new rE();
+			BitPad stringBuff2 = new BitPad();
 			stringBuff2.k(amount);
 			stringBuff2.l(stringBuff2.z(".") + 1);
 		
@@ -1177,11 +1177,11 @@ namespace calvirix
 		
 		
 		//*** Converts a cent value to a decimal amount ***
-		private int FormatAmount(rE result, int cents)
+		private int FormatAmount(BitPad result, int cents)
 		{
 			int ret = 0;
 			result.N(); //*** Reset sending buffer ***
-			rE stringBuff2 = new rE();
+			BitPad stringBuff2 = new BitPad();
 			stringBuff2.w(cents);//*** Must be in cents for this manipulation ***
 
 			//*** A negative amount has to be treated differently ***
@@ -1237,7 +1237,7 @@ namespace calvirix
 				throw new ru(593, 
 				          "Invalid number of Debit/EBT Card transactions contained within DetailRecords.  TransactionNumber must be less than 999 minus the total number of Debit/EBT transactions.");
 			
-			rE stringBuff = new rE();
+			BitPad stringBuff = new BitPad();
 			for (int i = 0; i < detailRecords.Count; i++)
 			{
 				// On the first pass the buffer is empty, so this returns the number at index 0.
@@ -1245,7 +1245,7 @@ namespace calvirix
 				// records for duplicates.
 				this.CheckTransactionNumber(stringBuff.o(), i, stringBuff);
 		
-				rE stringBuff2 = new rE();
+				BitPad stringBuff2 = new BitPad();
 				WGF detailRecord = (WGF) detailRecords[i];
 				G.C(stringBuff2, detailRecord.n(), "/OmahaDetailAggregate/CardType");
 				if (stringBuff2.x("F") || stringBuff2.x("B") || stringBuff2.x("D"))
@@ -1254,7 +1254,7 @@ namespace calvirix
 					//*** Debit transaction numbers must be greater than the close batch transaction number ***
 					if (stringBuff.C() <= this.h())
 					{
-						rE stringBuff3 = new rE();
+						BitPad stringBuff3 = new BitPad();
 						stringBuff3.k("Detail record at index ");
 						stringBuff3.w(i);
 						stringBuff3.p(" contains a Debit/EBT Card TransactionNumber less than or equal to the Close Batch TransactionNumber.  Please see help for more information.");
@@ -1273,7 +1273,7 @@ namespace calvirix
 						}
 						else
 						{
-							rE stringBuff4 = new rE();
+							BitPad stringBuff4 = new BitPad();
 							stringBuff4.k("Detail record at index ");
 							stringBuff4.w(i);
 							stringBuff4.p(" contains a Credit Card TransactionNumber greater than or equal to the Close Batch TransactionNumber.  Please see help for more information.");
@@ -1288,7 +1288,7 @@ namespace calvirix
 
 
 		//*** Checks that the transaction number at an index is not used again ***
-		private int CheckTransactionNumber(string previousNumber, int index, rE result)
+		private int CheckTransactionNumber(string previousNumber, int index, BitPad result)
 		{
 			int ret = 0;
 
@@ -1297,23 +1297,23 @@ namespace calvirix
 
 			if (q(previousNumber) == 0)
 			{
-				rE stringBuff = new rE();
+				BitPad stringBuff = new BitPad();
 				this.GetTransactionNumber(stringBuff, 0);
 				result.k(stringBuff.o());
 				return 0;
 			}
 
-			rE stringBuff2 = new rE();
+			BitPad stringBuff2 = new BitPad();
 
 			// More efficient to tally all detail records hooked onto the packet for revision validation
 			for (int i = index; i < detailRecords.Count; i++)
 			{
-				rE revisionNumberStringBuff = new rE();
+				BitPad revisionNumberStringBuff = new BitPad();
 				this.GetTransactionNumber(revisionNumberStringBuff, i);
 
 				if (this.F(previousNumber, revisionNumberStringBuff.o()) == 0)
 				{
-					rE codeBuff = new rE();
+					BitPad codeBuff = new BitPad();
 					WGF baseDR = (WGF) detailRecords[i];
 
 					G.C(codeBuff, baseDR.n(), "/OmahaDetailAggregate/Revisions/Revision/TransactionCode");
@@ -1325,7 +1325,7 @@ namespace calvirix
 					// is "4" or "8". Any other code is rejected as a duplicate.
 					if (!codeBuff.x("4") && !codeBuff.x("8"))
 					{
-						rE stringBuff3 = new rE();
+						BitPad stringBuff3 = new BitPad();
 						stringBuff3.k("DetailRecord at index ");
 						stringBuff3.w(index - 1);
 						stringBuff3.p(" contains the same TransactionNumber as the DetailRecord at index ");
@@ -1345,18 +1345,18 @@ namespace calvirix
 
 
 		//*** Reads the TransactionNumber of a detail record ***
-		private int GetTransactionNumber(rE result, int index)
+		private int GetTransactionNumber(BitPad result, int index)
 		{
 			int ret = 0;
 			WGF detailRecord = (WGF) detailRecords[index];
-			rE recordText = new rE();
+			BitPad recordText = new BitPad();
 			recordText.k(detailRecord.n());
 			
 			int pos = 0;
 			pos = recordText.qw("<TransactionNumber>");
 			if (!(pos > 0))
 			{
-				rE stringBuff = new rE();
+				BitPad stringBuff = new BitPad();
 				stringBuff.k("DetailRecord at index ");
 				stringBuff.w(index);
 				stringBuff.p(" does not contain an TransactionNumber.");
@@ -1388,7 +1388,7 @@ namespace calvirix
 			
 			for (int i = 0; i < detailRecords.Count; i++)
 			{
-				rE stringBuff = new rE();
+				BitPad stringBuff = new BitPad();
 				this.GetTransactionNumber(stringBuff, i);
 				if (stringBuff.C() > 0)
 				{
@@ -1402,7 +1402,7 @@ namespace calvirix
 				        int j = 0;
 				        j = G.Eh();
 				        
-				        rE codeBuff = new rE();
+				        BitPad codeBuff = new BitPad();
 				        G.C(codeBuff, detailRecord.n(), "/OmahaDetailAggregate/TransactionCode");
 				        // A record whose top-level code is "4" has one fewer revision counted,
 				        // never going below 0.
@@ -1425,8 +1425,8 @@ namespace calvirix
 			creditRecordCount = 0; //*** Reset our global revision list count ***
 			for (int i = 0; i < detailRecords.Count; i++)
 			{
-				rE revisionElement = new rE();
-				rE groupingElement = new rE();
+				BitPad revisionElement = new BitPad();
+				BitPad groupingElement = new BitPad();
 				
 				WGF detailRecord = (WGF) detailRecords[i];
 				// The revision's code is preferred, and the record's top-level code is used when

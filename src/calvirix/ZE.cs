@@ -10,9 +10,9 @@ namespace calvirix
 
 		private ZP response = new ZP();
 
-		private rE approvalCode = new rE();
+		private BitPad approvalCode = new BitPad();
 
-		private rE detailAggregate = new rE();
+		private BitPad detailAggregate = new BitPad();
 
 		public ZE(object component, object context)
 			: base(component, context)
@@ -189,7 +189,7 @@ namespace calvirix
 			default:
 				throw new ru(-1, "This type of transaction cannot be settled.");
 			}
-			rE date = new rE();
+			BitPad date = new BitPad();
 			// The response date may come without a year, so V() adds the current year to a
 			// four-character value.
 			V(response.F(), date);
@@ -225,7 +225,7 @@ namespace calvirix
 		{
 			int result = 0;
 			Cu document = new Cu(this, new object());
-			rE value = new rE();
+			BitPad value = new BitPad();
 			WEJ reader = new WEJ();
 			try
 			{
@@ -447,7 +447,7 @@ namespace calvirix
 			// stored back.
 			if (q(base.n()) > 8)
 			{
-				rE amount = new rE();
+				BitPad amount = new BitPad();
 				amount.k(base.n());
 				while (amount.J() > 8)
 				{
@@ -497,7 +497,7 @@ namespace calvirix
 			if (((ZK)this).n.w() == 1 || ((ZK)this).n.w() == 2)
 			{
 				hasAdditionalData = true;
-				rE cardData = new rE();
+				BitPad cardData = new BitPad();
 				int entryMode;
 				if (K.s())
 				{
@@ -636,13 +636,13 @@ namespace calvirix
 			byte[] separators = new byte[2] { 28, 27 };
 			int result = 0;
 			JL parser = new JL();
-			rE responseCode = new rE();
+			BitPad responseCode = new BitPad();
 			parser.g(data, separators);
 			parser.F(false);
 			response.u(((rP)this).n(parser.F()) == 1);
 			response.F(parser.F());
 			response.i(parser.F());
-			rE field = new rE();
+			BitPad field = new BitPad();
 			while (parser.u())
 			{
 				field.k(parser.L());

@@ -23,68 +23,68 @@ namespace calvirix
         private int hcTransactionType;
         private int commercialCardIndicator;
         private int transactionType;
-        private readonly rE avsAddress = new rE();
-        private readonly rE avsZip = new rE();
-        protected internal rE c = new rE();
-        public rE dzf = new rE();
+        private readonly BitPad avsAddress = new BitPad();
+        private readonly BitPad avsZip = new BitPad();
+        protected internal BitPad c = new BitPad();
+        public BitPad dzf = new BitPad();
         private readonly rb additionalIds = new rb();
-        public rE G = new rE();
+        public BitPad G = new BitPad();
         private readonly rb tppIds = new rb();
-        protected internal rE e = new rE();
-        protected internal rE N = new rE();
-        protected internal rE a = new rE();
-        protected internal rE U = new rE();
-        protected internal rE X = new rE();
-        protected internal rE dzD = new rE();
-        protected internal rE cve = new rE();
-        protected internal rE cvh = new rE();
-        protected internal rE cvi = new rE();
-        protected internal rE I = new rE();
-        protected internal rE H = new rE();
-        private rE authCharacteristicsIndicator = new rE();
-        private rE ecommerceIndicator = new rE();
-        private rE cashOverAmount = new rE();
-        protected internal rE O = new rE();
-        private rE dccIndicator = new rE();
-        private rE dccConversionRate = new rE();
-        private rE dccTimeZone = new rE();
-        private rE dccUsAmount = new rE();
-        private rE responseA0DS = new rE();
-        protected internal rE cvp = new rE();
-        protected internal rE vj = new rE();
-        protected internal rE cvq = new rE();
-        protected internal rE vc = new rE();
-        protected internal rE vf = new rE();
-        protected internal rE vG = new rE();
-        private rE listBuffer = new rE();
-        protected internal rE vN = new rE();
-        protected internal rE va = new rE();
-        protected internal rE vU = new rE();
-        protected internal rE vX = new rE();
-        protected internal rE vD = new rE();
-        protected internal rE vW = new rE();
-        protected internal rE vB = new rE();
-        protected internal rE vY = new rE();
-        private rE responseDate = new rE();
-        private rE responseHeaderValue = new rE();
-        protected internal rE vK = new rE();
-        private rE responseTransactionId = new rE();
-        private rE responseValidationCode = new rE();
-        protected internal rE vO = new rE();
-        private rE responseCvvResult = new rE();
-        protected internal rE vQ = new rE();
-        private rE responseReference = new rE();
-        private rE responseBalanceAmount = new rE();
-        private rE responseA0VICode = new rE();
-        private rE responsePosData = new rE();
-        private rE responseBalanceCurrency = new rE();
-        private rE responseCashOverAmount = new rE();
-        private rE detailBuffer = new rE();
-        protected internal rE cf = new rE();
-        protected internal rE cG = new rE();
-        protected internal rE ce = new rE();
-        protected internal rE cN = new rE();
-        protected internal rE ca = new rE();
+        protected internal BitPad e = new BitPad();
+        protected internal BitPad N = new BitPad();
+        protected internal BitPad a = new BitPad();
+        protected internal BitPad U = new BitPad();
+        protected internal BitPad X = new BitPad();
+        protected internal BitPad dzD = new BitPad();
+        protected internal BitPad cve = new BitPad();
+        protected internal BitPad cvh = new BitPad();
+        protected internal BitPad cvi = new BitPad();
+        protected internal BitPad I = new BitPad();
+        protected internal BitPad H = new BitPad();
+        private BitPad authCharacteristicsIndicator = new BitPad();
+        private BitPad ecommerceIndicator = new BitPad();
+        private BitPad cashOverAmount = new BitPad();
+        protected internal BitPad O = new BitPad();
+        private BitPad dccIndicator = new BitPad();
+        private BitPad dccConversionRate = new BitPad();
+        private BitPad dccTimeZone = new BitPad();
+        private BitPad dccUsAmount = new BitPad();
+        private BitPad responseA0DS = new BitPad();
+        protected internal BitPad cvp = new BitPad();
+        protected internal BitPad vj = new BitPad();
+        protected internal BitPad cvq = new BitPad();
+        protected internal BitPad vc = new BitPad();
+        protected internal BitPad vf = new BitPad();
+        protected internal BitPad vG = new BitPad();
+        private BitPad listBuffer = new BitPad();
+        protected internal BitPad vN = new BitPad();
+        protected internal BitPad va = new BitPad();
+        protected internal BitPad vU = new BitPad();
+        protected internal BitPad vX = new BitPad();
+        protected internal BitPad vD = new BitPad();
+        protected internal BitPad vW = new BitPad();
+        protected internal BitPad vB = new BitPad();
+        protected internal BitPad vY = new BitPad();
+        private BitPad responseDate = new BitPad();
+        private BitPad responseHeaderValue = new BitPad();
+        protected internal BitPad vK = new BitPad();
+        private BitPad responseTransactionId = new BitPad();
+        private BitPad responseValidationCode = new BitPad();
+        protected internal BitPad vO = new BitPad();
+        private BitPad responseCvvResult = new BitPad();
+        protected internal BitPad vQ = new BitPad();
+        private BitPad responseReference = new BitPad();
+        private BitPad responseBalanceAmount = new BitPad();
+        private BitPad responseA0VICode = new BitPad();
+        private BitPad responsePosData = new BitPad();
+        private BitPad responseBalanceCurrency = new BitPad();
+        private BitPad responseCashOverAmount = new BitPad();
+        private BitPad detailBuffer = new BitPad();
+        protected internal BitPad cf = new BitPad();
+        protected internal BitPad cG = new BitPad();
+        protected internal BitPad ce = new BitPad();
+        protected internal BitPad cN = new BitPad();
+        protected internal BitPad ca = new BitPad();
 
         public ZF(object owner, object channel) : base(owner, channel)
         {
@@ -323,7 +323,7 @@ namespace calvirix
         /// </summary>
         public int Hk(string value)
         {
-            rE zone = new rE();
+            BitPad zone = new BitPad();
             zone.k(value);
             if (!(zone.A("-") || zone.A("+")))
                 throw new ru(593, "Invalid DCCTimeZone value specified.  Value must start with '-' or '+'.");
@@ -400,7 +400,7 @@ namespace calvirix
         /// </summary>
         public int Hr(string value)
         {
-            rE digits = new rE();
+            BitPad digits = new BitPad();
             Wbn.Z(digits, value, " -");
             return cwf.F(this.avsZip, digits.o(), 9, 1);
         }
@@ -735,7 +735,7 @@ namespace calvirix
             }
             System.DateTime now = System.DateTime.Now;
             int year = now.Year % 100;
-            rE date = new rE();
+            BitPad date = new BitPad();
             date.k(this.RA());
             if (date.J() == 4) {
                 if (year < 10) {
@@ -1005,9 +1005,9 @@ namespace calvirix
                     cwf.u(buffer, cva.L(), 2);
                     cwf.u(buffer, cva.Y() % 2000, 2);
                 } else if (k() == 1 || k() == 2) {
-                    rE trackAccount = new rE();
-                    rE trackYear = new rE();
-                    rE trackMonth = new rE();
+                    BitPad trackAccount = new BitPad();
+                    BitPad trackYear = new BitPad();
+                    BitPad trackMonth = new BitPad();
                     this.C(trackAccount, trackYear, trackMonth, cva.p());
                     buffer.x(trackAccount.o());
                     buffer.E(28);
@@ -1018,9 +1018,9 @@ namespace calvirix
                 }
                 cwf.i(buffer, FieldSeparator);
             } else {
-                rE trackAccount = new rE();
-                rE trackYear = new rE();
-                rE trackMonth = new rE();
+                BitPad trackAccount = new BitPad();
+                BitPad trackYear = new BitPad();
+                BitPad trackMonth = new BitPad();
                 this.C(trackAccount, trackYear, trackMonth, cva.p());
                 cwf.u(buffer, trackMonth.C(), 2);
                 cwf.u(buffer, trackYear.C() % 100, 2);
@@ -1159,7 +1159,7 @@ namespace calvirix
                     // not change, so the index stays aligned as the loop goes on.
                     for (var index = 0; index < this.U.J(); index++) {
                         if (!cwf.p(this.U.qt(index))) {
-                            var cleaned = new rE();
+                            var cleaned = new BitPad();
                             cleaned.k(this.U.o());
                             cleaned.E(0, index);
                             cleaned.p(" ");
@@ -1280,7 +1280,7 @@ namespace calvirix
                 buffer.o(amountCount);
                 string currency = O.J() > 0 ? O.o() : "840";
                 for (int index = 0; index < 5; index++) {
-                    rE amount = new rE();
+                    BitPad amount = new BitPad();
                     string amountType = "";
                     switch (index) {
                         case 0:
@@ -1350,7 +1350,7 @@ namespace calvirix
                 } else if (q(base.n.s()) > 0) {
                     base.n.V(buffer);
                 } else {
-                    rE cardData = new rE();
+                    BitPad cardData = new BitPad();
                     int dataType;
                     if (cva.n()) {
                         cardData.k(cva.C());
@@ -1499,8 +1499,8 @@ namespace calvirix
             }
             this.responseHeaderValue.k(tokenizer.F());
             tokenizer.F(true);
-            rE field = new rE();
-            rE referenceNumber = new rE();
+            BitPad field = new BitPad();
+            BitPad referenceNumber = new BitPad();
             while (tokenizer.u()) {
                 field.k(tokenizer.L());
                 // The A014, R014 and I014 replies share one layout, read at fixed offsets: a
@@ -1551,7 +1551,7 @@ namespace calvirix
                     this.responseA0VICode.a(field.qc(9), 2);
                     field.qm(11);
                 } else if (field.A("A068") && field.J() >= 26) {
-                    rE part = new rE();
+                    BitPad part = new BitPad();
 
                     part.a(field.qc(5), 1);
                     int count = part.C();

@@ -20,31 +20,31 @@ namespace calvirix
 
 		private int fileOffset;
 
-		private rE keyData = new rE();
+		private BitPad keyData = new BitPad();
 
-		private rE fileCreationDate = new rE();
+		private BitPad fileCreationDate = new BitPad();
 
-		private rE fileCrc = new rE();
+		private BitPad fileCrc = new BitPad();
 
-		private rE keyCode = new rE();
+		private BitPad keyCode = new BitPad();
 
-		private rE keyNumber = new rE();
+		private BitPad keyNumber = new BitPad();
 
-		private rE extraField = new rE();
+		private BitPad extraField = new BitPad();
 
-		private rE additionalData = new rE();
+		private BitPad additionalData = new BitPad();
 
 		private Wbm keys = new Wbm();
 
 		private WKE owner = null;
 
-		private rE functionCode = new rE();
+		private BitPad functionCode = new BitPad();
 
-		private rE responseCode = new rE();
+		private BitPad responseCode = new BitPad();
 
-		private rE errorData = new rE();
+		private BitPad errorData = new BitPad();
 
-		private rE pendingData = new rE();
+		private BitPad pendingData = new BitPad();
 
 		public ZG(object ac, object ad)
 			: base(ac, ad)
@@ -186,14 +186,14 @@ namespace calvirix
 
 		public override int Dr(Ju ac)
 		{
-			rE rE = new rE();
-			Dj(rE);
-			s(rE);
-			M(rE, ac);
+			BitPad bitPad = new BitPad();
+			Dj(bitPad);
+			s(bitPad);
+			M(bitPad, ac);
 			return 0;
 		}
 
-		protected internal override void Dj(rE ac)
+		protected internal override void Dj(BitPad ac)
 		{
 			ac.p("<CommonGrp>");
 			cwf.J(ac, "TxnType", SG());
@@ -230,39 +230,39 @@ namespace calvirix
 			Cu response = new Cu(null, new object());
 			response.vD(true);
 			response.vG(ac);
-			rE rE = new rE();
-			rE.k("/GMF/AdminResponse/FileDLGrp");
-			if (response.vY(rE.o()))
+			BitPad bitPad = new BitPad();
+			bitPad.k("/GMF/AdminResponse/FileDLGrp");
+			if (response.vY(bitPad.o()))
 			{
-				functionCode.k(cwg.n(response, rE.o(), "/FunCode"));
+				functionCode.k(cwg.n(response, bitPad.o(), "/FunCode"));
 				// Each response gives the offset used to request the next block.
-				fileOffset = ((rP)this).n(cwg.n(response, rE.o(), "/NextFileDLOffset"));
+				fileOffset = ((rP)this).n(cwg.n(response, bitPad.o(), "/NextFileDLOffset"));
 				// Block data arrives only with C (more to come) or L (last block); C marks data as
 				// partial so a cut-off line is kept for the next block.
 				if (functionCode.x("C") || functionCode.x("L"))
 				{
-					rE rE2 = new rE();
-					rE2.k(cwg.n(response, rE.o(), "/FBData"));
-					ParseKeyData(rE2.o(), functionCode.x("C"));
-					keyData.q(rE2.e());
+					BitPad bitPad2 = new BitPad();
+					bitPad2.k(cwg.n(response, bitPad.o(), "/FBData"));
+					ParseKeyData(bitPad2.o(), functionCode.x("C"));
+					keyData.q(bitPad2.e());
 				}
 				if (functionCode.i("L") || functionCode.i("U"))
 				{
-					fileCreationDate.k(cwg.n(response, rE.o(), "/CurrFileCreationDt"));
-					fileCrc.k(cwg.n(response, rE.o(), "/FileCRC16"));
-					fileSize = ((rP)this).n(cwg.n(response, rE.o(), "/FileSize"));
+					fileCreationDate.k(cwg.n(response, bitPad.o(), "/CurrFileCreationDt"));
+					fileCrc.k(cwg.n(response, bitPad.o(), "/FileCRC16"));
+					fileSize = ((rP)this).n(cwg.n(response, bitPad.o(), "/FileSize"));
 				}
 			}
-			rE.k("/GMF/AdminResponse/RespGrp");
-			if (response.vY(rE.o()))
+			bitPad.k("/GMF/AdminResponse/RespGrp");
+			if (response.vY(bitPad.o()))
 			{
-				responseCode.k(cwg.n(response, rE.o(), "/RespCode"));
-				errorData.k(cwg.n(response, rE.o(), "/ErrorData"));
+				responseCode.k(cwg.n(response, bitPad.o(), "/RespCode"));
+				errorData.k(cwg.n(response, bitPad.o(), "/ErrorData"));
 			}
 			return 0;
 		}
 
-		protected internal void s(rE ac)
+		protected internal void s(BitPad ac)
 		{
 			if (U == 17)
 			{
@@ -270,21 +270,21 @@ namespace calvirix
 				// and sends the sequence, size and offset.
 				bool flag = !functionCode.i("R");
 				bool flag2 = WW();
-				rE rE = new rE();
-				rE.k("<FileDLGrp>");
-				cwf.J(rE, "FileType", "EMV2KEY");
-				cwf.J(rE, "FunCode", functionCode.i("R") ? "R" : "D");
+				BitPad bitPad = new BitPad();
+				bitPad.k("<FileDLGrp>");
+				cwf.J(bitPad, "FileType", "EMV2KEY");
+				cwf.J(bitPad, "FunCode", functionCode.i("R") ? "R" : "D");
 				if (!flag2)
 				{
 					if (!flag)
 					{
-						rE rE2 = new rE();
-						rE2.w(fileSize);
+						BitPad bitPad2 = new BitPad();
+						bitPad2.w(fileSize);
 						// Without stored file details, the defaults "01011900000000" and "0000"
 						// are sent.
-						cwf.J(rE, "CurrFileCreationDt", (fileCreationDate.J() > 0) ? fileCreationDate.o() : "01011900000000");
-						cwf.u(rE, "FileSize", rE2.o(), true);
-						cwf.J(rE, "FileCRC16", (fileCrc.J() > 0) ? fileCrc.o() : "0000");
+						cwf.J(bitPad, "CurrFileCreationDt", (fileCreationDate.J() > 0) ? fileCreationDate.o() : "01011900000000");
+						cwf.u(bitPad, "FileSize", bitPad2.o(), true);
+						cwf.J(bitPad, "FileCRC16", (fileCrc.J() > 0) ? fileCrc.o() : "0000");
 					}
 				}
 				if (flag)
@@ -300,15 +300,15 @@ namespace calvirix
 					{
 						wbE.C(blockSequence, 4, '0');
 					}
-					cwf.J(rE, "FBSeq", wbE.u());
+					cwf.J(bitPad, "FBSeq", wbE.u());
 				}
 				if (!flag2 && flag)
 				{
-					cwf.Q(rE, "ReqFBMaxSize", keyBlockSize);
-					cwf.Q(rE, "ReqFileOffset", fileOffset);
+					cwf.Q(bitPad, "ReqFBMaxSize", keyBlockSize);
+					cwf.Q(bitPad, "ReqFileOffset", fileOffset);
 				}
-				rE.p("</FileDLGrp>");
-				F(ac, rE, "<FileDLGrp>");
+				bitPad.p("</FileDLGrp>");
+				F(ac, bitPad, "<FileDLGrp>");
 			}
 		}
 
@@ -381,10 +381,10 @@ namespace calvirix
 						}
 						if (functionCode.i("E"))
 						{
-							rE rE = new rE();
-							rE.k("Error while downloading the key. ");
-							rE.p(errorData.o());
-							throw new ru(801, rE.o());
+							BitPad bitPad = new BitPad();
+							bitPad.k("Error while downloading the key. ");
+							bitPad.p(errorData.o());
+							throw new ru(801, bitPad.o());
 						}
 					}
 				}
@@ -392,10 +392,10 @@ namespace calvirix
 				vH();
 				if (!responseCode.i("000"))
 				{
-					rE rE2 = new rE();
-					rE2.k("Error while downloading the key. ");
-					rE2.p(errorData.o());
-					throw new ru(801, rE2.o());
+					BitPad bitPad2 = new BitPad();
+					bitPad2.k("Error while downloading the key. ");
+					bitPad2.p(errorData.o());
+					throw new ru(801, bitPad2.o());
 				}
 				// An update check sends one request and reports only whether U came back.
 				if (!fullDownload)
@@ -417,18 +417,18 @@ namespace calvirix
 			JL jL2 = new JL();
 			jL.T(pendingData.o(), "\n");
 			jL.F(true);
-			rE rE = new rE();
+			BitPad bitPad = new BitPad();
 			bool flag = true;
 			while (jL.u())
 			{
-				rE.k(jL.F());
-				jL2.T(rE.o(), ",");
+				bitPad.k(jL.F());
+				jL2.T(bitPad.o(), ",");
 				jL2.F(true);
 				int num = 0;
 				int num2 = 1;
 				while (num >= 0)
 				{
-					num = rE.r(",", num);
+					num = bitPad.r(",", num);
 					if (!(num < 0))
 					{
 						num++;
@@ -439,9 +439,9 @@ namespace calvirix
 				// header stops parsing.
 				if (num2 == 2)
 				{
-					rE rE2 = new rE();
-					rE2.k(jL2.F());
-					if (rE2.i("CA_KEYS"))
+					BitPad bitPad2 = new BitPad();
+					bitPad2.k(jL2.F());
+					if (bitPad2.i("CA_KEYS"))
 					{
 						flag = false;
 						continue;
@@ -483,7 +483,7 @@ namespace calvirix
 			if (flag)
 			{
 				// Keeps the unfinished line so the next block can complete it.
-				pendingData.a(rE.o(), rE.J());
+				pendingData.a(bitPad.o(), bitPad.J());
 			}
 			else
 			{

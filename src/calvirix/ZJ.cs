@@ -11,7 +11,7 @@ namespace calvirix
 		
 		public object k()
 		{
-			// MemberwiseClone is shallow, so a copy shares the same rE buffers as the original,
+			// MemberwiseClone is shallow, so a copy shares the same BitPad buffers as the original,
 			// and later writes to them show in both.
 			return MemberwiseClone();
 		}
@@ -21,11 +21,11 @@ namespace calvirix
 	 */
 	 
 	private int cardServiceCode;
-	private rE serialNumber = new rE();
-	private rE productVersion = new rE();
-	private rE magStripeHolderName = new rE();
-	private rE emvData = new rE();
-	private rE customReceiptData = new rE();
+	private BitPad serialNumber = new BitPad();
+	private BitPad productVersion = new BitPad();
+	private BitPad magStripeHolderName = new BitPad();
+	private BitPad emvData = new BitPad();
+	private BitPad customReceiptData = new BitPad();
 	private bool debitCardFlag;
 	private int supportStringRevisionNumber;
 	

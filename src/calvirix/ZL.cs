@@ -274,9 +274,9 @@ namespace calvirix
 		private int Authorize(int ac)
 		{
 			int result = 0;
-			rE firstSaved = new rE();
-			rE secondSaved = new rE();
-			rE thirdSaved = new rE();
+			BitPad firstSaved = new BitPad();
+			BitPad secondSaved = new BitPad();
+			BitPad thirdSaved = new BitPad();
 			// These three values are saved before vE() resets the state and put back afterwards,
 			// so they are not lost by the reset.
 			firstSaved.k(((ZK)this).n.s());

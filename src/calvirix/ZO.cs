@@ -9,7 +9,7 @@ namespace calvirix
 		protected internal int cyy;
 		private int cardType;
 		private bool sendTaxRecord;
-		rE merchantTaxId = new rE();
+		BitPad merchantTaxId = new BitPad();
 		rb commodityCodes = new rb();
 		rb descriptions = new rb();
 		rb productCodes = new rb();
@@ -273,7 +273,7 @@ namespace calvirix
 		}
 		public int p( int index, string value ) 
 		{
-			rE exponent = new rE();
+			BitPad exponent = new BitPad();
 			exponent.k(value);
 			// Visa allows exponents 0 to 4, other cards 0 to 5; the Visa check runs first, so it
 			// sets the message for 5.
@@ -366,7 +366,7 @@ namespace calvirix
 		/// <summary>
 		/// Writes the same element layout that bI reads, so both must change together.
 		/// </summary>
-		public int bA( rE output )
+		public int bA( BitPad output )
 		{
 			base.E.h( false );
 			output.p( "<FDMSModuleAggregate><Level3Addendum>"	);
@@ -404,7 +404,7 @@ namespace calvirix
 			if(o() == 3)
 				throw new ru(0x251, "American Express cards are unsupported.");
 			Ju record = new Ju();
-			rE exponent = new rE();
+			BitPad exponent = new BitPad();
 			Ju amount = new Ju();
 			for(int m = 0; m < this.E(); m++) 
 			{

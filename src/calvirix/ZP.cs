@@ -5,7 +5,7 @@ namespace calvirix
 	/// </summary>
 	internal class ZP : WWn
 	{
-		private rE storedValue = new rE();
+		private BitPad storedValue = new BitPad();
 
 		public ZP()
 		{

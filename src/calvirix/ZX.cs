@@ -12,37 +12,37 @@ namespace calvirix
 
 		private int addendumSequence;
 
-		private rE taxAmount = new rE();
+		private BitPad taxAmount = new BitPad();
 
-		private rE purchaseIdentifier = new rE();
+		private BitPad purchaseIdentifier = new BitPad();
 
-		private rE shipToZip = new rE();
+		private BitPad shipToZip = new BitPad();
 
-		private rE freightAmount = new rE();
+		private BitPad freightAmount = new BitPad();
 
-		private rE dutyAmount = new rE();
+		private BitPad dutyAmount = new BitPad();
 
-		private rE shipFromZip = new rE();
+		private BitPad shipFromZip = new BitPad();
 
-		private rE destinationCountry = new rE();
+		private BitPad destinationCountry = new BitPad();
 
-		private rE merchantType = new rE();
+		private BitPad merchantType = new BitPad();
 
-		private rE merchantTaxId = new rE();
+		private BitPad merchantTaxId = new BitPad();
 
-		private rE destinationState = new rE();
+		private BitPad destinationState = new BitPad();
 
-		private rE merchantReference = new rE();
+		private BitPad merchantReference = new BitPad();
 
-		private rE orderDate = new rE();
+		private BitPad orderDate = new BitPad();
 
-		private rE freightTaxAmount = new rE();
+		private BitPad freightTaxAmount = new BitPad();
 
-		private rE freightTaxRate = new rE();
+		private BitPad freightTaxRate = new BitPad();
 
-		private rE customerCode = new rE();
+		private BitPad customerCode = new BitPad();
 
-		private rE discountAmount = new rE();
+		private BitPad discountAmount = new BitPad();
 
 		internal ZX()
 		{
@@ -476,7 +476,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public int WP(rE a)
+		public int WP(BitPad a)
 		{
 			base.E.h(false);
 			a.p("<FDMSModuleAggregate><Level2Addendum>");

@@ -6,13 +6,13 @@ namespace calvirix
 	{
 		protected internal WGK czu = new WGK();
 
-		private rE t = new rE();
+		private BitPad t = new BitPad();
 
-		private rE b = new rE();
+		private BitPad b = new BitPad();
 
-		private rE czv = new rE();
+		private BitPad czv = new BitPad();
 
-		private rE czw = new rE();
+		private BitPad czw = new BitPad();
 
 		public ZZ(object owner, object context) : base(owner, context)
 		{
@@ -172,7 +172,7 @@ namespace calvirix
 
 		public string B()
 		{
-			rE output = new rE();
+			BitPad output = new BitPad();
 			Wby writer = new Wby();
 			G.ch(writer);
 			g();
@@ -213,8 +213,8 @@ namespace calvirix
 		{
 			
 			int result = 0;
-			rE firstField = new rE();
-			rE extraField = new rE();
+			BitPad firstField = new BitPad();
+			BitPad extraField = new BitPad();
 			JL fields = new JL();
 			byte[] separators = new byte[]{28,3};
 			Ju field = new Ju();
@@ -231,7 +231,7 @@ namespace calvirix
 			fields.F(false);
 			field.V(fields.F());
 			field.Ql(1);
-			rE amount = new rE();
+			BitPad amount = new BitPad();
 			if (q(ew()) > 0)
 			{
 				JL subFields = new JL();
@@ -255,7 +255,7 @@ namespace calvirix
 			// value are kept.
 			if (czu.T() && (!(this.F(ez(), "4") != 0 && this.F(ez(), "1") != 0 && this.F(ez(), "3") != 0 && this.F(ez(), "2") != 0) || this.F(ez(), "M") == 0))
 			{
-				rE trimmed = new rE();
+				BitPad trimmed = new BitPad();
 				trimmed.k(czu.C());
 				trimmed.l(trimmed.J() - 6);
 				czu.Y(trimmed.o());
@@ -336,8 +336,8 @@ namespace calvirix
 		public int x(JL fields)
 		{
 			int result = 0;
-			rE field = new rE();
-			rE amount = new rE();
+			BitPad field = new BitPad();
+			BitPad amount = new BitPad();
 			field.k(fields.F());
 			if (field.J() > 0)
 			{
@@ -392,8 +392,8 @@ namespace calvirix
 		public int p(JL fields)
 		{
 			int result = 0;
-			rE field = new rE();
-			rE amount = new rE();
+			BitPad field = new BitPad();
+			BitPad amount = new BitPad();
 			field.k(fields.F());
 			if (field.J() > 0)
 			{
@@ -435,8 +435,8 @@ namespace calvirix
 		public int g(JL fields)
 		{
 			int result = 0;
-			rE field = new rE();
-			rE amount = new rE();
+			BitPad field = new BitPad();
+			BitPad amount = new BitPad();
 			field.k(fields.F());
 			if (field.J() > 0)
 			{
@@ -500,9 +500,9 @@ namespace calvirix
 
 	internal class WGG : Za
 	{
-		private rE t = new rE();
+		private BitPad t = new BitPad();
 
-		private rE b = new rE();
+		private BitPad b = new BitPad();
 
 		public Ju q = new Ju();
 
@@ -753,7 +753,7 @@ namespace calvirix
 			return Sc(l.u());
 		}
 
-		public override int UU(rE request, string docType)
+		public override int UU(BitPad request, string docType)
 		{
 			this.ha("text/xml");
 			request.k("<?xml version='1.0' encoding='UTF-8'?>\n");
@@ -764,7 +764,7 @@ namespace calvirix
 			request.w(R());
 			request.p("'>\n");
 			request.p("<ReqClientID>\n");
-			rE auth = new rE();
+			BitPad auth = new BitPad();
 			// The Auth element is the base credential and this.F() joined by '|'.
 			auth.k(base.w());
 			auth.m('|');
@@ -841,7 +841,7 @@ namespace calvirix
 		{
 			int sequence = 0;
 			Ju buffer = new Ju();
-			rE suffix = new rE();
+			BitPad suffix = new BitPad();
 			suffix.k(Sc());
 			int position = suffix.qp('V');
 			suffix.l(position);
@@ -1207,12 +1207,12 @@ namespace calvirix
 		/// Replaces every occurrence of the search text in place. It is used to strip thousands
 		/// separators from amounts before they are converted.
 		/// </summary>
-		public int F(rE text, string search, string replacement)
+		public int F(BitPad text, string search, string replacement)
 		{
 			int result = 0;
-			rE work = new rE();
+			BitPad work = new BitPad();
 			work.k(text.o());
-			rE output = new rE();
+			BitPad output = new BitPad();
 			int found;
 			int start = 0;
 			found = work.z(search);
@@ -1233,12 +1233,12 @@ namespace calvirix
 			return result;
 		}
 
-		public int M(rE target, string value, int limit)
+		public int M(BitPad target, string value, int limit)
 		{
 			return this.n(target, value, limit, 0);
 		}
 
-		public int n(rE target, string value, int limit, int flags)
+		public int n(BitPad target, string value, int limit, int flags)
 		{
 			return cwf.F(target, value, limit, flags);
 		}

@@ -4,25 +4,25 @@ namespace calvirix
 {
 	internal class Zb : ZW
 	{
-		protected internal rE m = new rE();
+		protected internal BitPad m = new BitPad();
 
-		protected internal rE x = new rE();
+		protected internal BitPad x = new BitPad();
 
-		protected internal rE U = new rE();
+		protected internal BitPad U = new BitPad();
 
-		protected internal rE p = new rE();
+		protected internal BitPad p = new BitPad();
 
-		protected internal rE b = new rE();
+		protected internal BitPad b = new BitPad();
 
-		protected internal rE N = new rE();
+		protected internal BitPad N = new BitPad();
 
-		protected internal rE l = new rE();
+		protected internal BitPad l = new BitPad();
 
-		protected internal rE J = new rE();
+		protected internal BitPad J = new BitPad();
 
-		protected internal rE g = new rE();
+		protected internal BitPad g = new BitPad();
 
-		protected internal rE i = new rE();
+		protected internal BitPad i = new BitPad();
 
 		public Zb(object component, object context)
 			: base(component, context)
@@ -189,7 +189,7 @@ namespace calvirix
 			{
 				throw new ru(593, "Card cannot be null.");
 			}
-			rE track = new rE();
+			BitPad track = new BitPad();
 			int entryDataSource = K.g();
 			track.k(K.p());
 			track.F();
@@ -217,9 +217,9 @@ namespace calvirix
 			{
 				track.qj(track.qp('?'));
 			}
-			rE cardNumber = new rE();
-			rE expMonth = new rE();
-			rE expYear = new rE();
+			BitPad cardNumber = new BitPad();
+			BitPad expMonth = new BitPad();
+			BitPad expYear = new BitPad();
 			int separatorIndex = track.qp('=');
 			if (separatorIndex == -1)
 			{
@@ -252,7 +252,7 @@ namespace calvirix
 		/// Appends the two-digit current year to a four-character value, zero-padded, e.g. "1231"
 		/// in 2005 becomes "123105". Values of any other length are kept unchanged.
 		/// </summary>
-		protected internal int V(string dateValue, rE result)
+		protected internal int V(string dateValue, BitPad result)
 		{
 			DateTime now = DateTime.Now;
 			int year = now.Year % 100;

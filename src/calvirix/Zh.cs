@@ -70,7 +70,7 @@ namespace calvirix
 					++v;
 				}
 			}
-			rE aggregate = new rE();
+			BitPad aggregate = new BitPad();
 			lineItemData.bA(aggregate);
 			return aggregate.o();
 		}

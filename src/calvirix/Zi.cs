@@ -52,7 +52,7 @@ namespace calvirix
 		}
 		public int F( Ju record, string tag, int value, int length, bool required	) 
 		{
-			rE text = new rE();
+			BitPad text = new BitPad();
 			text.w( value );
 			return n( record, tag, text.o(), length, required );
 		}

@@ -6,24 +6,24 @@ namespace calvirix
     /// </summary>
     internal sealed class Zn : ZP
     {
-        private rE cashAmount40 = new rE();
-        private rE foodStampAmount02 = new rE();
-        private rE foodStampAmount18 = new rE();
-        private rE cashAmount02 = new rE();
-        private rE cashAmount18 = new rE();
-        private rE cashAmount01 = new rE();
-        private rE cashAmount41 = new rE();
-        private rE cashAmount91 = new rE();
-        private rE cashAmount17 = new rE();
-        private rE cashAmount57 = new rE();
-        private rE foodStampAmount01 = new rE();
-        private rE reserved1 = new rE();
-        private rE reserved2 = new rE();
-        private rE reserved3 = new rE();
-        private rE foodStampAmount91 = new rE();
-        private rE foodStampAmount17 = new rE();
-        private rE foodStampAmount57 = new rE();
-        private rE reserved4 = new rE();
+        private BitPad cashAmount40 = new BitPad();
+        private BitPad foodStampAmount02 = new BitPad();
+        private BitPad foodStampAmount18 = new BitPad();
+        private BitPad cashAmount02 = new BitPad();
+        private BitPad cashAmount18 = new BitPad();
+        private BitPad cashAmount01 = new BitPad();
+        private BitPad cashAmount41 = new BitPad();
+        private BitPad cashAmount91 = new BitPad();
+        private BitPad cashAmount17 = new BitPad();
+        private BitPad cashAmount57 = new BitPad();
+        private BitPad foodStampAmount01 = new BitPad();
+        private BitPad reserved1 = new BitPad();
+        private BitPad reserved2 = new BitPad();
+        private BitPad reserved3 = new BitPad();
+        private BitPad foodStampAmount91 = new BitPad();
+        private BitPad foodStampAmount17 = new BitPad();
+        private BitPad foodStampAmount57 = new BitPad();
+        private BitPad reserved4 = new BitPad();
 
         public Zn()
         {

@@ -8,7 +8,7 @@ namespace calvirix
 	{
 		private WKu component = null;
 
-		private rE hotelAggregate = new rE();
+		private BitPad hotelAggregate = new BitPad();
 
 		/// <summary>PrestigiousIndicator (0 to 3).</summary>
 		private int q;

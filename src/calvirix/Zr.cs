@@ -8,63 +8,63 @@ namespace calvirix {
     // private members
 
     private int cardEntryDataSource;
-    private rE additionalData = new rE();
+    private BitPad additionalData = new BitPad();
     private int cardExpMonth;
-    private rE cardNumber = new rE();
-    private rE currencyCode = new rE();
-    private rE authorizedAmount = new rE();
+    private BitPad cardNumber = new BitPad();
+    private BitPad currencyCode = new BitPad();
+    private BitPad authorizedAmount = new BitPad();
     private int cardExpYear;
-    private rE purchaseIdentifier = new rE();
-    private rE responseAci = new rE();
-    private rE responseApprovalCode = new rE();
-    private rE responseAvs = new rE();
-    private rE settlementAmount = new rE();
-    private rE transactionDate = new rE();
-    private rE transactionId = new rE();
-    private rE validationCode = new rE();
-    private rE eci = new rE();
-    private rE posEntryMode = new rE();
-    private rE posConditionCode = new rE();
+    private BitPad purchaseIdentifier = new BitPad();
+    private BitPad responseAci = new BitPad();
+    private BitPad responseApprovalCode = new BitPad();
+    private BitPad responseAvs = new BitPad();
+    private BitPad settlementAmount = new BitPad();
+    private BitPad transactionDate = new BitPad();
+    private BitPad transactionId = new BitPad();
+    private BitPad validationCode = new BitPad();
+    private BitPad eci = new BitPad();
+    private BitPad posEntryMode = new BitPad();
+    private BitPad posConditionCode = new BitPad();
     private int cofTransactionType;
-    private rE cofIndicator = new rE();
-    private rE messageReasonCode = new rE();
-    private rE gratuity = new rE();
-    private rE totalAuthorizedAmount = new rE();
+    private BitPad cofIndicator = new BitPad();
+    private BitPad messageReasonCode = new BitPad();
+    private BitPad gratuity = new BitPad();
+    private BitPad totalAuthorizedAmount = new BitPad();
     private int industryType;
     private int directMarketingType;
     private int installmentCount;
     private int installmentNumber;
     private bool isOnlineRefund;
     private int transactionType;
-    private rE transactionTime = new rE();
-    private rE productCode = new rE();
-    private rE ticketNumber = new rE();
-    private rE formatCode = new rE();
-    private rE cardLevelResults = new rE();
-    private rE posData = new rE();
-    private rE msdi = new rE();
-    private rE dccIndicator = new rE();
-    private rE dccConversionRate = new rE();
-    private rE dccTimeZone = new rE();
-    private rE dccUsAmount = new rE();
-    protected internal rE xP = new rE();
-    protected internal rE xR = new rE();
-    protected internal rE xS = new rE();
-    protected internal rE xB = new rE();
-    protected internal rE xm = new rE();
+    private BitPad transactionTime = new BitPad();
+    private BitPad productCode = new BitPad();
+    private BitPad ticketNumber = new BitPad();
+    private BitPad formatCode = new BitPad();
+    private BitPad cardLevelResults = new BitPad();
+    private BitPad posData = new BitPad();
+    private BitPad msdi = new BitPad();
+    private BitPad dccIndicator = new BitPad();
+    private BitPad dccConversionRate = new BitPad();
+    private BitPad dccTimeZone = new BitPad();
+    private BitPad dccUsAmount = new BitPad();
+    protected internal BitPad xP = new BitPad();
+    protected internal BitPad xR = new BitPad();
+    protected internal BitPad xS = new BitPad();
+    protected internal BitPad xB = new BitPad();
+    protected internal BitPad xm = new BitPad();
     protected internal bool b;
     protected internal int r;
     protected internal int cxa;
-    protected internal rE xG = new rE();
-    protected internal rE xn = new rE();
-    protected internal rE xU = new rE();
-    protected internal rE xh = new rE();
-    protected internal rE xt = new rE();
+    protected internal BitPad xG = new BitPad();
+    protected internal BitPad xn = new BitPad();
+    protected internal BitPad xU = new BitPad();
+    protected internal BitPad xh = new BitPad();
+    protected internal BitPad xt = new BitPad();
     protected internal int cxb;
     internal WED cxc = new WED();
-    private rE cashBack = new rE();
-    private rE debitReceipt = new rE();
-    private rE debitKsn = new rE();
+    private BitPad cashBack = new BitPad();
+    private BitPad debitReceipt = new BitPad();
+    private BitPad debitKsn = new BitPad();
 
     /// <summary>
     /// An ru during reset is swallowed, so construction never fails.
@@ -543,7 +543,7 @@ namespace calvirix {
     }
 
     public int CS(string value) {
-      rE timeZone = new rE();
+      BitPad timeZone = new BitPad();
 
       timeZone.k(value);
       // A non-empty time zone must start with a sign, for example "-05" or "+01", within three
@@ -694,7 +694,7 @@ namespace calvirix {
     /// </summary>
     public int mQ(string aggregate) { // deserialize aggregate
       Cu document = new Cu(this, new object());
-      rE element = new rE();
+      BitPad element = new BitPad();
       WEJ reader = new WEJ();
 
       try {
@@ -846,7 +846,7 @@ namespace calvirix {
     /// Writes the XML that mQ reads. Optional elements are omitted when empty so that mQ's presence
     /// checks see them as absent.
     /// </summary>
-    public int mU(rE aggregate) { // serialize transaction
+    public int mU(BitPad aggregate) { // serialize transaction
       base.E.R(true);
 
       aggregate.k("<FDMSDetailAggregate>");
@@ -953,7 +953,7 @@ namespace calvirix {
         receiptField.h();
         base.E.F(receiptField, debitReceipt.o(), 6);
       }
-      rE amount = new rE();
+      BitPad amount = new BitPad();
 
       // settlement amount
       amount.k(this.T());
@@ -1028,7 +1028,7 @@ namespace calvirix {
         receiptField.h();
         base.E.F(receiptField, debitReceipt.o(), 6);
       }
-      rE amount = new rE();
+      BitPad amount = new BitPad();
 
       // settlement amount
       amount.k(T());
@@ -1660,8 +1660,8 @@ namespace calvirix {
 
       // The date is rebuilt from two copies of the MMDDYY transaction date before it is appended
       // with the time.
-      rE year = new rE();
-      rE date = new rE();
+      BitPad year = new BitPad();
+      BitPad date = new BitPad();
       date.k(transactionDate.o());
       year.k(transactionDate.o());
       year.E(0, 4);
@@ -1893,7 +1893,7 @@ namespace calvirix {
           base.E.m(message, xP.o(), 6, '0', 2);
           base.E.m(message, xS.o(), 6, '0', 2);
           base.E.m(message, xU.o(), 9, '0', 2);
-          rE cardholderName = xR;
+          BitPad cardholderName = xR;
           base.E.m(message, cardholderName.o(), 26, ' ', 1);
           base.E.u(message, cxb, 2);
           // Prestigious indicator 0–3 maps to blank, D, B or S. mL keeps r within 0–3.
@@ -1996,8 +1996,8 @@ namespace calvirix {
       // For DCC, the transaction date and time are appended, plus the currency code when one is
       // set.
       if (hasDcc) {
-        rE year = new rE();
-        rE date = new rE();
+        BitPad year = new BitPad();
+        BitPad date = new BitPad();
         date.k(transactionDate.o());
         year.k(transactionDate.o());
         year.E(0, 4);
@@ -2042,7 +2042,7 @@ namespace calvirix {
       // Copies card-reader data into this transaction. A track that is empty or missing its
       // separators returns 0 silently and leaves the card number and expiry unchanged.
       int result = 0;
-      rE track = new rE();
+      BitPad track = new BitPad();
 
       CY(reader.g()); // card entry mode
 
@@ -2065,7 +2065,7 @@ namespace calvirix {
         digits.h();
         cardNumber.k(digits.R());
 
-        rE expiry = new rE();
+        BitPad expiry = new BitPad();
         expiry.a(track.qc(secondSeparator + 1), 2);
         CU(expiry.C());
         expiry.a(track.qc(secondSeparator + 3), 2);
@@ -2086,7 +2086,7 @@ namespace calvirix {
         digits.h();
         cardNumber.k(digits.R());
 
-        rE expiry = new rE();
+        BitPad expiry = new BitPad();
         expiry.a(track.qc(separator + 1), 2);
         CU(expiry.C());
         expiry.a(track.qc(separator + 3), 2);

@@ -14,7 +14,7 @@ namespace calvirix
         /// </summary>
         private Zr settings = new Zr();
         public Wbn cxd = new Wbn();
-        internal rE cxe = new rE();
+        internal BitPad cxe = new BitPad();
 
 
         // Intialization sets the host whose element the interface will run from.
@@ -55,7 +55,7 @@ namespace calvirix
         
         public string B ()
         {
-            rE buffer = new rE();
+            BitPad buffer = new BitPad();
             settings.mU (buffer);
             return buffer.o();
         }

@@ -11,20 +11,20 @@ namespace calvirix
 			return MemberwiseClone();
 		}
 
-		private rE transactionId = new rE();
-		private rE authorizationCode = new rE();
-		private rE merchantCode = new rE();
-		private rE responseCode = new rE();
-		private rE spareField1 = new rE();
-		private rE spareField2 = new rE();
-		private rE panLastFour = new rE();
-		private rE accountExpireDate = new rE();
-		private rE nextHandOff = new rE();
-		private rE accountBalance = new rE();
-		private rE bin = new rE();
-		private rE terminalNumber = new rE();
-		private rE responseText = new rE();
-		private rE panExpirationDate = new rE();
+		private BitPad transactionId = new BitPad();
+		private BitPad authorizationCode = new BitPad();
+		private BitPad merchantCode = new BitPad();
+		private BitPad responseCode = new BitPad();
+		private BitPad spareField1 = new BitPad();
+		private BitPad spareField2 = new BitPad();
+		private BitPad panLastFour = new BitPad();
+		private BitPad accountExpireDate = new BitPad();
+		private BitPad nextHandOff = new BitPad();
+		private BitPad accountBalance = new BitPad();
+		private BitPad bin = new BitPad();
+		private BitPad terminalNumber = new BitPad();
+		private BitPad responseText = new BitPad();
+		private BitPad panExpirationDate = new BitPad();
 		public Zu()
 		{
 			R();

@@ -25,34 +25,34 @@ namespace calvirix
 
 		private  WKm owner;
 
-		private rE alternateMerchantId = new rE();
-		private rE cardAvailableDate = new rE();
-		private rE requestField62 = new rE();
-		private rE requestField08 = new rE();
-		private rE transactionAmount = new rE();
+		private BitPad alternateMerchantId = new BitPad();
+		private BitPad cardAvailableDate = new BitPad();
+		private BitPad requestField62 = new BitPad();
+		private BitPad requestField08 = new BitPad();
+		private BitPad transactionAmount = new BitPad();
 		private int redemptionType;
 		private int voidType;
-		private rE currencyCode = new rE();
-		private rE merchantSuffix = new rE();
+		private BitPad currencyCode = new BitPad();
+		private BitPad merchantSuffix = new BitPad();
 		private int requestCode;
 		private int lastRequestCode;
 		private int lockType;
-		private rE cardExpirationDate = new rE();
+		private BitPad cardExpirationDate = new BitPad();
 		private Ju lastRequest = new Ju();
-		private rE sourceCode = new rE();
+		private BitPad sourceCode = new BitPad();
 		private bool checkTransNum;
-		private rE user1 = new rE();
-		private rE user2 = new rE();
-		private rE echoBack = new rE();
+		private BitPad user1 = new BitPad();
+		private BitPad user2 = new BitPad();
+		private BitPad echoBack = new BitPad();
 		private bool isRetailTransaction;
-		private rE ean = new rE();
-		private rE scv = new rE();
-		private rE merchantKeyId = new rE();
-		private rE fdmsPublicKey = new rE();
-		private rE merchantPrivateKey = new rE();
-		private rE merchantPublicKey = new rE();
-		private rE decryptedWorkingKey = new rE();
-		private rE encryptedWorkingKey = new rE();
+		private BitPad ean = new BitPad();
+		private BitPad scv = new BitPad();
+		private BitPad merchantKeyId = new BitPad();
+		private BitPad fdmsPublicKey = new BitPad();
+		private BitPad merchantPrivateKey = new BitPad();
+		private BitPad merchantPublicKey = new BitPad();
+		private BitPad decryptedWorkingKey = new BitPad();
+		private BitPad encryptedWorkingKey = new BitPad();
 		internal Ju cxz = new Ju();
 
 		public Zv(object component, object parameter) : base(component, parameter)
@@ -322,9 +322,9 @@ namespace calvirix
 
 		public void bE()
 		{
-			rE modulusBytes = new rE();
-			rE privateKey = new rE();
-			rE publicKey = new rE();
+			BitPad modulusBytes = new BitPad();
+			BitPad privateKey = new BitPad();
+			BitPad publicKey = new BitPad();
 
 			DecodeKey("", modulusBytes);
 
@@ -361,8 +361,8 @@ namespace calvirix
 
 			try
 			{
-				rE privateKey = new rE();
-				rE fdmsKey = new rE();
+				BitPad privateKey = new BitPad();
+				BitPad fdmsKey = new BitPad();
 
 				DecodeKey(this.R(), privateKey);
 				DecodeKey(this.Z(), fdmsKey);
@@ -377,7 +377,7 @@ namespace calvirix
 					throw new ru(534, "FDMS public key must be 1024-bit/128 bytes.");
 				}
 
-				rE workingKey = new rE();
+				BitPad workingKey = new BitPad();
 
 				decryptedWorkingKey.N();
 				encryptedWorkingKey.N();
@@ -869,18 +869,18 @@ namespace calvirix
 
 		}
 
-		private static void EncodeKey(byte[] data, int length, rE result)
+		private static void EncodeKey(byte[] data, int length, BitPad result)
 		{
 			result.p(rm.bc(rm.I(8, data)));
 
 		}
 
-		private static void DecodeKey(string text, rE result)
+		private static void DecodeKey(string text, BitPad result)
 		{
 			result.q(rm.b(8, rm.bv(text)));
 		}
 
-		private static void GenerateRandom(rE result, int length)
+		private static void GenerateRandom(BitPad result, int length)
 		{
 			result.q(Km.P(length));
 		}
@@ -895,7 +895,7 @@ namespace calvirix
 			return Km.C(key, offset);
 		}
 
-		private static void ExpandTripleDesKey(rE key, rE result)
+		private static void ExpandTripleDesKey(BitPad key, BitPad result)
 		{
 			if (key.J() != 16)
 				throw new ru(533, "The DES key length should be 16.");
@@ -914,12 +914,12 @@ namespace calvirix
 
 		}
 
-		private static void CreateWorkingKey(rE privateKey, rE peerKey, rE workingKey, rE encryptedKey)
+		private static void CreateWorkingKey(BitPad privateKey, BitPad peerKey, BitPad workingKey, BitPad encryptedKey)
 		{
 			workingKey.N();
 			encryptedKey.N();
 
-			rE modulusBytes = new rE();
+			BitPad modulusBytes = new BitPad();
 
 			DecodeKey("", modulusBytes);
 
@@ -931,29 +931,29 @@ namespace calvirix
 
 			nq sharedSecret = peerValue.D(exponent, modulus);
 
-			rE hash = new rE();
+			BitPad hash = new BitPad();
 
 			hash.j(Km.f("SHA1", Km.g(sharedSecret)));
 
 			hash.E(0, 16);
 
-			rE keyEncryptionKey = new rE();
+			BitPad keyEncryptionKey = new BitPad();
 
 			ExpandTripleDesKey(hash, keyEncryptionKey);
 
-			rE prefix, checkValue;
+			BitPad prefix, checkValue;
 
 			byte[] iv;
 			System.Security.Cryptography.SymmetricAlgorithm cipher;
 			System.Security.Cryptography.ICryptoTransform checkEncryptor;
 
-			rE block, encrypted;
+			BitPad block, encrypted;
 
 			System.Security.Cryptography.ICryptoTransform encryptor;
 
 			do
 			{
-				rE candidate = new rE();
+				BitPad candidate = new BitPad();
 
 				GenerateRandom(candidate, 16);
 
@@ -963,10 +963,10 @@ namespace calvirix
 
 			} while (IsWeakKeyBlock(workingKey.e(), 0) || IsWeakKeyBlock(workingKey.e(), 8) || IsWeakKeyBlock(workingKey.e(), 16));
 
-			prefix = new rE();
+			prefix = new BitPad();
 			GenerateRandom(prefix, 8);
 
-			checkValue = new rE();
+			checkValue = new BitPad();
 
 			iv = new byte[8];
 
@@ -980,7 +980,7 @@ namespace calvirix
 
 			checkValue.j(checkEncryptor.TransformFinalBlock(iv, 0, 8));
 
-			block = new rE();
+			block = new BitPad();
 
 			block.Y(prefix.e(), prefix.J());
 
@@ -988,7 +988,7 @@ namespace calvirix
 
 			block.Y(checkValue.e(), checkValue.J());
 
-			encrypted = new rE();
+			encrypted = new BitPad();
 
 			encryptor = cipher.CreateEncryptor(keyEncryptionKey.e(), iv);
 
@@ -998,13 +998,13 @@ namespace calvirix
 
 		}
 
-		private static void EncryptEan(string value, rE key, rE result)
+		private static void EncryptEan(string value, BitPad key, BitPad result)
 		{
-			rE salt = new rE();
+			BitPad salt = new BitPad();
 
 			GenerateRandom(salt, 7);
 
-			rE padded = new rE();
+			BitPad padded = new BitPad();
 
 			padded.k(value);
 
@@ -1020,7 +1020,7 @@ namespace calvirix
 				checksum = (byte)((checksum + padded.e()[index]) & 0xFF);
 			}
 
-			rE block = new rE();
+			BitPad block = new BitPad();
 			block.Y(salt.e(), salt.J());
 			block.s(checksum);
 			block.Y(padded.e(), padded.J());
@@ -1230,10 +1230,10 @@ namespace calvirix
 							throw new ru(593, "EAN value must be either 4 or 8 characters long.");
 
 
-						rE key = new rE();
-						rE encrypted = new rE();
+						BitPad key = new BitPad();
+						BitPad encrypted = new BitPad();
 
-						rE encoded = new rE();
+						BitPad encoded = new BitPad();
 
 						DecodeKey(this.bn(), key);
 
@@ -1300,7 +1300,7 @@ namespace calvirix
 
 			parser.F(false); //No group terminator.
 
-			rE field = new rE(); //Field Header holder.
+			BitPad field = new BitPad(); //Field Header holder.
 
 			field.k(parser.F()); //Version/Format
 

@@ -26,10 +26,10 @@ namespace calvirix
 
         // Data storage
         internal Zn X = new Zn();
-        private rE voucherAuthCode = new rE();
-        private rE voucherNumber = new rE();
-        private rE fnsNumber = new rE();
-        private rE detailAggregate = new rE();
+        private BitPad voucherAuthCode = new BitPad();
+        private BitPad voucherNumber = new BitPad();
+        private BitPad fnsNumber = new BitPad();
+        private BitPad detailAggregate = new BitPad();
 
         /// <summary>
         /// The reset is run in the constructor so the last-transaction markers start as blanks; an
@@ -262,7 +262,7 @@ namespace calvirix
                 default:
                     throw new ru(-1, "This type of transaction cannot be settled.");
             }
-            rE formattedValue = new rE();
+            BitPad formattedValue = new BitPad();
             V(X.F(), formattedValue);
             record.T(base.n());
             record.w(base.n());
@@ -454,7 +454,7 @@ namespace calvirix
             if (((ZK)this).n.w() == 1 || ((ZK)this).n.w() == 2)
             {
                 emvSent = true;
-                rE temp = new rE();
+                BitPad temp = new BitPad();
                 int entryMode;
                 if (K.s())
                 {
@@ -598,7 +598,7 @@ namespace calvirix
             X.F(at.F());
             X.i(at.F());
             at.F(true);
-            rE rec = new rE();
+            BitPad rec = new BitPad();
             while (at.u())
             {
                 rec.k(at.L());
@@ -612,9 +612,9 @@ namespace calvirix
                         f(-1, "Error parsing table 62 in the response. Number of balance records could not be determined.");
                         continue;
                     }
-                    rE temp = new rE();
-                    rE type = new rE();
-                    rE amount = new rE();
+                    BitPad temp = new BitPad();
+                    BitPad type = new BitPad();
+                    BitPad amount = new BitPad();
                     int offset = 5;
                     int width = 21;
                     for (int i = 0; i < cnt; i++)

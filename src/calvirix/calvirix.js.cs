@@ -4,10 +4,10 @@ private int saleCode;
 private int chargeDescriptor;
 private int duration;
 private bool preferredCustomer;
-private rE arrivalDate = new rE();
-private rE departureDate = new rE();
-private rE extraChargeAmount = new rE();
-private rE extraChargesCode = new rE();
+private BitPad arrivalDate = new BitPad();
+private BitPad departureDate = new BitPad();
+private BitPad extraChargeAmount = new BitPad();
+private BitPad extraChargesCode = new BitPad();
 private Wbn formatter = new Wbn();
 public Wys() {
 n();
@@ -86,7 +86,7 @@ return preferredCustomer;
 public int i() {
 return duration;
 }
-public int R(rE output) {
+public int R(BitPad output) {
 int result = 0;
 output.p("<HotelInfo>");
 WbK.h(output, "SaleCode", this.F());
@@ -128,9 +128,9 @@ internal sealed class Wyi :System.ICloneable {
 public object Clone() {
 return MemberwiseClone();
 }
-private rE purchaseId = new rE();
-private rE salesTax = new rE();
-private rE shipToZip = new rE();
+private BitPad purchaseId = new BitPad();
+private BitPad salesTax = new BitPad();
+private BitPad shipToZip = new BitPad();
 public Wbn F = new Wbn();
 public Wyi() {
 }
@@ -165,7 +165,7 @@ return true;
 else
 return false;
 }
-public int k(rE output) {
+public int k(BitPad output) {
 int result = 0;
 if(!this.J())
 return 0;
@@ -205,7 +205,7 @@ int result = 0;
 if (!this.J())
 return 0;
 else {
-rE tax = new rE();
+BitPad tax = new BitPad();
 tax.k(T());
 record.F(g(), 17,  ' ');
 // Tax indicator: '2' for "EXEMPT", '0' for empty, "0" or "0.00", otherwise '1'. For '2' and '0'
@@ -231,7 +231,7 @@ internal sealed class WyD :WnF {
 private WaD owner;
 private int batchNumber;
 private Wbm details = new Wbm();
-internal rE dob = new rE();
+internal BitPad dob = new BitPad();
 internal rb o = new rb();
 internal rb y = new rb();
 public WyD(object component, object parent):base(component,parent) {
@@ -288,7 +288,7 @@ return batchNumber;
 /// </summary>
 public string E() {
 dob.N();
-rE amount = new rE();
+BitPad amount = new BitPad();
 long totalCents = 0L;
 Wyt detail = new Wyt();
 int cents ;
@@ -453,7 +453,7 @@ if (dpq.Qx(0) == 6)
 return 0;
 else {
 this.FF(dpq);
-rE message = new rE();
+BitPad message = new BitPad();
 message.k("Error received from Paymentech server: [");
 message.p(dox.o());
 message.p("] ");

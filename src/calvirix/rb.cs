@@ -76,7 +76,7 @@ namespace calvirix
         /// <summary>The item at index as an int (0 when it is not a number).</summary>
         public int x(int index)
         {
-            rE t = new rE();
+            BitPad t = new BitPad();
             t.k(o(index));
             return t.C();
         }

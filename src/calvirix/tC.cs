@@ -138,7 +138,7 @@ namespace calvirix
         /// The system proxy for url as "host:port" (or "https://host:port"), "" when direct; the
         /// lookup is written to ad.
         /// </summary>
-        public static string B(string ac, rE ad)
+        public static string B(string ac, BitPad ad)
         {
             try
             {

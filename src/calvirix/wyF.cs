@@ -12,14 +12,14 @@ internal sealed class WyF : WyZ
 	internal WyK m_ReversalData;
 	private int iBenefitType;
 	private int iEBTType;
-	private rE sPIN = new rE( );
-	private rE sMAC = new rE( );
-	private rE sClerkID = new rE( );
-	private rE sForwardingInstitutionID = new rE( );
-	private rE sDeviceID = new rE( );
-	private rE sPartialAuthIndicator = new rE( );
-	private rE sPINPadSerial = new rE( );
-	private rE sReversal = new rE( );
+	private BitPad sPIN = new BitPad( );
+	private BitPad sMAC = new BitPad( );
+	private BitPad sClerkID = new BitPad( );
+	private BitPad sForwardingInstitutionID = new BitPad( );
+	private BitPad sDeviceID = new BitPad( );
+	private BitPad sPartialAuthIndicator = new BitPad( );
+	private BitPad sPINPadSerial = new BitPad( );
+	private BitPad sReversal = new BitPad( );
 	#endregion Instance Variables 
 
 	/// <summary>

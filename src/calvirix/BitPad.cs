@@ -6,7 +6,7 @@ namespace calvirix
     /// <summary>
     /// The text buffer behind every field. Characters are bytes (Latin-1): byte b is char b.
     /// </summary>
-    internal sealed class rE
+    internal sealed class BitPad
     {
         private StringBuilder b = new StringBuilder();
 
@@ -77,7 +77,7 @@ namespace calvirix
         }
 
         /// <summary>Copies the value of another buffer.</summary>
-        public void qy(rE other)
+        public void qy(BitPad other)
         {
             k(other == null ? "" : other.o());
         }
