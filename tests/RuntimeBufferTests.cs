@@ -133,7 +133,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void CutsOneFrameOutOfTheReceiveBuffer()
         {
-            var received = new Ju();
+            var received = new FieldList();
             received.E(2);
             received.x("00APPROVED");
             received.E(3);
@@ -144,7 +144,7 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal(11, etx);
             Assert.Equal(-1, received.w((byte)3, etx + 1));
 
-            var frame = new Ju();
+            var frame = new FieldList();
             frame.Y(received);
             frame.J(0, etx + 2);
             received.Ql(etx + 2);
@@ -157,7 +157,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void FieldReadsAndFixedAppends()
         {
-            var p = new Ju();
+            var p = new FieldList();
             p.x("200");
             p.o(7);
             p.s(3, 'F');
@@ -174,12 +174,12 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void Base64AndHexConvertInPlace()
         {
-            var raw = new Ju();
+            var raw = new FieldList();
             raw.E(0x00);
             raw.E(0xFF);
             raw.x("A");
 
-            var encoded = new Ju();
+            var encoded = new FieldList();
             encoded.i(raw.F(), raw.i());
             Assert.Equal("AP9B", encoded.u());
 
@@ -200,7 +200,7 @@ namespace IxraRa.SyneLio.Tests
         public void FixedWidthFieldsPadAndCut()
         {
             var f = new Wbn();
-            var p = new Ju();
+            var p = new FieldList();
             f.F(p, "123", 6);                    // numeric: zeros on the left
             f.g(p, "AB", 4);                     // text: spaces on the right
             f.u(p, 7, 2);
@@ -225,7 +225,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void LrcIsXorOfEverythingAfterStx()
         {
-            var p = new Ju();
+            var p = new FieldList();
             p.E(2);
             p.x("AB");
             p.E(3);
@@ -237,7 +237,7 @@ namespace IxraRa.SyneLio.Tests
         public void PayloadEscapingRoundTrips()
         {
             var f = new Wbn();
-            var payload = new Ju();
+            var payload = new FieldList();
             payload.x("A<&>\"'");
             payload.E(28);
             payload.x("B");

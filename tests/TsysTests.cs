@@ -517,9 +517,9 @@ namespace IxraRa.SyneLio.Tests
 
         // ---- helpers ----
 
-        private static calvirix.Ju Reply(string text)
+        private static calvirix.FieldList Reply(string text)
         {
-            var reply = new calvirix.Ju();
+            var reply = new calvirix.FieldList();
             reply.x(text);
             return reply;
         }

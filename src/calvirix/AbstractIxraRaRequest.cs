@@ -228,7 +228,7 @@ namespace calvirix
       
       public virtual int SK()
       {
-         Ju request = new Ju();
+         FieldList request = new FieldList();
          Dr(request);
          Send(request.u(), (int) request.i());
          return 0;
@@ -241,7 +241,7 @@ namespace calvirix
          return 0;
       }
       
-      public virtual int Dr(Ju request)
+      public virtual int Dr(FieldList request)
       {
          return 0;
       }
@@ -259,7 +259,7 @@ namespace calvirix
          return cwf.s(value);
       }
       
-      public int F(Ju packet, rb visaIdentifiers, rb processorIds, int cardType)
+      public int F(FieldList packet, rb visaIdentifiers, rb processorIds, int cardType)
       {
          int result = 0;
          int count = 0;
@@ -319,7 +319,7 @@ namespace calvirix
       public int UpdateTransArmorKey()
       {
          int result = 0;
-         Ju request = new Ju();
+         FieldList request = new FieldList();
          Sf(request);
          SendTokenRequest(request.u(), (int) request.i());
          return result;
@@ -342,13 +342,13 @@ namespace calvirix
             if (GetEntrySource(entryDataSource) == 0) throw new ru(593, "You must set the CardNumber to retrieve a token for a ManuallyEntered card.");
             throw new ru(593, "You must set CardMagneticStripe to retrieve a token for a swiped card.");
          }
-         Ju request = new Ju();
+         FieldList request = new FieldList();
          f(request, GetEntrySource(entryDataSource), cardData, expMonth, expYear, option);
          SendTokenRequest(request.u(), (int) request.i());
          return result;
       }
       
-      protected internal virtual int Sf(Ju packet)
+      protected internal virtual int Sf(FieldList packet)
       {
          int result = 0;
          cwf.F(packet, 'K');
@@ -372,7 +372,7 @@ namespace calvirix
          return result;
       }
       
-      protected internal virtual int f(Ju packet, int entrySource, string cardData, int expMonth, int expYear, bool option)
+      protected internal virtual int f(FieldList packet, int entrySource, string cardData, int expMonth, int expYear, bool option)
       {
          int result = 0;
          cwf.F(packet, 'O');
@@ -523,11 +523,11 @@ namespace calvirix
       
       public BitPad sessionContext = new BitPad();
       
-      public Ju responseData = new Ju();
+      public FieldList responseData = new FieldList();
       
-      protected internal Ju b = new Ju();
+      protected internal FieldList b = new FieldList();
       
-      protected internal Ju o = new Ju();
+      protected internal FieldList o = new FieldList();
       
       public Wbn cwf = new Wbn();
       
@@ -537,7 +537,7 @@ namespace calvirix
       protected internal BitPad cwa { get { return terminalId; } }
       protected internal BitPad cwb { get { return serviceId; } }
       protected internal BitPad cwc { get { return returnCode; } }
-      protected internal Ju cwe { get { return responseData; } }
+      protected internal FieldList cwe { get { return responseData; } }
       
       public WEJ cwg = new WEJ();
       
@@ -806,13 +806,13 @@ namespace calvirix
          return rm.bc(this.Wy());
       }
       
-      protected internal virtual int SD(Ju payload)
+      protected internal virtual int SD(FieldList payload)
       {
          // In base64 mode the payload is replaced in place by its encoded form. Otherwise it is
          // escaped for embedding in XML. The matching decode happens in the response processing.
          if (base64Payloads)
          {
-            Ju encoded = new Ju();
+            FieldList encoded = new FieldList();
             encoded.Y(payload);
             payload.h();
             payload.i(encoded.F(), encoded.i());
@@ -824,12 +824,12 @@ namespace calvirix
          return 0;
       }
       
-      private int EscapePayload(Ju payload)
+      private int EscapePayload(FieldList payload)
       {
          return cwf.d(payload);
       }
       
-      protected internal virtual int SS(Ju payload)
+      protected internal virtual int SS(FieldList payload)
       {
          return cwf.k(payload);
       }
@@ -1235,7 +1235,7 @@ namespace calvirix
          request.p("\'>\n");
          request.p("<ReqClientID>\n");         
          BitPad auth = new BitPad();
-         Ju paddedTerminalId = new Ju();
+         FieldList paddedTerminalId = new FieldList();
          // Platform 3 prefixes the Auth value with the GroupId and sends the terminal ID padded
          // with '0' to 8 characters. Other platforms send MerchantNumber|TerminalId as stored.
          // Validate requires a GroupId on platform 3 for this reason.

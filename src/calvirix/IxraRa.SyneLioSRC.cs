@@ -17,8 +17,8 @@ namespace calvirix
         public BitPad duo = new BitPad();
         public BitPad dup = new BitPad();
         public BitPad v = new BitPad();
-        public Ju duq = new Ju();
-        public Ju e = new Ju();
+        public FieldList duq = new FieldList();
+        public FieldList e = new FieldList();
         public bool W;
         public bool y;
         private BitPad duw = new BitPad();
@@ -395,7 +395,7 @@ namespace calvirix
             }
             return 0;
         }
-        public int i(Ju ac)
+        public int i(FieldList ac)
         {
             return R(ac, true);
         }
@@ -405,7 +405,7 @@ namespace calvirix
         /// parity-marked bytes. The receive buffer is cleared first if ad is true, so old bytes
         /// cannot satisfy the next wait.
         /// </summary>
-        public int R(Ju ac, bool ad)
+        public int R(FieldList ac, bool ad)
         {
             if (y)
                 cs(ac);
@@ -417,7 +417,7 @@ namespace calvirix
             vU(ac.F());
             return 0;
         }
-        public int d(Ju ac, byte ad)
+        public int d(FieldList ac, byte ad)
         {
             i(ac);
             p(ad);
@@ -428,7 +428,7 @@ namespace calvirix
         /// then acknowledge and parse. It runs under lock on bga so that two transactions cannot
         /// interleave on one connection.
         /// </summary>
-        public int x(Ju ac)
+        public int x(FieldList ac)
         {
             duq.h();
             BF(1000);
@@ -478,7 +478,7 @@ namespace calvirix
         /// </summary>
         public virtual int cP()
         {
-            Ju ac = new Ju();
+            FieldList ac = new FieldList();
             duq.Y(e);
             ac.E(6/*ACK*/);
             try
@@ -497,7 +497,7 @@ namespace calvirix
         /// <summary>
         /// Internal method. Do not modify.
         /// </summary>
-        public int h(Ju ac)
+        public int h(FieldList ac)
         {
             byte ad = (byte)ac.Qx(0);
             if (ad == 2/*STX*/ || ad == 130)
@@ -567,7 +567,7 @@ namespace calvirix
             {
                 if (!cV(ac[ae]))
                 {
-                    Ju ag = new Ju();
+                    FieldList ag = new FieldList();
                     ag.V("Parity error in response data: ");
                     ag.Q(ac);
                     throw new ru(524, ag.u());
@@ -586,7 +586,7 @@ namespace calvirix
         /// <summary>
         /// Internal method. Do not modify.
         /// </summary>
-        public int cB(Ju ac)
+        public int cB(FieldList ac)
         {
             byte[] ad = ac.F();
 
@@ -596,7 +596,7 @@ namespace calvirix
         /// <summary>
         /// Internal method. Do not modify.
         /// </summary>
-        public int cF(Ju ac)
+        public int cF(FieldList ac)
         {
             byte[] ad = ac.F();
 
@@ -705,10 +705,10 @@ namespace calvirix
         public int s(byte[] ac, int ad)
         {
             int ae = 0;
-            Ju af = new Ju();
+            FieldList af = new FieldList();
 
             af.k(ac, ad);
-            Ju ag;
+            FieldList ag;
             
             try
             {
@@ -730,7 +730,7 @@ namespace calvirix
                 }
             }
 
-            ag = new Ju();
+            ag = new FieldList();
             for (int ax = 0; ax < af.i(); ax++)
             {
                 byte bd = (byte)af.Qx(ax);
@@ -788,9 +788,9 @@ namespace calvirix
         /// The outgoing log runs before the parity bits are set, so the names use plain values,
         /// apart from EOT, which is listed as 132.
         /// </summary>
-        public int cs(Ju ac)
+        public int cs(FieldList ac)
         {
-            Ju ad = new Ju();
+            FieldList ad = new FieldList();
 
             for (int ae = 0; ae < ac.i(); ae++)
             {

@@ -32,9 +32,9 @@ namespace calvirix
     private BitPad _amexAggregatorName = new BitPad();
     private BitPad _merchantLocationNumber = new BitPad();
     private BitPad _terminalId = new BitPad();
-    private Ju _hashingTotalText = new Ju();
-    private Ju _netDepositText = new Ju();
-    private Ju _cashBackTotalText = new Ju();
+    private FieldList _hashingTotalText = new FieldList();
+    private FieldList _netDepositText = new FieldList();
+    private FieldList _cashBackTotalText = new FieldList();
 
     private BitPad _originalDate = new BitPad();
     private BitPad _responseNetDeposit = new BitPad();
@@ -46,7 +46,7 @@ namespace calvirix
     private BitPad _errorFieldNumber = new BitPad();
     private BitPad _errorText = new BitPad();
     private BitPad _lastExtensionData = new BitPad();
-    private Ju _combinedRecords = new Ju();
+    private FieldList _combinedRecords = new FieldList();
 
     /// <summary>
     /// Only a WEO owner gets events; any other owner leaves ctl null and every Fire call below is
@@ -409,21 +409,21 @@ namespace calvirix
     /// </summary>
     private int appendHeader(rb buffer)
     {
-      Ju packet = new Ju();
+      FieldList packet = new FieldList();
       this.buildHeader(packet);
       return this.addRecord(packet.u(), buffer);
     }
 
     private int appendParameter(rb buffer)
     {
-      Ju packet = new Ju();
+      FieldList packet = new FieldList();
       buildParameter(packet);
       return this.addRecord(packet.u(), buffer);
     }
 
     private int appendTrailer(rb buffer)
     {
-      Ju packet = new Ju();
+      FieldList packet = new FieldList();
       buildTrailer(packet);
       return this.addRecord(packet.u(), buffer);
     }
@@ -492,7 +492,7 @@ namespace calvirix
 
     private int sendBatch(rb packets)
     {
-      Ju packet = new Ju();
+      FieldList packet = new FieldList();
 
       // The reply buffer is cleared before sending so any check on it only sees bytes from this
       // batch.
@@ -520,7 +520,7 @@ namespace calvirix
       return cP();
     }
 
-    public int sendPacket(Ju packet, byte ack)
+    public int sendPacket(FieldList packet, byte ack)
     {
       this.i(packet);
       // The loop keeps going until the expected handshake byte shows up in the input.
@@ -590,9 +590,9 @@ namespace calvirix
     /// <summary>
     /// Writes the settlement header record to the given buffer.<br />
     /// </summary>
-    private int buildHeader(Ju buffer)
+    private int buildHeader(FieldList buffer)
     {
-      Ju inbuff = new Ju();
+      FieldList inbuff = new FieldList();
 
       // The header is always record 1. The totals are zeroed here because buildHeader runs at the
       // start of every settle().
@@ -684,9 +684,9 @@ namespace calvirix
     /// <summary>
     /// Appends the settlement parameter record to the given buffer.<br />
     /// </summary>
-    private int buildParameter(Ju buffer)
+    private int buildParameter(FieldList buffer)
     {
-      Ju inbuff = new Ju();
+      FieldList inbuff = new FieldList();
 
       this._recordSequence++;
 
@@ -795,7 +795,7 @@ namespace calvirix
 
     private int addExtensionRecord(rb buffer, string data)
     {
-      Ju inbuff = new Ju();
+      FieldList inbuff = new FieldList();
 
       this._recordSequence++;
 
@@ -914,11 +914,11 @@ namespace calvirix
     /// Appends settlement trailer to the given buffer.<br />
     /// </summary>
     /// <param name="buffer">
-    /// (Ju) Output parameter to where to write the data.<br />
+    /// (FieldList) Output parameter to where to write the data.<br />
     /// </param>
-    private int buildTrailer(Ju buffer)
+    private int buildTrailer(FieldList buffer)
     {
-      Ju inbuff = new Ju();
+      FieldList inbuff = new FieldList();
 
       this._recordSequence = this._recordSequence + 1;
       // The trailer carries the absolute value of the net deposit. For example, -1500 is written
@@ -948,7 +948,7 @@ namespace calvirix
     public override int cb()
     {
       int ret_code = 0, idx = 0;
-      Ju work = new Ju();
+      FieldList work = new FieldList();
       bool batch_summarization = false;
 
       // Replies that are too short are reported with 520 or 512, and reading continues. Once

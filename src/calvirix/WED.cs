@@ -184,7 +184,7 @@ namespace calvirix
 			return result;
 		}
 		
-        public int Q(Ju packet)
+        public int Q(FieldList packet)
 		{
 			
 			int result = 0;
@@ -202,7 +202,7 @@ namespace calvirix
 			return result;
 		}
 		
-        public int F(Ju packet, int mode)
+        public int F(FieldList packet, int mode)
 		{
 			
 			int result = 0;
@@ -234,7 +234,7 @@ namespace calvirix
 			return result;
 		}
 		
-        public int p(Ju packet)
+        public int p(FieldList packet)
 		{
 			
 			int result = 0;
@@ -278,7 +278,7 @@ namespace calvirix
 			return result;
 		}
 		
-        public int L(Ju packet, int authType, string data, string prefix)
+        public int L(FieldList packet, int authType, string data, string prefix)
 		{
 			
 			int result = 0;
@@ -294,7 +294,7 @@ namespace calvirix
 			return result;
 		}
 		
-        public int V(Ju packet)
+        public int V(FieldList packet)
 		{
 			
 			int result = 0;
@@ -321,7 +321,7 @@ namespace calvirix
             return result;
 		}
 		
-        public int Z(Ju packet)
+        public int Z(FieldList packet)
 		{
 			
 			int result = 0;
@@ -347,7 +347,7 @@ namespace calvirix
             return result;
 		}
 		
-        public int C(Ju packet, bool batch, int count)
+        public int C(FieldList packet, bool batch, int count)
 		{
 			
 		    int result = 0;
@@ -380,7 +380,7 @@ namespace calvirix
         /// Writes the length as at least three digits, zero-padded: 7 becomes "007". Values of 1000
         /// or more are written in full.
         /// </summary>
-        public int C(Ju packet, int length)
+        public int C(FieldList packet, int length)
 		{
 			
 			int result = 0;
@@ -494,12 +494,12 @@ namespace calvirix
 			return result;
 		}
 		
-		private int WriteAuthorization(Ju packet, int authType, string data, string prefix)
+		private int WriteAuthorization(FieldList packet, int authType, string data, string prefix)
 		{
 			
 			int result = 0;
  
-			Ju block = new Ju();
+			FieldList block = new FieldList();
 
 		    if (p() == 2) block.V("SP");
 			block.x("01");
@@ -553,7 +553,7 @@ namespace calvirix
 					block.x(n());
 				}
 				
-				Ju encrypted = new Ju();
+				FieldList encrypted = new FieldList();
 				
 				if (q(o()) == 0)
 				{
@@ -585,12 +585,12 @@ namespace calvirix
 			return result;
 		}
 		
-		private int WriteToken(Ju packet, bool withLength)
+		private int WriteToken(FieldList packet, bool withLength)
 		{
 			
 			int result = 0;
  
-			Ju block = new Ju();
+			FieldList block = new FieldList();
 
 		    if (p() == 2) block.V("SP");
 			block.x("01");
@@ -631,7 +631,7 @@ namespace calvirix
 			return result;
 		}
 		
-		public int j(Ju output, string data, string prefix)
+		public int j(FieldList output, string data, string prefix)
 		{
 			
 			int result = 0;

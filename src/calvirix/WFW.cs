@@ -1239,7 +1239,7 @@ namespace calvirix
                 output.p("0");
             if (this.t.d() != 1)
                 code = "";
-            Ju padded = new Ju();
+            FieldList padded = new FieldList();
             dyo.m(padded, code, 4, ' ', 2);
             output.p(padded.u());
             return (0);

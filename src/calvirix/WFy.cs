@@ -192,7 +192,7 @@ namespace calvirix
         protected internal int M(BitPad request)
         {
             int result = 0;
-            Ju message = new Ju();
+            FieldList message = new FieldList();
 
             // The old parse state is cleared first, so that reads after a failed send do not
             // return the previous response.

@@ -313,7 +313,7 @@ namespace calvirix {
     /// Groups are written in a fixed order, and the credit-only groups are added only when RH() is
     /// "Credit". Changing the order changes the request layout.
     /// </summary>
-    public override int Dr(calvirix.Ju ju) {
+    public override int Dr(calvirix.FieldList ju) {
       calvirix.BitPad xml = new calvirix.BitPad();
       Dj(xml);
       QT(xml);

@@ -189,7 +189,7 @@ namespace calvirix
         /// when RH() compares equal to "Credit". The lodging group goes last before the message is
         /// built.
         /// </summary>
-        public override int Dr(Ju message)
+        public override int Dr(FieldList message)
         {
             BitPad xml = new BitPad();
 

@@ -261,7 +261,7 @@ namespace calvirix
 			return base.j(ge);
 		}
 
-		public override int Dr(Ju ac)
+		public override int Dr(FieldList ac)
 		{
 			BitPad request = new BitPad();
 			this.Dj(request);

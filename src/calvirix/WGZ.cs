@@ -269,7 +269,7 @@ namespace calvirix
 		{
 			if (referenceSequence > 9999999) referenceSequence = 0;
 			
-			Ju reference = new Ju();
+			FieldList reference = new FieldList();
 			cwf.u(reference, referenceSequence, 7);
 			cwf.u(reference, "V");
 			cwf.u(reference, RY());
@@ -290,7 +290,7 @@ namespace calvirix
 		private int SendOpenBatch(int recordNumber)
 		{
 			base.U = 20;
-			Ju message = new Ju();
+			FieldList message = new FieldList();
 			BitPad xml = new BitPad();
 			BitPad localTime = new BitPad();
 			BitPad transmissionTime = new BitPad();
@@ -318,7 +318,7 @@ namespace calvirix
 		private int SendCloseBatch(int recordNumber)
 		{
 			base.U = 22;
-			Ju message = new Ju();
+			FieldList message = new FieldList();
 			BitPad xml = new BitPad();
 			BitPad localTime = new BitPad();
 			BitPad transmissionTime = new BitPad();
@@ -353,7 +353,7 @@ namespace calvirix
             int errorCode = 0;
             base.U = 21;
 
-            Ju message = new Ju();
+            FieldList message = new FieldList();
             BitPad detailXml = new BitPad();
             WGO detail = new WGO();
 
@@ -454,7 +454,7 @@ namespace calvirix
 			return 0;
 		}
 
-		private int SendToHost(Ju message, int recordNumber)
+		private int SendToHost(FieldList message, int recordNumber)
 		{
 			return SendToHost(message.u(), message.i(), recordNumber);
 		}

@@ -31,7 +31,7 @@ namespace calvirix {
     protected internal BitPad                      dbb                 = new BitPad();
     protected internal BitPad                      A                   = new BitPad();
     protected internal BitPad                      W                   = new BitPad();
-    public             Ju                      dbc                 = new Ju();
+    public             FieldList                      dbc                 = new FieldList();
     public             BitPad                      I                   = new BitPad();
     public             bool                    dbd                 = false;
     protected internal BitPad                      Q                   = new BitPad();
@@ -305,7 +305,7 @@ namespace calvirix {
       }
       else
       {
-        Ju packed = new Ju();
+        FieldList packed = new FieldList();
         BitPad revision = new BitPad();
         BitPad prefix = new BitPad();
         revision.k(value);
@@ -828,7 +828,7 @@ namespace calvirix {
     /// </summary>
     public virtual int
     ix(
-      Ju buffer)
+      FieldList buffer)
     {
       int result = 0;
       BitPad text = new BitPad();
@@ -975,7 +975,7 @@ namespace calvirix {
     /// </summary>
     public int
     iF(
-      Ju buffer)
+      FieldList buffer)
     {
       int result = 0;
       int cardType = this.iE(G.czy);
@@ -1115,7 +1115,7 @@ namespace calvirix {
     /// </summary>
     public int
     iW(
-      Ju buffer)
+      FieldList buffer)
     {
       int result = 0;
       int cardType = this.iE(G.czy);

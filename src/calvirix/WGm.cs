@@ -81,7 +81,7 @@ internal sealed class WGm : WGt {
         }
     }
 
-    public override int Dr(Ju output) {
+    public override int Dr(FieldList output) {
         BitPad request = new BitPad();
         this.Dj(request);
         this.n(request);

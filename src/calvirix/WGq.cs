@@ -49,7 +49,7 @@ internal sealed class WGq : rP, System.ICloneable {
 	{
 		if (b == null) return itemPrice.k("");
 if (this.q(b) > 6) throw new ru(593, "The UpcItemPrice may not be greater than 6 characters in length.");
-Ju padded = new Ju();
+FieldList padded = new FieldList();
 d.F(padded, b, 6);
 		return itemPrice.k(padded.u());
 	}
@@ -57,7 +57,7 @@ d.F(padded, b, 6);
 	{
 		if (b == null) return quantity.k("");
 if (this.q(b) > 5) throw new ru(593, "The UpcQuantity may not be greater than 5 characters in length.");
-Ju padded = new Ju();
+FieldList padded = new FieldList();
 d.F(padded, b, 5);
 		return quantity.k(padded.u());
 	}

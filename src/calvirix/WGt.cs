@@ -122,7 +122,7 @@ internal class WGt : ZK
 
 	private BitPad voiceApprovalCode = new BitPad();
 
-	private Ju requestPayload = new Ju();
+	private FieldList requestPayload = new FieldList();
 
 	private BitPad altMerchantAddress = new BitPad();
 
@@ -1528,7 +1528,7 @@ internal class WGt : ZK
 		return base.j(setting);
 	}
 
-	public override int Dr(Ju payload)
+	public override int Dr(FieldList payload)
 	{
 		return 0;
 	}
@@ -1878,8 +1878,8 @@ internal class WGt : ZK
 					{
 						throw new ru(593, "Missing TransArmorKeyId required for TransArmor encryption.");
 					}
-					Ju encryptedBlock = new Ju();
-					Ju encryptTarget = new Ju();
+					FieldList encryptedBlock = new FieldList();
+					FieldList encryptTarget = new FieldList();
 					if (kS() && reversalTransactionType != 1)
 					{
 						encryptedBlock.V(transactionDetails.ip());
@@ -2251,7 +2251,7 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal int M(BitPad body, Ju output)
+	protected internal int M(BitPad body, FieldList output)
 	{
 		output.x("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 		output.x("<GMF xmlns=\"com/fiserv/Merchant/gmfV12.04\">");
@@ -2313,7 +2313,7 @@ internal class WGt : ZK
 		}
 	}
 
-	private int BuildTransArmorRequest(Ju output, bool tokenRequest)
+	private int BuildTransArmorRequest(FieldList output, bool tokenRequest)
 	{
 		BitPad request = new BitPad();
 		request.p("<CommonGrp>");
@@ -2361,14 +2361,14 @@ internal class WGt : ZK
 		return 0;
 	}
 
-	protected internal override int Sf(Ju output)
+	protected internal override int Sf(FieldList output)
 	{
 		U = 8;
 		BuildTransArmorRequest(output, false);
 		return 0;
 	}
 
-	protected internal override int f(Ju output, int mode, string text, int start, int length, bool flag)
+	protected internal override int f(FieldList output, int mode, string text, int start, int length, bool flag)
 	{
 		U = 8;
 		BuildTransArmorRequest(output, true);
@@ -2654,7 +2654,7 @@ internal class WGt : ZK
 		return 0;
 	}
 
-	protected internal override int SS(Ju payload)
+	protected internal override int SS(FieldList payload)
 	{
 		BitPad text = new BitPad();
 		text.a(payload.u(), payload.i());
@@ -2666,7 +2666,7 @@ internal class WGt : ZK
 		return payload.d(text.o(), text.J());
 	}
 
-	protected internal override int SD(Ju payload)
+	protected internal override int SD(FieldList payload)
 	{
 		if (((Za)this).base64Payloads)
 		{
@@ -3109,7 +3109,7 @@ internal class WGt : ZK
 		target.qn('?');
 	}
 
-	protected internal void Y(Ju encryptedBlock, Ju encryptTarget)
+	protected internal void Y(FieldList encryptedBlock, FieldList encryptTarget)
 	{
 		BitPad plainData = new BitPad();
 		if (dbn.n())

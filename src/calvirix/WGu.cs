@@ -217,7 +217,7 @@ internal sealed class WGu : WGt {
         return base.Sf();
     }
 
-    public override int Dr(Ju output) {
+    public override int Dr(FieldList output) {
         BitPad request = new BitPad();
 
         Dj(request);

@@ -303,7 +303,7 @@ namespace calvirix
 		/// Each of the four bytes starts at 64 and gains bit flags. Byte 3 gets bit 4 only when an
 		/// approval code is present.
 		/// </summary>
-		public int eN(Ju ac)
+		public int eN(FieldList ac)
 		{
 			byte ad = 64;
 			byte ae = 64;
@@ -330,7 +330,7 @@ namespace calvirix
 			ac.E(ag);
 			return ak;
 		}
-		public override int Dr(Ju ac)
+		public override int Dr(FieldList ac)
 		{
 			int ad = 0;
 			BitPad ae = new BitPad();
@@ -372,7 +372,7 @@ namespace calvirix
 			ac.E(28);
 			cwf.u(ac, ae.o());
 			ac.E(28);
-			Ju al;
+			FieldList al;
 			BitPad aw;
 			if (base.n.w() == 0)
 			{
@@ -481,7 +481,7 @@ namespace calvirix
 			{
 				base.n.Z(ac);
 			} //end if
-			al = new Ju();
+			al = new FieldList();
 			if (this.Z())
 			{
 				cwf.p(al, "OR", "1");

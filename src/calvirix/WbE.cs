@@ -1,11 +1,11 @@
 namespace calvirix
 {
     /// <summary>
-    /// Request message ("Message" in WyZ.cs): a Ju packet with fixed-width field writers.
+    /// Request message ("Message" in WyZ.cs): a FieldList packet with fixed-width field writers.
     /// Right-justified writers pad on the left and keep the last n characters of a longer value;
     /// left-justified writers pad on the right and keep the first n characters.
     /// </summary>
-    internal sealed class WbE : Ju
+    internal sealed class WbE : FieldList
     {
         /// <summary>
         /// Appends value right-justified in n characters, padded on the left with pad.

@@ -164,14 +164,14 @@ namespace calvirix
         }
 
         /// <summary>Appends the decimal text of value padded to width.</summary>
-        public int C(Ju target, long value, int width, char pad, int mode)
+        public int C(FieldList target, long value, int width, char pad, int mode)
         {
             target.x(Pad(value.ToString(CultureInfo.InvariantCulture), width, pad, mode));
             return 0;
         }
 
         /// <summary>Appends the decimal text of value after checking that it is at most max characters long.</summary>
-        public int i(Ju target, long value, int max)
+        public int i(FieldList target, long value, int max)
         {
             string text = value.ToString(CultureInfo.InvariantCulture);
             Check(text, 0, max, 0);
@@ -210,19 +210,19 @@ namespace calvirix
             return value;
         }
 
-        public void u(Ju packet, string value)
+        public void u(FieldList packet, string value)
         {
             packet.x(value ?? "");
         }
 
         /// <summary>Appends value as a number, '0'-filled on the left to width.</summary>
-        public void u(Ju packet, int value, int width)
+        public void u(FieldList packet, int value, int width)
         {
             packet.x(Pad(value.ToString(CultureInfo.InvariantCulture), width, '0', 2));
         }
 
         /// <summary>Appends value '0'-filled on the left to width.</summary>
-        public void u(Ju packet, string value, int width)
+        public void u(FieldList packet, string value, int width)
         {
             packet.x(Pad(value, width, '0', 2));
         }
@@ -231,7 +231,7 @@ namespace calvirix
         /// Appends a tagged field: the tag, the value's length in 3 digits, then the value (as
         /// "A0VI004CR.."). Nothing is written for an empty value.
         /// </summary>
-        public void p(Ju packet, string tag, string value)
+        public void p(FieldList packet, string tag, string value)
         {
             if (string.IsNullOrEmpty(value))
                 return;
@@ -240,66 +240,66 @@ namespace calvirix
             packet.x(value);
         }
 
-        public void i(Ju packet, byte value)
+        public void i(FieldList packet, byte value)
         {
             packet.E(value);
         }
 
-        public void F(Ju packet, char value)
+        public void F(FieldList packet, char value)
         {
             packet.w(value);
         }
 
         /// <summary>Appends a numeric field: '0'-filled on the left to width.</summary>
-        public void F(Ju packet, string value, int width)
+        public void F(FieldList packet, string value, int width)
         {
             packet.x(Pad(value, width, '0', 2));
         }
 
-        public void F(Ju packet, string value, int width, char pad, int mode)
+        public void F(FieldList packet, string value, int width, char pad, int mode)
         {
             packet.x(Pad(value, width, pad, mode));
         }
 
-        public void F(Ju packet, int value, int width, char pad, int mode)
+        public void F(FieldList packet, int value, int width, char pad, int mode)
         {
             packet.x(Pad(value.ToString(CultureInfo.InvariantCulture), width, pad, mode));
         }
 
         /// <summary>Appends a text field: space-filled on the right to width.</summary>
-        public void g(Ju packet, string value, int width)
+        public void g(FieldList packet, string value, int width)
         {
             packet.x(Pad(value, width, ' ', 1));
         }
 
         /// <summary>Appends the buffer's text space-filled on the right to width.</summary>
-        public void w(Ju packet, BitPad value, int width)
+        public void w(FieldList packet, BitPad value, int width)
         {
             packet.x(Pad(value.o(), width, ' ', 1));
         }
 
-        public void m(Ju packet, string value, int width, char pad, int mode)
+        public void m(FieldList packet, string value, int width, char pad, int mode)
         {
             packet.x(Pad(value, width, pad, mode));
         }
 
         /// <summary>Appends an amount: '0'-filled on the left to width.</summary>
-        public void h(Ju packet, BitPad amount, int width)
+        public void h(FieldList packet, BitPad amount, int width)
         {
             packet.x(Pad(amount.o(), width, '0', 2));
         }
 
-        public void h(Ju packet, string value, int width, char pad, int mode)
+        public void h(FieldList packet, string value, int width, char pad, int mode)
         {
             packet.x(Pad(value, width, pad, mode));
         }
 
-        public void h(Ju packet, BitPad value, int width, char pad, int mode)
+        public void h(FieldList packet, BitPad value, int width, char pad, int mode)
         {
             packet.x(Pad(value.o(), width, pad, mode));
         }
 
-        public void h(Ju packet, BitPad value)
+        public void h(FieldList packet, BitPad value)
         {
             packet.x(value.o());
         }
@@ -307,7 +307,7 @@ namespace calvirix
         /// <summary>
         /// Appends the LRC: the XOR of every byte after the leading STX (all bytes when there is none).
         /// </summary>
-        public int J(Ju packet)
+        public int J(FieldList packet)
         {
             int lrc = 0;
             int start = packet.i() > 0 && packet.Qx(0) == 2 ? 1 : 0;
@@ -456,7 +456,7 @@ namespace calvirix
         /// Escapes a payload in place for an XML text node: the five XML characters become entities
         /// and every byte outside 0x20..0x7E becomes a decimal character reference (&amp;#28; for FS).
         /// </summary>
-        public int d(Ju payload)
+        public int d(FieldList payload)
         {
             StringBuilder sb = new StringBuilder();
             for (int k = 0; k < payload.i(); k++)
@@ -482,7 +482,7 @@ namespace calvirix
         }
 
         /// <summary>Reverses d: entities and decimal or hex character references become their bytes.</summary>
-        public int k(Ju payload)
+        public int k(FieldList payload)
         {
             string text = payload.u();
             StringBuilder sb = new StringBuilder();

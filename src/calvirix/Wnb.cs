@@ -329,11 +329,11 @@ internal sealed class Wnb : Wnu
     /// Parses a response split on bytes 28 and 29; the first three fields are skipped before the
     /// debit block.
     /// </summary>
-    public override int cK(Ju packet)
+    public override int cK(FieldList packet)
        {
         base.cK(packet);
         
-        Ju field = new Ju();
+        FieldList field = new FieldList();
         JL reader = new JL();
         
         byte[] delimiters = new byte[]{28, 29};

@@ -28,7 +28,7 @@ namespace calvirix
 		private bool dum;
 		private bool dun;
 		protected internal Wby dtb = new Wby();
-		public Ju dtc = new Ju();
+		public FieldList dtc = new FieldList();
 		protected internal BitPad dtf = new BitPad();
 		protected internal BitPad C = new BitPad();
 		protected internal BitPad m = new BitPad();
@@ -108,7 +108,7 @@ namespace calvirix
 		private rb duh = new rb();
 		private rb dui = new rb();
 		private rb duj = new rb();
-		private Ju duk = new Ju();
+		private FieldList duk = new FieldList();
 		private BitPad mo = new BitPad();
 		protected internal BitPad mS = new BitPad();
 		protected internal BitPad mA = new BitPad();
@@ -935,7 +935,7 @@ namespace calvirix
 		public int O(int ac, int ad, int ae, string af)
 		{
 			Wbn ag = new Wbn();
-			Ju ak = new Ju();
+			FieldList ak = new FieldList();
 			if (q(af) < ac)
 			{
 				ag.m(ak, af, ac, ' ', 1);
@@ -971,7 +971,7 @@ namespace calvirix
 		{
 			int ag = 0;
 			BitPad ak = new BitPad();
-			Ju al = new Ju();
+			FieldList al = new FieldList();
 			Wbn aw = new Wbn();
 			JL ax = new JL();
 			ax.T(ad, "/");
@@ -2592,13 +2592,13 @@ namespace calvirix
 		/// </summary>
 		public override int cb()
 		{
-			Ju ac = new Ju();
+			FieldList ac = new FieldList();
 			int ad = duq.i();
 			h(duq.F(), ad);
 			if (ad < 72)
 				throw new ru(512, "Response truncated.");
 			int ae, af;
-			Ju ag = new Ju();
+			FieldList ag = new FieldList();
             // Only the first 15 characters are examined for the host's error text, so this check
             // never reads past the header.
             ag.d(duq.u(), 15);
@@ -2792,7 +2792,7 @@ namespace calvirix
 		/// Copies the fixed header fields out of the reply into the response holders. Each F() call
 		/// truncates to the field width. For example, offset 14 is copied with width 4 into hL.
 		/// </summary>
-		public virtual int cK(Ju ac)
+		public virtual int cK(FieldList ac)
 		{
 			this.F(hC, ac.Z(4), 1);
 			this.F(hn, ac.Z(5), 4);
@@ -3655,8 +3655,8 @@ namespace calvirix
 			}
 			if (dtn.J() > 0 || U.J() > 0)
 			{
-				Ju dw = new Ju();
-				Ju dx = new Ju();
+				FieldList dw = new FieldList();
+				FieldList dx = new FieldList();
 				dw.F(dtn);
 				dw.J();
 				dw.Q();
@@ -4191,7 +4191,7 @@ namespace calvirix
 			return duA.J(dtc);
 		}
 		
-		protected internal int Eo(Ju ac)
+		protected internal int Eo(FieldList ac)
 		{
 			// Group 020 needs both a developer id and a version id. Having only one of them is an
 			// error instead of a partial group.
@@ -4210,7 +4210,7 @@ namespace calvirix
 		/// currency, "C" and a 12-character amount. An empty amount writes nothing and returns 0,
 		/// so the caller's count must only be raised when something was written.
 		/// </summary>
-		protected internal int I(Ju ac, string ad, string ae, string af)
+		protected internal int I(FieldList ac, string ad, string ae, string af)
 		{
 			int ag = 0;
 			if (q(af) == 0)
@@ -4869,7 +4869,7 @@ namespace calvirix
 		{
 			if (UU())
 			{
-				Ju ad = new Ju();
+				FieldList ad = new FieldList();
 				ad.R(Wnm.G, 2);
 				i(ad);
 				UU(false);

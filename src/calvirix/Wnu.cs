@@ -913,10 +913,10 @@ namespace calvirix
             return 0;
         }
 
-        public override int cK(Ju response)
+        public override int cK(FieldList response)
         {
             base.cK(response);
-            Ju field = new Ju();
+            FieldList field = new FieldList();
             JL parser = new JL();
             // The response is split on bytes 28 and 29; the first three pieces are skipped before
             // the fixed 25-character debit block is read.
@@ -1013,7 +1013,7 @@ namespace calvirix
         /// </summary>
         private int sendConfirmation()
         {
-            Ju packet = new Ju();
+            FieldList packet = new FieldList();
             base.duA.i(packet, 2);
             base.duA.F(packet, 'V');
             base.duA.F(packet, '0');
@@ -1130,7 +1130,7 @@ namespace calvirix
             return 0;
         }
 
-        private int sendAndWait(Ju packet)
+        private int sendAndWait(FieldList packet)
         {
             this.i(packet);
             waitForAcknowledgement();

@@ -6,7 +6,6 @@ namespace calvirix
 	using Credential=Wyt;
 	using PosKey=WKa;
 	using Message=WbE;
-	using FieldList=Ju;
 	using ServerResponse=ru;
 	using CreditCard=WbF;
 	using StringList=rb;

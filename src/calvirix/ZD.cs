@@ -405,7 +405,7 @@ namespace calvirix
 			}
 			else
 			{ //*** lbA connection mode ***
-				Ju eotPacket = new Ju();
+				FieldList eotPacket = new FieldList();
 
 				// The link is opened here only when the value returned by Sc() has no length.
 				if (!(q(Sc()) > 0))
@@ -472,7 +472,7 @@ namespace calvirix
 			for (int i = 0; i < detailRecords.Count; i++)
 			{
 
-				Ju detailPacket = new Ju();
+				FieldList detailPacket = new FieldList();
 				WGF detailRecord = (WGF) detailRecords[i];
 
 				//*** Next get transaction specific settings ***

@@ -346,7 +346,7 @@ namespace calvirix
 		/// Writes eight indicator bytes. Each starts at 64 (0x40), so even an unset byte is a
 		/// printable character, and flag bits are ORed in below.
 		/// </summary>
-		public int F(Ju packet)
+		public int F(FieldList packet)
 		{
 			byte indicator1 = 64;
 			byte indicator2 = 64;
@@ -414,7 +414,7 @@ namespace calvirix
 		/// Builds the request as fields split by byte 28. The order of the fields is fixed and must
 		/// not change.
 		/// </summary>
-		public override int Dr(Ju packet)
+		public override int Dr(FieldList packet)
 		{
 			int result = 0;
 			// The two-digit type is written as ASCII digits, e.g. 73 gives '7' and '3'.

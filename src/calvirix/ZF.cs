@@ -872,7 +872,7 @@ namespace calvirix
         /// needs the extended set. Both callers and the host expect 4 bytes or 8 bytes, and no
         /// other length.
         /// </summary>
-        public int HL(Ju buffer)
+        public int HL(FieldList buffer)
         {
             byte flags1 = 0x40;
             byte flags2 = 0x40;
@@ -963,7 +963,7 @@ namespace calvirix
         /// step below writes its fields at a fixed position in that order, so steps must not be
         /// reordered.
         /// </summary>
-        public override int Dr(Ju buffer)
+        public override int Dr(FieldList buffer)
         {
             bool isMotoOrEcommerce = base.SS() == 4 || base.SS() == 6;
             bool isReversal = k() == 1 || k() == 2;
@@ -1371,7 +1371,7 @@ namespace calvirix
             if (cvr == 5) {
                 cwf.i(buffer, FieldSeparator);
             } else {
-                Ju additionalData = new Ju();
+                FieldList additionalData = new FieldList();
                 // TerminalLaneNumber is sent only for MOTO or e-commerce requests where vv() is 2,
                 // and it must be exactly 8 characters.
                 if (isMotoOrEcommerce && vv() == 2 && vj.J() > 0 && !isReversal) {

@@ -184,7 +184,7 @@ namespace calvirix
 			DownloadKeys(false);
 		}
 
-		public override int Dr(Ju ac)
+		public override int Dr(FieldList ac)
 		{
 			BitPad bitPad = new BitPad();
 			Dj(bitPad);
@@ -334,7 +334,7 @@ namespace calvirix
 				keys = wEi.F();
 				return;
 			}
-			Ju request = new Ju();
+			FieldList request = new FieldList();
 			responseCode.N();
 			firstBlock = true;
 			U = 17;

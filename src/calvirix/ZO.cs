@@ -403,9 +403,9 @@ namespace calvirix
 		{
 			if(o() == 3)
 				throw new ru(0x251, "American Express cards are unsupported.");
-			Ju record = new Ju();
+			FieldList record = new FieldList();
 			BitPad exponent = new BitPad();
-			Ju amount = new Ju();
+			FieldList amount = new FieldList();
 			for(int m = 0; m < this.E(); m++) 
 			{
 				record.h();

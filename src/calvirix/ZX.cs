@@ -297,7 +297,7 @@ namespace calvirix
 
 		public int E(rb a, int f)
 		{
-			Ju record = new Ju();
+			FieldList record = new FieldList();
 			string taxIndicator = "";
 			// Required fields are checked before anything is written, so a failure leaves no
 			// partial record.

@@ -217,8 +217,8 @@ namespace calvirix
 			BitPad extraField = new BitPad();
 			JL fields = new JL();
 			byte[] separators = new byte[]{28,3};
-			Ju field = new Ju();
-			Ju message = new Ju();
+			FieldList field = new FieldList();
+			FieldList message = new FieldList();
 			field.V(response);
 			message.V(response);
 			message.J(0, field.u((byte)3));
@@ -504,7 +504,7 @@ namespace calvirix
 
 		private BitPad b = new BitPad();
 
-		public Ju q = new Ju();
+		public FieldList q = new FieldList();
 
 		public WED czx = new WED();
 
@@ -514,7 +514,7 @@ namespace calvirix
 
 		public bool W;
 
-		internal Ju l = new Ju();
+		internal FieldList l = new FieldList();
 
 		public WGG(object owner, object context) : base(owner, context)
 		{
@@ -721,7 +721,7 @@ namespace calvirix
 		/// Creates a client reference the first time it is needed. Transport protocol 1 selects the
 		/// direct byte link; any other value uses the XML service path.
 		/// </summary>
-		public virtual int k(Ju request)
+		public virtual int k(FieldList request)
 		{
 			if (!(q(Sc()) > 0))
 				this.h();
@@ -782,10 +782,10 @@ namespace calvirix
 		/// and read the reply, then send ACK and expect EOT. The reference number is bumped after
 		/// every message sent, so each one goes out with a new sequence number.
 		/// </summary>
-		public int w(Ju request)
+		public int w(FieldList request)
 		{
 			int result = 0;
-			Ju control = new Ju();
+			FieldList control = new FieldList();
 			base.b.h();
 			base.B("", 0, 0);
 			if (G)
@@ -840,7 +840,7 @@ namespace calvirix
 		protected internal int i()
 		{
 			int sequence = 0;
-			Ju buffer = new Ju();
+			FieldList buffer = new FieldList();
 			BitPad suffix = new BitPad();
 			suffix.k(Sc());
 			int position = suffix.qp('V');
@@ -861,7 +861,7 @@ namespace calvirix
 		/// Direct-link exchange under the shared lock. Wait for ENQ (5), send the request and wait
 		/// for ACK, send EOT and wait for the reply's ETX, then acknowledge it and parse.
 		/// </summary>
-		public int n(Ju request)
+		public int n(FieldList request)
 		{
 			base.b.h();
 			BF(1000);
@@ -873,7 +873,7 @@ namespace calvirix
 					base.vW(true);
 					p(5);
 					this.L(request, 6);
-					Ju eot = new Ju();
+					FieldList eot = new FieldList();
 					eot.E(4);
 					this.L(eot, 3);
 				}
@@ -923,14 +923,14 @@ namespace calvirix
 			return 0;
 		}
 
-		public int L(Ju data, byte terminator)
+		public int L(FieldList data, byte terminator)
 		{
 			this.C(data);
 			p(terminator);
 			return 0;
 		}
 
-		public int C(Ju data)
+		public int C(FieldList data)
 		{
 			if (G)
 				B(data);
@@ -948,7 +948,7 @@ namespace calvirix
 		public virtual int g()
 		{
 			int result = 0;
-			Ju ack = new Ju();
+			FieldList ack = new FieldList();
 			base.b.Y(q);
 			ack.E(6);
 			try
@@ -983,7 +983,7 @@ namespace calvirix
 
 		public int R(string response, byte expected)
 		{
-			Ju received = new Ju();
+			FieldList received = new FieldList();
 			received.V(response);
 			if (received.Qx(0) == expected)
 				return 0;
@@ -991,7 +991,7 @@ namespace calvirix
 			{
 				if (received.Qx(0) == 21)
 					throw new ru(595, "Negative Acknowledge received from host.");
-				Ju readable = new Ju();
+				FieldList readable = new FieldList();
 				received.J(0, 1);
 				o(readable,received);
 				received.h();
@@ -1055,17 +1055,17 @@ namespace calvirix
 
 		public int Q(byte[] data, int length)
 		{
-			Ju readable = new Ju();
-			Ju raw = new Ju();
+			FieldList readable = new FieldList();
+			FieldList raw = new FieldList();
 			raw.k(data, length);
 			o(readable,raw);
 			this.C(readable.F(), readable.i());
 			return 0;
 		}
 
-		public int B(Ju data)
+		public int B(FieldList data)
 		{
-			Ju readable = new Ju();
+			FieldList readable = new FieldList();
 			o(readable,data);
 			this.i(readable.F(), readable.i());
 			return 0;
@@ -1074,13 +1074,13 @@ namespace calvirix
 		public int J()
 		{
 			int result = 0;
-			Ju request = new Ju();
+			FieldList request = new FieldList();
 			o(request);
 			this.h(request.u(), request.i());
 			return result;
 		}
 
-		private int o(Ju request)
+		private int o(FieldList request)
 		{
 			int result = 0;
 			cwf.i(request,(byte) 2);
@@ -1119,7 +1119,7 @@ namespace calvirix
 		/// name, for example [STX], or as their value. The SEP case (35) is never reached, because
 		/// 35 is printable.
 		/// </summary>
-		public int o(Ju output, Ju input)
+		public int o(FieldList output, FieldList input)
 		{
 			for (int index = 0; index < input.i(); index++)
 			{

@@ -24,7 +24,7 @@ namespace calvirix
 		/// Optional fields with an empty value are skipped completely, tag included; required ones
 		/// are written even when empty.
 		/// </summary>
-		public int G( Ju record, string tag, string value, int length, bool required ) 
+		public int G( FieldList record, string tag, string value, int length, bool required ) 
 		{
 			if( !required && this.L(value) == 0 )
 				return 0x00;
@@ -34,7 +34,7 @@ namespace calvirix
 			record.E( 0x1b );
 			return 0x00;
 		}
-		public int n( Ju record, string tag, string value, int length, bool required )
+		public int n( FieldList record, string tag, string value, int length, bool required )
 		{
 			if( !required && this.L(value) == 0 )
 				return 0x00;
@@ -43,14 +43,14 @@ namespace calvirix
 			record.E( 0x1b );
 			return 0x00;
 		}
-		public int g( Ju record, string tag, char value ) 
+		public int g( FieldList record, string tag, char value ) 
 		{
 			record.x( tag );
 			record.w( value );
 			record.E( 0x1b );
 			return 0x00;
 		}
-		public int F( Ju record, string tag, int value, int length, bool required	) 
+		public int F( FieldList record, string tag, int value, int length, bool required	) 
 		{
 			BitPad text = new BitPad();
 			text.w( value );
@@ -60,7 +60,7 @@ namespace calvirix
 		/// Removes one trailing 0x1b separator, if present, so a record never ends with an empty
 		/// field.
 		/// </summary>
-		public int k( Ju record ) 
+		public int k( FieldList record ) 
 		{
 			int length = record.i();
 			if( record.Qx( length - 0x01 ) == 0x1b ) 

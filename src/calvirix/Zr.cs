@@ -939,7 +939,7 @@ namespace calvirix {
 
       char amountIndicator = '0';
       string extraAmount = "00000";
-      Ju receiptField = new Ju();
+      FieldList receiptField = new FieldList();
 
       // Six spaces are the default receipt field. It is replaced by the debit receipt number only
       // for the debit types (iZ true).
@@ -966,7 +966,7 @@ namespace calvirix {
       // the DCC base record or be rejected.
       if (amount.J() > 8) throw new ru(593, "Settlement amount cannot be more than 99999999 when settling in enhanced mode.");
 
-      Ju record = new Ju();
+      FieldList record = new FieldList();
       record.x("G.96");
       record.x("001");
       record.w(TransactionCode());
@@ -1018,7 +1018,7 @@ namespace calvirix {
 
       char amountIndicator = '0';
       string extraAmount = "00000";
-      Ju receiptField = new Ju();
+      FieldList receiptField = new FieldList();
 
       receiptField.V("      ");
 
@@ -1038,7 +1038,7 @@ namespace calvirix {
       // The DCC base record widens the amount to 12 digits.
       if (amount.J() > 12) throw new ru(593, "Settlement amount cannot be more than 999999999999 when settling in enhanced mode.");
 
-      Ju record = new Ju();
+      FieldList record = new FieldList();
       record.x("G.96");
       record.x("DR1");
       record.w(TransactionCode());
@@ -1080,7 +1080,7 @@ namespace calvirix {
     }
 
     private int AddC01Record(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       // C01 is written only for type 0 non-debit sales on card types 1, 2 or 7. k counts it under
       // the same test.
@@ -1130,7 +1130,7 @@ namespace calvirix {
     }
 
     private int AddD01Record(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       // D01 and AT1 are written for industry type 4 only. AT1 also requires direct marketing type
       // 0.
@@ -1154,7 +1154,7 @@ namespace calvirix {
     }
 
     private int AddAt1Record(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       if (LD() != 4) return 0;
       if (LM() != 0) return 0;
@@ -1172,7 +1172,7 @@ namespace calvirix {
     }
 
     private int AddLodgingRecord(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       // Hotel data is emitted only when industry type is 5. The hotel fields are also only read
       // from and written to XML in that case.
@@ -1238,7 +1238,7 @@ namespace calvirix {
     }
 
     private int AddMl1Record(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       if (LD() != 5) return 0;
       if (CardType() != 2) return 0;
@@ -1261,7 +1261,7 @@ namespace calvirix {
     }
 
     private int AddCardLevelResultsRecord(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       if (CardType() != 1) return 0;
       if (cardLevelResults.J() == 0) return 0;
@@ -1278,7 +1278,7 @@ namespace calvirix {
     }
 
     private int AddAmxRecord(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       if (CardType() != 3) return 0;
       if (Lb() != 0) return 0;
@@ -1297,7 +1297,7 @@ namespace calvirix {
     }
 
     private int Add0dsRecord(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       if (CardType() != 4 &&
           CardType() != 6 &&
@@ -1316,7 +1316,7 @@ namespace calvirix {
     }
 
     private int AddCofRecord(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       if (!(CardType() == 1 || CardType() == 7 || (CardType() == 2))) return 0;
       // 0SD is written only if at least one of its two tagged sub-fields ("VC001" COF indicator,
@@ -1344,7 +1344,7 @@ namespace calvirix {
     }
 
     private int AddDccRecord(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       if (base.L(LT()) == 0) return 0;
       // A DCC addendum needs a DCC indicator, a type of 0 or 3, and either tokenization or card
@@ -1366,7 +1366,7 @@ namespace calvirix {
     }
 
     private int AddTokenRecord(rb batch, int sequence) {
-      Ju record = new Ju();
+      FieldList record = new FieldList();
 
       if (!IsTokenized()) return 0;
 
@@ -1574,7 +1574,7 @@ namespace calvirix {
     /// card and expiry fields are sent only when there is no token mode, and token data replaces
     /// them otherwise.
     /// </summary>
-    public int II(Ju message, int sequence) {
+    public int II(FieldList message, int sequence) {
       byte bitmap1 = 64;
       byte bitmap2 = 64;
       byte bitmap3 = (byte)64;
@@ -1704,7 +1704,7 @@ namespace calvirix {
     /// bitmap bytes, or eight when currency or non-Visa/MC DCC data is present, followed by
     /// byte-28-separated fields in the same order as the bitmap bits.
     /// </summary>
-    public int IU(Ju message, int sequence) {
+    public int IU(FieldList message, int sequence) {
       if (iZ()) return II(message, sequence);
 
       message.V("B.95");

@@ -38,7 +38,7 @@ namespace calvirix
 		private int lastRequestCode;
 		private int lockType;
 		private BitPad cardExpirationDate = new BitPad();
-		private Ju lastRequest = new Ju();
+		private FieldList lastRequest = new FieldList();
 		private BitPad sourceCode = new BitPad();
 		private bool checkTransNum;
 		private BitPad user1 = new BitPad();
@@ -53,7 +53,7 @@ namespace calvirix
 		private BitPad merchantPublicKey = new BitPad();
 		private BitPad decryptedWorkingKey = new BitPad();
 		private BitPad encryptedWorkingKey = new BitPad();
-		internal Ju cxz = new Ju();
+		internal FieldList cxz = new FieldList();
 
 		public Zv(object component, object parameter) : base(component, parameter)
 		{
@@ -809,14 +809,14 @@ namespace calvirix
 			return (requestCode == 300 || requestCode == 402 || requestCode == 200 || requestCode == 202 || requestCode == 201 || requestCode == 700 || requestCode == 802 || requestCode == 800 || requestCode == 801);
 		}
 
-		private int AppendDate(Ju buffer)
+		private int AppendDate(FieldList buffer)
 		{
 			System.DateTime now = System.DateTime.Now;
 
 			return buffer.x(now.ToString("MMddyyyy"));
 		}
 
-		private int AppendTime(Ju buffer)
+		private int AppendTime(FieldList buffer)
 		{
 			System.DateTime now = System.DateTime.Now;
 
@@ -1039,7 +1039,7 @@ namespace calvirix
 			result.j(encryptor.TransformFinalBlock(block.e(), 0, block.J()));
 		}
 
-		private int AppendToken(Ju buffer, string id, string value)
+		private int AppendToken(FieldList buffer, string id, string value)
 		{
 			int result = 0;
 
@@ -1060,7 +1060,7 @@ namespace calvirix
 			
 		}
 
-		private int AppendCharToken(Ju buffer, string id, char value)
+		private int AppendCharToken(FieldList buffer, string id, char value)
 		{
 			int result = 0;
 
@@ -1076,7 +1076,7 @@ namespace calvirix
 			return result;
 		}
 
-		private int AppendPaddedToken(Ju buffer, string id, string value, int length)
+		private int AppendPaddedToken(FieldList buffer, string id, string value, int length)
 		{
 			int result = 0;
 
@@ -1090,7 +1090,7 @@ namespace calvirix
 			return result;
 		}
 
-		private int WriteHeader(Ju buffer)
+		private int WriteHeader(FieldList buffer)
 		{
 			buffer.V("SV.");
 
@@ -1110,7 +1110,7 @@ namespace calvirix
 			{
 				buffer.x(lastRequest.Z(21));
 
-				Ju original = new Ju();
+				FieldList original = new FieldList();
 
 				if (isRetailTransaction == true)
 					original.o(0);
@@ -1184,7 +1184,7 @@ namespace calvirix
 			return 0;
 		}
 
-		private int WriteBody(Ju buffer)
+		private int WriteBody(FieldList buffer)
 		{
 			if (requestCode == 704) //Reverse
 				return 0;
@@ -1263,7 +1263,7 @@ namespace calvirix
 
 		}
 
-		public override int Dr(Ju buffer)
+		public override int Dr(FieldList buffer)
 		{
 			int result = 0;
 

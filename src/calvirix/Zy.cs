@@ -388,7 +388,7 @@ namespace calvirix
             }
         }
 
-        public override int Dr(Ju sb)
+        public override int Dr(FieldList sb)
         {
             if (K.s() && (((ZK)this).n.w() != 1))
             {
@@ -720,7 +720,7 @@ namespace calvirix
             return base.j(exc);
         }
 
-        public int d(Ju sb)
+        public int d(FieldList sb)
         {
             // Each flag byte starts at 64 so that unused flag bytes are still sent with bit 6 set;
             // later bits mark which optional fields the request carries.

@@ -7,7 +7,7 @@ namespace calvirix
     /// <summary>
     /// Byte buffer of a request or response packet. Text goes in and out as Latin-1 (char c is byte c).
     /// </summary>
-    internal class Ju
+    internal class FieldList
     {
         private List<byte> d0 = new List<byte>();
 
@@ -192,7 +192,7 @@ namespace calvirix
         }
 
         /// <summary>Copies other's bytes into this buffer, replacing what it held.</summary>
-        public void Y(Ju other)
+        public void Y(FieldList other)
         {
             d0.Clear();
             if (other != null)
