@@ -310,7 +310,7 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void StringListGrowsOnSetAndReportsItemLengths()
         {
-            var list = new rb();
+            var list = new StringList();
             list.C(2, "ABC");
             Assert.Equal(3, list.j());
             Assert.Equal("", list.o(0));

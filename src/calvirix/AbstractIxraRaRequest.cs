@@ -259,7 +259,7 @@ namespace calvirix
          return cwf.s(value);
       }
       
-      public int F(FieldList packet, rb visaIdentifiers, rb processorIds, int cardType)
+      public int F(FieldList packet, StringList visaIdentifiers, StringList processorIds, int cardType)
       {
          int result = 0;
          int count = 0;

@@ -10,15 +10,15 @@ namespace calvirix
     /// <summary>
     /// The list of keywords (error identifiers) fetched from the internal data.
     /// </summary>
-    private rb _keywords = new rb();
+    private StringList _keywords = new StringList();
     /// <summary>
     /// The list of error codes fetched from the internal data.
     /// </summary>
-    private rb _codes    = new rb();
+    private StringList _codes    = new StringList();
     /// <summary>
     /// The list of descriptions fetched from the internal data.
     /// </summary>
-    private rb _descriptions = new rb();
+    private StringList _descriptions = new StringList();
     /// <summary>
     /// This is the working data store used to utilize the data retrieved from the internal data.
     /// </summary>
@@ -39,7 +39,7 @@ namespace calvirix
     /// </summary>
     /// <param name="results">A response package from either AX or SMP servers.</param>
     /// <returns>A <code>String</code> of detailed error information if an error record was found, with the error code, description and error category applied.</returns>
-    public string GetErrorStrings(rb results)
+    public string GetErrorStrings(StringList results)
     {
       return GetErrorStrings(results, false);
     }
@@ -50,7 +50,7 @@ namespace calvirix
     /// <param name="results">A response package from either AX or SMP servers.</param>
     /// <param name="whitelist">Indicates the fetching behavior of error information while examining the response package. <code>True for whitelist, false for blacklist.</code></param>
     /// <returns>A <code>String</code> of detailed error information if an error record was found, with the error code, description and error category applied.</returns>
-    public string GetErrorStrings(rb results, bool whitelist)
+    public string GetErrorStrings(StringList results, bool whitelist)
     {
       // The result is rebuilt on every call, so earlier output does not build up.
       _workingData.N();
@@ -113,7 +113,7 @@ namespace calvirix
     /// <returns>The <c>string</c> containing all error descriptions.</returns>
     public override String ToString()
     {
-      return this.GetErrorStrings((rb)null);
+      return this.GetErrorStrings((StringList)null);
     }
 
     /// <summary>

@@ -8,9 +8,9 @@ namespace calvirix
     /// </summary>
     internal class Jq : OF
     {
-        private rb formNames = new rb();
+        private StringList formNames = new StringList();
 
-        private rb formValues = new rb();
+        private StringList formValues = new StringList();
 
         public Jq(object owner, object context) : base(owner, context)
         {

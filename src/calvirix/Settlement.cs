@@ -407,21 +407,21 @@ namespace calvirix
     /// Each record is built into its own packet and then passed through addRecord, which may merge
     /// it with the records around it.
     /// </summary>
-    private int appendHeader(rb buffer)
+    private int appendHeader(StringList buffer)
     {
       FieldList packet = new FieldList();
       this.buildHeader(packet);
       return this.addRecord(packet.u(), buffer);
     }
 
-    private int appendParameter(rb buffer)
+    private int appendParameter(StringList buffer)
     {
       FieldList packet = new FieldList();
       buildParameter(packet);
       return this.addRecord(packet.u(), buffer);
     }
 
-    private int appendTrailer(rb buffer)
+    private int appendTrailer(StringList buffer)
     {
       FieldList packet = new FieldList();
       buildTrailer(packet);
@@ -431,7 +431,7 @@ namespace calvirix
     public int settle()
     {
       int ret_code = 0;
-      rb packets = new rb();
+      StringList packets = new StringList();
 
       // Validation runs before the busy check, so a bad batch is rejected without taking the busy
       // flag.
@@ -490,7 +490,7 @@ namespace calvirix
       return 0;
     }
 
-    private int sendBatch(rb packets)
+    private int sendBatch(StringList packets)
     {
       FieldList packet = new FieldList();
 
@@ -719,7 +719,7 @@ namespace calvirix
       return buffer.h(inbuff.u(), inbuff.i());
     }
 
-    private int addRecords(rb records, rb buffer)
+    private int addRecords(StringList records, StringList buffer)
     {
       int ret_code = 0;
       for (int idx = 0; idx < records.j(); idx++)
@@ -732,7 +732,7 @@ namespace calvirix
     /// <summary>
     /// The header is always sent alone. When combining is turned off, every record is sent alone.
     /// </summary>
-    private int addRecord(string record, rb buffer)
+    private int addRecord(string record, StringList buffer)
     {
       int ret_code = 0;
       BitPad work = new BitPad();
@@ -793,7 +793,7 @@ namespace calvirix
       }
     }
 
-    private int addExtensionRecord(rb buffer, string data)
+    private int addExtensionRecord(StringList buffer, string data)
     {
       FieldList inbuff = new FieldList();
 
@@ -815,13 +815,13 @@ namespace calvirix
       return this.addRecord(inbuff.u(), buffer);
     }
 
-    private int appendDetail(int index, rb buffer)
+    private int appendDetail(int index, StringList buffer)
     {
       int ret_code = 0;
       Wnq txn = new Wnq();
       this.checkIndex(index);
       BitPad cashBack;
-      rb records;
+      StringList records;
 
       // A detail slot that is missing, empty or of the wrong type stops the whole batch before
       // anything is sent.
@@ -878,7 +878,7 @@ namespace calvirix
       }
 
       txn.qw(this.getorigDate(index));
-      records = new rb();
+      records = new StringList();
       txn.tF(g());
 
       try

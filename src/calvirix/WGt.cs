@@ -70,9 +70,9 @@ internal class WGt : ZK
 
 	private BitPad transactionAmount = new BitPad();
 
-	private rb tppIds = new rb();
+	private StringList tppIds = new StringList();
 
-	private rb visaIdentifiers = new rb();
+	private StringList visaIdentifiers = new StringList();
 
 	private BitPad stateData = new BitPad();
 
@@ -2410,7 +2410,7 @@ internal class WGt : ZK
 		emvTrack2.N();
 		if (emvData.J() > 0 && vl())
 		{
-			rb removedTags = new rb();
+			StringList removedTags = new StringList();
 			WKa tags = new WKa();
 			tags.F(emvData.o());
 			string accountNumber = tags.M("5A");

@@ -83,7 +83,7 @@ namespace calvirix
         /// <summary>
         /// The data without the tags listed in remove.
         /// </summary>
-        public string B(rb remove)
+        public string B(StringList remove)
         {
             return V(remove, false);
         }
@@ -92,7 +92,7 @@ namespace calvirix
         /// The data with only the tags listed (keep = true) or without them (keep = false), in
         /// the order of the parsed data.
         /// </summary>
-        public string V(rb list, bool keep)
+        public string V(StringList list, bool keep)
         {
             HashSet<string> listed = new HashSet<string>();
             for (int index = 0; index < list.j(); index++)

@@ -17,8 +17,8 @@ namespace calvirix
 		private int directMarketingType;
 		private BitPad currencyCode = new BitPad();
 		private BitPad totalAuthorizedAmount = new BitPad();
-		private rb reservedFields = new rb();
-		private rb versionFields = new rb();
+		private StringList reservedFields = new StringList();
+		private StringList versionFields = new StringList();
 		private BitPad avsResult = new BitPad();
 		private BitPad eci = new BitPad();
 		private bool isOnlineRefund;

@@ -123,7 +123,7 @@ namespace calvirix
 			if (detailRecords.Count == 0) throw new ru(593, "No DetailRecords to settle.");
 			if (q(T()) == 0) throw new ru(593, "You must specify a BatchSequenceNumber.");
 			if (q(u()) == 0) throw new ru(593, "You must set ApiVersion.");
-			rb batch = new rb();
+			StringList batch = new StringList();
 			long total = 0;
 			int sequence = (int) batchSequenceNumber.C();
 			requestNumber = sequence % 10000000;
@@ -137,7 +137,7 @@ namespace calvirix
 				// Debit records may carry another industry type.
 				if (detail.LD() != industry && !detail.iZ()) throw new ru(602, "The industry type contained in the detail record must match the industry type of the FDMSSettle component.");
 				detail.Cn(d());
-				rb addenda = new rb();
+				StringList addenda = new StringList();
 				if (q(record.F()) > 0) Addendum(record.F(), addenda, sequence);
 				detail.k(batch, sequence++, addenda.j());
 				for (int a = 0; a < addenda.j(); a++) batch.F(addenda.o(a), q(addenda.o(a)));
@@ -184,7 +184,7 @@ namespace calvirix
 		/// Level 2 one (ZX: PC2), told the Level 3 item count, then the Level 3 one (ZO: PCD/PCT), which
 		/// needs Level 2 data of the same card type.
 		/// </summary>
-		private void Addendum(string aggregate, rb output, int sequence)
+		private void Addendum(string aggregate, StringList output, int sequence)
 		{
 			string level2Text = Cut(aggregate, "Level2");
 			string level3Text = Cut(aggregate, "Level3");

@@ -15,7 +15,7 @@ namespace calvirix
 		private BitPad secondaryUrl = new BitPad();
 		private BitPad pingServiceId = new BitPad();
 		private BitPad transactionTimeMs = new BitPad();
-		private rb serviceUrls = new rb();
+		private StringList serviceUrls = new StringList();
 		public BitPad dgl = new BitPad();
 		private BitPad S { get { return statusCode; } }
 		/// <summary>
@@ -334,7 +334,7 @@ namespace calvirix
 			secondaryUrl.N();
 			ad.vH("/Response/RegistrationResponse");
 			int ae = ad.cl();
-			rb af = new rb();
+			StringList af = new StringList();
 			// Children are indexed from 1, so the loop runs 1..count inclusive. Only URL elements
 			// are kept, in document order: the first becomes primary and the second secondary.
 			for (int ag = 1;!(ag > ae);ag++)

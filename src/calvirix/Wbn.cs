@@ -136,7 +136,7 @@ namespace calvirix
         }
 
         /// <summary>Sets item index of list after checking the value as F does.</summary>
-        public int L(rb list, int index, string value, int max, int kind)
+        public int L(StringList list, int index, string value, int max, int kind)
         {
             value = value ?? "";
             Check(value, 0, max, kind);

@@ -23,9 +23,9 @@ internal sealed class Wnb : Wnu
     private BitPad primaryAmount = new BitPad();
     private BitPad secondaryAmount = new BitPad();
     
-    private rb amountTypes = new rb();
-    private rb accountTypes = new rb();
-    private rb amounts = new rb();
+    private StringList amountTypes = new StringList();
+    private StringList accountTypes = new StringList();
+    private StringList amounts = new StringList();
     
     private BitPad account96Amount01 = new BitPad();
     private BitPad account96Amount02 = new BitPad();

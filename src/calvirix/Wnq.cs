@@ -1267,7 +1267,7 @@ namespace calvirix
         /// market-specific record (nG), then the addendum records (wb). Each is
         /// STX "K1.Z" type ... ETB LRC, the LRC being the XOR of every byte after STX.
         /// </summary>
-        public int tr(rb ac)
+        public int tr(StringList ac)
         {
             if (q(wq()) == 0)
                 throw new ru(593, "SettlementAmount is required.");
@@ -1360,7 +1360,7 @@ namespace calvirix
             record.Append(value.ToString().PadLeft(12, '0'));
         }
 
-        private static void Add(rb records, StringBuilder body)
+        private static void Add(StringList records, StringBuilder body)
         {
             string text = (char)2 + "K1.Z" + body.ToString() + (char)23;
             int lrc = 0;

@@ -104,10 +104,10 @@ namespace calvirix
 		protected internal BitPad mx = new BitPad();
 		protected internal BitPad mK = new BitPad();
 		protected internal BitPad mV = new BitPad();
-		private rb dug = new rb();
-		private rb duh = new rb();
-		private rb dui = new rb();
-		private rb duj = new rb();
+		private StringList dug = new StringList();
+		private StringList duh = new StringList();
+		private StringList dui = new StringList();
+		private StringList duj = new StringList();
 		private FieldList duk = new FieldList();
 		private BitPad mo = new BitPad();
 		protected internal BitPad mS = new BitPad();
@@ -502,7 +502,7 @@ namespace calvirix
 		{
 			int ad = 0;
 			WKa ae = new WKa();
-			rb af = new rb();
+			StringList af = new StringList();
 			af.J("DF79");
 			af.J("DF78");
 			af.J("9F40");

@@ -66,11 +66,11 @@ namespace calvirix
 
         private BitPad responseAuthorizedAmount = new BitPad();
 
-        private rb balanceTypes = new rb();
+        private StringList balanceTypes = new StringList();
 
-        private rb balanceAccountTypes = new rb();
+        private StringList balanceAccountTypes = new StringList();
 
-        private rb balanceAmounts = new rb();
+        private StringList balanceAmounts = new StringList();
 
         public Wnu(object owner, object host) : base(owner, host)
         {

@@ -38,8 +38,8 @@ namespace calvirix
 		private Wbm detailRecords = new Wbm();
 		private BitPad creditBatchAmount = new BitPad();
 		private BitPad debitBatchAmount = new BitPad();
-		private rb revisionList = new rb();
-		private rb readyList = new rb();
+		private StringList revisionList = new StringList();
+		private StringList readyList = new StringList();
 		
 		//constructor
 		public ZD(object owner, object settings) : base(owner, settings)
@@ -577,7 +577,7 @@ namespace calvirix
 			//*** Lists must be collected before we can specify an index ***
 			    BuildRevisionLists();
 			
-			rb numbers = new rb(); //*** Initalize collection of TransactionNums to inquire on
+			StringList numbers = new StringList(); //*** Initalize collection of TransactionNums to inquire on
 			int i;
 			
 			// At most 10 numbers are sent, starting at startIndex. The bound stops at the last slot;
@@ -631,7 +631,7 @@ namespace calvirix
 			tokenizer.g(revisions, separators);
 			tokenizer.F(false);
 			
-			rb numbers = new rb(); //*** Initalize collection of TransactionNums to inquire on
+			StringList numbers = new StringList(); //*** Initalize collection of TransactionNums to inquire on
 			// The check runs after each add, so a list of 11 or more numbers throws when the
 			// eleventh is added, and nothing is sent.
 			while(tokenizer.u())
@@ -820,7 +820,7 @@ namespace calvirix
 		}
 		
 		//*** This one is for collecting list requests (revision/transaction numbers) ***
-		public int o(int startIndex, rb numbers)
+		public int o(int startIndex, StringList numbers)
 		{
 			int ret = 0;
 			dbc.h();

@@ -27,9 +27,9 @@ namespace calvirix
         private readonly BitPad avsZip = new BitPad();
         protected internal BitPad c = new BitPad();
         public BitPad dzf = new BitPad();
-        private readonly rb additionalIds = new rb();
+        private readonly StringList additionalIds = new StringList();
         public BitPad G = new BitPad();
-        private readonly rb tppIds = new rb();
+        private readonly StringList tppIds = new StringList();
         protected internal BitPad e = new BitPad();
         protected internal BitPad N = new BitPad();
         protected internal BitPad a = new BitPad();

@@ -10,18 +10,18 @@ namespace calvirix
 		private int cardType;
 		private bool sendTaxRecord;
 		BitPad merchantTaxId = new BitPad();
-		rb commodityCodes = new rb();
-		rb descriptions = new rb();
-		rb productCodes = new rb();
-		rb units = new rb();
-		rb unitCosts = new rb();
-		rb totals = new rb();
-		rb discountAmounts = new rb();
-		rb taxAmounts = new rb();
-		rb taxRates = new rb();
-		rb nationalTaxes = new rb();
-		rb quantityExponents = new rb();
-		rb otherTaxes = new rb();
+		StringList commodityCodes = new StringList();
+		StringList descriptions = new StringList();
+		StringList productCodes = new StringList();
+		StringList units = new StringList();
+		StringList unitCosts = new StringList();
+		StringList totals = new StringList();
+		StringList discountAmounts = new StringList();
+		StringList taxAmounts = new StringList();
+		StringList taxRates = new StringList();
+		StringList nationalTaxes = new StringList();
+		StringList quantityExponents = new StringList();
+		StringList otherTaxes = new StringList();
 		/// <summary>
 		/// The three per-item arrays start at 85 slots and are replaced by bE, so index checks must
 		/// use cyy rather than these literal sizes.
@@ -399,7 +399,7 @@ namespace calvirix
 		/// Appends one detail record per line item and, after each, a tax record when needed. Each
 		/// record is cleared and rebuilt, so the same buffers are reused.
 		/// </summary>
-		public int Z(rb output, int sequence) 
+		public int Z(StringList output, int sequence) 
 		{
 			if(o() == 3)
 				throw new ru(0x251, "American Express cards are unsupported.");

@@ -295,7 +295,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public int E(rb a, int f)
+		public int E(StringList a, int f)
 		{
 			FieldList record = new FieldList();
 			string taxIndicator = "";

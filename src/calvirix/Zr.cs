@@ -932,7 +932,7 @@ namespace calvirix {
       return 0;
     }
 
-    private int AddBaseRecord(rb batch, int sequence, int addendumCount) {
+    private int AddBaseRecord(StringList batch, int sequence, int addendumCount) {
       int result = 0;
 
       if (dccIndicator.x("1")) return 0; //DCC
@@ -1011,7 +1011,7 @@ namespace calvirix {
       return result;
     }
 
-    private int AddDccBaseRecord(rb batch, int sequence, int addendumCount) {
+    private int AddDccBaseRecord(StringList batch, int sequence, int addendumCount) {
       int result = 0;
 
       if (!dccIndicator.x("1")) return 0; //not DCC
@@ -1079,7 +1079,7 @@ namespace calvirix {
       return result;
     }
 
-    private int AddC01Record(rb batch, int sequence) {
+    private int AddC01Record(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       // C01 is written only for type 0 non-debit sales on card types 1, 2 or 7. k counts it under
@@ -1129,7 +1129,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddD01Record(rb batch, int sequence) {
+    private int AddD01Record(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       // D01 and AT1 are written for industry type 4 only. AT1 also requires direct marketing type
@@ -1153,7 +1153,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddAt1Record(rb batch, int sequence) {
+    private int AddAt1Record(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       if (LD() != 4) return 0;
@@ -1171,7 +1171,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddLodgingRecord(rb batch, int sequence) {
+    private int AddLodgingRecord(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       // Hotel data is emitted only when industry type is 5. The hotel fields are also only read
@@ -1237,7 +1237,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddMl1Record(rb batch, int sequence) {
+    private int AddMl1Record(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       if (LD() != 5) return 0;
@@ -1260,7 +1260,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddCardLevelResultsRecord(rb batch, int sequence) {
+    private int AddCardLevelResultsRecord(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       if (CardType() != 1) return 0;
@@ -1277,7 +1277,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddAmxRecord(rb batch, int sequence) {
+    private int AddAmxRecord(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       if (CardType() != 3) return 0;
@@ -1296,7 +1296,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int Add0dsRecord(rb batch, int sequence) {
+    private int Add0dsRecord(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       if (CardType() != 4 &&
@@ -1315,7 +1315,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddCofRecord(rb batch, int sequence) {
+    private int AddCofRecord(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       if (!(CardType() == 1 || CardType() == 7 || (CardType() == 2))) return 0;
@@ -1343,7 +1343,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddDccRecord(rb batch, int sequence) {
+    private int AddDccRecord(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       if (base.L(LT()) == 0) return 0;
@@ -1365,7 +1365,7 @@ namespace calvirix {
       return batch.F(record.u(), record.i());
     }
 
-    private int AddTokenRecord(rb batch, int sequence) {
+    private int AddTokenRecord(StringList batch, int sequence) {
       FieldList record = new FieldList();
 
       if (!IsTokenized()) return 0;
@@ -1385,7 +1385,7 @@ namespace calvirix {
     /// record. The base record carries this count, so any change to an addendum's guard must be
     /// mirrored here.
     /// </summary>
-    public int k(rb batch, int sequence, int extraRecords) {
+    public int k(StringList batch, int sequence, int extraRecords) {
       int addendumCount = 0;
 
       // Sales (type 0) may carry C01, 0SD, D01, AT1, LOD, ML1, 0VI, AMX or 0DS addenda. Type 1 may

@@ -232,8 +232,8 @@ private WaD owner;
 private int batchNumber;
 private Wbm details = new Wbm();
 internal BitPad dob = new BitPad();
-internal rb o = new rb();
-internal rb y = new rb();
+internal StringList o = new StringList();
+internal StringList y = new StringList();
 public WyD(object component, object parent):base(component,parent) {
 // Errors from resetting during construction are ignored so the object can still be built.
 try {
@@ -343,7 +343,7 @@ public int A() {
 return SendBatch(6);
 }
 private int SendBatch(int transactionCode) {
-rb records = new rb();
+StringList records = new StringList();
 // Setup and the credential check in Se() run before anything is built, so a missing merchant
 // number, terminal number, user id or password throws 593 with nothing sent.
 SI();
@@ -401,7 +401,7 @@ this.E(dpq.F(),dpq.i());
 }
 return this.h(first);
 }
-private int AddHeaderRecord(rb records,string total,int transactionCode) {
+private int AddHeaderRecord(StringList records,string total,int transactionCode) {
 base.K = transactionCode;
 this.bD (1);
 WbE record = new WbE();
@@ -418,7 +418,7 @@ record.x("00000000");
 this.Fu(record);
 return records.F(record.u(),record.i());
 }
-private int AddDetailRecords(rb records) {
+private int AddDetailRecords(StringList records) {
 int result = 0;
 WbE record = new WbE();
 Wyt detail = new Wyt();
@@ -436,7 +436,7 @@ records.F(record.u(), record.i());
 }
 return result;
 }
-private int AddTrailerRecord(rb records) {
+private int AddTrailerRecord(StringList records) {
 WbE record = new WbE();
 record.E (2);
 record.x("000");

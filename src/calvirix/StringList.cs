@@ -6,7 +6,7 @@ namespace calvirix
     /// <summary>
     /// A growable list of strings.
     /// </summary>
-    internal class rb
+    internal class StringList
     {
         private List<string> items = new List<string>();
 
