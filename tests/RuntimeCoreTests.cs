@@ -127,26 +127,26 @@ namespace IxraRa.SyneLio.Tests
     }
 
     /// <summary>
-    /// The Config("name[=value]") argument that the engines' j(rr) overrides read.
+    /// The Config("name[=value]") argument that the engines' j(FunctionArguments) overrides read.
     /// </summary>
     public class ConfigArgumentTests
     {
         [Fact]
         public void NameAloneReadsAndNameWithValueWrites()
         {
-            var read = new rr("  firewallHost ");
+            var read = new FunctionArguments("  firewallHost ");
             Assert.True(read.e());
             Assert.True(read.E("FirewallHost"));
             Assert.False(read.E("Firewall"));
 
-            var write = new rr("FirewallPassword= se=cret ");
+            var write = new FunctionArguments("FirewallPassword= se=cret ");
             Assert.False(write.e());
             Assert.True(write.E("FirewallPassword"));
             // The value is everything after the first '='; F() trims it, x() keeps it as written.
             Assert.Equal("se=cret", write.F());
             Assert.Equal(" se=cret ", write.x());
 
-            var empty = new rr("Server=");
+            var empty = new FunctionArguments("Server=");
             Assert.False(empty.e());
             Assert.Equal("", empty.F());
         }
@@ -160,7 +160,7 @@ namespace IxraRa.SyneLio.Tests
         [InlineData("Timeout=false", 0, false)]
         public void ValuesReadAsNumbersAndFlags(string text, int number, bool flag)
         {
-            var arg = new rr(text);
+            var arg = new FunctionArguments(text);
             Assert.Equal(number, arg.q());
             Assert.Equal((long)number, arg.C());
             Assert.Equal(flag, arg.g());
@@ -169,11 +169,11 @@ namespace IxraRa.SyneLio.Tests
         [Fact]
         public void IndexInBracketsIsSplitFromTheName()
         {
-            var arg = new rr("ResponseBalanceAmount[2]");
+            var arg = new FunctionArguments("ResponseBalanceAmount[2]");
             Assert.True(arg.E("ResponseBalanceAmount"));
             Assert.Equal(2, arg.o());
-            Assert.Equal(0, new rr("ResponseBalanceAmount").o());
-            Assert.Equal(4000000000L, new rr("TransferredDataLimit=4000000000").C());
+            Assert.Equal(0, new FunctionArguments("ResponseBalanceAmount").o());
+            Assert.Equal(4000000000L, new FunctionArguments("TransferredDataLimit=4000000000").C());
         }
     }
 

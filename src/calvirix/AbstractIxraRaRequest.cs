@@ -100,7 +100,7 @@ namespace calvirix
          this.hr(true);
       }
       
-      protected internal override string j(rr setting)
+      protected internal override string j(FunctionArguments setting)
       {
          // RawRequest and RawResponse are read-only. A write falls through the chain below and
          // ends up in the base handler.
@@ -689,7 +689,7 @@ namespace calvirix
          this.hr(true);
       }
       
-      protected internal override string j(rr setting)
+      protected internal override string j(FunctionArguments setting)
       {
          if (setting.E("B64Payloads"))
          {
@@ -793,7 +793,7 @@ namespace calvirix
       /// </summary>
       public void s(bool value)
       {
-         base.j(new rr("PreserveConnection=" + (value ? "True" : "False")));
+         base.j(new FunctionArguments("PreserveConnection=" + (value ? "True" : "False")));
       }
       
       public void J(BitPad body)

@@ -461,7 +461,7 @@ internal class WWC : Jq {
   /// TermType is settable through the settings interface, using the same read/write rule as the
   /// other settings. RawRequest and RawResponse are read-only here.
   /// </summary>
-  protected internal override string j(rr setting) {
+  protected internal override string j(FunctionArguments setting) {
     if (setting.E("RawRequest"))
       return oI();
     else if (setting.E("RawResponse"))
@@ -1522,7 +1522,7 @@ internal sealed class WWZ : WWC {
   /// Each SearchCriteria setting works both ways. When e() holds it is a read that returns the
   /// current value; otherwise it is a write that returns "".
   /// </summary>
-  protected internal override string j(rr setting) {
+  protected internal override string j(FunctionArguments setting) {
     if (setting.E("SearchCriteriaBatchNumber")) {
       if (setting.e())
         return o();

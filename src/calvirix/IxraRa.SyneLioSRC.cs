@@ -836,7 +836,7 @@ namespace calvirix
         /// <summary>
         /// Internal method. Do not modify.
         /// </summary>
-        protected internal override string j(rr ac)
+        protected internal override string j(FunctionArguments ac)
         {
             if (ac.E("Expect8BitResponse"))
             {
@@ -1142,7 +1142,7 @@ namespace calvirix
             if (n != null)
                 n.FireDisconnected(ac, ad);
         }
-        protected internal override string j(rr ac)
+        protected internal override string j(FunctionArguments ac)
         {
             if (ac.E("EMVData"))
             {

@@ -37,7 +37,7 @@ namespace calvirix
         /// </summary>
         public string j(string ac)
         {
-            rr setting = new rr(ac);
+            FunctionArguments setting = new FunctionArguments(ac);
             string name = ac.IndexOf('=') < 0 ? ac.Trim() : ac.Substring(0, ac.IndexOf('=')).Trim();
             if (setting.e())
                 return settings[name] == null ? "" : settings[name].ToString();

@@ -3194,7 +3194,7 @@ namespace calvirix
 			return text.ToString();
 		}
 
-		protected internal override string j(rr setting)
+		protected internal override string j(FunctionArguments setting)
 		{
 			if (setting.E("UsePlatformHTTPClient")) {
 				if (setting.e()) return We().ToString();

@@ -48,7 +48,7 @@ namespace calvirix
         /// <summary>
         /// The KerberosKeytabFile and KerberosEncryptionTypes settings.
         /// </summary>
-        public string j(rr ac)
+        public string j(FunctionArguments ac)
         {
             if (ac.E("KerberosKeytabFile"))
             {

@@ -1312,7 +1312,7 @@ namespace calvirix
       return conv_util.qt(0);
     }
 
-    protected internal override string j(rr setting)
+    protected internal override string j(FunctionArguments setting)
     {
       if (setting.E("PreParseAggregate"))
       {

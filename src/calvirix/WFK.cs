@@ -166,7 +166,7 @@ namespace calvirix
 		/// Each named property is read when e() is true and written otherwise. A write always
 		/// returns an empty string.
 		/// </summary>
-		protected internal override string j(rr property)
+		protected internal override string j(FunctionArguments property)
 		{
 			if (property.E("ECI"))
 			{

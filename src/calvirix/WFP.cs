@@ -96,7 +96,7 @@ namespace calvirix
 		/// Property dispatch by name. E() on the property tests the name and e() picks read or
 		/// write. A write returns "". Names not matched here fall through to the base.
 		/// </summary>
-		protected internal override string j(rr property)
+		protected internal override string j(FunctionArguments property)
 		{
 			if (property.E("CashOverAmount"))
 			{

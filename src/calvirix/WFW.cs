@@ -666,7 +666,7 @@ namespace calvirix
         /// Each name is either read or written, depending on the get flag. A read of DeveloperInfo
         /// falls through to the base class, because only writes are handled here.
         /// </summary>
-        protected internal override string j(rr setting)
+        protected internal override string j(FunctionArguments setting)
         {
             if (setting.E("AlternateMerchantName"))
             {

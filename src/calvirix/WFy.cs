@@ -142,7 +142,7 @@ namespace calvirix
             this.language.N();
         }
 
-        protected internal override string j(rr setting)
+        protected internal override string j(FunctionArguments setting)
         {
             if (setting.E("ServerURL"))
             {

@@ -551,43 +551,44 @@ namespace calvirix {
     }
 
     /// <summary>
-    /// Handles the IsDebit, EMVOnlinePIN, EMVOnlineKSN and ECI settings. rr.e() selects a read;
-    /// otherwise the value is written and an empty string is returned. Other names go to the base.
+    /// Handles the IsDebit, EMVOnlinePIN, EMVOnlineKSN and ECI settings. functionArguments.e()
+    /// selects a read; otherwise the value is written and an empty string is returned. Other names
+    /// go to the base.
     /// </summary>
-    protected internal override String j(calvirix.rr rr) {
-      if (rr.E("IsDebit")) {
-        if (rr.e()) {
+    protected internal override String j(calvirix.FunctionArguments functionArguments) {
+      if (functionArguments.E("IsDebit")) {
+        if (functionArguments.e()) {
           return isDebit ? "True" : "False";
         } else {
-          isDebit = rr.g();
+          isDebit = functionArguments.g();
           return "";
         }
       }
-      else if (rr.E("EMVOnlinePIN")) {
-        if (rr.e()) {
+      else if (functionArguments.E("EMVOnlinePIN")) {
+        if (functionArguments.e()) {
           return (RC());
         } else {
-          base.u(rr.F());
+          base.u(functionArguments.F());
           return "";
         }
       }
-      else if (rr.E("EMVOnlineKSN")) {
-        if (rr.e()) {
+      else if (functionArguments.E("EMVOnlineKSN")) {
+        if (functionArguments.e()) {
           return (RI());
         } else {
-          QY(rr.F());
+          QY(functionArguments.F());
           return "";
         }
       }
-      else if (rr.E("ECI")) {
-        if (rr.e()) {
+      else if (functionArguments.E("ECI")) {
+        if (functionArguments.e()) {
           return (eci.o());
         } else {
-          eci.k(rr.F());
+          eci.k(functionArguments.F());
           return "";
         }
       }
-      return (base.j(rr));
+      return (base.j(functionArguments));
     }
 
     /// <summary>

@@ -362,7 +362,7 @@ namespace calvirix
         /// options.e() true means a read that returns the value. Otherwise the value is stored and
         /// "" is returned. Names not handled here fall through to the base.
         /// </summary>
-        protected internal override string j(rr options)
+        protected internal override string j(FunctionArguments options)
         {
             if (options.E("EMVOnlinePIN"))
             {

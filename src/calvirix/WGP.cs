@@ -256,7 +256,7 @@ namespace calvirix
 			}
 		}
 
-		protected internal override string j(rr ge)
+		protected internal override string j(FunctionArguments ge)
 		{
 			return base.j(ge);
 		}

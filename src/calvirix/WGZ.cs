@@ -191,7 +191,7 @@ namespace calvirix
         /// <summary>
         /// DetailErrorIndex is read-only, so a write is ignored and returns "".
         /// </summary>
-        protected internal override string j(rr m_objOptions)
+        protected internal override string j(FunctionArguments m_objOptions)
         {
             if (m_objOptions.E("DetailErrorIndex"))
             {

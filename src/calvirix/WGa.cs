@@ -102,7 +102,7 @@ namespace calvirix
     }
     #endregion
     
-    protected internal override string j(rr ac)
+    protected internal override string j(FunctionArguments ac)
     {
       // A debit void is routed to g, which validates and restores settings around the send; the
       // empty string is returned instead of the base result.

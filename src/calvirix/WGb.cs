@@ -675,7 +675,7 @@ namespace calvirix {
     /// Names not matched here fall through to the base class.
     /// </summary>
     protected internal override string
-    j(rr property)
+    j(FunctionArguments property)
     {
       if(property.E("ACI"))
       {

@@ -113,7 +113,7 @@ internal sealed class WGm : WGt {
         else this.h(base.k().pu());
     }
 
-    protected internal override string j(rr property) {
+    protected internal override string j(FunctionArguments property) {
         if (property.E("PayeePhoneNum")) {
             if (property.e()) return this.Q();
             this.F(property.F());

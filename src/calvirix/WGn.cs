@@ -131,7 +131,7 @@ namespace calvirix
         // ---------------------------------------------------------------------
         // Method: AddXmlValue
         // ---------------------------------------------------------------------
-        protected internal override String j(rr elemBucket)
+        protected internal override String j(FunctionArguments elemBucket)
         {
             // An empty value reads CAVV or XID back; any other value sets it, and the call then
             // returns an empty string.

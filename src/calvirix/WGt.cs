@@ -1126,7 +1126,7 @@ internal class WGt : ZK
 		}
 	}
 
-	protected internal override string j(rr setting)
+	protected internal override string j(FunctionArguments setting)
 	{
 		if (setting.E("CurrencyCode"))
 		{

@@ -117,7 +117,7 @@ internal sealed class WGu : WGt {
         }
     }
 
-    protected internal override string j(rr property) {
+    protected internal override string j(FunctionArguments property) {
         if (property.E("XID")) {
             if (property.e()) return this.xid.o();
             this.xid.k(property.F());

@@ -465,7 +465,7 @@ return	v;
 	this.transaction.tR(c);
 	return v;
 }
-    protected internal override string j(rr c) {
+    protected internal override string j(FunctionArguments c) {
         if (c.E("LocalTransactionDate")) {
             if (c.e()) return this.GetLocalTransactionDate();
             this.SetLocalTransactionDate(c.F());

@@ -234,7 +234,7 @@ namespace calvirix
     public override void b(string Authorized, string ApprovalCode, string ResponseReceivedTime, string MaskedPAN){
       if (owner != null) owner.FireResponse(Authorized, ApprovalCode, ResponseReceivedTime, MaskedPAN);
     }
-    protected internal override string j(rr entry){
+    protected internal override string j(FunctionArguments entry){
       if (entry.E("AuthenticateCard")){
         if (entry.e()) return i().ToString() ?? "";
       }

@@ -595,7 +595,7 @@ namespace calvirix
       return mS.o();
     }
 
-    protected internal override string j(rr entry){
+    protected internal override string j(FunctionArguments entry){
       if (entry.E("GetDetailAggregate")){ if (entry.e()) return ct();}
       else if (entry.E("TreatDebitMasterCardAsVisa")){
         if (entry.e()) return this.vm().ToString() ?? "";

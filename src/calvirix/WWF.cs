@@ -93,7 +93,7 @@ namespace calvirix
 		/// GetTransArmorToken uses keyed card data when the card is marked manual and stripe data
 		/// otherwise. It always returns an empty string.
 		/// </summary>
-		protected internal override string j(rr ac)
+		protected internal override string j(FunctionArguments ac)
 		{
 			if (ac.E("GetTransArmorToken"))
 			{

@@ -582,7 +582,7 @@ namespace calvirix
 			} //end while
 			return ae;
 		}
-		protected internal override string j(rr ac)
+		protected internal override string j(FunctionArguments ac)
 		{
 			if (ac.E("CurrencyCode"))
 			{

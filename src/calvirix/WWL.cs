@@ -418,7 +418,7 @@ namespace calvirix
         /// <summary>
         /// Handles the configuration settings of card transactions.
         /// </summary>
-        protected internal override string j(rr setting)
+        protected internal override string j(FunctionArguments setting)
         {
             if (setting.E("DuplicateChecking"))
             {

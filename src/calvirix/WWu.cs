@@ -996,7 +996,7 @@ namespace calvirix
         /// <summary>
         /// Handles the configuration settings of the transaction.
         /// </summary>
-        protected internal override string j(rr setting)
+        protected internal override string j(FunctionArguments setting)
         {
             if (setting.E("CardPresent"))
             {

@@ -96,7 +96,7 @@ namespace calvirix
         /// <summary>
         /// Handles the configuration settings of the validator.
         /// </summary>
-        protected internal override string j(rr setting)
+        protected internal override string j(FunctionArguments setting)
         {
             // On read ValidationMode returns LOCAL or GLOBAL. On write any other word throws and
             // leaves the mode unchanged. Other setting names fall through to the base class.

@@ -350,7 +350,7 @@ namespace calvirix
 			cvy.k(cwg.L(ad, "/Response/RegistrationResponse/DID"));
 			return 0;
 		}
-		protected internal override string j(rr ac)
+		protected internal override string j(FunctionArguments ac)
 		{
 			if (ac.E("NumRetries"))
 			{

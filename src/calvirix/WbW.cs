@@ -142,7 +142,7 @@ namespace calvirix
 			card.s(value);
 		}
 
-        protected internal override string j(rr property)
+        protected internal override string j(FunctionArguments property)
 		{
 			
             if (property.E("NameOnCard"))

@@ -569,7 +569,7 @@ namespace calvirix
     /// Handles one named configuration setting: when c.e() is true it reads the value, otherwise it
     /// writes it. Names not listed go to the base class.
     /// </summary>
-    protected internal override string j(rr c)
+    protected internal override string j(FunctionArguments c)
     {
       if (c.E("MerchantDescriptor"))
       {

@@ -104,7 +104,7 @@ namespace calvirix
 		/// Reading returns the stored "RequestedTransactionCount"; writing stores the given value
 		/// and returns an empty string. Other properties go to the base class.
 		/// </summary>
-		protected internal override string j(rr property)
+		protected internal override string j(FunctionArguments property)
 		{
 			if (property.E("RequestedTransactionCount"))
 			{

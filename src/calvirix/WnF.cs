@@ -103,7 +103,7 @@ internal class WnF : WyZ
         return dpt.C();
        }
         
-    protected internal override string j(rr setting)
+    protected internal override string j(FunctionArguments setting)
        {
         if (setting.E("ErrorCode"))
            {

@@ -109,7 +109,7 @@ namespace calvirix
     /// <summary>
     /// Booleans are returned as capitalised "True"/"False".
     /// </summary>
-    protected internal override string j(rr ac)
+    protected internal override string j(FunctionArguments ac)
     {
       if (ac.E("IsBillPayment"))
       {

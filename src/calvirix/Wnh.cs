@@ -162,7 +162,7 @@ namespace calvirix
       }
     }
 
-    protected internal override string j(rr ac)
+    protected internal override string j(FunctionArguments ac)
     {
       // ResponseBankId is read-only here; writes go to the base class.
       if (ac.E("ResponseBankId") && ac.e())

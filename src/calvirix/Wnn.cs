@@ -170,7 +170,7 @@ internal sealed class Wnn : WyZ
     /// Handles three named settings, reading when e() is true and writing otherwise; other names go
     /// to the base handler. A write returns an empty string.
     /// </summary>
-    protected internal override string j(rr setting)
+    protected internal override string j(FunctionArguments setting)
        {
         if (setting.E("AllowPartialReversals"))
            {

@@ -4891,7 +4891,7 @@ namespace calvirix
 			return Wnq.Jh(CJ);
 		}
 		
-		protected internal override string j(rr ac)
+		protected internal override string j(FunctionArguments ac)
 		{
 			if (ac.E("AccountDataSource"))
 			{

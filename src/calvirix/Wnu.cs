@@ -1208,7 +1208,7 @@ namespace calvirix
             return result;
         }
 
-        protected internal override string j(rr property)
+        protected internal override string j(FunctionArguments property)
         {
             if (property.E("ResponseAuthorizedAmount"))
             {

@@ -114,7 +114,7 @@ namespace calvirix
 		/// Each named setting is read when e() is true and written otherwise. Names that match
 		/// return an empty string after a write, and unknown names fall through to the base class.
 		/// </summary>
-		protected internal override string j(rr setting)
+		protected internal override string j(FunctionArguments setting)
 		{
 			if (setting.E("Healthcare"))
 			{

@@ -615,7 +615,7 @@ namespace calvirix
             return dny;
         }
 
-        protected internal override string j(rr c)
+        protected internal override string j(FunctionArguments c)
         {
             if (c.E("POSRetrievalNumber"))
             {

@@ -8,7 +8,6 @@ namespace calvirix
 	using Message=WbE;
 	using ServerResponse=ru;
 	using CreditCard=WbF;
-	using FunctionArguments=rr;
 	
 	internal class WyZ:OF
 	{

@@ -741,7 +741,7 @@ internal sealed class Wya : WyZ
 		return m_CurrentKeyData;
 	}
 
-	protected internal override string j(rr a)
+	protected internal override string j(FunctionArguments a)
 	{
 		// OverridesTransaction - formatXML
 		return base.j(a);

@@ -377,7 +377,7 @@ namespace calvirix
 
         new internal Wyt dns = new Wyt();
 
-        protected internal override String j(rr c) 
+        protected internal override String j(FunctionArguments c) 
         {
             if (c.E("Healthcare"))
             {

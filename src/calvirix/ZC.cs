@@ -221,7 +221,7 @@ namespace calvirix
 			return level2Data.WE(c);
 		}
 
-		protected internal override string j(rr c)
+		protected internal override string j(FunctionArguments c)
 		{
 			if (c.E("ParseAggregate"))
 			{

@@ -251,7 +251,7 @@ namespace calvirix
 		/// Only the three batch-amount properties are handled here. Each one is either read,
 		/// returning "" in place of null, or written. All other names go to the base.
 		/// </summary>
-		protected internal override string j(rr property)
+		protected internal override string j(FunctionArguments property)
 		{
 			if (property.E("CreditBatchAmount"))
 			   if (property.e())

@@ -683,7 +683,7 @@ namespace calvirix
 			}
 		}
 
-		protected internal override string j(rr setting)
+		protected internal override string j(FunctionArguments setting)
 		{
 			if (setting.E("ResponseAuthorizedAmount"))
 			{

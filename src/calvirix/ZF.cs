@@ -582,7 +582,7 @@ namespace calvirix
         /// set and "" is returned. Read-only response names return only when read, and any name not
         /// handled here goes to the base class.
         /// </summary>
-        protected internal override string j(rr entry)
+        protected internal override string j(FunctionArguments entry)
         {
             if (entry.E("ECI")) {
                 if (entry.e()) {

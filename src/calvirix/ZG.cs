@@ -207,7 +207,7 @@ namespace calvirix
 			ac.p("</CommonGrp>");
 		}
 
-		protected internal override string j(rr ac)
+		protected internal override string j(FunctionArguments ac)
 		{
 			if (ac.E("KeyBlockSize"))
 			{

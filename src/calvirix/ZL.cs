@@ -74,7 +74,7 @@ namespace calvirix
 			}
 		}
 
-		protected internal override string j(rr ac)
+		protected internal override string j(FunctionArguments ac)
 		{
 			// This config item is handled here and returns an empty string; every other item goes
 			// to the base class.

@@ -74,7 +74,7 @@ namespace calvirix
 			czw.N();
 		}
 
-		protected internal override string j(rr property)
+		protected internal override string j(FunctionArguments property)
 		{
 			if (property.E("ACI"))
 			{
@@ -628,7 +628,7 @@ namespace calvirix
 			W = false;
 		}
 
-		protected internal override string j(rr property)
+		protected internal override string j(FunctionArguments property)
 		{
 			if (property.E("FriendlyEvents"))
 			{

@@ -100,7 +100,7 @@ namespace calvirix
 			return t;
 		}
 
-		protected internal override string j(rr c)
+		protected internal override string j(FunctionArguments c)
 		{
 			if (c.E("MaxLineItems"))
 			{

@@ -129,7 +129,7 @@ namespace calvirix
 			Ha(0);
 		}
 		// Over-ride this function to process special markups if you create them.
-		protected internal override string j(rr setting)
+		protected internal override string j(FunctionArguments setting)
 		{
 			if (setting.E("GetTransArmorToken"))
 			{

@@ -342,7 +342,7 @@ namespace calvirix
 			return base.Sf();
 		}
 
-		protected internal override string j(rr ac)
+		protected internal override string j(FunctionArguments ac)
 		{
 			return base.j(ac);
 		}

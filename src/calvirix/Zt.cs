@@ -359,7 +359,7 @@ namespace calvirix
 
         #region Control Functions
         // Reads or writes a configuration setting by its name.
-        protected internal override string j(rr setting)
+        protected internal override string j(FunctionArguments setting)
         {
             // Every branch below follows one pattern: when e() is true the current value is
             // returned, otherwise the supplied value is stored and an empty string is returned.

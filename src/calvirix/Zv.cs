@@ -587,7 +587,7 @@ namespace calvirix
 			decryptedWorkingKey.N();
 			encryptedWorkingKey.N();
 		}
-		protected internal override string j(rr request)
+		protected internal override string j(FunctionArguments request)
 		{
 			if (request.E("CurrencyCode"))
 			{

@@ -715,7 +715,7 @@ namespace calvirix
             return err;
         }
 
-        protected internal override String j(rr exc)
+        protected internal override String j(FunctionArguments exc)
         {
             return base.j(exc);
         }

@@ -21,7 +21,7 @@ namespace calvirix
         public static readonly byte[] i = new byte[] { 13, 10 };
 
         /// <summary>
-        /// UseFIPSCompliantAPI: set through any engine's Config (see ty.j(rr)); shared by all.
+        /// UseFIPSCompliantAPI: set through any engine's Config (see ty.j(FunctionArguments)); shared by all.
         /// </summary>
         public static bool bfr = false;
 

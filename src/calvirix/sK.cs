@@ -32,6 +32,6 @@ namespace calvirix
         public void L() { }
         public void h() { }
         public void T() { }
-        public string M(rr ac) { return ""; }
+        public string M(FunctionArguments ac) { return ""; }
     }
 }

@@ -530,7 +530,7 @@ namespace calvirix
                 t(ac.u(), ac.Message);
         }
 
-        protected internal override string j(rr ac)
+        protected internal override string j(FunctionArguments ac)
         {
             if (ac.E("ALPNExtension"))
             {

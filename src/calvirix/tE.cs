@@ -476,7 +476,7 @@ namespace calvirix
             sslCert = new mX();
         }
 
-        protected internal override string j(rr ac)
+        protected internal override string j(FunctionArguments ac)
         {
             if (ac.E("SSLEnabledProtocols"))
             {

@@ -1,7 +1,7 @@
 namespace calvirix
 {
     /// <summary>
-    /// Base of the engines: Config("name[=value]") handed to the j(rr) overrides, the error hook
+    /// Base of the engines: Config("name[=value]") handed to the j(FunctionArguments) overrides, the error hook
     /// f(int, string) that the engines point at their owner's Error event, and the timeout.
     /// </summary>
     internal abstract class ty : rP, System.IDisposable
@@ -17,14 +17,14 @@ namespace calvirix
         /// </summary>
         public string j(string setting)
         {
-            return j(new rr(setting));
+            return j(new FunctionArguments(setting));
         }
 
         /// <summary>
         /// The settings every engine knows; the engines handle theirs first and end with
         /// base.j(setting). An unknown name reads and writes as "".
         /// </summary>
-        protected internal virtual string j(rr setting)
+        protected internal virtual string j(FunctionArguments setting)
         {
             if (setting.E("UseFIPSCompliantAPI"))
             {

@@ -489,7 +489,7 @@ internal sealed class WyF : WyZ
 	}
 	
 	///<exclude/>
-	protected internal override string j(rr a)
+	protected internal override string j(FunctionArguments a)
 	{
 		// OverridesTransaction - formatXML
 		return base.j(a);

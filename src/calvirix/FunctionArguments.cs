@@ -4,7 +4,7 @@ namespace calvirix
     /// One Config argument, as a component passes it to its engine: "Name" reads a setting and
     /// "Name=value" writes it. The name may carry an index, as in "ResponseBalanceAmount[2]".
     /// </summary>
-    internal sealed class rr
+    internal sealed class FunctionArguments
     {
         private string name;
 
@@ -14,7 +14,7 @@ namespace calvirix
 
         private bool read;
 
-        public rr(string text)
+        public FunctionArguments(string text)
         {
             if (text == null)
             {
