@@ -545,7 +545,7 @@ namespace calvirix
 		protected internal int A(BitPad request)
 		{
 			int result = 0;
-			WbF cardInfo = new WbF();
+			CreditCard cardInfo = new CreditCard();
 			string valueB2 = "0";
 			string valueB3 = "0";
 			string valueB6 = "0";
@@ -570,7 +570,7 @@ namespace calvirix
 				case 7:
 	                
 					valueB2 = "1";
-					if (WbF.E(t.C()) == 3 && q(t.i()) > 0)
+					if (CreditCard.E(t.C()) == 3 && q(t.i()) > 0)
 						valueB3 = "V";
 					else
 						valueB3 = "6";

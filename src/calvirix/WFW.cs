@@ -1100,7 +1100,7 @@ namespace calvirix
         protected internal int dd(BitPad request)
         {
             int result = 0;
-            WbF parser = new WbF();
+            CreditCard parser = new CreditCard();
             bool isTypeThree;
             int entryDataSource = this.t.g();
 
@@ -1115,7 +1115,7 @@ namespace calvirix
             }
             else if (entryDataSource >= 2 && entryDataSource <= 4)
             {
-                if (WbF.E(this.t.C()) == 3)
+                if (CreditCard.E(this.t.C()) == 3)
                     isTypeThree = true;
                 else
                     isTypeThree = false;
@@ -1179,14 +1179,14 @@ namespace calvirix
             {
                 if (!card.n())
                 {
-                    WbF parser = new WbF();
+                    CreditCard parser = new CreditCard();
                     parser.s(card.p());
                     parser.Z();
                     cardType = parser.s();
                 }
                 else
                 {
-                    cardType = WbF.E(card.C());
+                    cardType = CreditCard.E(card.C());
                 }
             }
             catch (ru)

@@ -686,7 +686,7 @@ namespace calvirix
                 int secondSeparator = track.T('^', firstSeparator + 1);
                 if (firstSeparator == -1 || secondSeparator == -1) return 0;
                 accountNumber.a(track.qc(1), firstSeparator - 1);
-                WbF cleaner = new WbF();
+                CreditCard cleaner = new CreditCard();
                 cleaner.L(accountNumber.o());
                 cleaner.h();
                 accountNumber.k(cleaner.R());
@@ -703,7 +703,7 @@ namespace calvirix
                 int separator = track.qp('=');
                 if (separator == -1) return 0;
                 accountNumber.a(track.o(), separator);
-                WbF cleaner = new WbF();
+                CreditCard cleaner = new CreditCard();
                 cleaner.L(accountNumber.o());
                 cleaner.h();
                 accountNumber.k(cleaner.R());

@@ -1047,7 +1047,7 @@ namespace calvirix
         {
             // Codes 1 and 7 both give VI and codes 2 and 8 both give MC; any unknown code leaves
             // the issuer as it was and returns 0.
-            switch (WbF.E(cNumb)) {
+            switch (CreditCard.E(cNumb)) {
                 case 1:
                 case 7:
                     return m_cardIssuer.k("VI");

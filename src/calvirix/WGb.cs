@@ -1574,14 +1574,14 @@ namespace calvirix {
       {
         if(!card.n()&&q(card.p())>0)
         {
-          WbF parser = new WbF();
+          CreditCard parser = new CreditCard();
           parser.s(card.p());
           parser.Z();
           cardType = parser.s();
         }
         else
         {
-          cardType = WbF.E(card.C());
+          cardType = CreditCard.E(card.C());
         }
       }
       catch(ru)

@@ -300,7 +300,7 @@ namespace calvirix
       // Type 3 is both an advice and a timeout reversal.
       bool isReversalAdvice = ve() == 1 || ve() == 2 || ve() == 3;
       bool isTimeoutReversal = ve() == 4 || ve() == 3;
-      int cardType = WbF.E(dtb.C());
+      int cardType = CreditCard.E(dtb.C());
       if (br() == 1 && isReversalAdvice) bh("Z");
       dtc.h();
       base.duA.i(dtc, (byte) 2);
@@ -478,7 +478,7 @@ namespace calvirix
         dtc.x("027");
         base.duA.g(dtc, BB(), 12);
       }
-      if (br() != 1 && vN() > 0 && WbF.E(dtb.C()) == 2){
+      if (br() != 1 && vN() > 0 && CreditCard.E(dtb.C()) == 2){
         // A MasterCard debit advice treated as Visa sends no group 033; otherwise code 3 maps to
         // 34, 1 to 17, anything else to 32.
         if (isReversalAdvice && vm()){}
@@ -490,7 +490,7 @@ namespace calvirix
           else dtc.x("32");
         }
       }
-      if (WbF.E(dtb.C()) == 1 || WbF.E(dtb.C()) == 7){
+      if (CreditCard.E(dtb.C()) == 1 || CreditCard.E(dtb.C()) == 7){
         base.duA.i(dtc, (byte) 29);
         dtc.x("034");
       }

@@ -38,7 +38,7 @@ namespace calvirix
         /// </summary>
         private int validationMode;
 
-        private WbF localValidator = new WbF();
+        private CreditCard localValidator = new CreditCard();
 
         private WWO response = new WWO();
 
@@ -312,7 +312,7 @@ namespace calvirix
 
             // The type id comes from the local table even in gateway mode, while the type name
             // comes from the gateway.
-            this.cardTypeId = WbF.E(this.i());
+            this.cardTypeId = CreditCard.E(this.i());
             // Each result is a separate request in this order. If a later one throws, the earlier
             // results stay set and the later ones stay cleared.
             this.qy();

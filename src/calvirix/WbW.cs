@@ -11,7 +11,7 @@ namespace calvirix
 		
 		private bool exceptionsOnValidate;
 		
-		private WbF card = new WbF();
+		private CreditCard card = new CreditCard();
 		
         public WbW(Object parent, Object context):base(context)
 		{

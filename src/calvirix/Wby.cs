@@ -372,7 +372,7 @@ namespace calvirix
 		{
 			
 			int result = 0;
-			WbF parser = new WbF();
+			CreditCard parser = new CreditCard();
 
 			parser.L(value);
 
@@ -390,7 +390,7 @@ namespace calvirix
 			
 			// The card type is worked out again from the stored number each time the number is
 			// set.
-			this.u(WbF.E(C()));
+			this.u(CreditCard.E(C()));
 			return result;
 		}
 		
@@ -487,7 +487,7 @@ namespace calvirix
 		{
 			
 			int result = 0;
-			WbF parser = new WbF();
+			CreditCard parser = new CreditCard();
 			
 			parser.s(this.p());
 			

@@ -616,7 +616,7 @@ namespace calvirix
 		protected internal int E(BitPad request)
 		{
 			int result = 0;
-			WbF cardInfo = new WbF();
+			CreditCard cardInfo = new CreditCard();
 			string entryMode = "0";
 			switch (t.g())
 			{
@@ -630,7 +630,7 @@ namespace calvirix
 				break;
 			case 2:
 			case 3:
-				if (WbF.E(t.C()) == 3 && q(t.i()) > 0) entryMode = "V"; else entryMode = "6";
+				if (CreditCard.E(t.C()) == 3 && q(t.i()) > 0) entryMode = "V"; else entryMode = "6";
 				break;
 			default:
 				entryMode = "0";

@@ -317,7 +317,7 @@ namespace calvirix
 		public int R(string ac)
 		{
 			BitPad ad = new BitPad();
-			WbF ae = new WbF();
+			CreditCard ae = new CreditCard();
 			Wbn.Z(ad, ac, " -");
 			return O(dtk, ad.o(), 9, 1);
 		}
@@ -4239,14 +4239,14 @@ namespace calvirix
 			{
 				if (!ac.n())
 				{
-					WbF af = new WbF();
+					CreditCard af = new CreditCard();
 					af.s(ac.p());
 					af.Z();
 					ad = af.s();
 				}
 				else
 				{
-					ad = WbF.E(ac.C());
+					ad = CreditCard.E(ac.C());
 				}
 			}
 			catch (ru)

@@ -92,7 +92,7 @@ namespace calvirix
         {
             d(ac);
 
-            switch (WbF.E(dod.C()))
+            switch (CreditCard.E(dod.C()))
             {
                 case 1:
                 case 2:
@@ -116,7 +116,7 @@ namespace calvirix
         {
             d(ac);
 
-            switch (WbF.E(dod.C()))
+            switch (CreditCard.E(dod.C()))
             {
                 case 3:
                 case 8:

@@ -7,7 +7,6 @@ namespace calvirix
 	using PosKey=WKa;
 	using Message=WbE;
 	using ServerResponse=ru;
-	using CreditCard=WbF;
 	
 	internal class WyZ:OF
 	{

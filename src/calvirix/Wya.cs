@@ -100,7 +100,7 @@ internal sealed class Wya : WyZ
 			return 0;
 		}
 
-		WbF jTDWY = new WbF( );
+		CreditCard jTDWY = new CreditCard( );
 		jTDWY.s( sValue );
 
 		// Do the appropriate validation of the magnetic card data

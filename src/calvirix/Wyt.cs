@@ -770,7 +770,7 @@ namespace calvirix
 		{
 			if (t.J() > 0) return 0;
 
-			switch (WbF.E(E()))
+			switch (CreditCard.E(E()))
 			{
 
 				case 1:

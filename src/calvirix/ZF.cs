@@ -1649,9 +1649,9 @@ namespace calvirix
         {
             int cardType = 0;
             if (this.cva.n())
-                cardType = WbF.E(this.cva.C());
+                cardType = CreditCard.E(this.cva.C());
             else {
-                WbF parser = new WbF();
+                CreditCard parser = new CreditCard();
                 try {
                     parser.s(cva.p());
                     parser.Y();

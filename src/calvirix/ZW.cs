@@ -24,7 +24,7 @@ namespace calvirix
 
 		public int R()
 		{
-			WbF wbF = new WbF();
+			CreditCard wbF = new CreditCard();
 			try
 			{
 				// p() is used when it holds data; otherwise the three fields are fed one by one.

@@ -2021,7 +2021,7 @@ namespace calvirix {
     /// which records and segments are produced.
     /// </summary>
     private int CardType() {
-      return WbF.E(L());
+      return CreditCard.E(L());
     }
     /// <summary>
     /// Any token mode counts as tokenized, except mode 2 on types 1 and 3, which send the clear
@@ -2056,12 +2056,12 @@ namespace calvirix {
 
         if (firstSeparator == -1 || secondSeparator == -1) return 0;
 
-        WbF digits = new WbF();
+        CreditCard digits = new CreditCard();
         // Track 1: the card number runs from after the leading format character up to the first
         // '^'. The expiry follows the second '^' as YYMM.
         cardNumber.a(track.qc(1), firstSeparator - 1);
         digits.L(cardNumber.o());
-        // Non-digit characters are stripped via WbF before the number is stored.
+        // Non-digit characters are stripped via CreditCard before the number is stored.
         digits.h();
         cardNumber.k(digits.R());
 
@@ -2079,7 +2079,7 @@ namespace calvirix {
 
         if (separator == -1) return 0;
 
-        WbF digits = new WbF();
+        CreditCard digits = new CreditCard();
         // Track 2: the card number runs up to '='. YYMM follows it.
         cardNumber.a(track.o(), separator);
         digits.L(cardNumber.o());

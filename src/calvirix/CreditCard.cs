@@ -13,7 +13,7 @@ namespace calvirix
     /// 6 JCB, 7 Visa Electron, 8 Maestro, 9 China UnionPay. Track types: 0 none or unreadable,
     /// 1 track 1, 2 track 2.
     /// </summary>
-    internal sealed class WbF
+    internal sealed class CreditCard
     {
         private static readonly string[] TypeNames = new string[] { "Unknown", "Visa", "MasterCard", "American Express", "Discover", "Diners Club", "JCB", "Visa Electron", "Maestro", "China UnionPay" };
 
