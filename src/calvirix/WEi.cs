@@ -44,7 +44,7 @@ namespace calvirix
 		public void u()
 		{
 			
-            WbE packet = new WbE();
+            Message packet = new Message();
 			
 			state = 0;
 			
@@ -239,7 +239,7 @@ namespace calvirix
 			return 0;
 		}
 		
-        public int u(WbE packet)
+        public int u(Message packet)
         {
             packet.E(2);
 

@@ -155,7 +155,7 @@ namespace calvirix
         public string Y() { return batchDetailStan.o(); }
         public void J(string bc)
         {
-            WbE padded = new WbE();
+            Message padded = new Message();
             padded.m(bc, 6, '0');
             fieldHelper.F(batchDetailStan, padded.u(), 6, 2);
         }
@@ -163,7 +163,7 @@ namespace calvirix
         public string E() { return stan.o(); }
         public void w(string bc)
         {
-            WbE padded = new WbE();
+            Message padded = new Message();
             padded.m(bc, 6, '0');
             fieldHelper.F(stan, padded.u(), 6, 2);
         }

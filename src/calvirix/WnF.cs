@@ -116,7 +116,7 @@ internal class WnF : WyZ
     
     public int d()
        {
-        WbE msg = new WbE();
+        Message msg = new Message();
         
         SI();
         bN(5);
@@ -128,7 +128,7 @@ internal class WnF : WyZ
     
     public int o(string netAmount)
        {
-        WbE msg = new WbE();
+        Message msg = new Message();
         
         SI();
         
@@ -141,7 +141,7 @@ internal class WnF : WyZ
        }
         
     
-    private int BuildBatchMessage(WbE msg, string netAmount) 
+    private int BuildBatchMessage(Message msg, string netAmount) 
        {
         // The net amount may be at most 11 characters.
         if (q(netAmount) > 11) throw new ru(511, "Net Amount can be a maximum of 11 characters in length.");
@@ -162,7 +162,7 @@ internal class WnF : WyZ
         return 0;
        }
     
-    protected internal int s(WbE msg)
+    protected internal int s(Message msg)
        {
         int result = 0;
         

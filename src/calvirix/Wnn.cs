@@ -214,7 +214,7 @@ internal sealed class Wnn : WyZ
         else if (this.drr && q(this.og()) == 0)
             throw new ru(593, "You must set the ApprovalCode to the value received in the authorization response of the transaction being reversed.");
             
-        WbE msg = new WbE();
+        Message msg = new Message();
 
         SI();
         bN(0);
@@ -255,7 +255,7 @@ internal sealed class Wnn : WyZ
         return "46";
        }
         
-    public override int SO(WbE msg) 
+    public override int SO(Message msg) 
        {
         // Send the approval code
         if (Sl() || (dpz && q(dqz.o()) > 0) ) return 0;
@@ -271,7 +271,7 @@ internal sealed class Wnn : WyZ
     /// For "09", four empty separator fields are written. Otherwise a TC field maps the original
     /// type to a code, with Fi() used for 1 to 3 and for unlisted types.
     /// </summary>
-    public override int SN(WbE msg) 
+    public override int SN(Message msg) 
        {
         if (this.F(this.Sr(), "09") == 0) 
            {

@@ -302,7 +302,7 @@ namespace calvirix
 
         new public int eg()
         {
-            WbE ag = new WbE();
+            Message ag = new Message();
             SI();
             bN(0);
             if (o() == 7)
@@ -392,7 +392,7 @@ namespace calvirix
             }
         }
 
-        public override int Sq(WbE ac)
+        public override int Sq(Message ac)
         {
             if (o() != 7)
             {
@@ -450,7 +450,7 @@ namespace calvirix
             return 0;
         }
 
-        public override int SO(WbE ac)
+        public override int SO(Message ac)
         {
             QQ();
 
@@ -488,7 +488,7 @@ namespace calvirix
             return 0;
         }
 
-        public override int SN(WbE ac)
+        public override int SN(Message ac)
         {
             ac.x("TA");
             ac.w('Y');

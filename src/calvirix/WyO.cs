@@ -135,7 +135,7 @@ namespace calvirix
             return base.Sj();
         }
 
-        public override int SO(WbE ac)
+        public override int SO(Message ac)
         {
             if (K == 23 || K == 24)
             {
@@ -188,7 +188,7 @@ namespace calvirix
             return ac;
         }
 
-        public override int SN(WbE ac)
+        public override int SN(Message ac)
         {
             int ad;
             QQ();

@@ -5,7 +5,6 @@ namespace calvirix
 {
 	using Credential=Wyt;
 	using PosKey=WKa;
-	using Message=WbE;
 	using ServerResponse=ru;
 	
 	internal class WyZ:OF
@@ -2135,12 +2134,12 @@ namespace calvirix
 			return 0;
 		}
 
-		public virtual int uK(WbE oMsg)
+		public virtual int uK(Message oMsg)
 		{
 			return w(oMsg, false);
 		}
 
-		public int w(WbE oMsg, bool iStatus)
+		public int w(Message oMsg, bool iStatus)
 		{
 			Se();
 			
@@ -2243,7 +2242,7 @@ namespace calvirix
 			return nBytes;
 		}
 
-		public int uV(WbE oMsg)
+		public int uV(Message oMsg)
 		{
 			oMsg.E(2);
 			// The prefix picks the capture mode: "K." for settlement mode 1 and "L." for host
@@ -2285,7 +2284,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public virtual int Se(WbE oMsg)
+		public virtual int Se(Message oMsg)
 		{
 			if (dod.n())
 			{
@@ -2303,7 +2302,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public virtual int Sl(WbE oMsg)
+		public virtual int Sl(Message oMsg)
 		{
 			oMsg.x(WQ());
 			oMsg.E(28);
@@ -2314,7 +2313,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public int uZ(WbE oMsg)
+		public int uZ(Message oMsg)
 		{
 			int nType = drx.w(dod);
 			
@@ -2370,7 +2369,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public virtual int Sq(WbE oMsg)
+		public virtual int Sq(Message oMsg)
 		{
 			if (Sl() || dpz && q(dqz.o()) > 0)
 				return 0;
@@ -2450,7 +2449,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public virtual int SO(WbE oMsg)
+		public virtual int SO(Message oMsg)
 		{
 			if (Sl() || dpz && q(dqz.o()) > 0)
 				return (0);
@@ -2519,7 +2518,7 @@ namespace calvirix
 			}
 		}
 
-		public int Ft(WbE oMsg)
+		public int Ft(Message oMsg)
 		{
 			if (Sl() || dpz && q(dqz.o()) > 0)
 				return 0;
@@ -2535,7 +2534,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public int Fb(WbE oMsg)
+		public int Fb(Message oMsg)
 		{
 			if (d)
 				return 0;
@@ -2562,7 +2561,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public virtual int SN(WbE oMsg)
+		public virtual int SN(Message oMsg)
 		{
 			
 			QQ();
@@ -2928,7 +2927,7 @@ namespace calvirix
 			return 0;
 		}
 
-		public int Fu(WbE oMsg)
+		public int Fu(Message oMsg)
 		{
 			oMsg.E(3);
 			return 0;
@@ -3367,7 +3366,7 @@ namespace calvirix
 			return 0;
 		}
 		
-		protected internal void Fg(WbE oMsg)
+		protected internal void Fg(Message oMsg)
 		{
 			if(dqz.J() > 0)
 			{
@@ -3572,7 +3571,7 @@ namespace calvirix
 			return 0;
 		}
 		
-		public int Fr(WbE oMsg)
+		public int Fr(Message oMsg)
 		{
 			FieldList oTranslator = new FieldList();
 			for (int nLen = 0; nLen < oMsg.i(); nLen++)

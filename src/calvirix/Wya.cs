@@ -280,7 +280,7 @@ internal sealed class Wya : WyZ
 			throw new ru(593, "You cannot create a MAC for a Current Key Request.");
 		}
 
-		WbE tTime = new WbE( );
+		Message tTime = new Message( );
 
 		// The MAC input is built from these fixed-width fields in a fixed order: 12, 3, 2, 19,
 		// then 9 and 6 zero-padded, followed by the account type when it is set.
@@ -302,7 +302,7 @@ internal sealed class Wya : WyZ
 
 	public string jR()
 	{
-		WbE tTime = new WbE( );
+		Message tTime = new Message( );
 
 		if(Q() == 56)
 		{
@@ -381,7 +381,7 @@ internal sealed class Wya : WyZ
 	// Format and send the request for the current transaction type
 	public int jw()
 	{
-		WbE tBuf = new WbE( );
+		Message tBuf = new Message( );
 
 		// Reset variables that receive incoming data contents
 		SI();
@@ -411,7 +411,7 @@ internal sealed class Wya : WyZ
 		return this.uK(tBuf);
 	}
 
-	public override int Se( WbE jBuf )
+	public override int Se( Message jBuf )
 	{
 		if(Q() == 56)
 		{
@@ -429,7 +429,7 @@ internal sealed class Wya : WyZ
 		return 0;
 	}
 
-	public override int Sl( WbE jBuf )
+	public override int Sl( Message jBuf )
 	{
 		if(Q() != 56)
 			jBuf.m( this.WQ(), 9, '0' );
@@ -442,7 +442,7 @@ internal sealed class Wya : WyZ
 		return 0;
 	}
 
-	public override int SO( WbE jBuf )
+	public override int SO( Message jBuf )
 	{
 		// A current key request sends ten empty fields in place of the PIN and cash back data.
 		if(Q() == 56)
@@ -461,7 +461,7 @@ internal sealed class Wya : WyZ
 		return 0;
 	}
 
-	public override int SN( WbE jBuf )
+	public override int SN( Message jBuf )
 	{
 		// Reversal advice info
 		if(Q() == 47)
@@ -588,7 +588,7 @@ internal sealed class Wya : WyZ
 	/// A private method to pad the next transaction with a specified quantity of 
 	/// filler bytes (padding).
 	/// </summary>
-	private int F( WbE jBuf, int iPadBytes)
+	private int F( Message jBuf, int iPadBytes)
 	{
 		int iReturn = 0; // Initialize the Return Value
 

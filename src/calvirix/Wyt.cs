@@ -812,7 +812,7 @@ namespace calvirix
 		/// then 3. Byte 28 separates fields, and positions depend on each 28 being present even
 		/// when a field is empty. For example, sequence 12 is written as "000012".
 		/// </summary>
-		internal int kL(WbE message)
+		internal int kL(Message message)
 		{
 			JO();
 
@@ -866,7 +866,7 @@ namespace calvirix
 		/// are fixed, so invoice 12 becomes "000012" in 003 and 004, but "12" padded with spaces in
 		/// 002.
 		/// </summary>
-		private int WriteIndustryData(WbE message)
+		private int WriteIndustryData(Message message)
 		{
 			int result = 0;
 
@@ -929,7 +929,7 @@ namespace calvirix
 		/// <summary>
 		/// Level-2 data is left out for health-care transactions and for industry types 3 and 4.
 		/// </summary>
-		private int WriteLevel2Data(WbE message)
+		private int WriteLevel2Data(Message message)
 		{
 			if (dnh) return 0;
 			if (C() == 3 || C() == 4) return 0;
@@ -942,7 +942,7 @@ namespace calvirix
 		/// <summary>
 		/// Writes tag, value and separator 28 only when the value is not empty.
 		/// </summary>
-		private int WriteOptionalField(WbE message, string tag, string value)
+		private int WriteOptionalField(Message message, string tag, string value)
 		{
 			int result = 0;
 			if (base.L(value) == 0) return 0;
@@ -956,10 +956,10 @@ namespace calvirix
 		/// Builds the P1 and P2 blocks every time. Other tagged blocks are added only when their
 		/// data is present, and the P2 capability string changes when EMV data is present.
 		/// </summary>
-		private int WriteAdditionalData(WbE message)
+		private int WriteAdditionalData(Message message)
 		{
 			int result = 0;
-			WbE healthCareFields = new WbE();
+			Message healthCareFields = new Message();
 			bool hasEmvData = (qo.J() > 0);
 
 

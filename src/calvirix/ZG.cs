@@ -289,7 +289,7 @@ namespace calvirix
 				}
 				if (flag)
 				{
-					WbE wbE = new WbE();
+					Message wbE = new Message();
 					// The first block of a fresh download is always numbered 0001, whatever the
 					// counter holds.
 					if (firstBlock && functionCode.i("D"))

@@ -200,7 +200,7 @@ salesTax.N();
 shipToZip.N();
 return 0;
 }
-public int w(WbE record) {
+public int w(Message record) {
 int result = 0;
 if (!this.J())
 return 0;
@@ -368,7 +368,7 @@ return Qo();
 }
 public int q(string request, int length, bool first) {
 this.n(false, first);
-WbE packet;
+Message packet;
 // The stored header names and values in o and y are added to every request.
 if(o.j() > 0) {
 for(int index = 0;index < o.j();index ++) {
@@ -376,7 +376,7 @@ this.E(o.o(index),y.o(index));
 }
 }
 p(request,length);
-packet = new WbE();
+packet = new Message();
 packet.V(request);
 if(dqa)
 this.Fr(packet); else
@@ -404,7 +404,7 @@ return this.h(first);
 private int AddHeaderRecord(StringList records,string total,int transactionCode) {
 base.K = transactionCode;
 this.bD (1);
-WbE record = new WbE();
+Message record = new Message();
 uV(record);
 record.C(this.F(),6,'0');
 record.x("000");
@@ -420,7 +420,7 @@ return records.F(record.u(),record.i());
 }
 private int AddDetailRecords(StringList records) {
 int result = 0;
-WbE record = new WbE();
+Message record = new Message();
 Wyt detail = new Wyt();
 for (int index = 0; index<DetailCount(); index ++) {
 string aggregate = this.DetailAt(index);
@@ -437,7 +437,7 @@ records.F(record.u(), record.i());
 return result;
 }
 private int AddTrailerRecord(StringList records) {
-WbE record = new WbE();
+Message record = new Message();
 record.E (2);
 record.x("000");
 record.x("000");

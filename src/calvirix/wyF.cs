@@ -194,7 +194,7 @@ internal sealed class WyF : WyZ
 	
 	public int RE()
 	{
-		WbE jBuf = new WbE( );
+		Message jBuf = new Message( );
 		SI();
 		bN( 0 );
 		
@@ -221,7 +221,7 @@ internal sealed class WyF : WyZ
 		return RR();
 	}
 
-	public override int SO( WbE jBuf )
+	public override int SO( Message jBuf )
 	{
 		// Field separators
 		jBuf.E( 28 );
@@ -243,7 +243,7 @@ internal sealed class WyF : WyZ
 		return 0;
 	}
 
-	public override int SN( WbE jBuf )
+	public override int SN( Message jBuf )
 	{
 		QQ();
 

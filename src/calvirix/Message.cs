@@ -5,7 +5,7 @@ namespace calvirix
     /// Right-justified writers pad on the left and keep the last n characters of a longer value;
     /// left-justified writers pad on the right and keep the first n characters.
     /// </summary>
-    internal sealed class WbE : FieldList
+    internal sealed class Message : FieldList
     {
         /// <summary>
         /// Appends value right-justified in n characters, padded on the left with pad.
