@@ -1193,11 +1193,6 @@ namespace calvirix
 			}
 			for (int i = stringBuff2.J(); i < 3; i++)
 			{
-				if (stringBuff2.A("-") && i == stringBuff2.J())
-				{
-				    result.p("-");
-				    stringBuff2.qm(1);
-				}
 				result.p("0");
 			}
 
