@@ -48,7 +48,7 @@ namespace calvirix {
     private BitPad dccTimeZone = new BitPad();
     private BitPad dccUsAmount = new BitPad();
     protected internal BitPad xP = new BitPad();
-    protected internal BitPad xR = new BitPad();
+    protected internal BitPad cardholderName = new BitPad();
     protected internal BitPad xS = new BitPad();
     protected internal BitPad xB = new BitPad();
     protected internal BitPad xm = new BitPad();
@@ -246,7 +246,7 @@ namespace calvirix {
     }
 
     public string iS() {
-      return xR.o();
+      return cardholderName.o();
     }
 
     public string iW() {
@@ -562,7 +562,7 @@ namespace calvirix {
     }
 
     public int mF(string value) {
-      return base.E.F(xR, value, 26, 0);
+      return base.E.F(cardholderName, value, 26, 0);
     }
 
     public int mC(string value) {
@@ -672,7 +672,7 @@ namespace calvirix {
       dccTimeZone.N();
       dccUsAmount.N();
       xP.N();
-      xR.N();
+      cardholderName.N();
       xS.N();
       xB.k("0");
       xm.N();
@@ -817,7 +817,7 @@ namespace calvirix {
 
         if (LD() == 5) { //hotel-specific values
           reader.h(document, "/FDMSDetailAggregate/ArrivalDate", xP);
-          reader.h(document, "/FDMSDetailAggregate/CardholderName", xR);
+          reader.h(document, "/FDMSDetailAggregate/CardholderName", cardholderName);
           reader.h(document, "/FDMSDetailAggregate/DepartureDate", xS);
           reader.h(document, "/FDMSDetailAggregate/ExtraCharges", xB);
           reader.h(document, "/FDMSDetailAggregate/InvoiceNumber", xm);
@@ -1893,7 +1893,6 @@ namespace calvirix {
           base.E.m(message, xP.o(), 6, '0', 2);
           base.E.m(message, xS.o(), 6, '0', 2);
           base.E.m(message, xU.o(), 9, '0', 2);
-          BitPad cardholderName = xR;
           base.E.m(message, cardholderName.o(), 26, ' ', 1);
           base.E.u(message, cxb, 2);
           // Prestigious indicator 0–3 maps to blank, D, B or S. mL keeps r within 0–3.
