@@ -284,6 +284,8 @@ namespace calvirix
 		{
 			int ret = 0;
 			
+			// The busy flag keeps two requests from running at once on the same engine. It is checked
+			// before totals are prepared, so a rejected call leaves them as they were.
 			if (((WGG) this).W)
 				throw new ru(143, "Busy performing current action.");
 
@@ -313,10 +315,6 @@ namespace calvirix
 				// build and the list builders rely on.
 				ValidateDetailRecords();
 			}
-			// The busy flag keeps two requests from running at once on the same engine. It is
-			// also checked before totals are prepared, so a rejected call leaves them as they were.
-			if (((WGG) this).W)
-				throw new ru(143, "Busy performing current action.");
 			((WGG) this).W = true;
 			try
 			{
