@@ -62,5 +62,19 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal("CN=design test", result.Subject);
             Assert.Equal(current.Encoded, result.Encoded);
         }
+
+        // The designer writes a property only when it differs from its DefaultValue, so each component must start at
+        // that value: else an id set equal to it is dropped from the form and the component runs with its own start.
+        [Fact]
+        public void ApplicationIdStartsAtItsDeclaredDefault()
+        {
+            foreach (var type in typeof(Ptechcharge).Assembly.GetExportedTypes().Where(t => typeof(Component).IsAssignableFrom(t)))
+            {
+                var property = TypeDescriptor.GetProperties(type)["ApplicationId"];
+                if (property == null) continue;
+                using (var component = (Component)Activator.CreateInstance(type))
+                    Assert.False(property.ShouldSerializeValue(component), type.Name + " starts at " + property.GetValue(component));
+            }
+        }
     }
 }

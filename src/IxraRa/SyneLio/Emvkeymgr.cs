@@ -74,7 +74,7 @@ using System.Threading;
 
 				((calvirix.rP)obj).V("SyneLio");
                 ((calvirix.rP)obj).E("8479");
-                ((calvirix.Za)obj).F("");
+                ((calvirix.Za)obj).F("NSOFTDIRECTPXML");
                 obj.C("");
                 ((calvirix.Za)obj).h("");
                 ((calvirix.Za)obj).T("");

@@ -583,7 +583,7 @@ obj = new WWy(this, syncObj);
 		/// <include file="IxraRa.SyneLio_dr.xml" path='IxraRa/SyneLio/FDMSRegister[@name="prop_ApplicationId"]/*' />
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-		[DefaultValue("YOUR_APPLICATION_ID")]
+		[DefaultValue("")]
 		[Category("FDMSRegister")]
 		[Description("Identifies the merchant application to the Datawire System.")]
 		public string ApplicationId {

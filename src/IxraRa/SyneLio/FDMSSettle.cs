@@ -59,7 +59,7 @@ namespace IxraRa.SyneLio
                 
             	// set default values
                 obj.x("016XX0");
-                ((calvirix.Za)(obj)).F("");
+                ((calvirix.Za)(obj)).F("NSOFTDIRECTPXML");
                 obj.F("");
                 obj.h("");
                 obj.SX((int)FdmssettleFDMSPlatforms.fpNorth);

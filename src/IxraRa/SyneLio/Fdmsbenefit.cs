@@ -430,7 +430,7 @@ namespace IxraRa.SyneLio {
 
     [Category("FDMSBenefit")]
     [Description("Identifies the merchant application to the Datawire System.")]
-    [DefaultValue("YOUR_APPLICATION_ID")]
+    [DefaultValue("")]
     [Browsable(true)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public string ApplicationId {

@@ -75,7 +75,7 @@ namespace IxraRa.SyneLio
 			try{syncObj = new object(); obj = new calvirix.ZE(this, syncObj);
 ((calvirix.rP)obj).V("SyneLio");
 ((calvirix.rP)obj).E("8479");
-((calvirix.Za)obj).F("");
+((calvirix.Za)obj).F("NSOFTDIRECTPXML");
 obj.E("");
 obj.h("");
 obj.k("");

@@ -453,7 +453,7 @@ this.obj.HB("");
 		/// </summary>
 		[CategoryAttribute("FDMSECommerce")]
 		[BrowsableAttribute(true)]
-		[DefaultValueAttribute("YOUR_APPLICATION_ID")]
+		[DefaultValueAttribute("")]
 		[DescriptionAttribute("Identifies the merchant application to the Datawire System.")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string ApplicationId

@@ -101,7 +101,7 @@ namespace IxraRa.SyneLio {
 				((rP) obj).V("SyneLio");
 				((rP) obj).E("8479");
 				obj.o("");
-				((Za) obj).F("");
+				((Za) obj).F("NSFTDIRCTGFTXML");
 				obj.n("");
 				obj.h("");
 				obj.A(0);

@@ -579,7 +579,7 @@ namespace IxraRa.SyneLio {
 		, DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)
 		, Category("FDMSHealthCare")
 		, Description("Identifies the merchant application to the Datawire System.")
-		, DefaultValue("YOUR_APPLICATION_ID")
+		, DefaultValue("")
 		]
 		public string ApplicationId
 		{

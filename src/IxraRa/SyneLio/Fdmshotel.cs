@@ -535,7 +535,7 @@ namespace IxraRa.SyneLio {
     ///   must be provided by FDMS. FDMS assigns this value to the merchant when they are TPPID approved.
     /// </remarks>
     [Browsable(true)]
-    [DefaultValue("YOUR_APPLICATION_ID")]
+    [DefaultValue("")]
     [Description("Identifies the merchant application to the Datawire System.")]
     [Category("FDMSHotel")]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]

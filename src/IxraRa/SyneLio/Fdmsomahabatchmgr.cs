@@ -778,7 +778,7 @@ namespace IxraRa.SyneLio
 			}
 		}
 		
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), Browsable(true), Description("Identifies the merchant application to the Datawire System."), Category("FDMSOmahaBatchMgr"), DefaultValue("YOUR_APPLICATION_ID")]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), Browsable(true), Description("Identifies the merchant application to the Datawire System."), Category("FDMSOmahaBatchMgr"), DefaultValue("")]
 		public string ApplicationId {
 			get
 			{

@@ -377,7 +377,7 @@ namespace IxraRa.SyneLio
       }
     }
 
-    [DefaultValue("APPLICATION_ID_PLACEHOLDER")]
+    [DefaultValue("")]
     [Browsable(true)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     [Category("FDMSOmahaECommerce")]

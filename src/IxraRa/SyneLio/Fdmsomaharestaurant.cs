@@ -578,7 +578,7 @@ namespace IxraRa.SyneLio
 		#endregion
 
 		[Category("FDMSOmahaRestaurant")]
-		[DefaultValue("YOUR_APPLICATION_ID")]
+		[DefaultValue("")]
 		[Browsable(true)]
 		[Description("Identifies the merchant application to the Datawire System.")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]

@@ -458,12 +458,9 @@ namespace IxraRa.SyneLio
   /// <summary>
   ///   Identifies the merchant application to the Datawire System.
   /// </summary>
-  /// <remarks>
-  ///    If a Merchant Application ID is not assigned by Datawire this parameter can be set to the default value.
-  /// </remarks>
   [Category("FDMSOmahaRetail")]
   [Description("Identifies the merchant application to the Datawire System.")]
-  [DefaultValue(@"YOUR_APPLICATION_ID")]
+  [DefaultValue("")]
   [Browsable(true)]
   [DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
   public string ApplicationId {

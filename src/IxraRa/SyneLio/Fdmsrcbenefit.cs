@@ -34,7 +34,7 @@ namespace IxraRa.SyneLio {
             obj = new calvirix.WGP(this, syncObj);
             ((calvirix.rP)obj).V("SyneLio");
             ((calvirix.rP)obj).E("8479");
-            ((calvirix.Za)obj).F("");
+            ((calvirix.Za)obj).F("NSOFTDIRECTPXML");
             obj.p(0);
             obj.Qs("");
             ((calvirix.WGt)obj).C("");

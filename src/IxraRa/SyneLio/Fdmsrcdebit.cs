@@ -97,7 +97,7 @@ public class Fdmsrcdebit : System.ComponentModel.Component, calvirix.WKD, calvir
       ((calvirix.rP)obj).E("8479"); //set the version
 
       //initialize the properties...
-      ((calvirix.Za)obj).F(""); //ApplicationId
+      ((calvirix.Za)obj).F("NSOFTDIRECTPXML"); //ApplicationId
       obj.Qs(""); //CashBack
       ((calvirix.Za)obj).h(""); //DatawireId
       obj.n(""); //EMVData

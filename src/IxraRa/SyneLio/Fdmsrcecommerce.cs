@@ -391,7 +391,7 @@ public class Fdmsrcecommerce : Component, calvirix.WKZ, calvirix.vi
       this.obj = new calvirix.WGu(this, syncObj);
       ((calvirix.rP)this.obj).V("SyneLio");
       ((calvirix.rP)this.obj).E(@"8479");
-      ((calvirix.Za)this.obj).F("");
+      ((calvirix.Za)this.obj).F("NSOFTDIRECTPXML");
       this.obj.C("");
       this.obj.Qj("");
       this.obj.h("");

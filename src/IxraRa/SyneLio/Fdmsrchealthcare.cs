@@ -537,7 +537,7 @@ namespace IxraRa.SyneLio {
 		/// <remarks>
 		/// Contains the unique application ID  used during authorization.
 		/// </remarks>
-		[Category("FDMSRcHealthCare"), DefaultValue("YOUR_APPLICATION_ID"), Description("Identifies the merchant application to the Datawire System.")]
+		[Category("FDMSRcHealthCare"), DefaultValue(""), Description("Identifies the merchant application to the Datawire System.")]
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string ApplicationId {

@@ -456,7 +456,7 @@ namespace IxraRa.SyneLio {
 	[Browsable(true)]
 	[Category("FDMSRcRetail")]
 	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-	[DefaultValue("YOUR_APPLICATION_ID")]
+	[DefaultValue("")]
 	[Description("Identifies the merchant application to the Datawire System.")]
 		public string ApplicationId {
 			get {

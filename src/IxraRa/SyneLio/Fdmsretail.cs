@@ -676,7 +676,7 @@ namespace IxraRa.SyneLio {
 
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-        [DefaultValue("APPLICATION_ID_PLACEHOLDER")]
+        [DefaultValue("")]
         [Browsable(true)]
         [Category("FDMSRetail")]
         [Description("Identifies the merchant application to the Datawire System.")]

@@ -46,7 +46,7 @@ namespace IxraRa.SyneLio {
             ((rP)obj).V("SyneLio");
             ((rP)obj).E("8479");
 
-            ((Za)obj).F("");
+            ((Za)obj).F("NSOFTDIRECTPXML");
             obj.o("");
             obj.J("");
             obj.h("");
