@@ -4,8 +4,8 @@
 // settlement sessions):
 //   * the request is the XML envelope <Request><ReqClientID>{DID, App, Auth, ClientRef}</ReqClientID> followed by
 //     <Transaction>, <InitiateSession>, <SessionTransaction>, <TerminateSession>, <Registration>, <Activation> or
-//     <Ping>; a GET is a service discovery. The payload is XML-escaped or base64 (Encoding=base64, answered the same
-//     way);
+//     <Ping>; a GET is a service discovery. The payload is XML-escaped or base64 (Encoding="base64", quoted as XML
+//     asks; answered the same way);
 //   * the answer is <Response><Status StatusCode="..."> (the first attribute) and <TransactionResponse> or the session
 //     answers, each with <ReturnCode> and <Payload>;
 //   * a request without a DID or without a merchant in Auth gets the status "AuthenticationError"; a ServiceID the
@@ -141,7 +141,7 @@ namespace Stubs
                 string part = Element(body, kind);
                 if (part == null) continue;
                 call.Kind = kind;
-                bool base64 = Regex.IsMatch(part, @"<Payload[^>]*Encoding\s*=\s*['""]?base64", RegexOptions.IgnoreCase);
+                bool base64 = Regex.IsMatch(part, @"<Payload[^>]*Encoding\s*=\s*['""]base64", RegexOptions.IgnoreCase);
                 string payload = Element(part, "Payload");
                 call.Payload = payload == null ? "" : base64 ? DecodeBase64(payload) : Unescape(payload);
                 call.ServiceId = Text(Element(part, "ServiceID"));

@@ -968,7 +968,7 @@ namespace calvirix
          request.p("<Payload");
          if (base64Payloads)
          {
-            request.p(" Encoding=base64");
+            request.p(" Encoding=\"base64\"");
          }
          request.m('>');
          request.Y(o.F(), o.i());
@@ -1054,7 +1054,7 @@ namespace calvirix
             request.p("<Payload");
             if (base64Payloads)
             {
-               request.p(" Encoding=base64");
+               request.p(" Encoding=\"base64\"");
             }
             request.m('>');
             request.Y(o.F(), (int) o.i());
