@@ -1081,7 +1081,7 @@ namespace calvirix
 								bytesReceivedTotal += read;
 								if (cga == 1) {
 									if (transferredDataLimit > 0L) {
-										read = Math.Min(read, (int)(transferredDataLimit - bytesTransferred));
+										read = Math.Min(read, (int)(transferredDataLimit - transferredData.F()));
 									}
 									if (read > 0) {
 										transferredData.C(buffer, 0, read);
