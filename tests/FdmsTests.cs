@@ -109,9 +109,11 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal("00", gift.Response.Code);
             Assert.Equal(6, gift.Response.AuthorizationCode.Length);
             Assert.Equal(4000, long.Parse(gift.Response.AccountBalance));
+            var kept = (FDMSGiftResponse)gift.Response.Clone();
             // The reversal carries the last request (the redemption) and undoes it, as a void does.
             engine.bv();
             Assert.Equal(7000, long.Parse(gift.Response.AccountBalance));
+            Assert.Equal(4000, long.Parse(kept.AccountBalance));
             engine.bd();
             engine.bh();
 

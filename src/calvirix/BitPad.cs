@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Text;
 
 namespace calvirix
@@ -28,6 +29,24 @@ namespace calvirix
         internal static byte[] Bytes(string s)
         {
             return latin1.GetBytes(s ?? "");
+        }
+
+        /// <summary>
+        /// copy is a member-wise clone of source. Gives each of its BitPad fields (those of its base classes too) a
+        /// buffer of its own with the same text, so that setting one of the two leaves the other as it was. Returns copy.
+        /// </summary>
+        internal static object OwnFields(object source, object copy)
+        {
+            for (Type type = source.GetType(); type != null; type = type.BaseType)
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (field.FieldType != typeof(BitPad))
+                        continue;
+                    BitPad value = new BitPad();
+                    value.qy((BitPad)field.GetValue(source));
+                    field.SetValue(copy, value);
+                }
+            return copy;
         }
 
         private static string Head(string s, int n)

@@ -238,10 +238,10 @@ internal class WWq : System.ICloneable {
   }
   
   /// <summary>
-  /// MemberwiseClone is shallow, so the copy shares every BitPad field object with the original.
+  /// The copy gets BitPad fields of its own, holding the same text as the original.
   /// </summary>
   public object Clone() {
-    return MemberwiseClone();
+    return BitPad.OwnFields(this, MemberwiseClone());
   }
   private BitPad value01 = new BitPad();
   private BitPad value02 = new BitPad();
@@ -734,7 +734,7 @@ internal sealed class WWO : System.ICloneable {
   }
   
   public object Clone() {
-    return MemberwiseClone();
+    return BitPad.OwnFields(this, MemberwiseClone());
   }
   private BitPad first = new BitPad();
   private BitPad second = new BitPad();
@@ -811,7 +811,7 @@ internal sealed class WWs {
 internal sealed class WWi : System.ICloneable {
   
   public object Clone() {
-    return MemberwiseClone();
+    return BitPad.OwnFields(this, MemberwiseClone());
   }
   
   public string T() {
@@ -1227,7 +1227,7 @@ internal sealed class WWD : System.ICloneable {
   }
   
   public object Clone() {
-    return MemberwiseClone();
+    return BitPad.OwnFields(this, MemberwiseClone());
   }
   
   public string E() {
@@ -1256,7 +1256,7 @@ internal sealed class WWJ : System.ICloneable {
   }
   
   public object Clone() {
-    return MemberwiseClone();
+    return BitPad.OwnFields(this, MemberwiseClone());
   }
   
   public int E(string value) {

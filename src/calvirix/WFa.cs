@@ -17,14 +17,14 @@ using ibc41m;
 namespace calvirix
 {
 	/// <summary>
-	/// A record of eight strings and one flag. Clone is shallow, so a copy shares its string
-	/// holders with the source.
+	/// A record of eight strings and one flag. Clone gives a copy string holders of its own, with
+	/// the same text as the source.
 	/// </summary>
 	internal sealed class WFa : ICloneable
 	{
 		public object Clone()
 		{
-			return MemberwiseClone();
+			return BitPad.OwnFields(this, MemberwiseClone());
 		}
 
 		private BitPad value1 = new BitPad();

@@ -21,13 +21,13 @@ using ibc901m;
 namespace calvirix
 {
 	/// <summary>
-	/// A response record. Clone is shallow, so copies share their string holders.
+	/// A response record. Clone gives copies string holders of their own.
 	/// </summary>
 	internal class WFb : ICloneable
 	{
 		public object Clone()
 		{
-			return MemberwiseClone();
+			return BitPad.OwnFields(this, MemberwiseClone());
 		}
 
 		private BitPad text1 = new BitPad();

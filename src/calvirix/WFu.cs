@@ -1,14 +1,14 @@
 namespace calvirix
 {
 	/// <summary>
-	/// Holds parsed transaction detail fields. Clone is shallow, so a copy shares the BitPad instances
-	/// with the original.
+	/// Holds parsed transaction detail fields. Clone gives a copy BitPad instances of its own, with
+	/// the text of the original.
 	/// </summary>
 	internal sealed class WFu : Wni
 	{
 		public override object Clone()
 		{
-			return MemberwiseClone();
+			return BitPad.OwnFields(this, MemberwiseClone());
 		}
 	
 		private BitPad respA84 = new BitPad();

@@ -3,13 +3,13 @@ using System;
 namespace calvirix
 {
     /// <summary>
-    /// Seven BitPad slots with no shown meaning. Clone is shallow, so copies share the slots.
+    /// Seven BitPad slots with no shown meaning. Clone gives copies slots of their own.
     /// </summary>
     internal class WGD : ICloneable
     {
         public object Clone()
         {
-            return MemberwiseClone();
+            return BitPad.OwnFields(this, MemberwiseClone());
         }
 
         private BitPad firstValue = new BitPad();

@@ -13,11 +13,11 @@ namespace calvirix
     #region ICloneable Members
 
     /// <summary>
-    /// MemberwiseClone is shallow, so a clone shares the same BitPad XML buffer with this object.
+    /// The clone gets a BitPad XML buffer of its own, holding the same text as this object.
     /// </summary>
     public object Clone()
     {
-        return this.MemberwiseClone();
+        return BitPad.OwnFields(this, MemberwiseClone());
     }
 
     #endregion

@@ -22,11 +22,11 @@ namespace calvirix    {
         private Int32 m_extendedType;
 
         /// <summary>
-        /// The clone is shallow, so all BitPad fields are shared with the original object.
+        /// The clone gets BitPad fields of its own, holding the same text as the original object.
         /// </summary>
         public object Clone()
         {
-            return this.MemberwiseClone();
+            return BitPad.OwnFields(this, MemberwiseClone());
         }
 
         private BitPad m_pairingToken  = new BitPad();

@@ -2,7 +2,7 @@ using System;
 namespace calvirix {
 internal class WGL : System.ICloneable {
 	public Object Clone() {
-		return this.MemberwiseClone();
+		return BitPad.OwnFields(this, MemberwiseClone());
 	}
 	private BitPad firstValue = new BitPad();
 	private BitPad secondValue = new BitPad();

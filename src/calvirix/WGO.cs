@@ -1527,7 +1527,7 @@ namespace calvirix
 
         public object Clone()
         {
-            return MemberwiseClone();
+            return BitPad.OwnFields(this, MemberwiseClone());
         }
     }
 }

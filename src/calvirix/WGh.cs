@@ -180,8 +180,8 @@ namespace calvirix {
     }
 
     public object Clone() {
-       // A shallow copy, so the clone shares the same BitPad field objects as the source.
-       return (MemberwiseClone());
+       // The clone gets BitPad field objects of its own, holding the source's text.
+       return (BitPad.OwnFields(this, MemberwiseClone()));
     }
     #endregion
   }

@@ -1,14 +1,14 @@
 namespace calvirix
 {
     /// <summary>
-    /// Holds one response's fields, each in its own BitPad. Clone is shallow, so clones share those BitPad
-    /// instances.
+    /// Holds one response's fields, each in its own BitPad. Clone gives clones BitPad instances of their
+    /// own.
     /// </summary>
     internal class WGi : WWn
     {
         public override object Clone()
         {
-            return MemberwiseClone();
+            return BitPad.OwnFields(this, MemberwiseClone());
         }
 
         private BitPad transactionType = new BitPad();

@@ -3,7 +3,7 @@ namespace calvirix {
 internal sealed class WGq : rP, System.ICloneable {
 	private int upcPluIndicator;
 	public Object Clone() {
-		return this.MemberwiseClone();
+		return BitPad.OwnFields(this, MemberwiseClone());
 	}
 	private BitPad upcValue = new BitPad();
 	private BitPad itemPrice = new BitPad();

@@ -4,14 +4,14 @@ using System.Runtime.CompilerServices;
 namespace calvirix
 {
 	/// <summary>
-	/// Clone is shallow, so a copy shares the same BitPad instance and a write through either copy
-	/// shows in both.
+	/// Clone gives a copy a BitPad instance of its own, so a write through either copy leaves the
+	/// other as it was.
 	/// </summary>
 	internal sealed class WGs : ICloneable
     {
         public object Clone()
         {
-            return MemberwiseClone();
+            return BitPad.OwnFields(this, MemberwiseClone());
         }
 
 		private BitPad value = new BitPad();

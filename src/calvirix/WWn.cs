@@ -8,12 +8,12 @@ namespace calvirix
 	internal class WWn: ICloneable
 	{
 		/// <summary>
-		/// MemberwiseClone copies the BitPad references, so a clone shares the same string buffers with
-		/// its original; writing through one changes both.
+		/// A clone gets string buffers of its own, holding the same text as its original; writing through
+		/// one leaves the other as it was.
 		/// </summary>
 		public virtual Object Clone()
 		{
-			return MemberwiseClone(); 
+			return BitPad.OwnFields(this, MemberwiseClone()); 
 		}
 		private BitPad aci = new BitPad();
 		private BitPad responseCode = new BitPad();

@@ -348,14 +348,14 @@ namespace calvirix
 	}
 
 	/// <summary>
-	/// MemberwiseClone copies the field references, so a clone shares its description and type
-	/// buffers with the source item.
+	/// A clone gets description and type buffers of its own, holding the same text as the source
+	/// item.
 	/// </summary>
 	sealed class WnZ : ICloneable
 	{
 		public object Clone()
 		{
-			return MemberwiseClone();
+			return BitPad.OwnFields(this, MemberwiseClone());
 		}
 
 		private BitPad description = new BitPad();

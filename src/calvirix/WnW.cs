@@ -14,11 +14,11 @@ internal sealed class WnW : System.ICloneable
    {
     
     /// <summary>
-    /// The shallow copy shares the inner BitPad with the source.
+    /// The copy gets an inner BitPad of its own, holding the source's text.
     /// </summary>
     public object Clone()
        {
-        return MemberwiseClone();
+        return BitPad.OwnFields(this, MemberwiseClone());
        }
     
     private BitPad text = new BitPad();

@@ -109,12 +109,12 @@ namespace calvirix
     }
 
     /// <summary>
-    /// Shallow copy: the BitPad fields are shared with the clone, so a setter on either copy changes
-    /// both.
+    /// The clone gets BitPad fields of its own, so a setter on either copy leaves the other as it
+    /// was.
     /// </summary>
     public virtual object Clone()
     {
-      return MemberwiseClone();
+      return BitPad.OwnFields(this, MemberwiseClone());
     }
   }
 }

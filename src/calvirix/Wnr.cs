@@ -66,12 +66,11 @@ internal sealed class Wnr : System.ICloneable
        }
     
     /// <summary>
-    /// MemberwiseClone shares the dta reference, so a clone and its source see the same text
-    /// object.
+    /// A clone gets a dta text object of its own, holding the same text as its source.
     /// </summary>
     public object Clone()
       {
-       return (Wnr) this.MemberwiseClone();
+       return (Wnr) BitPad.OwnFields(this, MemberwiseClone());
       }
    }
 }

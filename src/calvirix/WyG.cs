@@ -156,8 +156,8 @@ internal sealed class WyG: ICloneable
 	// Clone a copy of this object
 	public object Clone()
 	{
-	// Shallow copy
-	return this.MemberwiseClone();
+	// Each BitPad setting gets a buffer of its own
+	return BitPad.OwnFields(this, MemberwiseClone());
 	}
 }
 }

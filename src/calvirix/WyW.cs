@@ -88,8 +88,8 @@ internal sealed class WyW: ICloneable
 	// Clone a copy of this object
 	public object Clone()
 	{
-		// Shallow copy
-		return this.MemberwiseClone();
+		// Each BitPad field gets a buffer of its own
+		return BitPad.OwnFields(this, MemberwiseClone());
 	}
 }
 }

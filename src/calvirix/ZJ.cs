@@ -11,9 +11,8 @@ namespace calvirix
 		
 		public object k()
 		{
-			// MemberwiseClone is shallow, so a copy shares the same BitPad buffers as the original,
-			// and later writes to them show in both.
-			return MemberwiseClone();
+			// The copy gets BitPad buffers of its own, so later writes to one do not show in the other.
+			return BitPad.OwnFields(this, MemberwiseClone());
 		}
 
 	/*

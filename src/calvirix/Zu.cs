@@ -8,7 +8,7 @@ namespace calvirix
 		internal static char[] S;
 		public object Clone()
 		{
-			return MemberwiseClone();
+			return BitPad.OwnFields(this, MemberwiseClone());
 		}
 
 		private BitPad transactionId = new BitPad();

@@ -126,7 +126,7 @@ return result;
 }
 internal sealed class Wyi :System.ICloneable {
 public object Clone() {
-return MemberwiseClone();
+return BitPad.OwnFields(this, MemberwiseClone());
 }
 private BitPad purchaseId = new BitPad();
 private BitPad salesTax = new BitPad();

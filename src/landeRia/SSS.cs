@@ -2833,7 +2833,24 @@ namespace landeRia
 
 		public object Clone()
 		{
-			return MemberwiseClone();
+			// Each vj field gets a holder of its own with the same text, and each part record (bill
+			// payment, Level 2, card) a copy of its own, so a setter on the copy leaves this record as it is.
+			SSS copy = (SSS)MemberwiseClone();
+			foreach (System.Reflection.FieldInfo field in typeof(SSS).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+			{
+				object part = field.GetValue(this);
+				if (part is vj)
+				{
+					vj value = new vj();
+					value.TI(((vj)part).K());
+					field.SetValue(copy, value);
+				}
+				else if (part is System.ICloneable)
+				{
+					field.SetValue(copy, ((System.ICloneable)part).Clone());
+				}
+			}
+			return copy;
 		}
 	}
 }
