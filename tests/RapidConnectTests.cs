@@ -265,6 +265,7 @@ namespace IxraRa.SyneLio.Tests
         public void SaleIsReversedFromItsAggregateOnce()
         {
             var sale = NewRetail("1000", "4111111111111111", "001001");
+            EngineOf(sale).j("AltMerchantName=BEN & JERRY");
             EngineOf(sale).vf();
             string aggregate = EngineOf(sale).vo();
 

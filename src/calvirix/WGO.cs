@@ -1076,7 +1076,7 @@ namespace calvirix
                 bc.p("<");
                 bc.p(name);
                 bc.p(">");
-                bc.p(value);
+                bc.p(System.Security.SecurityElement.Escape(value));
                 bc.p("</");
                 bc.p(name);
                 bc.p(">");

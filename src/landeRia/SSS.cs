@@ -2242,7 +2242,7 @@ namespace landeRia
 				xml.A("<");
 				xml.A(name);
 				xml.A(">");
-				xml.A(value);
+				xml.A(System.Security.SecurityElement.Escape(value));
 				xml.A("</");
 				xml.A(name);
 				xml.A(">");
