@@ -22,16 +22,15 @@ internal sealed class Wyy: ICloneable
 	}
 	public Wyy(string AuthorizationTotal, string AVSCode, string CVVResponse, string BatchID, string SequenceNumber)
 	{
-		// The total is parsed first, so a value that is not a number jumps straight to the catch
-		// block. The four string fields then stay null and the total stays 0, with no error
-		// reported.
+		// The total is parsed last, so a value that is not a number only leaves the total at 0; the
+		// four string fields are kept.
 		try
 		{
-			iAuthorizationTotal = int.Parse(AuthorizationTotal);
 			sAVSCode = AVSCode;
 			sCVVResponse = CVVResponse;
 			sBatchID = BatchID;
 			sSequenceNumber = SequenceNumber;
+			iAuthorizationTotal = int.Parse(AuthorizationTotal);
 		}
 		catch(Exception ) {}
 	}
