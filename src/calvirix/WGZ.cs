@@ -275,7 +275,7 @@ namespace calvirix
 			cwf.u(reference, RY());
 			base.K.k(reference.u());
 
-			cwf.V(referenceNumber, referenceSequence++, 10000000);
+			cwf.V(referenceNumber, ++referenceSequence, 10000000);
 			
 			return 0;
 		}

@@ -262,7 +262,7 @@ namespace landeRia
 			base.J.TB(gF, "V");
 			base.J.TB(gF, this.vL());
 			this.cqv.TI(gF.BI());
-			base.J.AT(this.m_sSequenceNumber, this.m_iSequence++, 10000000);
+			base.J.AT(this.m_sSequenceNumber, ++this.m_iSequence, 10000000);
 			return 0;
 		}
 
