@@ -634,7 +634,7 @@ namespace landeRia
             if (this.Bp() == 0)
             {
                 vj group = new vj();
-                group.A("");
+                group.A("<SecrTxnGrp>");
                 if (this.cvi == 1 || this.cvi == 3 || this.cvi == 4 || this.cvi == 6 || this.cvi == 2 || (this.fX() && base.BZ() != 2))
                 {
                     if (this.cvi != 2 && (!this.fX() || base.BZ() != 1))
@@ -682,7 +682,7 @@ namespace landeRia
                         base.J.q(group, "UCAFCollectInd", this.ucafCollectInd.K());
                     }
                 }
-                group.A("");
+                group.A("</SecrTxnGrp>");
                 this.A(HeaderBuffer, group, "<SecrTxnGrp>");
             }
         }
