@@ -1221,13 +1221,13 @@ namespace calvirix
         private int AppendSecureTransactionGroup(BitPad bc)
         {
             BitPad group = new BitPad();
-            group.p("");
+            group.p("<SecrTxnGrp>");
             fieldHelper.J(group, "CAVVResultCode", LO());
             fieldHelper.J(group, "Safekey", LG());
             fieldHelper.J(group, "UCAFCollectInd", pH());
             fieldHelper.J(group, "MCSecrAD", pY());
             fieldHelper.J(group, "ProgramProtocol", pE());
-            group.p("");
+            group.p("</SecrTxnGrp>");
             w(bc, group, "<SecrTxnGrp>");
             return 0;
         }
@@ -1256,7 +1256,7 @@ namespace calvirix
             BitPad group = new BitPad();
             if (F(LE(), "MasterCard") == 0)
             {
-                group.p("");
+                group.p("<MCGrp>");
                 fieldHelper.J(group, "BanknetData", n());
                 fieldHelper.J(group, "MCMSDI", iB());
                 fieldHelper.J(group, "CCVErrorCode", iS());
@@ -1269,7 +1269,7 @@ namespace calvirix
                 fieldHelper.J(group, "StoredCredenInd", StoredCredentialText());
                 fieldHelper.J(group, "CofSchdInd", CofScheduleText());
                 fieldHelper.J(group, "CITMITFrameInd", pL());
-                group.p("");
+                group.p("</MCGrp>");
                 w(bc, group, "<MCGrp>");
             }
             return 0;
@@ -1280,7 +1280,7 @@ namespace calvirix
             BitPad group = new BitPad();
             if (F(LE(), "Discover") == 0 || F(LE(), "JCB") == 0 || F(LE(), "Diners") == 0)
             {
-                group.p("");
+                group.p("<DSGrp>");
                 fieldHelper.J(group, "DiscProcCode", F());
                 fieldHelper.J(group, "DiscPOSEntry", LY());
                 fieldHelper.J(group, "DiscRespCode", C());
@@ -1291,7 +1291,7 @@ namespace calvirix
                 fieldHelper.J(group, "DiscACI", iT());
                 fieldHelper.J(group, "StoredCrdnInd", StoredCredentialText());
                 fieldHelper.J(group, "CofSchInd", CofScheduleText());
-                group.p("");
+                group.p("</DSGrp>");
                 w(bc, group, "<DSGrp>");
             }
             return 0;

@@ -2190,7 +2190,7 @@ namespace landeRia
 			vj mastercardGroup = new vj();
 			if (2 == rS() || 8 == rS())
 			{
-				mastercardGroup.TI("");
+				mastercardGroup.TI("<MCGrp>");
 				if (!(cvi != 1 && cvi != 3 && cvi != 2) || cvi == 7 && !(reversedTransactionType == 2))
 				{
 					base.J.q(mastercardGroup, "BanknetData", responseData.XI());
@@ -2252,7 +2252,7 @@ namespace landeRia
 				{
 					base.J.q(mastercardGroup, "CITMITFrameInd", this.XQ());
 				}
-				mastercardGroup.A("");
+				mastercardGroup.A("</MCGrp>");
 				A(request, mastercardGroup, "<MCGrp>");
 			}
 		}
@@ -2264,7 +2264,7 @@ namespace landeRia
 			if (!(4 != brand && 9 != brand && 6 != brand) || 5 == brand)
 			{
 				vj discoverGroup = new vj();
-				discoverGroup.TI("");
+				discoverGroup.TI("<DSGrp>");
 				if (cvi == 2 || cvi == 7)
 				{
 					base.J.q(discoverGroup, "DiscProcCode", responseData.XB());
@@ -2297,7 +2297,7 @@ namespace landeRia
 					base.J.q(discoverGroup, "StoredCrdnInd", StoredCredentialCode());
 				}
 				base.J.q(discoverGroup, "CofSchInd", CofScheduledCode());
-				discoverGroup.A("");
+				discoverGroup.A("</DSGrp>");
 				A(request, discoverGroup, "<DSGrp>");
 			}
 		}
@@ -2334,7 +2334,7 @@ namespace landeRia
 			if ((cvi == 2 || cvi == 3 || reversalType == 1 && (reversedTransactionType == 1 || reversedTransactionType == 3)) && (!(1 != brand && 2 != brand) || 3 == brand))
 			{
 				vj purchaseGroup = new vj();
-				purchaseGroup.A("");
+				purchaseGroup.A("<PurchCardlvl2Grp>");
 				if (purchaseCardData.K() == 2 || 3 == brand)
 				{
 					base.J.q(purchaseGroup, "TaxAmt", purchaseCardData.q());
@@ -2351,7 +2351,7 @@ namespace landeRia
 				base.J.q(purchaseGroup, "DestPostalCode", purchaseCardData.x());
 				base.J.q(purchaseGroup, "MerchTaxID", purchaseCardData.g());
 				base.J.q(purchaseGroup, "ProdDesc", purchaseCardData.d());
-				purchaseGroup.A("");
+				purchaseGroup.A("</PurchCardlvl2Grp>");
 				A(request, purchaseGroup, "<PurchCardlvl2Grp>");
 			}
 		}

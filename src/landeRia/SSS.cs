@@ -2449,13 +2449,13 @@ namespace landeRia
 		private int WriteSecureTransactionGroup(vj request)
 		{
 			vj group = new vj();
-			group.A("");
+			group.A("<SecrTxnGrp>");
 			fieldWriter.q(group, "CAVVResultCode", this.XS());
 			fieldWriter.q(group, "Safekey", this.Xo());
 			fieldWriter.q(group, "UCAFCollectInd", this.yX());
 			fieldWriter.q(group, "MCSecrAD", this.yB());
 			fieldWriter.q(group, "ProgramProtocol", this.yv());
-			group.A("");
+			group.A("</SecrTxnGrp>");
 			this.C(request, group, "<SecrTxnGrp>");
 			int result = 0;
 			return result;
@@ -2486,7 +2486,7 @@ namespace landeRia
 			vj group = new vj();
 			if (this.n(this.XM(), "MasterCard") == 0)
 			{
-				group.A("");
+				group.A("<MCGrp>");
 				fieldWriter.q(group, "BanknetData", this.XI());
 				fieldWriter.q(group, "MCMSDI", this.fD());
 				fieldWriter.q(group, "CCVErrorCode", this.fk());
@@ -2499,7 +2499,7 @@ namespace landeRia
 				fieldWriter.q(group, "StoredCredenInd", this.GetStoredCredentialText());
 				fieldWriter.q(group, "CofSchdInd", this.GetCofScheduleText());
 				fieldWriter.q(group, "CITMITFrameInd", this.yT());
-				group.A("");
+				group.A("</MCGrp>");
 				this.C(request, group, "<MCGrp>");
 			}
 			int result = 0;
@@ -2511,7 +2511,7 @@ namespace landeRia
 			vj group = new vj();
 			if (!(this.n(this.XM(), "Discover") != 0 && this.n(this.XM(), "JCB") != 0) || this.n(this.XM(), "Diners") == 0)
 			{
-				group.A("");
+				group.A("<DSGrp>");
 				fieldWriter.q(group, "DiscProcCode", this.XB());
 				fieldWriter.q(group, "DiscPOSEntry", this.XD());
 				fieldWriter.q(group, "DiscRespCode", this.XX());
@@ -2522,7 +2522,7 @@ namespace landeRia
 				fieldWriter.q(group, "DiscACI", this.fE());
 				fieldWriter.q(group, "StoredCrdnInd", this.GetStoredCredentialText());
 				fieldWriter.q(group, "CofSchInd", this.GetCofScheduleText());
-				group.A("");
+				group.A("</DSGrp>");
 				this.C(request, group, "<DSGrp>");
 			}
 			int result = 0;
@@ -2551,7 +2551,7 @@ namespace landeRia
 			vj group = new vj();
 			if (!(this.n(this.XM(), "Visa") != 0 && this.n(this.XM(), "MasterCard") != 0) || this.n(this.XM(), "Amex") == 0)
 			{
-				group.A("");
+				group.A("<PurchCardlvl2Grp>");
 				if (this.level2Data.K() == 2 || this.n(this.XM(), "Amex") == 0)
 				{
 					fieldWriter.q(group, "TaxAmt", this.level2Data.q());
@@ -2567,7 +2567,7 @@ namespace landeRia
 				}
 				fieldWriter.q(group, "DestPostalCode", this.level2Data.x());
 				fieldWriter.q(group, "MerchTaxID", this.level2Data.g());
-				group.A("");
+				group.A("</PurchCardlvl2Grp>");
 				this.C(request, group, "<PurchCardlvl2Grp>");
 			}
 			int result = 0;
