@@ -311,7 +311,7 @@ namespace landeRia
 			J.TB(b, "V");
 			J.Tv(b, this.apiVersion);
 			this.cqv.TI(b.BI());
-			J.AT(requestNumber, this.sequenceNumber++, 10000000);
+			J.AT(requestNumber, ++this.sequenceNumber, 10000000);
 			return 0;
 		}
 
