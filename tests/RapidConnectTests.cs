@@ -198,6 +198,8 @@ namespace IxraRa.SyneLio.Tests
             record.ReferenceNumber = "000601";
             record.SettlementAmount = "1234";
             record.IndustryType = FdmsrcdetailrecordIndustryTypes.fitRcRetail;
+            record.LodgingPhoneNumber = "5551234567";
+            record.HotelNoShow = true;
             string aggregate = ((calvirix.WGv)Engine.Of(record)).T();
 
             var parsed = new Fdmsrcdetailrecord();
@@ -208,6 +210,8 @@ namespace IxraRa.SyneLio.Tests
             Assert.Equal("000601", parsed.STAN);
             Assert.Equal("000601", parsed.ReferenceNumber);
             Assert.Equal("1234", parsed.SettlementAmount);
+            Assert.Equal("5551234567", parsed.LodgingPhoneNumber);
+            Assert.True(parsed.HotelNoShow);
         }
 
         [Fact]

@@ -774,6 +774,8 @@ namespace calvirix
             AppendElement(bc, "MerchPostalCode", JG());
             AppendElement(bc, "MerchCtry", Jq());
             AppendElement(bc, "MerchEmail", JA());
+            AppendElement(bc, "MerchCatCode", B());
+            AppendElement(bc, "GroupID", pK());
             AppendElement(bc, "AddAmtCashback", JX());
             AppendElement(bc, "AddAmtCashbackCrncy", JD());
             AppendElement(bc, "ClinicAmount", Jm());
@@ -873,6 +875,8 @@ namespace calvirix
             AppendElement(bc, "DepDate", Yi());
             AppendIntElement(bc, "Duration", YW());
             AppendElement(bc, "CHName", Yp());
+            AppendElement(bc, "LodPhnNum", YY());
+            AppendElement(bc, "HotelNoShow", YH() ? "1" : "");
             AppendIntElement(bc, "LodChargeType", YE());
             AppendElement(bc, "ExtraChrgs", pR());
             AppendIntElement(bc, "SettleTxnType", LX());
@@ -948,6 +952,8 @@ namespace calvirix
             Ok(reader.n(parser, path.o(), "MerchPostalCode"));
             OJ(reader.n(parser, path.o(), "MerchCtry"));
             Ob(reader.n(parser, path.o(), "MerchEmail"));
+            i(reader.n(parser, path.o(), "MerchCatCode"));
+            Ra(reader.n(parser, path.o(), "GroupID"));
             OX(reader.n(parser, path.o(), "AddAmtCashback"));
             Ow(reader.n(parser, path.o(), "AddAmtCashbackCrncy"));
             Os(reader.n(parser, path.o(), "ClinicAmount"));
@@ -1045,6 +1051,8 @@ namespace calvirix
             tR(reader.n(parser, path.o(), "DepDate"));
             tl(n(reader.n(parser, path.o(), "Duration")));
             tt(reader.n(parser, path.o(), "CHName"));
+            td(reader.n(parser, path.o(), "LodPhnNum"));
+            tf(F(reader.n(parser, path.o(), "HotelNoShow"), "1") == 0);
             tN(n(reader.n(parser, path.o(), "LodChargeType")));
             RZ(reader.n(parser, path.o(), "ExtraChrgs"));
             lX(n(reader.n(parser, path.o(), "SettleTxnType")));

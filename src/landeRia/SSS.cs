@@ -1898,6 +1898,7 @@ namespace landeRia
 			AppendElement(xml, "MerchPostalCode", rr());
 			AppendElement(xml, "MerchCtry", rf());
 			AppendElement(xml, "MerchEmail", ry());
+			AppendElement(xml, "GroupID", yc());
 			AppendElement(xml, "AddAmtCashback", rp());
 			AppendElement(xml, "AddAmtCashbackCrncy", rH());
 			AppendElement(xml, "ClinicAmount", rE());
@@ -2000,6 +2001,8 @@ namespace landeRia
 			AppendElement(xml, "DepDate", pI());
 			AppendNumberElement(xml, "Duration", pT());
 			AppendElement(xml, "CHName", pB());
+			AppendElement(xml, "LodPhnNum", pX());
+			AppendElement(xml, "HotelNoShow", pv() ? "1" : "");
 			AppendNumberElement(xml, "LodChargeType", pr());
 			AppendElement(xml, "ExtraChrgs", yZ());
 			AppendNumberElement(xml, "SettleTxnType", Xk());
@@ -2091,6 +2094,7 @@ namespace landeRia
 			rv(fieldReader.W(reader, rootPath.K(), "MerchPostalCode"));
 			rr(fieldReader.W(reader, rootPath.K(), "MerchCtry"));
 			rf(fieldReader.W(reader, rootPath.K(), "MerchEmail"));
+			yU(fieldReader.W(reader, rootPath.K(), "GroupID"));
 			ry(fieldReader.W(reader, rootPath.K(), "AddAmtCashback"));
 			rp(fieldReader.W(reader, rootPath.K(), "AddAmtCashbackCrncy"));
 			rH(fieldReader.W(reader, rootPath.K(), "ClinicAmount"));
@@ -2210,6 +2214,8 @@ namespace landeRia
 			pL(fieldReader.W(reader, rootPath.K(), "DepDate"));
 			pJ(this.j(fieldReader.W(reader, rootPath.K(), "Duration")));
 			pI(fieldReader.W(reader, rootPath.K(), "CHName"));
+			pB(fieldReader.W(reader, rootPath.K(), "LodPhnNum"));
+			pX(this.n(fieldReader.W(reader, rootPath.K(), "HotelNoShow"), "1") == 0);
 			pv(this.j(fieldReader.W(reader, rootPath.K(), "LodChargeType")));
 			this.yA(fieldReader.W(reader, rootPath.K(), "ExtraChrgs"));
 			Xc(this.j(fieldReader.W(reader, rootPath.K(), "SettleTxnType")));
