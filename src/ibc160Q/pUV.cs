@@ -338,6 +338,7 @@ namespace ibc160Q
             p = true;
 
             ClearResponse();
+            lastAdditionalData.h();
 
             try
             {

@@ -384,6 +384,7 @@ namespace landeRia
             }
             this.T = true;
             this.ResetResponse();
+            this.lastExtension.A();
             try
             {
                 this.AddHeader(records);

@@ -331,6 +331,7 @@ internal sealed class sMo : sAr {
       throw new Nl(143, "Busy performing current action.");
     cfm = true;
     ClearResponseData();
+    lastDiscretionaryData.u();
 
     try {
       // The order is required. The header resets batchRecordCount and the running totals.
