@@ -249,6 +249,12 @@ namespace landeRia
 				throw (new vC(503, "You cannot settle more than 9900 transactions at a time."));
 			}
 
+			// The count field of the basic trailer has 3 digits, so that layout holds at most 999.
+			if (!this.enhancedFormat && this.m() >= 1000)
+			{
+				throw (new vC(503, "You cannot settle more than 999 transactions at a time without the enhanced format."));
+			}
+
 			// set initial values
 			totalAmount = 0;
 			recordCount =  0;
