@@ -20,13 +20,13 @@ internal sealed class Wyn: ICloneable
 	}
 	public Wyn(string CardholderCurrencyCode, string ExchangeRate, string CardholderAmount)
 	{
-		// The currency code is set before the parse, so a bad exchange rate keeps the code, leaves
-		// the amount null and the rate 0, and raises no error.
+		// The rate is parsed last, so a value that is not a number only leaves the rate at 0; the
+		// currency code and the amount are kept.
 		try
 		{
 			sCardholderCurrencyCode = CardholderCurrencyCode;
-			iExchangeRate = int.Parse(ExchangeRate);
 			sCardholderAmount = CardholderAmount;
+			iExchangeRate = int.Parse(ExchangeRate);
 		}
 		catch(Exception ) {}
 	}
