@@ -279,7 +279,7 @@ namespace calvirix
 
 
 		[DllImport("qwave.dll", CharSet=CharSet.Auto, EntryPoint="QOSSetFlow")]
-		private static extern bool QOSSetFlowNative(IntPtr qosHandle, Int32 flowId, Int32 operation, Int64 size, byte[] buffer, Int32 flags, IntPtr overlapped);
+		private static extern bool QOSSetFlowNative(IntPtr qosHandle, Int32 flowId, Int32 operation, Int32 size, byte[] buffer, Int32 flags, IntPtr overlapped);
 
 		internal static bool QOSSetFlow(IntPtr qosHandle, Int32 flowId, Int32 operation, byte[] buffer)
 		{
