@@ -454,8 +454,7 @@ namespace landeRia {
                 return 0;
             }
             // Parses an optional sign followed by leading digits and ignores the rest. For
-            // example, "-12ab" gives 12 because the start is moved past the sign. Any parse
-            // failure gives 0.
+            // example, "-12ab" gives -12. Any parse failure gives 0.
             int start = 0;
             int end = 0;
             if ('-' == value[0]) {
@@ -472,7 +471,7 @@ namespace landeRia {
                 ++end;
             }
             try {
-                return int.Parse(vk.N(value, start, end));
+                return int.Parse(vk.N(value, 0, end));
             }
             catch (Exception) {
                 return 0;
