@@ -299,13 +299,11 @@ namespace calvirix {
         dnsenum = nph.GetDnsServerList();
       } else {
         dnsenum = nph.GetDnsServerList();
+        // In this branch the first listed server has already been reported, so it is skipped.
         if (dnsenum != null) {
           locInfo.dnsServer = dnsenum.GetAddress().GetS();
+          dnsenum = dnsenum.GetNext();
         }
-
-        // In this branch the first listed server has already been reported, so it is skipped.
-        // GetNext is called even when dnsenum is null.
-        dnsenum = dnsenum.GetNext();
       }
 
       locInfo.otherDNSServers = GetIpListString(dnsenum);
